@@ -1,0 +1,9 @@
+namespace Elmerio.Product.EventBroker
+{
+  /// <summary>
+  /// Defines the <see cref="ADCommitConfiguration"/> type.
+  /// </summary>
+  public class ADCommitConfiguration : ADParameterBase
+  {
+  }
+}

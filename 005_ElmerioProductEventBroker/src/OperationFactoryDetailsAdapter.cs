@@ -1,0 +1,20 @@
+using System.Xml.Linq;
+using ZenmeDor;
+
+namespace Elmerio.Product.EventBroker
+{
+    /// <summary>
+    /// Writes plug-in details as one element with three attributes; the factory for these details
+    /// reads the same names back.
+    /// </summary>
+    public class OperationFactoryDetailsAdapter : IValueAdapter<XElement, IOperationFactoryDetails>
+    {
+        public XElement Transform(IOperationFactoryDetails sourceValue)
+        {
+            return new XElement(OperationFactoryDetailsAttributes.OperationFactoryDetailsElementName,
+                                new XAttribute(OperationFactoryDetailsAttributes.PlugInNameAttribute, sourceValue.PlugInName),
+                                new XAttribute(OperationFactoryDetailsAttributes.FullNameAttribute, sourceValue.FullName),
+                                new XAttribute(OperationFactoryDetailsAttributes.DescriptionAttribute, sourceValue.Description));
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+using System.Collections.Generic;
+using System.Xml.Linq;
+
+namespace Elmerio.Product.EventBroker
+{
+    using ZenmeDor;
+
+    public class TimingStatusFactory : IPlugInFactory<KeyValuePair<Guid, Framework.Extension.ITimingStatus>, XElement>
+    {
+        /// <summary>
+        /// Reads a Timing element written by TimingStatusAdapter, keyed by timingId.
+        /// </summary>
+        public KeyValuePair<Guid, Framework.Extension.ITimingStatus> CreateComponent(XElement factoryInformation)
+        {
+            var timingId = factoryInformation.AttributeGuidValue(OperationStatusAttributes.TimingIdAttributeName);
+            var timingNextRun = factoryInformation.AttributeDateTimeValue(OperationStatusAttributes.TimingNextRunAttributeName);
+            // Unlike enabled on the list, running is read with no default given here.
+            var timingRunning = factoryInformation.AttributeBooleanValue(OperationStatusAttributes.TimingRunningAttributeName);
+            var timingTimeToNextRun = factoryInformation.AttributeTimeSpanValue(OperationStatusAttributes.TimeToNextRunAttributeName);
+
+            return new KeyValuePair<Guid, Framework.Extension.ITimingStatus>(timingId, new Framework.Extension.TimingClientStatus(timingNextRun, timingRunning, timingTimeToNextRun));
+        }
+    }
+}

@@ -1,0 +1,39 @@
+namespace Elmerio.Product.IdentityBroker
+{
+    public class LdapAttributeDefinition : Asn1OctetString
+    {
+        public LdapAttributeDefinition(string definition)
+            : base(definition)
+        {
+            // Every key read below must be present in the result of the parser; flag keys count as
+            // set when they hold a non-empty value.
+            var parts = SchemaParser.ParseSchemaAttribute(definition);
+
+            Name = parts["NAME"];
+            Description = parts["DESC"];
+            Obsolete = !string.IsNullOrEmpty(parts["OBSOLETE"]);
+            Super = parts["SUP"];
+            Equality = parts["EQUALITY"];
+            Ordering = parts["ORDERING"];
+            Substring = parts["SUBSTR"];
+            Syntax = parts["SYNTAX"];
+            SingleValued = !string.IsNullOrEmpty(parts["SINGLEVALUE"]);
+            Collective = !string.IsNullOrEmpty(parts["COLLECTIVE"]);
+            Readonly = !string.IsNullOrEmpty(parts["NOUSERMODIFICATION"]);
+            Usage = parts["USAGE"];
+        }
+
+        public string Name { get; }
+        public string Description { get; }
+        public bool Obsolete { get; }
+        public string Super { get; }
+        public string Equality { get; }
+        public string Ordering { get; }
+        public string Substring { get; }
+        public string Syntax { get; }
+        public bool SingleValued { get; }
+        public bool Collective { get; }
+        public bool Readonly { get; }
+        public string Usage { get; }
+    }
+}

@@ -1,0 +1,19 @@
+using System.Runtime.Serialization;
+
+namespace Elmerio.Product.EventBroker
+{
+    /// <summary>
+    /// Fault detail sent to clients for a UIException; carries only the exception message.
+    /// </summary>
+    [DataContract]
+    public class UIFault
+    {
+        public UIFault(string message)
+        {
+            this.Message = message;
+        }
+
+        [DataMember]
+        public string Message { get; protected set; }
+    }
+}

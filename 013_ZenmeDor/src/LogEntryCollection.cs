@@ -1,0 +1,10 @@
+using System.Collections.ObjectModel;
+
+namespace ZenmeDor
+{
+    /// <inheritdoc cref="ILogEntryCollection" />
+    public class LogEntryCollection : Collection<ILogEntry>,
+        ILogEntryCollection
+    {
+    }
+}

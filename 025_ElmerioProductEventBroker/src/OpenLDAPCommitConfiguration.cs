@@ -1,0 +1,9 @@
+namespace Elmerio.Product.EventBroker
+{
+    /// <summary>
+    /// Provides the configuration data used by OpenLDAP commit agents.
+    /// </summary>
+    public class OpenLDAPCommitConfiguration
+    {
+    }
+}

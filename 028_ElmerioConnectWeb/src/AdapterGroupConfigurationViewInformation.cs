@@ -1,0 +1,9 @@
+using ZenmeDor;
+using Elmerio.Product.IdentityBroker;
+
+namespace Elmerio.Connect.Web
+{
+    public class AdapterGroupConfigurationViewInformation : CoreGroupConfigurationViewInformation
+    {
+    }
+}

@@ -1,0 +1,60 @@
+namespace ZenmeDor.IO
+{
+	using System;
+	using System.IO;
+
+	/// <summary>
+	/// Formats a DateTime as generalized time with milliseconds, for example 20240101123000.000Z.
+	/// </summary>
+	public class LDIFGeneralizedTimeValueSpec : ILDIFGeneralizedTimeValueSpec
+	{
+		private readonly DateTime _SourceDateTime;
+		/// <summary>
+		/// Static but reassigned by every constructor, so all instances share the last adapter
+		/// created.
+		/// </summary>
+		private static TimeSpanToUTCOffsetStringAdapter _TimeSpanToUtcOffsetStringAdapter;
+
+		private const string DateTimeFormat = "yyyyMMddHHmmss.fff";
+		private const string ZuluSpecification = "Z";
+
+		public LDIFGeneralizedTimeValueSpec(DateTime sourceDateTime)
+		{
+			_SourceDateTime = sourceDateTime;
+			_TimeSpanToUtcOffsetStringAdapter = new TimeSpanToUTCOffsetStringAdapter();
+		}
+
+		private string GetGeneralizedTimeString()
+		{
+			var utcOffsetString = ZuluSpecification;
+			var dateTime = _SourceDateTime;
+			// Local times are converted to UTC but get the local offset suffix instead of "Z"; Utc
+			// and Unspecified times are written unchanged with "Z".
+			if (dateTime.Kind == DateTimeKind.Local)
+			{
+				var utcOffset = TimeZoneInfo.Local.GetUtcOffset(dateTime);
+				utcOffsetString = _TimeSpanToUtcOffsetStringAdapter.Transform(utcOffset);
+				dateTime = dateTime.ToUniversalTime();
+			}
+			
+			// ToString uses the current culture, which can affect the digits or the separator in
+			// the output.
+			return string.Format("{0}{1}", dateTime.ToString(DateTimeFormat), utcOffsetString);
+		}
+
+		public void WriteComponent(TextWriter writer)
+		{
+			writer.Write(LDIFConstants.Colon);
+			writer.Write(LDIFConstants.FILL);
+			writer.Write(GetGeneralizedTimeString());
+		}
+
+		public string Value
+		{
+			get
+			{
+				return GetGeneralizedTimeString();
+			}
+		}
+	}
+}

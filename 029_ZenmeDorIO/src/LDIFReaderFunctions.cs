@@ -1,0 +1,102 @@
+namespace ZenmeDor.IO
+{
+	using System;
+	using System.Collections.Generic;
+	using System.IO;
+	using System.Linq;
+
+	public static class LDIFReaderFunctions
+	{
+		private const string WhitespaceCharacter = " ";
+
+		/// <summary>
+		/// Turns raw lines into pairs, decoding Base64 values only when binaryOverride returns true
+		/// for the current objectClass and key.
+		/// </summary>
+		public static IEnumerable<KeyValuePair<string, string>> GetLdifPairs(IEnumerable<string> currentBlock, Func<string, string, bool> binaryOverride)
+		{
+			var currentLines = currentBlock.Select(item => new { item, pair = GetLDIFLineFromString(item) })
+				.Select(a => a.pair);
+
+			string objectClass = null;
+			foreach (LDIFLine spec in currentLines)
+			{
+				var key = spec.AttributeDescription;
+				var value = spec.AttributeValue;
+
+				// Only the last objectClass line is kept, and it is held back rather than yielded
+				// where it appears.
+				if (key.Equals(LDIFConstants.ObjectClass))
+				{
+					objectClass = value;
+				}
+				else if (spec.Base64Encoded && binaryOverride(objectClass, key))
+				{
+					yield return new KeyValuePair<string, string>(key, LDIFBase64ValueToStringAdapter.Transform(value));
+				}
+				else
+				{
+					yield return new KeyValuePair<string, string>(key, value);
+				}
+			}
+
+			// Ensure that objectClass is returned last if it was included
+			if (objectClass != null)
+			{
+				yield return new KeyValuePair<string, string>(LDIFConstants.ObjectClass, objectClass);
+			}
+		}
+
+		public static LDIFFullObject GetLDIFFullObjectFromBlock(StreamReader streamReader, Func<IEnumerable<string>, string, IEnumerable<KeyValuePair<string, string>>> populateLdifPairs)
+		{
+			// Reads to the next blank line; the first remaining line must be the dn, and an empty
+			// block throws IndexOutOfRangeException.
+			var currentBlock = streamReader.ReadLinesToSymbol(string.Empty)
+				.Where(line => !string.IsNullOrEmpty(line)).ToArray();
+
+			var dnLine = GetLDIFLineFromString(currentBlock[0]);
+			// Round-trips the value through DistinguishedName, so an unparseable DN throws here.
+			var distinguishedName = (string)(DistinguishedName)dnLine.AttributeValue;
+			var ldifPairs = populateLdifPairs(currentBlock.Skip(1), distinguishedName);
+
+			return new LDIFFullObject((DistinguishedName)distinguishedName, ldifPairs);
+		}
+
+		public static LDIFChangeObject GetLDIFChangeObject(StreamReader streamReader, Func<IEnumerable<string>, string, IEnumerable<KeyValuePair<string, string>>> populateLdifPairs)
+		{
+			// "-" separators are dropped, which leaves operation keys such as "replace" to mark
+			// block boundaries.
+			var currentBlock = streamReader.ReadLinesToSymbol(string.Empty)
+				.Where(line => !string.IsNullOrEmpty(line) && !line.Equals(LDIFConstants.HyphenLiteral)).ToArray();
+
+			var dnLine = GetLDIFLineFromString(currentBlock[0]);
+			var distinguishedName = (string)(DistinguishedName)dnLine.AttributeValue;
+			// The second line is taken to be changetype; fewer than two lines throws.
+			var changeTypeLine = GetLDIFLineFromString(currentBlock[1]);
+			var ldifPairs = populateLdifPairs(currentBlock.Skip(2), distinguishedName);
+
+			return new LDIFChangeObject(distinguishedName, changeTypeLine.AttributeValue, ldifPairs);
+		}
+
+		/// <summary>
+		/// Splits at the first separator; a line containing ":: " anywhere is treated as Base64
+		/// even when the separator appears only in the value.
+		/// </summary>
+		private static LDIFLine GetLDIFLineFromString(string ldifString)
+		{
+			if (!string.IsNullOrEmpty(ldifString))
+			{
+				var base64Encoded = ldifString.Contains(LDIFConstants.Base64Separator);
+				var seperator = base64Encoded ? LDIFConstants.Base64Separator : LDIFConstants.StandardSeparator;
+				// RemoveEmptyEntries with a limit of 2 means "a: " yields just "a" with an empty
+				// value; a line that starts with the separator loses its key.
+				var parts = ldifString.Split(new string[] { seperator }, 2, StringSplitOptions.RemoveEmptyEntries);
+				return new LDIFLine(parts[0], parts.Length > 1 ? parts[1] : string.Empty, base64Encoded);
+			}
+			else
+			{
+				throw new ArgumentException(LDIFResources.CannotRetrievePairsFromEmptyStringMessage);
+			}
+		}
+	}
+}

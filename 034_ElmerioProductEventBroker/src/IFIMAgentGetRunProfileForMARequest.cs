@@ -1,0 +1,11 @@
+using System;
+
+namespace Elmerio.Product.EventBroker
+{
+    [RequestName("FIMAgentGetRunProfileForMARequest")]
+    public interface IFIMAgentGetRunProfileForMARequest
+    {
+
+        Guid ManagementAgentGuid { get; }
+    }
+}

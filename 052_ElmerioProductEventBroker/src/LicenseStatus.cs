@@ -1,0 +1,16 @@
+namespace Elmerio.Product.EventBroker
+{
+	/// <summary>
+    /// Represents the three states of the license.
+    /// </summary>
+    public enum LicenseStatus
+    {
+        /// <summary>
+        /// Serialized by member name in data contracts, so renaming a member breaks existing
+        /// clients.
+        /// </summary>
+        Licensed,
+        Unlicensed,
+        Trial
+    }
+}

@@ -1,0 +1,26 @@
+#region using Elmerio
+
+using ZenmeDor;
+using ZenmeDor.Serialization;
+using Elmerio.EventBroker.Status;
+
+#endregion
+
+namespace Elmerio.Product.EventBroker
+{
+  /// <summary>
+  /// Defines configuration information for the system health logging engine.
+  /// </summary>
+  public interface ILoggingEngineConfigurationInformation
+  {
+    /// <summary>
+    /// The number of days to maintain log files.
+    /// </summary>
+    int DaysKeepBuiltinLogs { get; }
+
+    /// <summary>
+    /// The builtin log file prefix.
+    /// </summary>
+    string BuiltinLogsFilePrefix { get; }
+  }
+}

@@ -1,0 +1,49 @@
+using System;
+using System.ServiceModel;
+using Elmerio.EventBroker.Core.PlugIn;
+using ZenmeDor;
+
+namespace Elmerio.Product.EventBroker {
+	/// <summary>
+	/// Asks the remote service whether the connector named by the configured adapter id has pending
+	/// changes; true means follow-up operations should run.
+	/// </summary>
+	public class IdentityBrokerChangesPlugIn : ICheckOperation, IDisposable {
+
+		private readonly IdentityBrokerChangesConfiguration _Configuration;
+		private readonly Uri _EndPointAddress;
+		private readonly string _EndPointConfigurationName;
+		private ChannelFactory<IChangesAvailableAdapter> _Factory;
+
+		public IdentityBrokerChangesPlugIn(IdentityBrokerChangesConfiguration configuration, Uri endPointAddress, string endPointConfigurationName) {
+			_Configuration = configuration;
+			_EndPointAddress = endPointAddress;
+			_EndPointConfigurationName = endPointConfigurationName;
+		}
+
+		#region ICheckOperation Members
+
+		public bool Check() {
+			IChangesAvailableAdapter adapter = GetAdapter();
+			return adapter.ChangesAvailable(_Configuration.AdapterId);
+		}
+
+		#endregion ICheckOperation Members
+
+		private IChangesAvailableAdapter GetAdapter() {
+			EndpointAddress endpointAddress = new EndpointAddress(_EndPointAddress);
+			// Binding settings come from the named endpoint configuration, while the address is
+			// supplied separately and used in place of any configured one.
+			_Factory = new ChannelFactory<IChangesAvailableAdapter>(_EndPointConfigurationName, endpointAddress);
+			return _Factory.CreateChannel();
+		}
+
+		public void Dispose() {
+			// The factory stays null until Check has run at least once.
+			if (_Factory != null) {
+				_Factory.Close();
+			}
+		}
+
+	}
+}

@@ -1,0 +1,29 @@
+using System.Linq;
+using ZenmeDor;
+using ZenmeDor.Extension;
+
+namespace Elmerio.EventBroker.Web
+{
+    /// <summary>
+    /// Shows a dates exclusion timing using only its first excluded period.
+    /// </summary>
+    public class DatesExclusionToViewInformationAdapter : IValueAdapter<DatesExclusionViewInformation, DatesExclusionTimingDecorator>,
+                                                          IValueAdapter<ITimingViewInformation, ITiming>
+    {
+        #region Methods
+
+        public ITimingViewInformation Transform(ITiming sourceValue)
+        {
+            return Transform(sourceValue as DatesExclusionTimingDecorator);
+        }
+
+        public DatesExclusionViewInformation Transform(DatesExclusionTimingDecorator sourceValue)
+        {
+            // First throws if the decorator holds no periods; any later periods are not shown.
+            var exclusion = sourceValue.DatesExclusionPeriods.First();
+            return new DatesExclusionViewInformation {StartDate = exclusion.StartDate.ToShortDateString(), EndDate = exclusion.EndDate.ToShortDateString()};
+        }
+
+        #endregion Methods
+    }
+}

@@ -1,0 +1,27 @@
+using ZenmeDor;
+using ZenmeDor.Extension;
+
+namespace Elmerio.EventBroker.Web
+{
+    /// <summary>
+    /// Shows a day exclusion timing as its list of excluded days.
+    /// </summary>
+    public class DayExclusionToViewInformationAdapter : IValueAdapter<DayExclusionViewInformation, DayExclusionTimingDecorator>, 
+                                                        IValueAdapter<ITimingViewInformation, ITiming>
+    {
+        #region Methods
+
+        public ITimingViewInformation Transform(ITiming sourceValue)
+        {
+            // Any other timing type arrives here as null.
+            return Transform(sourceValue as DayExclusionTimingDecorator);
+        }
+
+        public DayExclusionViewInformation Transform(DayExclusionTimingDecorator sourceValue)
+        {
+            return new DayExclusionViewInformation {DaysToExclude = sourceValue.ExclusionDays};
+        }
+
+        #endregion Methods
+    }
+}

@@ -1,0 +1,36 @@
+using System;
+
+namespace ZenmeDor.Extension
+{
+    /// <summary>
+    /// Timing Factory based on a <see cref="TimeSpan"/>
+    /// </summary>
+    public class RecurringTimespanTimingConcreteFactory : ITimingConcreteFactory
+    {
+        private readonly Guid _ID;
+        private readonly TimeSpan _TimingDuration;
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="RecurringTimespanTimingConcreteFactory"/> class.
+        /// </summary>
+        /// <param name="id">The hard-coded ID of this Timing</param>
+        /// <param name="timingDuration">The hard-coded timing duration.</param>
+        public RecurringTimespanTimingConcreteFactory(Guid id, TimeSpan timingDuration)
+        {
+            _ID = id;
+            _TimingDuration = timingDuration;
+        }
+
+        #region IPlugInFactory<ITiming,bool> Members
+        /// <summary>
+        /// Uses the supplied <see cref="bool"/> to create an instance of a <see cref="ITiming"/>.
+        /// </summary>
+        /// <param name="unused">The <see cref="bool"/> required to create a <see cref="ITiming"/>.</param>
+        /// <returns>A component of type <see cref="ITiming"/></returns>
+        public ITiming CreateComponent(bool unused)
+        {
+            return new RecurringTimespanTiming(_ID, _TimingDuration, false);
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,61 @@
+using System;
+using ZenmeDor;
+using Elmerio.Product.IdentityBroker.Notifiers;
+
+namespace Elmerio.Product.IdentityBroker
+{
+  /// <summary>
+  /// Represents a Group Add Completed Event
+  /// </summary>
+  [Serializable]
+  public class GroupAddCompletedEvent : GoogleAgentTaskCompletedEventBase
+  {
+    #region Fields
+    private readonly IConnectorEntity[] _Entities;
+    private readonly IEntitySchema _Schema;
+    #endregion
+
+    #region Constructors
+    /// <summary>
+    /// Construct a new instance.
+    /// </summary>
+    /// <param name="branding">The branding.</param>
+    /// <param name="taskId">The task id associated with this event.</param>
+    /// <param name="duration">The duration of the task.</param>
+    /// <param name="entities">The entity being updated.</param>
+    /// <param name="schema">The schema to use.</param>
+    public GroupAddCompletedEvent(IElmerioBranding branding, Guid taskId, TimeSpan duration, IConnectorEntity[] entities, IEntitySchema schema)
+      : base(branding, taskId, duration)
+    {
+      // Both arguments are rejected up front because the message is only built later, where a null
+      // would fail while logging.
+      if (entities == null)
+        throw new ArgumentNullException("entities");
+
+      if (schema == null)
+        throw new ArgumentNullException("schema");
+
+      _Entities = entities;
+      _Schema = schema;
+    }
+    #endregion
+
+    #region Overrides of LogEntryBase
+    /// <summary>
+    /// The completed message lists the added groups by their schema key when there are fewer than
+    /// five, otherwise their count, followed by the task duration.
+    /// </summary>
+    protected override string GetLogEntryMessage()
+    {
+      string message = AffectedString(_Entities, e => (e.GetMultiKeyValue(_Schema.SchemaKey)).ToString(), 5);
+
+      return string.Format(GoogleCommunicatorNotificationResources.GroupAddCompletedEventTemplate, message, Duration);
+    }
+
+    protected override string GetLogEntrySource()
+    {
+      return GoogleCommunicatorNotificationResources.GroupAddCompletedTitle;
+    }
+    #endregion
+  }
+}
