@@ -3,7 +3,7 @@ namespace ZenmeDor
     using System.IO;
     using System.Xml.Linq;
 
-    public class LogWriterExtensibilityPlugInGenerator : ExtensibilityPlugInGenerator<ILogWriterFactory, ILogWriter, XElement>
+    public class LogWriterExtensibilityPlugInGenerator : ExtensibilityPlugInGenerator<ILogWriterFactory, ILogWriter, XElement>, ILogWriterFactory
     {
         public const string LogWriterPlugInPath = @"extensibility\LogWriters";
 

@@ -14,7 +14,7 @@ namespace ZenmeDor
             Add(new LogWriterExtensibilityPlugInGenerator());
         }
 
-        private class LogWriterGeneratorBuiltIns : XmlElementPlugInGeneratorBase<ILogWriterFactory, ILogWriter>
+        private class LogWriterGeneratorBuiltIns : XmlElementPlugInGeneratorBase<ILogWriterFactory, ILogWriter>, ILogWriterFactory
         {
             public LogWriterGeneratorBuiltIns(ILogEntryFilterFactory logEntryFilterFactory, ILogWriterFactory owningFactory)
             {

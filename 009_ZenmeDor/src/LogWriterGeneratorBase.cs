@@ -17,7 +17,7 @@ namespace ZenmeDor
             Add(new LogWriterGeneratorBaseBuiltIns(this));
         }
 
-        private class LogWriterGeneratorBaseBuiltIns : XmlElementPlugInGeneratorBase<ILogWriterFactory, ILogWriter>
+        private class LogWriterGeneratorBaseBuiltIns : XmlElementPlugInGeneratorBase<ILogWriterFactory, ILogWriter>, ILogWriterFactory
         {
             /// <summary>
             /// The owning factory is passed on so the composite can build its child writers through

@@ -200,6 +200,20 @@ namespace ZenmeDor
       return (ret);
     }
 
+    /// <summary>
+    /// Enumerates a snapshot taken under the read lock, so the queue can change while the
+    /// snapshot is enumerated.
+    /// </summary>
+    public IEnumerator<TItem> GetEnumerator()
+    {
+      return PeekAllItems().GetEnumerator();
+    }
+
+    System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
+    {
+      return GetEnumerator();
+    }
+
     #region Members
 
     protected readonly TQueue InnerQueue;

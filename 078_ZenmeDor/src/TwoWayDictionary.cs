@@ -149,6 +149,20 @@ namespace ZenmeDor
 			_NormalDictionary.CopyTo(array, arrayIndex);
 		}
 
+		/// <summary>
+		/// Removes the pair only when the key maps to exactly that value, from both directions.
+		/// </summary>
+		public bool Remove(KeyValuePair<T1, T2> item)
+		{
+			var result = Contains(item);
+			if (result)
+			{
+				Remove(item.Key);
+			}
+
+			return result;
+		}
+
 		public int Count
 		{
 			get

@@ -13,6 +13,9 @@ namespace ZenmeDor
         Information = 1,
         Warning = 2,
         Error = 4,
-        All = None | Information | Warning | Error
+        Critical = 8,
+        All = None | Information | Warning | Error | Critical,
+        NoSeverity = None,
+        MinimumSeverity = Error | Critical
     }
 }

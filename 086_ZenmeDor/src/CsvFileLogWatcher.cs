@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.IO;
 
 namespace ZenmeDor {
-   using Interfaces;
 
    public class CsvFileLogWatcher : FileBasedLogWatcher {
       public CsvFileLogWatcher(string fileName, ILogViewer logViewer) : base(fileName, logViewer) {

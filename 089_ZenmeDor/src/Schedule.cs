@@ -2,6 +2,7 @@ namespace ZenmeDor
 {
     using System;
     using System.IO;
+    using ZenmeDor.Extension;
 
     public class Schedule : ISchedule
     {

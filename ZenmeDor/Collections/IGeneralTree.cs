@@ -1,0 +1,122 @@
+namespace ZenmeDor
+{
+    using System.Collections.Generic;
+
+    /// <summary>
+    /// This interface is a node of a general tree: a dictionary of its child nodes by key, with a
+    /// value of its own.
+    /// </summary>
+    /// <typeparam name="TKey">The type of the key of each level.</typeparam>
+    /// <typeparam name="TValue">The type of the values.</typeparam>
+    /// <typeparam name="TNode">The type of the nodes.</typeparam>
+    public interface IGeneralTreeNodeBase<TKey, TValue, TNode> : IDictionary<TKey, TNode>
+        where TNode : IGeneralTreeNodeBase<TKey, TValue, TNode>
+    {
+        /// <summary>
+        /// This property gets or sets the key of the node within its parent.
+        /// </summary>
+        TKey Key
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// This property returns the keys from the root down to this node.
+        /// </summary>
+        TKey[] KeyPath
+        {
+            get;
+        }
+
+        /// <summary>
+        /// This property gets or sets the parent node; the default value for a root node.
+        /// </summary>
+        TNode Parent
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// This property gets or sets the value held by the node.
+        /// </summary>
+        TValue ObjectValue
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// This property returns the depth of the node, 0 for a root node.
+        /// </summary>
+        int Depth
+        {
+            get;
+        }
+
+        /// <summary>
+        /// This property returns a read-only view of the child nodes.
+        /// </summary>
+        IDictionary<TKey, TNode> Nodes
+        {
+            get;
+        }
+
+        /// <summary>
+        /// This method returns the writable dictionary of the child nodes, for the tree's own use.
+        /// </summary>
+        /// <returns>The child nodes.</returns>
+        IDictionary<TKey, TNode> __internalNodes();
+    }
+
+    /// <summary>
+    /// This interface is a node of a <see cref="IGeneralTree{TKey,TValue}"/>.
+    /// </summary>
+    /// <typeparam name="TKey">The type of the key of each level.</typeparam>
+    /// <typeparam name="TValue">The type of the values.</typeparam>
+    public interface IGeneralTreeNode<TKey, TValue> : IGeneralTreeNodeBase<TKey, TValue, IGeneralTreeNode<TKey, TValue>>
+    {
+    }
+
+    /// <summary>
+    /// This interface is a tree of values keyed by the path of keys from a root.
+    /// </summary>
+    /// <typeparam name="TKey">The type of the key of each level.</typeparam>
+    /// <typeparam name="TValue">The type of the values.</typeparam>
+    /// <typeparam name="TNode">The type of the nodes.</typeparam>
+    public interface IGeneralTreeBase<TKey, TValue, TNode> : IDictionary<TKey[], TValue>
+        where TNode : IGeneralTreeNodeBase<TKey, TValue, TNode>
+    {
+        /// <summary>
+        /// This property returns a read-only view of the root nodes.
+        /// </summary>
+        IDictionary<TKey, TNode> BaseNodes
+        {
+            get;
+        }
+
+        /// <summary>
+        /// This method returns the node at a key path, or the default value.
+        /// </summary>
+        /// <param name="key">The key path.</param>
+        /// <returns>The node.</returns>
+        TNode GetNode(TKey[] key);
+
+        /// <summary>
+        /// This method returns the deepest node that exists along a key path.
+        /// </summary>
+        /// <param name="key">The key path.</param>
+        /// <returns>The node.</returns>
+        TNode NearestNode(TKey[] key);
+    }
+
+    /// <summary>
+    /// This interface is a general tree of <see cref="IGeneralTreeNode{TKey,TValue}"/> nodes.
+    /// </summary>
+    /// <typeparam name="TKey">The type of the key of each level.</typeparam>
+    /// <typeparam name="TValue">The type of the values.</typeparam>
+    public interface IGeneralTree<TKey, TValue> : IGeneralTreeBase<TKey, TValue, IGeneralTreeNode<TKey, TValue>>
+    {
+    }
+}
