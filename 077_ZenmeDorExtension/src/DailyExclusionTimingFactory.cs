@@ -69,7 +69,7 @@ namespace ZenmeDor.Extension
             {
                 throw new ElmerioConfigurationException(
                                 String.Format(TimingResources.CannotSelfDecorateMessageTemplate,
-                                DailyExclusionTimingName));
+                                DailyExclusionTimingName, timing.Key, ((TimingDecoratorBase)timing).Timing.Key));
             }
             #endregion
 

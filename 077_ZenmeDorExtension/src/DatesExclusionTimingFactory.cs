@@ -68,7 +68,7 @@ namespace ZenmeDor.Extension
             {
                 throw new ElmerioConfigurationException(
                                 String.Format(TimingResources.CannotSelfDecorateMessageTemplate,
-                                DatesExclusionTimingName));
+                                DatesExclusionTimingName, timing.Key, ((TimingDecoratorBase)timing).Timing.Key));
             }
             #endregion
 

@@ -60,7 +60,7 @@ namespace ZenmeDor.Extension
             // decorator.
             if (innerTiming is DayExclusionTimingDecorator)
             {
-                throw new ElmerioConfigurationException(string.Format(TimingResources.CannotSelfDecorateMessageTemplate, DayExclusionTimingName));
+                throw new ElmerioConfigurationException(string.Format(TimingResources.CannotSelfDecorateMessageTemplate, DayExclusionTimingName, innerTiming.Key, ((TimingDecoratorBase)innerTiming).Timing.Key));
             }
             return new DayExclusionTimingDecorator(id, daysOfWeek, innerTiming, useLocalTime);
         }

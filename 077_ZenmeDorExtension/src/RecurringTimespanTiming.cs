@@ -76,7 +76,7 @@ namespace ZenmeDor.Extension
         /// <returns>An <see cref="string"/> representing the Timing instance</returns>
         public override string DisplayValue()
         {
-            return string.Format(TimingResources.RecurringTimeSpanTimingDisplayValueTemplate, Increment, StartFrom);
+            return string.Format(TimingResources.RecurringTimeSpanTimingDisplayValueTemplate, Increment, StartFrom, StartFrom.TimeOfDay);
         }
 
         /// <summary>

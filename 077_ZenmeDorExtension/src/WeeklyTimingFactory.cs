@@ -26,14 +26,14 @@ namespace ZenmeDor.Extension
                 throw new ArgumentNullException("factoryInformation");
             }
 
-            var id = factoryInformation.AttributeGuidValue(WeeklyTimingFactory.IdAttributeName);
-            var timeOfDayAttribute = factoryInformation.Attribute(WeeklyTimingFactory.TimeOfDayAttributeName);
+            var id = factoryInformation.AttributeGuidValue(IdAttributeName);
+            var timeOfDayAttribute = factoryInformation.Attribute(TimeOfDayAttributeName);
             if (timeOfDayAttribute == null)
             {
                 throw new ElmerioConfigurationException(
                     String.Format(
                         TimingResources.MissingAttributeExceptionMessageTemplate,
-                        WeeklyTimingFactory.TimeOfDayAttributeName,
+                        TimeOfDayAttributeName,
                         Environment.NewLine,
                         factoryInformation));
             }
@@ -44,7 +44,7 @@ namespace ZenmeDor.Extension
                 throw new ElmerioConfigurationException(
                     String.Format(
                         TimingResources.MissingAttributeValueTemplate,
-                        WeeklyTimingFactory.TimeOfDayAttributeName,
+                        TimeOfDayAttributeName,
                         WeeklyTimingFactory.WeeklyTimingName));
             }
 
@@ -62,8 +62,9 @@ namespace ZenmeDor.Extension
                 throw new ElmerioConfigurationException(
                     String.Format(
                         TimingResources.TimeOfDayMustBeNonNegativeErrorMessageTemplate,
-                        timeOfDayAttributeValue,
-                        WeeklyTimingFactory.WeeklyTimingName));
+                        TimeOfDayAttributeName,
+                        WeeklyTimingFactory.WeeklyTimingName,
+                        timeOfDayAttributeValue));
             }
 
             // The time must be below one day, so 23:59:59 is accepted and 1.00:00 is not.
@@ -77,10 +78,10 @@ namespace ZenmeDor.Extension
             }
 
             // MinValue stands for no start date and decides which constructor is used below.
-            var startFromDateTime = factoryInformation.AttributeDateTimeValue(WeeklyTimingFactory.StartFromAttributeName, DateTime.MinValue);
+            var startFromDateTime = factoryInformation.AttributeDateTimeValue(StartFromAttributeName, DateTime.MinValue);
 
             var useLocalTime = factoryInformation.AttributeBooleanValue(
-                WeeklyTimingFactory.LocalTimeAttributeName, 
+                LocalTimeAttributeName, 
                 false);
 
             // Defaults to one week; the value is not range checked here.

@@ -1,6 +1,6 @@
 using System;
 
-namespace Elmerio.Caching
+namespace ZenmeDor.Collections
 {
 	/// <summary>
 	/// Wraps a cached value with the time it was last used; equality and hashing follow the wrapped

@@ -1,6 +1,6 @@
 using ZenmeDor;
 
-namespace Elmerio.Caching
+namespace ZenmeDor.Collections
 {
 	/// <summary>
 	/// Unwraps a cache item; reading through it also refreshes the item's expiry.

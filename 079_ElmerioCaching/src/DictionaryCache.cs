@@ -1,7 +1,8 @@
 using ZenmeDor;
+using ZenmeDor.Extension;
 using System;
 
-namespace Elmerio.Caching
+namespace ZenmeDor.Collections
 {
 	/// <summary>
 	/// Cache over a plain thread-safe dictionary; the shorter constructor gets an event handler

@@ -6,8 +6,9 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Diagnostics.CodeAnalysis;
 using ZenmeDor;
+using ZenmeDor.Extension;
 
-namespace Elmerio.Caching
+namespace ZenmeDor.Collections
 {
 	public abstract partial class DictionaryCacheBase<TKey, TValue, TDictionary>
 		: IThreadsafeDictionary<TKey, TValue>

@@ -1,7 +1,8 @@
 using System;
 using ZenmeDor;
+using ZenmeDor.Extension;
 
-namespace Elmerio.Caching
+namespace ZenmeDor.Collections
 {
 	/// <summary>
 	/// Builds a fresh cache per call, each with its own timing and cleanup job on the shared

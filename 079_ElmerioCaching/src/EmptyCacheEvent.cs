@@ -1,4 +1,4 @@
-namespace Elmerio.Caching
+namespace ZenmeDor.Collections
 {
 	/// <summary>
 	/// Handler that never vetoes removal of an item.

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Elmerio.Caching
+namespace ZenmeDor.Collections
 {
 	/// <summary>
 	/// Dictionary that fills missing entries from a subclass loader, backed by a plain dictionary.

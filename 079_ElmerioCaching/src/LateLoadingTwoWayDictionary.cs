@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using ZenmeDor;
 
-namespace Elmerio.Caching
+namespace ZenmeDor.Collections
 {
 	public abstract class LateLoadingTwoWayDictionary<T1, T2>
 		: LateLoadingDictionaryBase<T1, T2, ITwoWayDictionary<T1, T2>>, ITwoWayDictionary<T1, T2>

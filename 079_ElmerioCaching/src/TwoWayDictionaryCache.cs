@@ -1,7 +1,8 @@
 using System;
 using ZenmeDor;
+using ZenmeDor.Extension;
 
-namespace Elmerio.Caching
+namespace ZenmeDor.Collections
 {
 	/// <summary>
 	/// Cache that can also find a key by its value, using the value wrapper's equality.

@@ -2,8 +2,9 @@ namespace ZenmeDor
 {
     using System;
     using System.Collections.Generic;
-    using Elmerio.Caching;
+    using ZenmeDor.Collections;
     using Elmerio.Notification;
+    using ZenmeDor.Extension;
 
     public class RemotingNotificationMessageCollectorCoordinator : IRemotingNotificationMessageCollector
     {

@@ -2,6 +2,7 @@ namespace ZenmeDor
 {
     using System;
     using System.Collections.Generic;
+    using ZenmeDor.Extension;
 
     public class ScheduledNotificationMessageServiceDecorator : IAsyncNotificationMessageService
     {

@@ -1,6 +1,7 @@
 namespace ZenmeDor
 {
     using System;
+    using ZenmeDor.Extension;
 
     public class ScheduledNotificationSinkDecorator<T> :
         INotificationSink<T>
@@ -29,7 +30,7 @@ namespace ZenmeDor
 
         public void Notify(T message)
         {
-            _Scheduler.Add(new Schedule(new ScheduledNotificationSinkJob(_DecoratedSink, message), new ImmediateTiming()));
+            _Scheduler.Add(new Schedule(new ScheduledNotificationSinkJob(_DecoratedSink, message), new ImmediateTiming(Guid.NewGuid())));
         }
 
         #endregion

@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using ZenmeDor.Job;
-using ZenmeDor.Notification;
-using ZenmeDor.Schedule;
-using ZenmeDor.Timing;
+using ZenmeDor.Extension;
 
 namespace ZenmeDor
 {
@@ -55,7 +52,7 @@ namespace ZenmeDor
             _pollingScheduler = new PollingScheduleDecorator(_scheduler, new AsynchronousJobExecutor());
             // Notifications are queued asynchronously and flushed by a recurring 100 millisecond
             // timing that is registered on the same shared scheduler.
-            _messageService = new ScheduledNotificationMessageServiceDecorator(new AsyncNotificationMessageServiceDecorator(new NotificationMessageService()), new RecurringTimespanTiming(NotificationCacheTimingTimeSpan), _scheduler);
+            _messageService = new ScheduledNotificationMessageServiceDecorator(new AsyncNotificationMessageServiceDecorator(new NotificationMessageService()), new RecurringTimespanTiming(Guid.NewGuid(), NotificationCacheTimingTimeSpan), _scheduler);
 
             IElmerioEnginePlugInFactoryComposite plugInFactories = new ElmerioEnginePlugInGenerator(executingAssemblyLocation);
 

@@ -40,5 +40,11 @@ namespace ZenmeDor
         {
             PlugIn.Stop();
         }
+        /// <summary>
+        /// The accessor owns nothing: the plug-in it resolves is disposed by the engine that created it.
+        /// </summary>
+        public virtual void Dispose()
+        {
+        }
     }
 }

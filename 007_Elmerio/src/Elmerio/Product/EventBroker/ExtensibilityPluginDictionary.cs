@@ -172,7 +172,7 @@ namespace Elmerio.Product.EventBroker
 		/// <returns></returns>
 		private static IEnumerable<Type> GetEmbeddedTypes(Assembly assembly)
 		{
-			IList<Type> assemblyTypes = new List<Type>();
+			List<Type> assemblyTypes = new List<Type>();
 
 			// Only resources whose names end in ".dll" are treated as embedded assemblies.
 			IEnumerable<String> embeddedAssemblyResourceNames = assembly.GetManifestResourceNames()

@@ -1,0 +1,9 @@
+namespace Elmerio.Notification
+{
+    /// <summary>
+    /// Marks the notification that a remote connection is inactive.
+    /// </summary>
+    public interface IRemotingInactiveEvent : IRemotingEvent
+    {
+    }
+}

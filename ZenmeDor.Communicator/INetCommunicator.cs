@@ -1,0 +1,9 @@
+namespace ZenmeDor.Communicator
+{
+    /// <summary>
+    /// Marks a network communicator.
+    /// </summary>
+    public interface INetCommunicator
+    {
+    }
+}

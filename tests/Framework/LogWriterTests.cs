@@ -1,0 +1,60 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using Xunit;
+using ZenmeDor;
+
+namespace Security.Tests.Framework
+{
+    /// <summary>
+    /// Log writers built from configuration: a composite over a severity filter over a CSV file.
+    /// </summary>
+    public class LogWriterTests : IDisposable
+    {
+        private readonly DirectoryInfo _LogDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")));
+
+        public void Dispose()
+        {
+            _LogDirectory.Delete(true);
+        }
+
+        [Fact]
+        public void ConfiguredCompositeWritesOnlyFilteredEntriesToTheCsvFile()
+        {
+            var configuration = new XElement("LogWriter", new XAttribute("name", "LogWriterComposite"),
+                new XElement("LogWriter", new XAttribute("name", "LogWriterFilterDecorator"),
+                    new XElement("logFilter", new XAttribute("name", "Severity"), new XAttribute("severity", "Critical")),
+                    new XElement("LogWriter", new XAttribute("name", "CSV"), new XAttribute("directory", _LogDirectory.FullName), new XAttribute("prefix", "test"))));
+
+            using (ILogWriter writer = new LogWriterGenerator(new LogEntryFilterGenerator()).CreateComponent(configuration))
+            {
+                writer.WriteLogEntry(new LogEntry(DateTime.UtcNow, "Tests", "Module", SeverityType.Critical, "kept, \"quoted\"", LoggingLevel.Normal));
+                writer.WriteLogEntry(new LogEntry(DateTime.UtcNow, "Tests", "Module", SeverityType.Informational, "dropped", LoggingLevel.Normal));
+            }
+
+            FileInfo logFile = Assert.Single(_LogDirectory.GetFiles());
+            string[] lines = File.ReadAllLines(logFile.FullName).Where(line => line.Length > 0).ToArray();
+            Assert.StartsWith("test", logFile.Name);
+            Assert.Contains(lines, line => line.Contains("Critical") && line.Contains("kept"));
+            Assert.DoesNotContain(lines, line => line.Contains("dropped"));
+        }
+
+        [Fact]
+        public void CsvWriterRollsToANewDailyFileAndPrunesFilesPastTheKeptDays()
+        {
+            File.WriteAllText(Path.Combine(_LogDirectory.FullName, "app20200101.csv"), "old");
+            DateTime today = DateTime.UtcNow;
+            var writer = new CsvLogWriter(_LogDirectory, "app", 2);
+
+            writer.WriteLogEntry(new LogEntry(today.AddDays(-1), "Tests", "Module", SeverityType.Error, "yesterday", LoggingLevel.Normal));
+            writer.WriteLogEntry(new LogEntry(today, "Tests", "Module", SeverityType.Error, "today", LoggingLevel.Normal));
+
+            Assert.Equal(new[] { today.AddDays(-1).Date, today.Date }, writer.GetAvailableLogFileDates().OrderBy(date => date));
+            string yesterdayLog = File.ReadAllText(writer.CreateFilePath(today.AddDays(-1)));
+            Assert.Contains("yesterday", yesterdayLog);
+            Assert.Contains("Log file completed.", yesterdayLog);
+            Assert.Contains("today", File.ReadAllText(writer.CreateFilePath(today)));
+        }
+    }
+}
