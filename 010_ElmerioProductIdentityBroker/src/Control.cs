@@ -1,3 +1,5 @@
+using System.Linq;
+
 namespace Elmerio.Product.IdentityBroker
 {
     /// <summary>
@@ -43,9 +45,8 @@ namespace Elmerio.Product.IdentityBroker
 
         public Asn1OctetString Value
         {
-            // This reads position 2, so a decoded control that leaves out criticality or value
-            // fails or returns the wrong element.
-            get { return (Asn1OctetString)_Sequence[2]; }
+            // Criticality and value are both optional, so the value is the octet string after the type, if any.
+            get { return _Sequence.Skip(1).OfType<Asn1OctetString>().SingleOrDefault(); }
         }
 
         /// <summary>

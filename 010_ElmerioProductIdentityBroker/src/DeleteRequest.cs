@@ -47,14 +47,14 @@ namespace Elmerio.Product.IdentityBroker
             // this request.
             int messageId = send(this);
             // The reply's operation is returned without checking that it is a delete response.
-            return recv(messageId).Operation;
+            return (ILdapResult)recv(messageId).Operation;
         }
 
         public async Task<ILdapResult> SendAsync(Func<ILdapRequestObject, Task<int>> sendAsync, Func<int, Task<LdapMessage>> recvAsync)
         {
             int messageId = await sendAsync(this);
             var response = await recvAsync(messageId);
-            return response.Operation;
+            return (ILdapResult)response.Operation;
         }
 
         /// <summary>

@@ -46,8 +46,9 @@ namespace Elmerio.Product.IdentityBroker
         /// Initializes a new instance of the <see cref="ExtendedRequest"/> class.
         /// </summary>
         /// <param name="requestName">Name of the request.</param>
+        /// <remarks>The request value is left out, as RFC 4511 4.12 allows and StartTLS requires.</remarks>
         public ExtendedRequest(string requestName)
-            : this(requestName, new byte[0])
+            : base(DefinedTag, new Asn1OctetString(Context(0, false), requestName))
         {
         }
 

@@ -69,6 +69,10 @@ namespace Elmerio.Product.IdentityBroker
 		private TimeSpan _Timeout;
 		private ILdapResult _ServerErrorResponse;
 		private bool _HasBound;
+		/// <summary>
+		/// Set while the TLS handshake runs, so that the listener leaves the handshake bytes to the SslStream.
+		/// </summary>
+		private volatile bool _Negotiating;
 
 		#endregion
 
@@ -107,7 +111,7 @@ namespace Elmerio.Product.IdentityBroker
 
 			// The bind is sent before _HasBound is set, so the listener still polls Available
 			// while the bind reply is pending.
-			var result = this.SendRequest(new BindRequest(this.Credential.UserName, this.Credential.Password, this.Credential.Domain, DefaultConnectionTimeout));
+			var result = this.SendRequest(new BindRequest(this.Credential.UserName, this.Credential.Password, this.Credential.Domain));
 
 			this._HasBound = true;
 
@@ -130,7 +134,16 @@ namespace Elmerio.Product.IdentityBroker
 			// it when disposed.
 			var ssl = new SslStream(this._Stream, leaveInnerStreamOpen: true);
 
-			ssl.AuthenticateAsClient(this._Hostname, new X509CertificateCollection(), ClientEnabledSslProtocols, checkCertificateRevocation: false);
+			this._Negotiating = true;
+
+			try
+			{
+				ssl.AuthenticateAsClient(this._Hostname, new X509CertificateCollection(), ClientEnabledSslProtocols, checkCertificateRevocation: false);
+			}
+			finally
+			{
+				this._Negotiating = false;
+			}
 
 			if (!ssl.IsAuthenticated)
 			{
@@ -142,6 +155,19 @@ namespace Elmerio.Product.IdentityBroker
 			this._Stream = new ChunkedStream(ssl, SllChunkedBytesCount, SllChunkedBytesCount);
 
 			return result;
+		}
+
+		/// <summary>
+		/// The server's schema, read from the subschema entry that the root DSE names.
+		/// </summary>
+		public LdapSchema Schema
+		{
+			get
+			{
+				var rootDse = ((SearchResponse)this.SendRequest(LdapConstants.DefaultRootDseSearchRequest)).Single(SingleRootDseErrorMessage);
+
+				return this.GetSchema(rootDse.Attributes[LdapConstants.SubschemaSubentryAttribute].Value);
+			}
 		}
 
 		public LdapSchema GetSchema(string schemaDn)
@@ -264,7 +290,7 @@ namespace Elmerio.Product.IdentityBroker
 					// encrypted stream may not show up in Available.
 					if (!this._HasBound || !first)
 					{
-						if (this._Client.Available == 0)
+						if (this._Client.Available == 0 || this._Negotiating)
 						{
 							Thread.Sleep(ReadMessageSleepTime);
 

@@ -22,6 +22,7 @@ namespace Elmerio.Product.IdentityBroker
                 entry.Attributes["AttributeTypes"].Values
                      .Select(attr => new LdapAttributeDefinition(attr))
                      .ToDictionary(attr => attr.Name, attr => attr);
+            Attributes = attributes;
             // Created before the object classes are built because each definition receives this
             // dictionary and can look up classes already added.
             ObjectClasses = new Dictionary<string, LdapObjectClassDefinition>();
@@ -38,6 +39,10 @@ namespace Elmerio.Product.IdentityBroker
         public LdapSchema(IEnumerable<LdapObjectClassDefinition> objectClasses)
         {
             ObjectClasses = objectClasses.ToDictionary(objectClass => objectClass.Name);
+            // The attribute types are those the object classes use.
+            Attributes = ObjectClasses.Values.SelectMany(objectClass => objectClass.Attributes.Values)
+                                      .GroupBy(attr => attr.Name)
+                                      .ToDictionary(group => group.Key, group => group.First());
         }
         #endregion
 
@@ -46,6 +51,11 @@ namespace Elmerio.Product.IdentityBroker
         /// objectClasses
         /// </summary>
         public IDictionary<string, LdapObjectClassDefinition> ObjectClasses { get; private set; }
+
+        /// <summary>
+        /// attributeTypes, by name
+        /// </summary>
+        public IDictionary<string, LdapAttributeDefinition> Attributes { get; private set; }
         #endregion
 
         #region Methods

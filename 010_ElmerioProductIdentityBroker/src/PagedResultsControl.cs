@@ -1,7 +1,15 @@
 namespace Elmerio.Product.IdentityBroker
 {
+    using System.Text;
+
     public class PagedResultsControl : IControl
     {
+        /// <summary>
+        /// The cookie is opaque octets (slapd sends an entry id); ISO-8859-1 maps each octet to one character and
+        /// back, so the cookie string returns to the server unchanged.
+        /// </summary>
+        private static readonly Encoding CookieEncoding = Encoding.GetEncoding(28591);
+
         private Asn1Tag _Tag;
         private int _PageSize;
         private string _Cookie;
@@ -18,7 +26,7 @@ namespace Elmerio.Product.IdentityBroker
             // Cast through long because the integer is held as a long; values above int range do
             // not survive the cast.
             _PageSize = (int)(long)(Asn1Integer)sequence[0];
-            _Cookie = (string)(Asn1OctetString)sequence[1];
+            _Cookie = CookieEncoding.GetString(((Asn1OctetString)sequence[1]).ContentBytes);
             _Control = control;
         }
 
@@ -104,7 +112,7 @@ namespace Elmerio.Product.IdentityBroker
                     false,
                     new Asn1Sequence(
                         (Asn1Integer)(long)_PageSize,
-                        (Asn1OctetString)_Cookie));
+                        new Asn1OctetString(CookieEncoding.GetBytes(_Cookie))));
         }
     }
 }

@@ -63,15 +63,19 @@ namespace Elmerio.Product.IdentityBroker
         private static string AttributeUsage = Or("userApplications", new[] { "directoryOperation", "distributedOperation", "dSAOperation" });
         private static readonly string ObjectClassType = Or("ABSTRACT", new[] { "STRUCTURAL", "AUXILIARY" });
         /// <summary>
+        /// Extensions such as "X-ORDERED 'VALUES'" may end any description (RFC 4512 4.1); they are matched and not kept.
+        /// </summary>
+        private static readonly string Extensions = ZeroOrMore($@"X-[A-Za-z_-]+{Or($"{Whitespace}'[^']*'{Whitespace}", $@"{Whitespace}\((?:{Whitespace}'[^']*'{Whitespace})*\){Whitespace}")}");
+        /// <summary>
         /// Each clause is optional, but the pattern expects the clauses in this fixed order; the
         /// named groups are the keys the caller reads back.
         /// </summary>
-        private static readonly string AttributeTypeDescription = $@"\({Whitespace}{NumericOid}{Whitespace}{Optional($"NAME{NamedCapture(QuotedDescriptions, "NAME")}")}{Optional($"DESC{NamedCapture(QuotedString, "DESC")}")}{Optional(NamedCapture($"OBSOLETE{Whitespace}", "OBSOLETE"))}{Optional($"SUP{NamedCapture(WhitespaceOid, "SUP")}")}{Optional($"EQUALITY{NamedCapture(WhitespaceOid, "EQUALITY")}")}{Optional($"ORDERING{NamedCapture(WhitespaceOid, "ORDERING")}")}{Optional($"SUBSTR{NamedCapture(WhitespaceOid, "SUBSTR")}")}{Optional($"SYNTAX{Whitespace}{NamedCapture(NumericOidLen, "SYNTAX")}{Whitespace}")}{Optional(NamedCapture($"SINGLE-VALUE{Whitespace}", "SINGLEVALUE"))}{Optional(NamedCapture($"COLLECTIVE{Whitespace}", "COLLECTIVE"))}{Optional(NamedCapture("NO-USER-MODIFICATION" + Whitespace, "NOUSERMODIFICATION"))}{Optional($"USAGE{Whitespace}{NamedCapture(AttributeUsage, "USAGE")}")}{Whitespace}\)";
+        private static readonly string AttributeTypeDescription = $@"\({Whitespace}{NumericOid}{Whitespace}{Optional($"NAME{NamedCapture(QuotedDescriptions, "NAME")}")}{Optional($"DESC{NamedCapture(QuotedString, "DESC")}")}{Optional(NamedCapture($"OBSOLETE{Whitespace}", "OBSOLETE"))}{Optional($"SUP{NamedCapture(WhitespaceOid, "SUP")}")}{Optional($"EQUALITY{NamedCapture(WhitespaceOid, "EQUALITY")}")}{Optional($"ORDERING{NamedCapture(WhitespaceOid, "ORDERING")}")}{Optional($"SUBSTR{NamedCapture(WhitespaceOid, "SUBSTR")}")}{Optional($"SYNTAX{Whitespace}{NamedCapture(NumericOidLen, "SYNTAX")}{Whitespace}")}{Optional(NamedCapture($"SINGLE-VALUE{Whitespace}", "SINGLEVALUE"))}{Optional(NamedCapture($"COLLECTIVE{Whitespace}", "COLLECTIVE"))}{Optional(NamedCapture("NO-USER-MODIFICATION" + Whitespace, "NOUSERMODIFICATION"))}{Optional($"USAGE{Whitespace}{NamedCapture(AttributeUsage, "USAGE")}")}{Whitespace}{Extensions}\)";
         /// <summary>
         /// The SUP, MUST and MAY groups capture the raw OID text, including any parentheses and "$"
         /// separators, without splitting the list.
         /// </summary>
-        private static readonly string ObjectClassDescription = $@"\({Whitespace}{NumericOid}{Whitespace}{Optional($"NAME{NamedCapture(QuotedDescriptions, "NAME")}")}{Optional($"DESC{NamedCapture(QuotedString, "DESC")}")}{Optional(NamedCapture($"OBSOLETE{Whitespace}", "OBSOLETE"))}{Optional($"SUP{NamedCapture(Oids, "SUP")}")}{Optional($"{NamedCapture(ObjectClassType, "TYPE")}{Whitespace}")}{Optional($"MUST{NamedCapture(Oids, "MUST")}")}{Optional($"MAY{NamedCapture(Oids, "MAY")}")}{Whitespace}\)";
+        private static readonly string ObjectClassDescription = $@"\({Whitespace}{NumericOid}{Whitespace}{Optional($"NAME{NamedCapture(QuotedDescriptions, "NAME")}")}{Optional($"DESC{NamedCapture(QuotedString, "DESC")}")}{Optional(NamedCapture($"OBSOLETE{Whitespace}", "OBSOLETE"))}{Optional($"SUP{NamedCapture(Oids, "SUP")}")}{Optional($"{NamedCapture(ObjectClassType, "TYPE")}{Whitespace}")}{Optional($"MUST{NamedCapture(Oids, "MUST")}")}{Optional($"MAY{NamedCapture(Oids, "MAY")}")}{Whitespace}{Extensions}\)";
         const string HyphenatedSingleValue = "SINGLE-VALUE";
         const string HyphenatedNoUserModification = "NO-USER-MODIFICATION";
         /// <summary>

@@ -10,7 +10,7 @@ namespace Elmerio.Product.IdentityBroker
         /// <summary>
         /// Full constructor.
         /// </summary>
-        public StartTlsRequest() : base(LdapResources.StartTLSRequestRequestNameOID, new byte[] { }) { }
+        public StartTlsRequest() : base(LdapResources.StartTLSRequestRequestNameOID) { }
 
         /// <summary>
         /// Type name

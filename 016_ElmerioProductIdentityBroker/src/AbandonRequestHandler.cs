@@ -4,7 +4,6 @@ using System.Linq;
 using System.Net.Security;
 using System.Threading;
 using System.Threading.Tasks;
-using Elmerio.IdentityBroker.LDAP.Configuration;
 using Elmerio.IdentityBroker.LDAP.Engine.Notification;
 using Elmerio.Product.IdentityBroker.Rfc2251;
 

@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using LDAPMessages = Elmerio.Product.IdentityBroker.LDAPEngineResources;
 
 namespace Elmerio.Product.IdentityBroker
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using ZenmeDor;
 using ZenmeDor.Collections;
 using ZenmeDor.IO;
 using Elmerio.Product.IdentityBroker.ModifyRequestOperations;
@@ -10,6 +11,7 @@ using Elmerio.Product.IdentityBroker.Rfc2251;
 using Elmerio.Product.IdentityBroker.RequestHandlers;
 using Elmerio.Product.IdentityBroker.RequestHandlers.Handlers;
 using Elmerio.Product.IdentityBroker.Rfc2256;
+using LDAPMessages = Elmerio.Product.IdentityBroker.LDAPEngineResources;
 
 namespace Elmerio.Product.IdentityBroker
 {

@@ -3,10 +3,10 @@ using System.Threading;
 using System.Threading.Tasks;
 using ZenmeDor;
 using Elmerio.Product.IdentityBroker.Rfc2251;
-using ZenmeDor.Xml;
 using System;
 using Elmerio.IdentityBroker.Security;
 using Elmerio.Product.IdentityBroker.RequestHandlers;
+using LDAPMessages = Elmerio.Product.IdentityBroker.LDAPEngineResources;
 
 namespace Elmerio.Product.IdentityBroker
 {

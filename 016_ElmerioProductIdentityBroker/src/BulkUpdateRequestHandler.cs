@@ -1,11 +1,10 @@
 using ZenmeDor.Collections;
 using Elmerio.Product.IdentityBroker.RequestHandlers;
 using Elmerio.Product.IdentityBroker.RequestHandlers.Handlers;
-using Elmerio.Products.IdentityBroker;
+using Elmerio.Product.IdentityBroker;
 using Elmerio.Product.IdentityBroker.Rfc2251;
 using Elmerio.Product.IdentityBroker.Rfc4373;
 using ZenmeDor;
-using ZenmeDor.Exception;
 using ZenmeDor.IO;
 using System;
 using System.Collections.Generic;

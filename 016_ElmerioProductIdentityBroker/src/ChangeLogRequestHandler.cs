@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net.Sockets;
 using System.Threading;
 using System.Threading.Tasks;
+using ZenmeDor;
 using ZenmeDor.Collections;
 using ZenmeDor.IO;
 using Elmerio.Product.IdentityBroker.RequestHandlers;

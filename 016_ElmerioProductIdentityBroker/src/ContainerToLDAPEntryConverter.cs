@@ -1,10 +1,8 @@
 using System;
 using ZenmeDor;
-using ZenmeDor.Collections.Caching;
-using ZenmeDor.Logging;
 using Elmerio.Product.IdentityBroker.Rfc2251;
 using AdapterEngineExtentions = Elmerio.Product.IdentityBroker.RequestHandlers.Handlers.RequestHandlerAdapterEngineExtentions;
-using CollectionsExtentions = ZenmeDor.Collections.EnumerableExtensions;
+using CollectionsExtentions = ZenmeDor.EnumerableExtensions;
 using Framework = ZenmeDor;
 using IO = ZenmeDor.IO;
 using LDAPMessages = Elmerio.Product.IdentityBroker.LDAPEngineResources;

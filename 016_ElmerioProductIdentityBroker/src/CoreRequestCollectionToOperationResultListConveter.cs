@@ -2,7 +2,7 @@ namespace Elmerio.Product.IdentityBroker
 {
     using System.Collections.Generic;
     using System.Linq;
-    using Framework;
+    using ZenmeDor;
     using RequestHandlers;
 
     public class CoreRequestCollectionToOperationResultListConveter :

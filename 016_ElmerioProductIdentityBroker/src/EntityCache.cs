@@ -4,7 +4,7 @@ using System.Linq;
 using ZenmeDor;
 using ZenmeDor.Collections;
 using ZenmeDor.IO;
-using ZenmeDor.Notification;
+using ZenmeDor.Extension;
 
 namespace Elmerio.Product.IdentityBroker
 {

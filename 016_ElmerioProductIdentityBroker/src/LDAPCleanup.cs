@@ -1,5 +1,4 @@
 using ZenmeDor;
-using ZenmeDor.Notification;
 
 namespace Elmerio.Product.IdentityBroker
 {

@@ -2,8 +2,7 @@ namespace Elmerio.Product.IdentityBroker
 {
     using System;
 
-    using Framework;
-    using Framework.Notification;
+    using ZenmeDor;
 
     /// <summary>
     /// Scheduled job that does no cleanup itself: it broadcasts an LDAPCleanup message and leaves

@@ -7,8 +7,6 @@ using System.Net.Sockets;
 using System.Threading;
 using ZenmeDor;
 using ZenmeDor.Collections;
-using ZenmeDor.Notification;
-using ZenmeDor.Logging;
 using Elmerio.Product.IdentityBroker.RequestHandlers;
 using Elmerio.Product.IdentityBroker.Rfc2251;
 

@@ -1,7 +1,6 @@
 namespace Elmerio.Product.IdentityBroker
 {
-    using Framework;
-    using Framework.Notification;
+    using ZenmeDor;
     using System;
     using System.Collections.Generic;
     using System.Net.Sockets;

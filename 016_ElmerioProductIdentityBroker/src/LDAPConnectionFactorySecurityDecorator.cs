@@ -1,6 +1,6 @@
 namespace Elmerio.Product.IdentityBroker
 {
-    using Framework;
+    using ZenmeDor;
 
     /// <summary>
     /// Wraps another factory: the inner factory builds the connection, and the result is then

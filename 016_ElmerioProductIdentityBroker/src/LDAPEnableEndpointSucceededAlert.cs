@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using ZenmeDor;
-using ZenmeDor.Notification;
 
 
 namespace Elmerio.Product.IdentityBroker

@@ -11,8 +11,6 @@ using System.Xml.Linq;
 
 using ZenmeDor;
 using ZenmeDor.Collections;
-using ZenmeDor.Configuration;
-using ZenmeDor.Notification;
 using Elmerio.Product.IdentityBroker.Adapters;
 
 namespace Elmerio.Product.IdentityBroker

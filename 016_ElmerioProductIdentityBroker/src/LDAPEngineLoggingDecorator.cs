@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Security.Principal;
 
 using ZenmeDor;
-using ZenmeDor.Notification;
 
 namespace Elmerio.Product.IdentityBroker
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using ZenmeDor;
 using ZenmeDor.Collections;
-using ZenmeDor.Configuration;
 
 namespace Elmerio.Product.IdentityBroker
 {

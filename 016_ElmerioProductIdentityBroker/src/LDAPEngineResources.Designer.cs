@@ -3,7 +3,7 @@ namespace Elmerio.Product.IdentityBroker
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    internal class LDAPEngineResources {
+    internal partial class LDAPEngineResources {
         
         private static global::System.Resources.ResourceManager resourceMan;
         

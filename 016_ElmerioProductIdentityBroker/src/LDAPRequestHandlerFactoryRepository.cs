@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using ZenmeDor;
 using ZenmeDor.Collections;
 using ZenmeDor.IO;
-using ZenmeDor.Notification;
 
 namespace Elmerio.Product.IdentityBroker
 {

@@ -40,37 +40,37 @@ namespace Elmerio.Product.IdentityBroker
             _DecoratedFactoryRepository = decoratedFactoryRepository;
             _SecurityEngine = securityEngine;
 
-            // Abandon, bind, unbind, StartTLS and the dummy request need no level, so an
+            // Abandon, bind, unbind and StartTLS need no level, so an
             // unauthenticated client can still bind or upgrade the connection.
             _RequiredLevels = new Dictionary<LogicalRequestType, LDAPAccessLevel>()
             {
-                { LogicalRequestType.AbandonRequest, LDAPAccessLevel.None },
-                { LogicalRequestType.AddRequest, LDAPAccessLevel.Modify },
-                { LogicalRequestType.DeleteRequest, LDAPAccessLevel.Modify },
-                { LogicalRequestType.BindRequest, LDAPAccessLevel.None },
-                { LogicalRequestType.SearchRequest, LDAPAccessLevel.Read },
-                { LogicalRequestType.CompareRequest, LDAPAccessLevel.Read },
-                { LogicalRequestType.ExtendedRequest, LDAPAccessLevel.Administrator },
-                { LogicalRequestType.ModifyRequest, LDAPAccessLevel.Modify },
-                { LogicalRequestType.ModifyDNRequest, LDAPAccessLevel.Modify },
-                { LogicalRequestType.VirtualListViewRequest, LDAPAccessLevel.Modify },
-                { LogicalRequestType.UnbindRequest, LDAPAccessLevel.None },
-                { LogicalRequestType.PagedSearchRequest, LDAPAccessLevel.Read },
-                { LogicalRequestType.SortedSearchRequest, LDAPAccessLevel.Read },
-                { LogicalRequestType.StartTLSRequest, LDAPAccessLevel.None },
-                { LogicalRequestType.PasswordChangeRequest, LDAPAccessLevel.Administrator },
-                { LogicalRequestType.PasswordQueryRequest, LDAPAccessLevel.Administrator },
-                { LogicalRequestType.PasswordCheckRequest, LDAPAccessLevel.Administrator },
-                { LogicalRequestType.ServiceStatusChangeRequest, LDAPAccessLevel.Modify },
-                { LogicalRequestType.DummyRequest, LDAPAccessLevel.None },
+                { LogicalRequestType.Abandon, LDAPAccessLevel.None },
+                { LogicalRequestType.Add, LDAPAccessLevel.Modify },
+                { LogicalRequestType.Delete, LDAPAccessLevel.Modify },
+                { LogicalRequestType.Bind, LDAPAccessLevel.None },
+                { LogicalRequestType.Search, LDAPAccessLevel.Read },
+                { LogicalRequestType.Compare, LDAPAccessLevel.Read },
+                { LogicalRequestType.BulkStart, LDAPAccessLevel.Administrator },
+                { LogicalRequestType.Modify, LDAPAccessLevel.Modify },
+                { LogicalRequestType.ModifyDn, LDAPAccessLevel.Modify },
+                { LogicalRequestType.BulkUpdate, LDAPAccessLevel.Administrator },
+                { LogicalRequestType.Unbind, LDAPAccessLevel.None },
+                { LogicalRequestType.RootDse, LDAPAccessLevel.Read },
+                { LogicalRequestType.Schema, LDAPAccessLevel.Read },
+                { LogicalRequestType.StartTLS, LDAPAccessLevel.None },
+                { LogicalRequestType.PasswordModify, LDAPAccessLevel.Administrator },
+                { LogicalRequestType.AddSetPassword, LDAPAccessLevel.Administrator },
+                { LogicalRequestType.ModifySetOrChangePassword, LDAPAccessLevel.Administrator },
+                { LogicalRequestType.BulkEnd, LDAPAccessLevel.Administrator },
+                { LogicalRequestType.Changelog, LDAPAccessLevel.Read },
             };
 
             // Bind and StartTLS get an extra decorator before the generic level check, because
             // these two requests change the connection's security state.
             _SpecialDecorators = new Dictionary<LogicalRequestType, Func<ILDAPRequestHandlerFactory<IRequestHandlerFactoryInformation>, ILDAPRequestHandlerFactory<IRequestHandlerFactoryInformation>>>()
             {
-                { LogicalRequestType.BindRequest, factory => new BindRequestHandlerFactorySecurityDecorator(factory, _SecurityEngine) },
-                { LogicalRequestType.StartTLSRequest, factory => new StartTLSRequestHandlerFactorySecurityDecorator(factory, _SecurityEngine) },
+                { LogicalRequestType.Bind, factory => new BindRequestHandlerFactorySecurityDecorator(factory, _SecurityEngine) },
+                { LogicalRequestType.StartTLS, factory => new StartTLSRequestHandlerFactorySecurityDecorator(factory, _SecurityEngine) },
             };
         }
 

@@ -6,12 +6,14 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 
+using ZenmeDor;
 using ZenmeDor.Collections;
 using ZenmeDor.IO;
 
 using Elmerio.Product.IdentityBroker.RequestHandlers;
 using Elmerio.Product.IdentityBroker.RequestHandlers.Handlers;
 using Elmerio.Product.IdentityBroker.Rfc2251;
+using LDAPMessages = Elmerio.Product.IdentityBroker.LDAPEngineResources;
 
 #endregion
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using ZenmeDor;
 using ZenmeDor.Collections;
 using ZenmeDor.IO;
 using Elmerio.Product.IdentityBroker.ModifyRequestOperations;

@@ -1,4 +1,5 @@
 using System;
+using ZenmeDor;
 using ZenmeDor.Collections;
 using ZenmeDor.IO;
 

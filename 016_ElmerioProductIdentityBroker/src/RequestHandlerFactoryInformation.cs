@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Resources;
 using ZenmeDor;
-using ZenmeDor.Notification;
 using Elmerio.IdentityBroker.LDAP;
-using Elmerio.IdentityBroker.LDAP.Configuration;
 using Elmerio.Product.IdentityBroker.Rfc2251;
 using System.Threading;
 

@@ -8,8 +8,6 @@ using System.Security.Principal;
 using System.Threading;
 using ZenmeDor;
 using ZenmeDor.Collections;
-using ZenmeDor.Logging;
-using ZenmeDor.Notification;
 using Elmerio.IdentityBroker;
 using Elmerio.IdentityBroker.Configuration.Extensions;
 using Elmerio.Product.IdentityBroker.Rfc2251;

@@ -1,5 +1,4 @@
 using System;
-using ZenmeDor.Logging;
 using ZenmeDor.Value;
 
 

@@ -201,7 +201,7 @@ namespace Elmerio.Product.IdentityBroker
                 System.Collections.Generic.Dictionary<GroupedNameValueCollectionKey, ZenmeDor.ValueType> schemaTypes =
                     new System.Collections.Generic.Dictionary<GroupedNameValueCollectionKey, ZenmeDor.ValueType>();
 
-                lock (EntitySchemas)
+                lock (EntitySchemas.SyncRoot)
                 {
                     if (added)
                     {
@@ -253,13 +253,13 @@ namespace Elmerio.Product.IdentityBroker
 
             var entityResults = entities.GetNextPageResults(new OrderByDefinition<IAdapterEntity>(entity => entity.BaseDN, Ordering.Ascending), new OrderByDefinition<IAdapterEntity>(entity => entity.RDN, Ordering.Ascending), orderOfEntities);
 
-            // Containers come before entities; items from index sizeLimit on are dropped, so a
-            // sizeLimit of 0 returns nothing.
+            // Containers come before entities; items from index sizeLimit on are dropped, and a
+            // sizeLimit of 0 means no limit.
             return
-                itemsForNextPageResults.Select(item => new ContainerSearchRequestItem(item, true))
+                itemsForNextPageResults.Select(item => new ContainerSearchRequestItem(new ContainerToLDAPEntryConverter(attributes), item.Result))
                     .Cast<ISearchRequestItem>()
                     .Concat(entityResults.Select(item => new EntitySearchRequestItem(item.Result, attributes, item.HasNextPage)).Cast<ISearchRequestItem>())
-                    .Apply((item, index) => index >= sizeLimit ? null : item)
+                    .Apply((item, index) => sizeLimit > 0 && index >= sizeLimit ? null : item)
                     .Where(item => item != null)
                     .ToArray();
         }

@@ -196,7 +196,7 @@ namespace Elmerio.Product.IdentityBroker
 
 		private RfcLdapResult BuildSearchResponse(RfcLDAPResultCode code, string dn, string message)
 		{
-			return new RfcLdapResult(code, dn, message);
+			return new RfcSearchResultDone(code, dn, message);
 		}
 	}
 }

@@ -4,9 +4,7 @@ using System.Linq;
 
 using ZenmeDor;
 using ZenmeDor.Collections;
-using ZenmeDor.Collections.Caching;
 using ZenmeDor.IO;
-using ZenmeDor.Logging;
 using Elmerio.Product.IdentityBroker.AttributeTypeDescriptions;
 using Elmerio.Product.IdentityBroker.LDAPSyntaxDescriptions;
 using Elmerio.Product.IdentityBroker.MatchingRuleDefinitions;

@@ -20,7 +20,7 @@ namespace ZenmeDor.IO
     [DataContract]
     [KnownType(typeof(DistinguishedNameComponent))]
     [KnownType(typeof(DistinguishedNameMultiPartComponent))]
-    public class DistinguishedName : IDistinguishedName, ICloneable<DistinguishedName>
+    public partial class DistinguishedName : IDistinguishedName, ICloneable<DistinguishedName>
     {
         #region Public Constructors
 

@@ -56,7 +56,7 @@ namespace ZenmeDor.IO
 
 			var dnLine = GetLDIFLineFromString(currentBlock[0]);
 			// Round-trips the value through DistinguishedName, so an unparseable DN throws here.
-			var distinguishedName = (string)(DistinguishedName)dnLine.AttributeValue;
+			var distinguishedName = (string)(DistinguishedName)(dnLine.Base64Encoded ? LDIFBase64ValueToStringAdapter.Transform(dnLine.AttributeValue) : dnLine.AttributeValue);
 			var ldifPairs = populateLdifPairs(currentBlock.Skip(1), distinguishedName);
 
 			return new LDIFFullObject((DistinguishedName)distinguishedName, ldifPairs);
@@ -70,7 +70,7 @@ namespace ZenmeDor.IO
 				.Where(line => !string.IsNullOrEmpty(line) && !line.Equals(LDIFConstants.HyphenLiteral)).ToArray();
 
 			var dnLine = GetLDIFLineFromString(currentBlock[0]);
-			var distinguishedName = (string)(DistinguishedName)dnLine.AttributeValue;
+			var distinguishedName = (string)(DistinguishedName)(dnLine.Base64Encoded ? LDIFBase64ValueToStringAdapter.Transform(dnLine.AttributeValue) : dnLine.AttributeValue);
 			// The second line is taken to be changetype; fewer than two lines throws.
 			var changeTypeLine = GetLDIFLineFromString(currentBlock[1]);
 			var ldifPairs = populateLdifPairs(currentBlock.Skip(2), distinguishedName);

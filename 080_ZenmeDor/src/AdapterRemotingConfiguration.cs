@@ -6,6 +6,8 @@ using System.Linq;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 
+using Elmerio.Product.IdentityBroker;
+
 namespace ZenmeDor
 {
     /// <summary>

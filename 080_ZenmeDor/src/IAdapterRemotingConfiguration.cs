@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 
+using Elmerio.Product.IdentityBroker;
+
 namespace ZenmeDor
 {
     /// <summary>

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using Elmerio.Notification;
 
+using Elmerio.Product.IdentityBroker;
+
 namespace ZenmeDor
 {
     /// <summary>

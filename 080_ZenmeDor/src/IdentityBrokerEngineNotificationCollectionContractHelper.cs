@@ -5,6 +5,8 @@ using System.Reflection;
 using ZenmeDor;
 using Elmerio.Notification;
 
+using Elmerio.Product.IdentityBroker;
+
 namespace ZenmeDor
 {
     /// <summary>

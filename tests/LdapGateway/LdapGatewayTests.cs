@@ -1,0 +1,295 @@
+extern alias gateway;
+
+using System;
+using System.Linq;
+using System.Text;
+using Xunit;
+using gateway::Elmerio.Product.IdentityBroker;
+using static Security.Tests.LdapGateway.LdapTestClient;
+
+namespace Security.Tests.LdapGateway
+{
+    /// <summary>
+    /// One test per request kind, sent in BER to the gateway started as the host starts it.
+    /// </summary>
+    public class LdapGatewayTests : IClassFixture<GatewayFixture>
+    {
+        private const string Users = "OU=Users,DC=IdentityBroker";
+        private readonly GatewayFixture _Gateway;
+
+        public LdapGatewayTests(GatewayFixture gateway)
+        {
+            _Gateway = gateway;
+        }
+
+        private static string NewName()
+        {
+            return "user" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        }
+
+        private static int AddUser(LdapTestClient client, string cn, string sn = "Smith")
+        {
+            return client.Add("CN=" + cn + "," + Users, Attribute("objectClass", "person"), Attribute("cn", cn), Attribute("sn", sn), Attribute("employeeNumber", "7"));
+        }
+
+        [Fact]
+        public void Bind_ChecksCredentialsAndAnonymousHasNoReadAccess()
+        {
+            using (var client = new LdapTestClient(_Gateway.Port))
+            {
+                Assert.Equal(49, client.Bind(GatewayFixture.AdminDN, "wrong"));
+                Assert.Equal(0, client.Bind(string.Empty, string.Empty));
+                Assert.Equal(50, ResultCode(client.Search(Users, 2, Present("objectClass")).Last()));
+                Assert.Equal(0, client.Bind(GatewayFixture.ReaderDN, GatewayFixture.ReaderPassword));
+                Assert.Equal(0, ResultCode(client.Search(Users, 2, Present("objectClass")).Last()));
+            }
+        }
+
+        [Fact]
+        public void Unbind_ClosesTheConnection()
+        {
+            using (var client = _Gateway.Connect())
+            {
+                client.Send(Op(2));
+                Assert.True(client.IsClosed());
+            }
+        }
+
+        [Fact]
+        public void Abandon_IsNotAnswered()
+        {
+            using (var client = _Gateway.Connect())
+            {
+                client.Send(new PrimitiveOp(new Asn1Integer(99) { Identifier = new Asn1Identifier(Asn1Identifier.Application, false, 16) }));
+                var next = client.Search(string.Empty, 0, Present("objectClass"), "supportedLDAPVersion");
+                Assert.Equal(4, next.First()[1].Identifier.Tag);
+            }
+        }
+
+        /// <summary>A primitive protocolOp (AbandonRequest, DelRequest) sent where the client takes a sequence.</summary>
+        private class PrimitiveOp : Asn1Sequence
+        {
+            private readonly Asn1Object _Value;
+
+            public PrimitiveOp(Asn1Object value)
+                : base(value.Identifier)
+            {
+                _Value = value;
+            }
+
+            public override byte[] GetContent(LBEREncoder encoder)
+            {
+                return _Value.GetContent(encoder);
+            }
+        }
+
+        [Fact]
+        public void Add_StoresTheEntryAndRefusesADNTheTemplateWouldNotGive()
+        {
+            var cn = NewName();
+            using (var client = _Gateway.Connect())
+            {
+                Assert.Equal(0, AddUser(client, cn));
+                Assert.Equal(68, AddUser(client, cn));
+                Assert.NotEqual(0, client.Add("CN=other," + Users, Attribute("cn", cn + "x")));
+                var found = client.Search(Users, 2, Filter(3, "cn", cn), "sn");
+                Assert.Equal(new[] { "Smith" }, Values(found.First(), "sn"));
+            }
+        }
+
+        [Fact]
+        public void Search_FiltersAndPagesResults()
+        {
+            var sn = NewName();
+            using (var client = _Gateway.Connect())
+            {
+                AddUser(client, NewName(), sn);
+                AddUser(client, NewName(), sn);
+                var substring = new Asn1Sequence(new Asn1Identifier(Asn1Identifier.Context, true, 4));
+                substring.Add(new Asn1OctetString("sn"));
+                substring.Add(Seq(Tagged(0, sn.Substring(0, 6)), Tagged(2, sn.Substring(6))));
+                Assert.Equal(2, client.Search("DC=IdentityBroker", 2, substring, "cn").Count(message => message[1].Identifier.Tag == 4));
+
+                var paged = Seq(Seq(new Asn1OctetString("1.2.840.113556.1.4.319"), new Asn1OctetString(Encode(Seq(new Asn1Integer(1), new Asn1OctetString(string.Empty))))));
+                paged.Identifier = new Asn1Identifier(Asn1Identifier.Context, true, 0);
+                var search = Op(3, new Asn1OctetString(Users), new Asn1Enumerated(2), new Asn1Enumerated(0), new Asn1Integer(0), new Asn1Integer(0), Asn1Boolean.False, Filter(3, "sn", sn), Seq());
+                var first = client.Exchange(search, 5, paged);
+                Assert.Single(first.Where(message => message[1].Identifier.Tag == 4));
+                var cookie = new LBERDecoder().DecodeAll(first.Last()[2].Children[0].Children.Last().Content).Single().Children[1].Content;
+                Assert.NotEmpty(cookie);
+                var next = Seq(Seq(new Asn1OctetString("1.2.840.113556.1.4.319"), new Asn1OctetString(Encode(Seq(new Asn1Integer(1), new Asn1OctetString(cookie))))));
+                next.Identifier = new Asn1Identifier(Asn1Identifier.Context, true, 0);
+                Assert.Single(client.Exchange(search, 5, next).Where(message => message[1].Identifier.Tag == 4));
+            }
+        }
+
+        [Fact]
+        public void RootDSE_NamesTheNamingContextAndChangeLog()
+        {
+            using (var client = _Gateway.Connect(GatewayFixture.ReaderDN, GatewayFixture.ReaderPassword))
+            {
+                var entry = client.Search(string.Empty, 0, Present("objectClass"), "namingContexts", "changeLog", "supportedLDAPVersion").First();
+                Assert.Contains("DC=IdentityBroker", Values(entry, "namingContexts"));
+                Assert.Equal(new[] { "cn=changelog" }, Values(entry, "changeLog"));
+                Assert.Equal(new[] { "3" }, Values(entry, "supportedLDAPVersion"));
+            }
+        }
+
+        [Fact]
+        public void Schema_ListsTheAdapterObjectClassAndItsAttributes()
+        {
+            using (var client = _Gateway.Connect(GatewayFixture.ReaderDN, GatewayFixture.ReaderPassword))
+            {
+                var entry = client.Search("cn=schema", 0, Present("objectClass"), "objectClasses", "attributeTypes").First();
+                Assert.Contains(Values(entry, "objectClasses"), value => value.Contains("NAME 'person'") && value.Contains("MUST cn"));
+                Assert.Contains(Values(entry, "attributeTypes"), value => value.Contains("NAME 'employeeNumber'") && value.Contains("EQUALITY integerMatch"));
+            }
+        }
+
+        [Fact]
+        public void ChangeLog_ListsTheChangesAfterANumber()
+        {
+            var cn = NewName();
+            using (var client = _Gateway.Connect())
+            {
+                AddUser(client, cn);
+                var changes = client.Search("cn=changelog", 2, Filter(5, "changeNumber", "1"));
+                var add = changes.Single(message => message[1].Identifier.Tag == 4 && Values(message, "targetdn").Single().Contains(cn));
+                Assert.Equal(new[] { "add" }, Values(add, "changetype"));
+                Assert.Contains("cn: " + cn, Values(add, "changes").Single());
+            }
+        }
+
+        [Fact]
+        public void Modify_ReplacesAndAddsValues()
+        {
+            var cn = NewName();
+            var dn = "CN=" + cn + "," + Users;
+            using (var client = _Gateway.Connect())
+            {
+                AddUser(client, cn);
+                var changes = Seq(Seq(new Asn1Enumerated(2), Attribute("sn", "Jones")), Seq(new Asn1Enumerated(0), Attribute("mail", "a@example.org", "b@example.org")));
+                Assert.Equal(0, ResultCode(client.Exchange(Op(6, new Asn1OctetString(dn), changes), 7).Last()));
+                var entry = client.Search(Users, 2, Filter(3, "cn", cn), "sn", "mail").First();
+                Assert.Equal(new[] { "Jones" }, Values(entry, "sn"));
+                Assert.Equal(2, Values(entry, "mail").Length);
+                var removeRdn = Seq(Seq(new Asn1Enumerated(1), Attribute("cn")));
+                Assert.Equal(80, ResultCode(client.Exchange(Op(6, new Asn1OctetString(dn), removeRdn), 7).Last()));
+            }
+        }
+
+        [Fact]
+        public void ModifyDN_RenamesTheEntry()
+        {
+            var cn = NewName();
+            using (var client = _Gateway.Connect())
+            {
+                AddUser(client, cn);
+                Assert.Equal(0, ResultCode(client.Exchange(Op(12, new Asn1OctetString("CN=" + cn + "," + Users), new Asn1OctetString("CN=" + cn + "r"), Asn1Boolean.True), 13).Last()));
+                Assert.Single(client.Search(Users, 2, Filter(3, "cn", cn + "r")).Where(message => message[1].Identifier.Tag == 4));
+            }
+        }
+
+        [Fact]
+        public void Delete_RemovesTheEntryAndAnswersNoSuchObjectAfterwards()
+        {
+            var cn = NewName();
+            var dn = new Asn1OctetString(new Asn1Identifier(Asn1Identifier.Application, false, 10), Encoding.UTF8.GetBytes("CN=" + cn + "," + Users));
+            using (var client = _Gateway.Connect())
+            {
+                AddUser(client, cn);
+                Assert.Equal(0, ResultCode(client.Exchange(new PrimitiveOp(dn), 11).Last()));
+                Assert.Equal(32, ResultCode(client.Exchange(new PrimitiveOp(dn), 11).Last()));
+            }
+        }
+
+        [Fact]
+        public void Compare_AnswersTrueOrFalse()
+        {
+            var cn = NewName();
+            using (var client = _Gateway.Connect())
+            {
+                AddUser(client, cn);
+                var dn = new Asn1OctetString("CN=" + cn + "," + Users);
+                Assert.Equal(6, ResultCode(client.Exchange(Op(14, dn, Seq(new Asn1OctetString("sn"), new Asn1OctetString("smith"))), 15).Last()));
+                Assert.Equal(5, ResultCode(client.Exchange(Op(14, dn, Seq(new Asn1OctetString("sn"), new Asn1OctetString("Jones"))), 15).Last()));
+            }
+        }
+
+        [Fact]
+        public void BulkUpdate_AppliesTheOperationsOfATransaction()
+        {
+            var cn = NewName();
+            using (var client = _Gateway.Connect())
+            {
+                Assert.Equal(0, ResultCode(client.Exchange(Op(23, Tagged(0, "1.3.6.1.1.17.1"), Tagged(1, Encode(Seq(new Asn1OctetString("1.3.6.1.1.17.1"))))), 24).Last()));
+                var add = Op(8, new Asn1OctetString("CN=" + cn + "," + Users), Seq(Attribute("cn", cn), Attribute("sn", "Bulk")));
+                var update = Encode(Seq(new Asn1Integer(1), Seq(Seq(add))));
+                Assert.Equal(0, ResultCode(client.Exchange(Op(23, Tagged(0, "1.3.6.1.1.17.5"), Tagged(1, update)), 24).Last()));
+                Assert.Equal(0, ResultCode(client.Exchange(Op(23, Tagged(0, "1.3.6.1.1.17.3"), Tagged(1, Encode(Seq(new Asn1Integer(2))))), 24).Last()));
+                Assert.Single(client.Search(Users, 2, Filter(3, "cn", cn)).Where(message => message[1].Identifier.Tag == 4));
+            }
+        }
+
+        [Fact]
+        public void PasswordModify_SetsAPasswordTheEntryCanBindWith()
+        {
+            var cn = NewName();
+            var dn = "CN=" + cn + "," + Users;
+            using (var client = _Gateway.Connect())
+            {
+                AddUser(client, cn);
+                var value = Encode(Seq(Tagged(0, dn), Tagged(2, "Pa55word")));
+                Assert.Equal(0, ResultCode(client.Exchange(Op(23, Tagged(0, "1.3.6.1.4.1.4203.1.11.1"), Tagged(1, value)), 24).Last()));
+            }
+            using (var client = new LdapTestClient(_Gateway.Port))
+            {
+                Assert.Equal(0, client.Bind(dn, "Pa55word"));
+            }
+        }
+
+        [Fact]
+        public void StartTLS_WithoutACertificateIsRefused()
+        {
+            using (var client = new LdapTestClient(_Gateway.Port))
+            {
+                Assert.Equal(53, ResultCode(client.Exchange(Op(23, Tagged(0, "1.3.6.1.4.1.1466.20037")), 24).Last()));
+            }
+        }
+        [Fact]
+        public void Bind_RefusesOtherVersionsAndSasl()
+        {
+            using (var client = new LdapTestClient(_Gateway.Port))
+            {
+                Assert.Equal(2, ResultCode(client.Exchange(Op(0, new Asn1Integer(2), new Asn1OctetString(GatewayFixture.AdminDN), Tagged(0, GatewayFixture.AdminPassword)), 1).Last()));
+                var sasl = new Asn1Sequence(new Asn1Identifier(Asn1Identifier.Context, true, 3));
+                sasl.Add(new Asn1OctetString("DIGEST-MD5"));
+                Assert.Equal(7, ResultCode(client.Exchange(Op(0, new Asn1Integer(3), new Asn1OctetString(string.Empty), sasl), 1).Last()));
+            }
+        }
+
+        [Fact]
+        public void Add_NeedsModifyAccess()
+        {
+            using (var client = _Gateway.Connect(GatewayFixture.ReaderDN, GatewayFixture.ReaderPassword))
+            {
+                Assert.Equal(50, AddUser(client, NewName()));
+            }
+        }
+
+        [Fact]
+        public void Search_RefusesUnknownCookiesAndUnsupportedCriticalControls()
+        {
+            using (var client = _Gateway.Connect())
+            {
+                var search = Op(3, new Asn1OctetString(Users), new Asn1Enumerated(2), new Asn1Enumerated(0), new Asn1Integer(0), new Asn1Integer(0), Asn1Boolean.False, Present("objectClass"), Seq());
+                var stale = Seq(Seq(new Asn1OctetString("1.2.840.113556.1.4.319"), new Asn1OctetString(Encode(Seq(new Asn1Integer(5), new Asn1OctetString(Guid.NewGuid().ToString()))))));
+                stale.Identifier = new Asn1Identifier(Asn1Identifier.Context, true, 0);
+                Assert.Equal(53, ResultCode(client.Exchange(search, 5, stale).Last()));
+                var sort = Seq(Seq(new Asn1OctetString("1.2.840.113556.1.4.473"), Asn1Boolean.True, new Asn1OctetString(Encode(Seq(Seq(new Asn1OctetString("cn")))))));
+                sort.Identifier = new Asn1Identifier(Asn1Identifier.Context, true, 0);
+                Assert.Equal(12, ResultCode(client.Exchange(search, 5, sort).Last()));
+            }
+        }
+    }
+}
