@@ -106,7 +106,7 @@ namespace Elmerio.Connect.Web
 
             // Only key fields typed as Binary are offered as full selections, each wrapped in
             // brackets, for example a key "objectGUID" becomes "[objectGUID]".
-            var fields = schemaToRead.KeyIds.Keys.Where(value => types.ContainsKey(value) && types[value] == Framework.ValueType.Binary).Select(field => "[" + field + "]").ToArray();
+            var fields = schemaToRead.KeyIds.Keys.Where(value => types.ContainsKey(value) && types[value] == ZenmeDor.ValueType.Binary).Select(field => "[" + field + "]").ToArray();
 
             DistinguishedNameTemplateViewInformation incomingViewInformation = new DistinguishedNameTemplateViewInformation
             {

@@ -48,12 +48,12 @@ namespace Elmerio.Connect.Web
         public TransformationDetailsViewInformation CoreDetails { get; set; }
         public IDictionary<Guid, string> Adapters { get; set; }
         public IEntitySchemaConfiguration AdapterSchema { get; set; }
-        public IDictionary<GroupedNameValueCollectionKey, Framework.ValueType> AdapterSchemaTypes { get; set; }
+        public IDictionary<GroupedNameValueCollectionKey, ZenmeDor.ValueType> AdapterSchemaTypes { get; set; }
 
-        public IEnumerable<Framework.ValueType> RequiredTypes
+        public IEnumerable<ZenmeDor.ValueType> RequiredTypes
         {
             // Restricts Source to fields holding Date or Time values.
-            get { return new[] { Framework.ValueType.Date, Framework.ValueType.Time }; }
+            get { return new[] { ZenmeDor.ValueType.Date, ZenmeDor.ValueType.Time }; }
         }
     }
 }

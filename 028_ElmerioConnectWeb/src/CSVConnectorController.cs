@@ -72,7 +72,7 @@ namespace Elmerio.Connect.Web
         /// <returns>The results of the operation.</returns>
         [HttpPost]
         [ElmerioSiteNode("CSVConnectorControllerCreateOrEdit", typeof(IdentityBrokerSiteMapResources), "ConnectorIndex")]
-        [ElmerioAuthorize(Framework.ElmerioRoles.Administrator)]
+        [ElmerioAuthorize(ZenmeDor.ElmerioRoles.Administrator)]
         public async System.Threading.Tasks.Task<ActionResult> CreateOrEdit(CSVConnectorViewInformation incomingViewInformation)
         {
             // The agent list is attached before validation so that a failed post can redisplay the

@@ -682,7 +682,7 @@ namespace Elmerio.Connect.Web
             ValidatorNames = validatorNames
           };
       }
-      catch (Framework.Client.SwaggerException e)
+      catch (ZenmeDor.Client.SwaggerException e)
       {
         return PartialView("IncorrectlyCalculatedSchemaProviderResult", e.GetExceptionData().FormattedMessage());
       }
@@ -1026,7 +1026,7 @@ namespace Elmerio.Connect.Web
 
       string predicateErroredMessageNullable = null;
 
-      IEnumerable<Framework.Collections.GroupedNameValueCollectionKey> fixedSchemaFields = null;
+      IEnumerable<ZenmeDor.GroupedNameValueCollectionKey> fixedSchemaFields = null;
       var hasProviders = false;
 
       try
@@ -1305,7 +1305,7 @@ namespace Elmerio.Connect.Web
     [ElmerioAuthorize(ElmerioRoles.Customer)]
     public async Task<ActionResult> UpdateSchemaFieldName(Guid connectorId, Guid rowId, String fieldName)
     {
-      var typedField = (Framework.Collections.GroupedNameValueCollectionKey)fieldName;
+      var typedField = (ZenmeDor.GroupedNameValueCollectionKey)fieldName;
       await ConnectorClient.UpdateConnectorSchemaRowNameAsync(connectorId, rowId, typedField);
 
       return _RedirectToDetailsAction(connectorId);
@@ -1529,7 +1529,7 @@ namespace Elmerio.Connect.Web
             ConnectorClient.GetSchemaRowAsync(validatorSelectionInformation.ConnectorId,
               validatorSelectionInformation.SchemaKey))
           : new EntitySchemaFieldDefinitionConfiguration
-              {ValidatorFactoryName = validatorSelectionInformation.SelectedValidatorName, FieldName = new Framework.Collections.GroupedNameValueCollectionKey() };
+              {ValidatorFactoryName = validatorSelectionInformation.SelectedValidatorName, FieldName = new ZenmeDor.GroupedNameValueCollectionKey() };
     }
 
     private async Task<ActionResult> DefaultEntitySchemaValidator(ChooseValidatorViewInformation selectionInformation)
@@ -2003,7 +2003,7 @@ namespace Elmerio.Connect.Web
 
     private static IEnumerable<EntitySchemaRowViewInformation> FormatRows(
       IEnumerable<EntitySchemaFieldDefinitionConfiguration> rows,
-      ICollection<Framework.Collections.GroupedNameValueCollectionKey> fixedConnectorSchemaFields)
+      ICollection<ZenmeDor.GroupedNameValueCollectionKey> fixedConnectorSchemaFields)
     {
       return
         rows.Select(

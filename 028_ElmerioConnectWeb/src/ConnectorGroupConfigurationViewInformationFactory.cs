@@ -6,7 +6,7 @@ namespace Elmerio.Connect.Web
     /// Provides a view information factory for the connector group configuration.
     /// </summary>
     public class ConnectorGroupConfigurationViewInformationFactory
-        : Framework.IPlugInFactory<ConnectorGroupConfigurationViewInformation, ConnectorGroup>
+        : ZenmeDor.IPlugInFactory<ConnectorGroupConfigurationViewInformation, ConnectorGroup>
     {
 
         /// <summary>

@@ -23,7 +23,7 @@ namespace Elmerio.Connect.Web
             // another type.
             return Task.FromResult(this.NavigateToCreate<ConstantTransformationViewInformation>(createInformation, AdapterClient, Populate, view =>
             {
-                view.Type = Framework.ValueType.String;
+                view.Type = ZenmeDor.ValueType.String;
             }, view => View("CreateOrEdit", view)));
         }
 

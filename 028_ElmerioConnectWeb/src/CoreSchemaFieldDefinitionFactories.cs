@@ -32,7 +32,7 @@ namespace Elmerio.Connect.Web
     /// configured in the application.
     /// </param>
     public CoreSchemaFieldDefinitionMultiValuedValidatorFactory(
-      Framework.IPlugInFactory<
+      ZenmeDor.IPlugInFactory<
         SingularInnerValidatorMultiValuedSchemaValidatorConfiguration<CoreSchemaValidatorConfiguration>,
         XElement> intermediateConfigurationFactory,
       Func<IDictionary<string, EntitySchemaFieldDefinitionFactoryDescription>> factories)
@@ -98,7 +98,7 @@ namespace Elmerio.Connect.Web
     /// configured in the application.
     /// </param>
     public CoreSchemaFieldDefinitionValidatorFactory(
-      Framework.IPlugInFactory<CoreSchemaValidatorConfiguration, XElement> intermediateConfigurationFactory,
+      ZenmeDor.IPlugInFactory<CoreSchemaValidatorConfiguration, XElement> intermediateConfigurationFactory,
       Func<IDictionary<string, EntitySchemaFieldDefinitionFactoryDescription>> factories)
       : base(intermediateConfigurationFactory, factories)
     {

@@ -24,7 +24,7 @@ namespace Elmerio.Connect.Web
       SingularInnerValidatorMultiValuedSchemaValidatorConfiguration<RangedSchemaValidatorConfiguration<DateTime>>,
       XElement> _InnerConfigurationFactory;
 
-    private readonly Framework.ValueType _ValueType;
+    private readonly ZenmeDor.ValueType _ValueType;
     #endregion
 
     #region Constructors
@@ -43,7 +43,7 @@ namespace Elmerio.Connect.Web
       IPlugInFactory<
         SingularInnerValidatorMultiValuedSchemaValidatorConfiguration<RangedSchemaValidatorConfiguration<DateTime>>,
         XElement> innerConfigurationFactory,
-      Framework.ValueType valueType)
+      ZenmeDor.ValueType valueType)
     {
       _InnerConfigurationFactory = innerConfigurationFactory;
       _ValueType = valueType;
@@ -114,7 +114,7 @@ namespace Elmerio.Connect.Web
     /// configured in the application.
     /// </param>
     public DateSchemaFieldDefinitionMultiValuedValidatorFactory(
-      Framework.IPlugInFactory<
+      ZenmeDor.IPlugInFactory<
         SingularInnerValidatorMultiValuedSchemaValidatorConfiguration<RangedSchemaValidatorConfiguration<DateTime>>,
         XElement> intermediateConfigurationFactory,
       Func<IDictionary<string, EntitySchemaFieldDefinitionFactoryDescription>> factories)

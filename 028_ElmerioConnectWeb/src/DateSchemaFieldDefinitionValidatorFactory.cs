@@ -30,7 +30,7 @@ namespace Elmerio.Connect.Web
     /// configured in the application.
     /// </param>
     public DateSchemaFieldDefinitionValidatorFactory(
-      Framework.IPlugInFactory<RangedSchemaValidatorConfiguration<DateTime>, XElement>
+      ZenmeDor.IPlugInFactory<RangedSchemaValidatorConfiguration<DateTime>, XElement>
         intermediateConfigurationFactory,
       Func<IDictionary<string, EntitySchemaFieldDefinitionFactoryDescription>> factories)
       : base(intermediateConfigurationFactory, factories)
@@ -98,7 +98,7 @@ namespace Elmerio.Connect.Web
       Add("date.multi",
         new DateSchemaFieldDefinitionMultiValuedValidatorFactory(
           new DateSchemaFieldDefinitionMultiValuedValidatorConfigurationFactory(
-            new MultiValueDateValidatorConfigurationFactory(), Framework.ValueType.Date), factories));
+            new MultiValueDateValidatorConfigurationFactory(), ZenmeDor.ValueType.Date), factories));
     }
     #endregion
   }

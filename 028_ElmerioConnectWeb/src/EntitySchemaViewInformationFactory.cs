@@ -41,7 +41,7 @@ namespace Elmerio.Connect.Web
         /// <returns>
         /// </returns>
         public EntitySchemaViewInformation CreateComponent(RemotingEntitySchemaConfiguration schema,
-            System.Collections.Generic.IEnumerable<Framework.Collections.GroupedNameValueCollectionKey> fixedFields)
+            System.Collections.Generic.IEnumerable<ZenmeDor.GroupedNameValueCollectionKey> fixedFields)
         {
             // fixedFields is not checked. If it is null, the failure appears only when Rows is
             // enumerated.

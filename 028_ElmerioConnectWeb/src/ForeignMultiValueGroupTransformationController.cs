@@ -210,19 +210,19 @@ namespace Elmerio.Connect.Web
                                         {
                                             RelationshipConnectorId = incomingViewInformation.RelationshipConnectorId,
                                             InputKey =
-                                                (ZenmeDor.Collections.GroupedNameValueCollectionKey)incomingViewInformation.InputKey,
+                                                (ZenmeDor.GroupedNameValueCollectionKey)incomingViewInformation.InputKey,
                                             RelationKey =
-                                                (ZenmeDor.Collections.GroupedNameValueCollectionKey)incomingViewInformation.RelationKey,
+                                                (ZenmeDor.GroupedNameValueCollectionKey)incomingViewInformation.RelationKey,
                                             GroupTarget =
-                                                (ZenmeDor.Collections.GroupedNameValueCollectionKey)incomingViewInformation.GroupTarget,
-                                            RelationReference = (ZenmeDor.Collections.GroupedNameValueCollectionKey)incomingViewInformation.RelationReference,
+                                                (ZenmeDor.GroupedNameValueCollectionKey)incomingViewInformation.GroupTarget,
+                                            RelationReference = (ZenmeDor.GroupedNameValueCollectionKey)incomingViewInformation.RelationReference,
                                             GenerateDistinguishedNames =
                                                 incomingViewInformation.GenerateDistinguishedNames,
                                             DistinguishedNameTemplate =
                                                 incomingViewInformation.Template,
                                             DistinguishedNameAdapterId =
                                                 incomingViewInformation.DnAdapterId,
-                                            Source = (ZenmeDor.Collections.GroupedNameValueCollectionKey)incomingViewInformation.Source,
+                                            Source = (ZenmeDor.GroupedNameValueCollectionKey)incomingViewInformation.Source,
                                             Distinct = incomingViewInformation.Distinct
                                         }
                             };

@@ -102,9 +102,9 @@ namespace Elmerio.Connect.Web
             }
         }
 
-        public IDictionary<GroupedNameValueCollectionKey, Framework.ValueType> AdapterSchemaTypes { get; set; }
+        public IDictionary<GroupedNameValueCollectionKey, ZenmeDor.ValueType> AdapterSchemaTypes { get; set; }
 
-        public IEnumerable<Framework.ValueType> RequiredTypes => Enumerable.Empty<Framework.ValueType>();
+        public IEnumerable<ZenmeDor.ValueType> RequiredTypes => Enumerable.Empty<ZenmeDor.ValueType>();
 
         /// <summary>
         /// Maps to the right side of the relationship, so it shares storage with
@@ -122,7 +122,7 @@ namespace Elmerio.Connect.Web
             }
         }
 
-        public IDictionary<GroupedNameValueCollectionKey, Framework.ValueType> RelationalSchemaTypes { get; set; }
+        public IDictionary<GroupedNameValueCollectionKey, ZenmeDor.ValueType> RelationalSchemaTypes { get; set; }
 
         /// <summary>
         /// Text shown between the left and right fields of a relationship; it starts as "equals"

@@ -204,6 +204,17 @@ namespace Elmerio.Connect.Web
         }
 
         /// <summary>
+        /// Provides access to the alert client.
+        /// </summary>
+        public IAlertClient AlertClient
+        {
+            get
+            {
+                return new ProfiledAlertClient(new AlertClient(ApiAddress));
+            }
+        }
+
+        /// <summary>
         /// Provides access to the Security Management client.
         /// </summary>
         public ISecurityClient SecurityClient

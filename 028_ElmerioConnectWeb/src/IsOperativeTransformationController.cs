@@ -1,8 +1,8 @@
 namespace Elmerio.Connect.Web
 {
-  using Framework;
-  using Framework.Collections;
-  using Framework.Web;
+  using ZenmeDor;
+  using ZenmeDor.Collections;
+  using ZenmeDor.Web;
   using Product.IdentityBroker;
   using Elmerio.IdentityBroker.Entity.Schema.Interfaces;
   using System;

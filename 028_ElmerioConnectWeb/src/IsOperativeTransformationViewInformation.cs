@@ -2,8 +2,8 @@ namespace Elmerio.Connect.Web
 {
   using System.Collections.Generic;
   using System.ComponentModel.DataAnnotations;
-  using Framework;
-  using Framework.Collections;
+  using ZenmeDor;
+  using ZenmeDor.Collections;
   using IdentityBroker.Entity.Schema.Interfaces;
   using Product.IdentityBroker;
 

@@ -31,7 +31,7 @@ namespace Elmerio.Connect.Web
     /// configured in the application.
     /// </param>
     public MaxLengthSchemaFieldDefinitionMultiValuedValidatorFactory(
-      Framework.IPlugInFactory<
+      ZenmeDor.IPlugInFactory<
         SingularInnerValidatorMultiValuedSchemaValidatorConfiguration<MaxLengthSchemaValidatorConfiguration>,
         XElement> intermediateConfigurationFactory,
       Func<IDictionary<string, EntitySchemaFieldDefinitionFactoryDescription>> factories)

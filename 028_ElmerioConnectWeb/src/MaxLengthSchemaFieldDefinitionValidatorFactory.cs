@@ -30,7 +30,7 @@ namespace Elmerio.Connect.Web
     /// configured in the application.
     /// </param>
     public MaxLengthSchemaFieldDefinitionValidatorFactory(
-      Framework.IPlugInFactory<MaxLengthSchemaValidatorConfiguration, XElement>
+      ZenmeDor.IPlugInFactory<MaxLengthSchemaValidatorConfiguration, XElement>
         intermediateConfigurationFactory,
       Func<IDictionary<string, EntitySchemaFieldDefinitionFactoryDescription>> factories)
       : base(intermediateConfigurationFactory, factories)

@@ -40,11 +40,11 @@ namespace Elmerio.Connect.Web
         public TransformationDetailsViewInformation CoreDetails { get; set; }
         public IDictionary<Guid, string> Adapters { get; set; }
         public IEntitySchemaConfiguration AdapterSchema { get; set; }
-        public IDictionary<GroupedNameValueCollectionKey, Framework.ValueType> AdapterSchemaTypes { get; set; }
+        public IDictionary<GroupedNameValueCollectionKey, ZenmeDor.ValueType> AdapterSchemaTypes { get; set; }
 
         /// <summary>
         /// No type restriction: every adapter field can be offered as a source.
         /// </summary>
-        public IEnumerable<Framework.ValueType> RequiredTypes { get { return Enumerable.Empty<Framework.ValueType>(); } }
+        public IEnumerable<ZenmeDor.ValueType> RequiredTypes { get { return Enumerable.Empty<ZenmeDor.ValueType>(); } }
     }
 }

@@ -105,7 +105,7 @@ namespace Elmerio.Connect.Web
     [HttpPost]
     [ElmerioSiteNode("MultivalueGroupTransformationSubmitRelationshipConnectorSelection", typeof(Extensions.SiteMap.IdentityBrokerSiteMapResources), nameof(Extensions.SiteMap.IdentityBrokerSiteMapResources.AdapterAdapterDetails))]
     [DynamicValueMapping(nameof(SelectRelationalConnectorViewInformation.AdapterId), nameof(SelectRelationalConnectorViewInformation.CoreDetails) + "." + nameof(SelectRelationalConnectorViewInformation.AdapterId), DynamicValueMappingType.Relative)]
-    [ElmerioAuthorize(Framework.ElmerioRoles.OperationEdit)]
+    [ElmerioAuthorize(ZenmeDor.ElmerioRoles.OperationEdit)]
     public async Task<ActionResult> SubmitRelationshipConnectorSelection(SelectRelationalConnectorViewInformation incomingViewInformation)
     {      
       // On invalid input the connector list is rebuilt, because a posted form does not carry the
@@ -183,7 +183,7 @@ namespace Elmerio.Connect.Web
     [ElmerioSiteNode("MultivalueGroupTransformationCreateOrEdit", typeof(Extensions.SiteMap.IdentityBrokerSiteMapResources), nameof(Extensions.SiteMap.IdentityBrokerSiteMapResources.AdapterAdapterDetails))]
     [DynamicValueMapping(nameof(MultivalueGroupTransformationViewInformation.AdapterId), nameof(MultivalueGroupTransformationViewInformation.CoreDetails) + "." + nameof(MultivalueGroupTransformationViewInformation.AdapterId), DynamicValueMappingType.Relative)]
     [DynamicValueMapping(nameof(MultivalueGroupTransformationViewInformation.PreviousTransformationId), nameof(MultivalueGroupTransformationViewInformation.CoreDetails) + "." + nameof(MultivalueGroupTransformationViewInformation.PreviousTransformationId), DynamicValueMappingType.Relative)]
-    [ElmerioAuthorize(Framework.ElmerioRoles.OperationEdit)]
+    [ElmerioAuthorize(ZenmeDor.ElmerioRoles.OperationEdit)]
     public async Task<ActionResult> CreateOrEdit(MultivalueGroupTransformationViewInformation incomingViewInformation)
     {
       // An invalid form needs the related schema again, so the key choices can be shown a second

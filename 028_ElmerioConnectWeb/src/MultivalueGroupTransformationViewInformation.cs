@@ -62,12 +62,12 @@ namespace Elmerio.Connect.Web
         public IDictionary<Guid, string> Adapters { get; set; }
 
         public IEntitySchemaConfiguration AdapterSchema { get; set; }
-        public IDictionary<GroupedNameValueCollectionKey, Framework.ValueType> AdapterSchemaTypes { get; set; }
+        public IDictionary<GroupedNameValueCollectionKey, ZenmeDor.ValueType> AdapterSchemaTypes { get; set; }
 
         /// <summary>
         /// The field picker offers only Group-typed fields; a new one-element array is built on
         /// every read.
         /// </summary>
-        public IEnumerable<Framework.ValueType> RequiredTypes { get { return new[] { Framework.ValueType.Group }; } }
+        public IEnumerable<ZenmeDor.ValueType> RequiredTypes { get { return new[] { ZenmeDor.ValueType.Group }; } }
     }
 }

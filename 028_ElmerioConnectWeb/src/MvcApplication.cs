@@ -49,6 +49,7 @@ namespace Elmerio.Connect.Web
             var dllDirectory    = System.IO.Path.Combine(based, @"bin");
             // Keys are the type names the service reports; the Get*Controller lookups below match
             // on these same strings.
+#if IDENTITY_BROKER_EDITORS // the type-specific editor controllers are not in the build yet
             ConnectorControllers.Register("Elmerio.Connectors.CSV", typeof(CSVConnectorController));
             ConnectorControllers.Register("Elmerio.Connectors.PowerShell", typeof(PowerShellConnectorController));
             ConnectorControllers.Register("Elmerio.Connectors.Direct", typeof(DirectConnectorController));
@@ -106,14 +107,15 @@ namespace Elmerio.Connect.Web
             TransformationControllers.Register("Relation.Group.dn.DateRelational", typeof(GroupTransformationController));
             TransformationControllers.Register("Relation.Group.DateRelational", typeof(GroupTransformationController));
             TransformationControllers.Register("IsOperative.Inclusive", typeof(IsOperativeTransformationController));
+#endif
             
             // Both dictionaries scan the assemblies in the application's bin folder, so a plug-in
             // must be deployed there to be found.
             var enumeratedPlugins = new ExtensibilityPlugInDictionary<IElmerioStudioExtensibilityPlugInFactory, ElmerioController, IElmerioStudioExtensibilityPlugInInformation, ElmerioExtensibilityControllerAttribute>(
-                new DirectoryInfo(dllDirectory), dllDirectory, Framework.SingletonBase<Product.IdentityBroker.ElmerioIdentityBrokerBranding, Product.IdentityBroker.ElmerioIdentityBrokerBranding>.Instance);
+                new DirectoryInfo(dllDirectory), dllDirectory, ZenmeDor.SingletonBase<Product.IdentityBroker.ElmerioIdentityBrokerBranding, Product.IdentityBroker.ElmerioIdentityBrokerBranding>.Instance);
 
             var enumeratedPlugInInformations = new ExtensibilityPlugInDictionary<IElmerioStudioExtensibilityInformationPlugInFactory, IPlugInControllerInformation, IElmerioStudioExtensibilityInformationPlugInInformation, ElmerioExtensibilityControllerInformationAttribute>(
-                new DirectoryInfo(dllDirectory), dllDirectory, Framework.SingletonBase<Product.IdentityBroker.ElmerioIdentityBrokerBranding, Product.IdentityBroker.ElmerioIdentityBrokerBranding>.Instance);
+                new DirectoryInfo(dllDirectory), dllDirectory, ZenmeDor.SingletonBase<Product.IdentityBroker.ElmerioIdentityBrokerBranding, Product.IdentityBroker.ElmerioIdentityBrokerBranding>.Instance);
 
             // Plug-in assemblies are added to the site map below, so the configured provider must
             // be this type; anything else stops startup with a configuration exception.
@@ -145,10 +147,9 @@ namespace Elmerio.Connect.Web
             foreach (var plugInTypePair in enumeratedPlugins)
             {
                 var plugIn = plugInTypePair.Value.CreateComponent(plugInFactoryInformaion);
-                // Endpoint, client and branding are set before Initialize so the plug-in can use
+                // The API address and branding are set before Initialize so the plug-in can use
                 // them while preparing.
-                plugIn.ServiceAddress = IdentityServiceClientInstance.EndpointAddress;
-                plugIn.Client = IdentityServiceClientInstance.Instance;
+                plugIn.ServiceAddress = ApiAddress;
                 plugIn.Branding = ZenmeDor.SingletonBase<Elmerio.Product.IdentityBroker.ElmerioIdentityBrokerBranding, Product.IdentityBroker.ElmerioIdentityBrokerBranding>.Instance;
 
                 // Prepare PlugIn for use
@@ -205,7 +206,7 @@ namespace Elmerio.Connect.Web
 
         public MvcApplication()
         {
-            _Branding = Framework.SingletonBase<Product.IdentityBroker.ElmerioIdentityBrokerBranding, Product.IdentityBroker.ElmerioIdentityBrokerBranding>.Instance;
+            _Branding = ZenmeDor.SingletonBase<Product.IdentityBroker.ElmerioIdentityBrokerBranding, Product.IdentityBroker.ElmerioIdentityBrokerBranding>.Instance;
         }
 
         public void RegisterRoutes(RouteCollection routes)
@@ -244,7 +245,7 @@ namespace Elmerio.Connect.Web
         {
             if (Debugger.IsAttached)
             {
-                MiniProfiler.Start();
+                MiniProfiler.StartNew();
             }
         }
 
@@ -253,8 +254,8 @@ namespace Elmerio.Connect.Web
             // The controller factory is set before areas and routes register so every controller
             // is built through it.
             ModelMetadataProviders.Current = new DataAnnotationsModelMetadataProvider();
-            ControllerBuilder.Current.SetControllerFactory(new ElmerioControllerFactory(_Branding, IdentityServiceClientInstance.EndpointAddress , IdentityServiceClientInstance.Instance));
-            ApplicationPartRegistry.Register(GetType().Assembly);
+            ControllerBuilder.Current.SetControllerFactory(new ElmerioControllerFactory(_Branding, ApiAddress, null));
+            ApplicationPartRegistry.Register(typeof(MvcApplication).Assembly);
             ApplicationPartRegistry.Register(typeof(CoreFrameworkAreaRegistration).Assembly);
             ApplicationPartRegistry.Register(typeof(SchedulesFrameworkAreaRegistration).Assembly);
             ApplicationPartRegistry.Register(typeof(LoggingFrameworkAreaRegistration).Assembly);
@@ -280,7 +281,7 @@ namespace Elmerio.Connect.Web
 
         protected void Application_EndRequest()
         {
-            MiniProfiler.Stop(discardResults: false);
+            MiniProfiler.Current?.Stop(discardResults: false);
         }
 
         /// <summary>

@@ -32,7 +32,7 @@ namespace Elmerio.Connect.Web
     /// configured in the application.
     /// </param>
     public TimestampSchemaFieldDefinitionMultiValuedValidatorFactory(
-      Framework.IPlugInFactory<
+      ZenmeDor.IPlugInFactory<
         SingularInnerValidatorMultiValuedSchemaValidatorConfiguration<RangedSchemaValidatorConfiguration<DateTime>>,
         XElement> intermediateConfigurationFactory,
       Func<IDictionary<string, EntitySchemaFieldDefinitionFactoryDescription>> factories)

@@ -30,7 +30,7 @@ namespace Elmerio.Connect.Web
     /// configured in the application.
     /// </param>
     public TimestampSchemaFieldDefinitionValidatorFactory(
-      Framework.IPlugInFactory<RangedSchemaValidatorConfiguration<DateTime>, XElement>
+      ZenmeDor.IPlugInFactory<RangedSchemaValidatorConfiguration<DateTime>, XElement>
         intermediateConfigurationFactory,
       Func<IDictionary<string, EntitySchemaFieldDefinitionFactoryDescription>> factories)
       : base(intermediateConfigurationFactory, factories)
@@ -98,7 +98,7 @@ namespace Elmerio.Connect.Web
       Add("timestamp.multi",
         new TimestampSchemaFieldDefinitionMultiValuedValidatorFactory(
           new DateSchemaFieldDefinitionMultiValuedValidatorConfigurationFactory(
-            new MultiValueTimestampValidatorConfigurationFactory(), Framework.ValueType.Timestamp), factories));
+            new MultiValueTimestampValidatorConfigurationFactory(), ZenmeDor.ValueType.Timestamp), factories));
     }
     #endregion
   }

@@ -743,7 +743,7 @@ namespace Elmerio.Connect.Web
 
             // Create service clients.
             ILoggingEngineClient loggingEngineClient = new LoggingEngineClient(collector);
-            Framework.Auditing.IAuditingEngineClient auditingEngineClient = new Framework.Auditing.AuditingEngineClient(collector);
+            ZenmeDor.Auditing.IAuditingEngineClient auditingEngineClient = new ZenmeDor.Auditing.AuditingEngineClient(collector);
             IConnectorStatisticsClient connectorStatisticsClient = new ConnectorStatisticsClient(collector);
             IConnectorEngineClient connectorEngineClient = new ConnectorEngineClient(collector);
             IAdapterEngineClient adapterEngineClient = new AdapterEngineClient(collector);
@@ -753,7 +753,7 @@ namespace Elmerio.Connect.Web
             IAlertEngineClient alertEngineClient = new AlertEngineClient(collector);
             IAgentEngineClient agentEngineClient = new AgentEngineClient(collector);
             IPlugInEngineClient plugInEngineClient = new PlugInEngineClient(collector);
-            Framework.Configuration.IConfigurationEngineClient configurationEngineClient = new Framework.Configuration.ConfigurationEngineClient(collector);
+            ZenmeDor.Configuration.IConfigurationEngineClient configurationEngineClient = new ZenmeDor.Configuration.ConfigurationEngineClient(collector);
             IStandardPostEngineClient standardPostEngineClient = new StandardPostEngineClient(collector);
             ISecurityEngineClient securityEngineClient = new SecurityEngineClient(collector);
             IChangeTrackingEngineClient changeTrackingEngineClient = new ChangeTrackingEngineClient(collector);

@@ -1,7 +1,8 @@
-using System = global::System;
 
 namespace Elmerio.Connect.Web.Client
 {
+    using System = global::System;
+
     [System.CodeDom.Compiler.GeneratedCode("NSwag", "11.15.4.0 (NJsonSchema v9.10.29.0 (Newtonsoft.Json v9.0.0.0))")]
     public interface ILinkClient
     {

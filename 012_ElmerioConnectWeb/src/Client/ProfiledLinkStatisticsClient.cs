@@ -3,6 +3,7 @@ namespace Elmerio.Connect.Web.Client
     #region Using Directives
 
     using System;
+    using StackExchange.Profiling;
     using System.Collections.ObjectModel;
     using System.Threading;
     using System.Threading.Tasks;

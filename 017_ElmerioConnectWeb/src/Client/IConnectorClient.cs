@@ -839,7 +839,7 @@ namespace Elmerio.Connect.Web.Client
         /// <param name="updatedName">The updated name of the row.</param>
         /// <param name="rowId">The identifier of the schema row.</param>
         /// <param name="connectorId">The identifier of the connector.</param>
-        Task UpdateConnectorSchemaRowNameAsync(System.Guid connectorId, System.Guid rowId, ZenmeDor.Collections.GroupedNameValueCollectionKey updatedName);
+        Task UpdateConnectorSchemaRowNameAsync(System.Guid connectorId, System.Guid rowId, ZenmeDor.GroupedNameValueCollectionKey updatedName);
         
         /// <summary>
         /// Updates the name of a schema row.
@@ -847,7 +847,7 @@ namespace Elmerio.Connect.Web.Client
         /// <param name="updatedName">The updated name of the row.</param>
         /// <param name="rowId">The identifier of the schema row.</param>
         /// <param name="connectorId">The identifier of the connector.</param>
-        Task UpdateConnectorSchemaRowNameAsync(System.Guid connectorId, System.Guid rowId, ZenmeDor.Collections.GroupedNameValueCollectionKey updatedName, System.Threading.CancellationToken cancellationToken);
+        Task UpdateConnectorSchemaRowNameAsync(System.Guid connectorId, System.Guid rowId, ZenmeDor.GroupedNameValueCollectionKey updatedName, System.Threading.CancellationToken cancellationToken);
 
         /// <summary>
         /// Updates the key value of a schema row.
@@ -933,7 +933,7 @@ namespace Elmerio.Connect.Web.Client
         /// <param name="fieldName">The name of the field for the copied row.</param>
         /// <param name="schemaRowKey">The identifier of the row in the schema to copy.</param>
         /// <param name="connectorId">The identifier of the connector to copy.</param>
-        Task CopyConnectorSchemaRowAsync(System.Guid connectorId, System.Guid schemaRowKey, ZenmeDor.Collections.GroupedNameValueCollectionKey fieldName);
+        Task CopyConnectorSchemaRowAsync(System.Guid connectorId, System.Guid schemaRowKey, ZenmeDor.GroupedNameValueCollectionKey fieldName);
         
         /// <summary>
         /// Copies a schema field in a specific connector
@@ -941,7 +941,7 @@ namespace Elmerio.Connect.Web.Client
         /// <param name="fieldName">The name of the field for the copied row.</param>
         /// <param name="schemaRowKey">The identifier of the row in the schema to copy.</param>
         /// <param name="connectorId">The identifier of the connector to copy.</param>
-        Task CopyConnectorSchemaRowAsync(System.Guid connectorId, System.Guid schemaRowKey, ZenmeDor.Collections.GroupedNameValueCollectionKey fieldName, System.Threading.CancellationToken cancellationToken);
+        Task CopyConnectorSchemaRowAsync(System.Guid connectorId, System.Guid schemaRowKey, ZenmeDor.GroupedNameValueCollectionKey fieldName, System.Threading.CancellationToken cancellationToken);
 
         /// <summary>
         /// Gets the registered connectors on the system.

@@ -6,7 +6,6 @@ namespace Elmerio.Connect.Web.Client
   using System.Threading;
   using System.Threading.Tasks;
 
-  using Microsoft.OData.Client;
 
   using StackExchange.Profiling;
 

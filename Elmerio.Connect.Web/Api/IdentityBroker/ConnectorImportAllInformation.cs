@@ -1,0 +1,46 @@
+namespace Elmerio.Product.IdentityBroker
+{
+    using System;
+    using System.Collections.Generic;
+
+    /// <summary>
+    /// Statistics of a connector job run (API data contract).
+    /// </summary>
+    public class ConnectorImportAllInformation
+    {
+        /// <summary>
+        /// Gets or sets when the last run started (UTC).
+        /// </summary>
+        public DateTime? Started { get; set; }
+
+        /// <summary>
+        /// Gets or sets when the last run completed (UTC).
+        /// </summary>
+        public DateTime? Completed { get; set; }
+
+        /// <summary>
+        /// Gets or sets the duration of the last run in ticks.
+        /// </summary>
+        public long? DurationTicks { get; set; }
+
+        /// <summary>
+        /// Gets or sets when the last run failed, if it did.
+        /// </summary>
+        public DateTime? Errored { get; set; }
+
+        /// <summary>
+        /// Gets or sets when the last run ended with a warning, if it did.
+        /// </summary>
+        public DateTime? Warning { get; set; }
+
+        /// <summary>
+        /// Gets or sets when the run was queued, if it waits.
+        /// </summary>
+        public DateTime? Queued { get; set; }
+
+        /// <summary>
+        /// Gets or sets when the run was blocked, if it is.
+        /// </summary>
+        public DateTime? Blocked { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Elmerio.Product.Plus
+{
+    using System;
+    using System.Collections.Generic;
+
+    /// <summary>
+    /// Identity Broker API data contract JoinRemotingInformation, as the web clients send and receive it.
+    /// </summary>
+    public class JoinRemotingInformation
+    {
+    }
+}

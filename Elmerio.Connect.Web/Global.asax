@@ -1,0 +1,1 @@
+<%@ Application Inherits="Elmerio.Connect.Web.MvcApplication" Language="C#" %>

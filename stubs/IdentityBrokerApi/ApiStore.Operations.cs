@@ -1,0 +1,644 @@
+// Stand-in for the Identity Broker service's HTTP API: the operations by area.
+namespace Elmerio.Stubs.IdentityBrokerApi
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using Newtonsoft.Json.Linq;
+
+    /// <summary>
+    /// Operation handlers of the stand-in.
+    /// </summary>
+    public partial class ApiStore
+    {
+        private const string Adapters = "Adapter";
+        private const string AdapterStatisticsTable = "AdapterStatistics";
+        private const string AdapterGroups = "AdapterGroup";
+        private const string Connectors = "Connector";
+        private const string ConnectorDetails = "ConnectorDetails";
+        private const string ConnectorStatisticsTable = "ConnectorStatistics";
+        private const string ConnectorGroups = "ConnectorGroup";
+        private const string Links = "Link";
+        private const string LinkStatisticsTable = "LinkStatistics";
+        private const string Lockers = "Locker";
+        private const string LockerStatisticsTable = "LockerStatistics";
+        private const string Agents = "Agent";
+        private const string AgentDetails = "AgentDetails";
+        private const string Gateways = "Gateway";
+        private const string GatewayDetails = "GatewayDetails";
+        private const string Alerts = "Alert";
+
+        private readonly Dictionary<string, JObject> _LdapUsers = new Dictionary<string, JObject>(StringComparer.OrdinalIgnoreCase);
+
+        private readonly Dictionary<string, JArray> _Children = new Dictionary<string, JArray>();
+
+        private readonly Dictionary<string, string> _Texts = new Dictionary<string, string>();
+
+        private JObject _Certificate = new JObject();
+
+        private JObject _LdapSettings = new JObject();
+
+        private JArray Children(string kind, Guid parent)
+        {
+            JArray items;
+            var key = kind + "/" + parent;
+            if (!_Children.TryGetValue(key, out items))
+            {
+                items = new JArray();
+                _Children[key] = items;
+            }
+
+            return items;
+        }
+
+        private void AddChild(string kind, Guid parent, JObject item, string keyName)
+        {
+            var key = item[keyName];
+            Guid id;
+            if (key == null || !Guid.TryParse((string)key, out id) || id == Guid.Empty)
+            {
+                item[keyName] = Guid.NewGuid();
+            }
+
+            Children(kind, parent).Add(item);
+        }
+
+        private void UpdateChild(string kind, Guid parent, JObject item, string keyName)
+        {
+            var items = Children(kind, parent);
+            var existing = items.OfType<JObject>().FirstOrDefault(child => (string)child[keyName] == (string)item[keyName]);
+            if (existing == null)
+            {
+                throw new ApiStoreException(404, kind + " " + item[keyName] + " does not exist.");
+            }
+
+            existing.Replace(item);
+        }
+
+        private void RemoveChildren(string kind, Guid parent, IEnumerable<string> ids, string keyName)
+        {
+            var items = Children(kind, parent);
+            foreach (var child in items.OfType<JObject>().Where(child => ids.Contains((string)child[keyName])).ToList())
+            {
+                child.Remove();
+            }
+        }
+
+        private static IEnumerable<string> Ids(JObject arguments, string name)
+        {
+            var token = arguments[name];
+            return token == null ? Enumerable.Empty<string>() : token.Values<string>().ToList();
+        }
+
+        private JToken GetText(string kind, Guid id)
+        {
+            string text;
+            return new JArray(_Texts.TryGetValue(kind + "/" + id, out text) && text != null ? new object[] { text } : new object[0]);
+        }
+
+        private void SetText(string kind, Guid id, string text)
+        {
+            _Texts[kind + "/" + id] = text;
+        }
+
+        private static JArray NextRuns(JArray timings)
+        {
+            // The next run of each timing that has not expired: a once-off time still to come,
+            // the next step of a recurring span, or the next day (or weekday) at its time of day.
+            var now = DateTime.UtcNow;
+            var runs = new List<DateTime>();
+            foreach (var timing in timings.OfType<JObject>())
+            {
+                var next = NextRun(timing, now);
+                var expiry = timing["Expiry"];
+                if (next.HasValue && (expiry == null || expiry.Type == JTokenType.Null || next.Value <= (DateTime)expiry))
+                {
+                    runs.Add(next.Value);
+                }
+            }
+
+            return new JArray(runs.OrderBy(run => run).Cast<object>().ToArray());
+        }
+
+        private static DateTime? NextRun(JObject timing, DateTime now)
+        {
+            var once = timing["RunOnceTiming"] as JObject;
+            if (once != null)
+            {
+                var runTime = (DateTime)once["RunTime"];
+                return runTime > now ? runTime : (DateTime?)null;
+            }
+
+            var recurring = timing["RecurringTimespanTiming"] as JObject;
+            if (recurring != null)
+            {
+                var start = (DateTime)recurring["StartFrom"];
+                var increment = (long)recurring["IncrementTicks"];
+                if (increment <= 0 || start > now)
+                {
+                    return increment <= 0 ? (DateTime?)null : start;
+                }
+
+                return start.AddTicks(((now - start).Ticks / increment + 1) * increment);
+            }
+
+            var daily = timing["DailyTiming"] as JObject ?? timing["WeeklyTiming"] as JObject;
+            if (daily != null)
+            {
+                var weekly = timing["WeeklyTiming"] is JObject;
+                var stepDays = weekly ? 7 * Math.Max(1, (int)daily["NumberOfWeeks"]) : Math.Max(1, (int)daily["NumberOfDays"]);
+                var first = ((DateTime)daily["StartFrom"]).Date.AddTicks((long)daily["TimeOfDayTicks"]);
+                if (weekly)
+                {
+                    var day = (DayOfWeek)Enum.Parse(typeof(DayOfWeek), (string)daily["DayOfWeek"]);
+                    while (first.DayOfWeek != day)
+                    {
+                        first = first.AddDays(1);
+                    }
+                }
+
+                while (first <= now)
+                {
+                    first = first.AddDays(stepDays);
+                }
+
+                return first;
+            }
+
+            return null;
+        }
+
+        private void RegisterService()
+        {
+            On("Service", "GetSchedulerState", a => new JObject { { "State", _SchedulerState } });
+            On("Service", "StartScheduler", a => { _SchedulerState = "Started"; });
+            On("Service", "StopScheduler", a => { _SchedulerState = "Stopped"; });
+            On("Service", "ServiceLifetime", a => new JValue(_ServiceLifetime));
+            On("Service", "GetAllPlugInInformations", a => new JArray());
+            On("Service", "GetNonServicePlugInInformations", a => new JArray());
+            On("Alert", "GetCurrentAlerts", a => List(Table(Alerts).Values));
+        }
+
+        private static JObject NewAdapterStatistics(Guid adapterId)
+        {
+            return new JObject
+                   {
+                       { "AdapterId", adapterId },
+                       { "CurrentOperationStatistics", new JObject { { "AdapterId", adapterId }, { "Running", false }, { "PendingChanges", 0 } } },
+                       { "LastImportAllRun", EmptyRun() },
+                       { "LastImportChangesRun", EmptyRun() },
+                       { "LastAddEntitiesRun", EmptyRun() },
+                       { "LastUpdateEntitiesRun", EmptyRun() },
+                       { "LastDeleteEntitiesRun", EmptyRun() },
+                       { "LastClearEntitiesRun", EmptyRun() }
+                   };
+        }
+
+        private void RegisterAdapters()
+        {
+            On(Adapters, "GetAllAdapters", a => List(Table(Adapters).Values));
+            On(Adapters, "GetAllAdapterIds", a => new JArray(Table(Adapters).Keys.Cast<object>().ToArray()));
+            On(Adapters, "GetAdapter", a => Find(Adapters, Id(a, "id")).DeepClone());
+            On(Adapters, "AddAdapter", a =>
+            {
+                var adapter = Body(a, "adapterConfiguration");
+                JObject connector;
+                Guid connectorId;
+                if (Guid.TryParse((string)adapter["BaseConnectorId"], out connectorId) && Table(Connectors).TryGetValue(connectorId, out connector))
+                {
+                    adapter["BaseConnectorName"] = connector["DisplayName"];
+                }
+
+                var id = Store(Adapters, "AdapterId", adapter);
+                Table(AdapterStatisticsTable)[id] = NewAdapterStatistics(id);
+            });
+            On(Adapters, "UpdateAdapter", a => Replace(Adapters, "AdapterId", Body(a, "adapterConfiguration")));
+            On(Adapters, "RemoveAdapter", a =>
+            {
+                var id = Id(a, "id");
+                Remove(Adapters, id);
+                Table(AdapterStatisticsTable).Remove(id);
+            });
+            On(Adapters, "ToggleAdapterEnabled", a => { Find(Adapters, Id(a, "adapterId"))["Enabled"] = (bool)a["enabled"]; });
+            On(Adapters, "GetAdapterEnabled", a => new JValue((bool?)Find(Adapters, Id(a, "adapterId"))["Enabled"] ?? false));
+            On(Adapters, "GetAdapterComment", a => GetText("AdapterComment", Id(a, "adapterId")));
+            On(Adapters, "SetAdapterComment", a => SetText("AdapterComment", Id(a, "adapterId"), Text(a, "comment")));
+            On(Adapters, "GetAdapterDNTemplate", a => new JArray(new object[] { (string)Find(Adapters, Id(a, "adapterId"))["DistinguishedNameTemplate"] ?? string.Empty }));
+            On(Adapters, "SetAdapterDNTemplate", a => { Find(Adapters, Id(a, "adapterId"))["DistinguishedNameTemplate"] = Text(a, "distinguishedNameTemplate"); });
+            On(Adapters, "AddAdapterToGroup", a => AddToGroup(Find(Adapters, Id(a, "adapterId")), "Groups", Id(a, "groupId")));
+            On(Adapters, "RemoveAdapterFromGroup", a => RemoveFromGroup(Find(Adapters, Id(a, "adapterId")), "Groups", Id(a, "groupId")));
+            On(Adapters, "GetAllAdaptersInGroup", a => List(Table(Adapters).Values.Where(adapter => InGroup(adapter, "Groups", Id(a, "groupId")))));
+            On(Adapters, "GetAdapterSchemaConfiguration", a => Find(Adapters, Id(a, "adapterId"))["SchemaConfiguration"] ?? new JObject());
+            On(Adapters, "GetAdapterSchemaTypes", a => new JArray());
+            On(Adapters, "GetTransformationConfigurations", a => Children("Transformation", Id(a, "adapterId")).DeepClone());
+            On(Adapters, "GetAdapterEngineLdapSettings", a => _LdapSettings.DeepClone());
+            On(Adapters, "SetAdapterEngineLdapSettings", a => { _LdapSettings = Body(a, "settings"); });
+            On(Adapters, "IsContainerNameUnique", a => new JValue(!Table(Adapters).Values.Any(adapter => (string)adapter["ContainerName"] == Text(a, "containerName") && (Guid)adapter["AdapterId"] != Id(a, "adapterId"))));
+            On(Adapters, "IsObjectClassUnique", a => new JValue(!Table(Adapters).Values.Any(adapter => (string)adapter["ObjectClass"] == Text(a, "objectClass") && (Guid)adapter["AdapterId"] != Id(a, "adapterId"))));
+            On(Adapters, "ClearAdapter", a =>
+            {
+                Find(Adapters, Id(a, "adapterId"));
+                Find(AdapterStatisticsTable, Id(a, "adapterId"))["LastClearEntitiesRun"] = CompletedRun(0);
+            });
+
+            On(AdapterStatisticsTable, "GetAllAdapterStatistics", a => new JArray(Table(AdapterStatisticsTable).Keys.Select(id => Statistics(AdapterStatisticsTable, id))));
+            On(AdapterStatisticsTable, "GetAdapterStatistics", a => Statistics(AdapterStatisticsTable, Id(a, "id")));
+            On(AdapterStatisticsTable, "GetAdapterOperationStatistics", a => Statistics(AdapterStatisticsTable, Id(a, "id"))["CurrentOperationStatistics"]);
+            On(AdapterStatisticsTable, "GetRunningAdapterStatistics", a => new JArray(Table(AdapterStatisticsTable).Keys.Select(id => Statistics(AdapterStatisticsTable, id)).Where(s => (bool)s["CurrentOperationStatistics"]["Running"])));
+            foreach (var run in new[] { "ImportAll", "ImportChanges", "AddEntities", "UpdateEntities", "DeleteEntities", "ClearEntities" })
+            {
+                var name = run;
+                On(AdapterStatisticsTable, "GetAdapter" + name + "Statistics", a => Find(AdapterStatisticsTable, Id(a, "id"))["Last" + name + "Run"]);
+            }
+
+            RegisterGroups(AdapterGroups, "adapterGroup");
+        }
+
+        private void RegisterGroups(string table, string argument)
+        {
+            On(table, "Get" + table + "s", a => List(Table(table).Values));
+            On(table, "Get" + table, a => Find(table, Id(a, "id")).DeepClone());
+            On(table, "Add" + table, a => { Store(table, "Key", Body(a, argument)); });
+            On(table, "Update" + table, a => Replace(table, "Key", Body(a, argument)));
+            On(table, "Remove" + table, a => Remove(table, Id(a, "id")));
+        }
+
+        private static void AddToGroup(JObject item, string field, Guid groupId)
+        {
+            var groups = item[field] as JArray;
+            if (groups == null)
+            {
+                groups = new JArray();
+                item[field] = groups;
+            }
+
+            if (!groups.Values<string>().Contains(groupId.ToString()))
+            {
+                groups.Add(groupId);
+            }
+        }
+
+        private static void RemoveFromGroup(JObject item, string field, Guid groupId)
+        {
+            var groups = item[field] as JArray;
+            if (groups != null)
+            {
+                foreach (var group in groups.Where(g => (string)g == groupId.ToString()).ToList())
+                {
+                    group.Remove();
+                }
+            }
+        }
+
+        private static bool InGroup(JObject item, string field, Guid groupId)
+        {
+            var groups = item[field] as JArray;
+            return groups != null && groups.Values<string>().Contains(groupId.ToString());
+        }
+
+        private static JObject NewConnectorStatistics(Guid connectorId)
+        {
+            return new JObject
+                   {
+                       { "ConnectorId", connectorId },
+                       { "CurrentOperationStatistics", new JObject { { "ConnectorId", connectorId }, { "Running", false } } },
+                       { "LastImportAllRun", EmptyRun() },
+                       { "LastImportChangesRun", EmptyRun() },
+                       { "LastSaveEntitiesRun", EmptyRun() },
+                       { "LastDeleteEntitiesRun", EmptyRun() },
+                       { "LastClearEntitiesRun", EmptyRun() },
+                       { "LastChangeDetectionRun", EmptyRun() }
+                   };
+        }
+
+        private Guid AddConnector(JObject information, string connectorType)
+        {
+            // The typed configuration is kept as given; its common part is the basic
+            // information the lists show.
+            var id = Store(ConnectorDetails, "ConnectorId", information);
+            var basic = new JObject
+                        {
+                            { "ConnectorId", id },
+                            { "DisplayName", information["DisplayName"] ?? information["Name"] },
+                            { "ConnectorType", information["ConnectorType"] ?? connectorType },
+                            { "Enabled", information["Enabled"] ?? true },
+                            { "ConnectorGroups", information["ConnectorGroups"] ?? new JArray() },
+                            { "Agents", information["Agents"] ?? new JObject() },
+                            { "DeletionThreshold", information["DeletionThreshold"] },
+                            { "QueueMissed", information["QueueMissed"] ?? false },
+                            { "SchemaConfiguration", information["SchemaConfiguration"] ?? new JObject() }
+                        };
+            Table(Connectors)[id] = basic;
+            Table(ConnectorStatisticsTable)[id] = NewConnectorStatistics(id);
+            SetText("ConnectorComment", id, (string)information["Comment"]);
+            return id;
+        }
+
+        private void UpdateConnector(Guid id, JObject information)
+        {
+            var basic = Find(Connectors, id);
+            information["ConnectorId"] = id;
+            Table(ConnectorDetails)[id] = information;
+            foreach (var field in new[] { "DisplayName", "Enabled", "ConnectorGroups", "Agents", "DeletionThreshold", "QueueMissed", "SchemaConfiguration" })
+            {
+                if (information[field] != null)
+                {
+                    basic[field] = information[field];
+                }
+            }
+        }
+
+        private void RegisterConnectors()
+        {
+            foreach (var kind in new[] { "CSV", "Database", "PowerShell", "Placeholder" })
+            {
+                var type = "Elmerio.Connectors." + (kind == "Database" ? "Direct" : kind);
+                On(Connectors, "Add" + kind + "Connector", a => new JValue(AddConnector(Body(a, "connectorInformation"), type)));
+                On(Connectors, "Update" + kind + "Connector", a => UpdateConnector(Id(a, "connectorId"), Body(a, "connectorInformation")));
+                On(Connectors, "Get" + kind + "Connector", a => Find(ConnectorDetails, Id(a, "connectorId")).DeepClone());
+            }
+
+            On(Connectors, "GetAllConnectors", a => List(Table(Connectors).Values));
+            On(Connectors, "Details", a => List(Table(Connectors).Values));
+            On(Connectors, "Ids", a => new JArray(Table(Connectors).Values.Select(c => new JObject { { "Id", c["ConnectorId"] }, { "DisplayName", c["DisplayName"] } })));
+            On(Connectors, "GetConnector", a => Find(Connectors, Id(a, "id")).DeepClone());
+            On(Connectors, "GetConnectors", a => List(Ids(a, "connectorIds").Select(id => Find(Connectors, Guid.Parse(id)))));
+            On(Connectors, "GetConnectorsInGroup", a => List(Table(Connectors).Values.Where(c => InGroup(c, "ConnectorGroups", Id(a, "groupId")))));
+            On(Connectors, "AddConnectorToGroup", a => AddToGroup(Find(Connectors, Id(a, "connectorId")), "ConnectorGroups", Id(a, "groupId")));
+            On(Connectors, "RemoveConnectorFromGroup", a => RemoveFromGroup(Find(Connectors, Id(a, "connectorId")), "ConnectorGroups", Id(a, "groupId")));
+            On(Connectors, "RemoveConnector", a =>
+            {
+                var id = Id(a, "id");
+                Remove(Connectors, id);
+                Table(ConnectorDetails).Remove(id);
+                Table(ConnectorStatisticsTable).Remove(id);
+            });
+            On(Connectors, "ToggleConnectorEnabled", a => { Find(Connectors, Id(a, "id"))["Enabled"] = (bool)a["enabled"]; });
+            On(Connectors, "GetConnectorEnabled", a => new JValue((bool?)Find(Connectors, Id(a, "id"))["Enabled"] ?? false));
+            On(Connectors, "GetConnectorDisplayName", a => new JArray(new object[] { (string)Find(Connectors, Id(a, "connectorId"))["DisplayName"] }));
+            On(Connectors, "UpdateConnectorDisplayName", a => { Find(Connectors, Id(a, "id"))["DisplayName"] = Text(a, "displayName"); });
+            On(Connectors, "GetConnectorType", a => new JArray(new object[] { (string)Find(Connectors, Id(a, "id"))["ConnectorType"] }));
+            On(Connectors, "GetConnectorComment", a => GetText("ConnectorComment", Id(a, "id")));
+            On(Connectors, "SetConnectorComment", a => SetText("ConnectorComment", Id(a, "id"), Text(a, "comment")));
+            On(Connectors, "GetConnectorSchema", a => Find(Connectors, Id(a, "id"))["SchemaConfiguration"] ?? new JObject());
+            On(Connectors, "GetConnectorSchemaTypes", a => new JArray());
+            On(Connectors, "IsConnectorRunning", a => new JValue((bool)Find(ConnectorStatisticsTable, Id(a, "id"))["CurrentOperationStatistics"]["Running"]));
+            On(Connectors, "GetRegisteredConnectorFactories", a => new JArray());
+            foreach (var kind in new[] { "Polling", "GetAllEntities" })
+            {
+                var timings = kind + "Timing";
+                On(Connectors, "GetConnector" + kind + "Timings", a => Children(timings, Id(a, a["id"] != null ? "id" : "connectorId")).DeepClone());
+                On(Connectors, "GetConnector" + kind + "Timing", a => Children(timings, Id(a, a["id"] != null ? "id" : "connectorId")).OfType<JObject>().FirstOrDefault(t => (string)t["TimingId"] == (string)a["timingId"]));
+                On(Connectors, "GetConnector" + kind + "NextRun", a => NextRuns(Children(timings, Id(a, "id"))));
+                On(Connectors, "GetConnector" + kind + "SpecificNextRun", a => NextRuns(new JArray(Children(timings, Id(a, "id")).OfType<JObject>().Where(t => (string)t["TimingId"] == (string)a["timingId"]))));
+                On(Connectors, "AddConnector" + kind + "Timing", a => AddChild(timings, Id(a, "id"), Body(a, "timingXml"), "TimingId"));
+                On(Connectors, "UpdateConnector" + kind + "Timing", a => UpdateChild(timings, Id(a, "id"), Body(a, "timingXml"), "TimingId"));
+                On(Connectors, "DeleteConnector" + kind + "Timing", a => RemoveChildren(timings, Id(a, "connectorId"), new[] { (string)a["timingId"] }, "TimingId"));
+            }
+
+            On(Connectors, "ClearConnector", a => { Find(ConnectorStatisticsTable, Id(a, "id"))["LastClearEntitiesRun"] = CompletedRun(0); });
+            On(Connectors, "ClearConnectors", a =>
+            {
+                foreach (var id in Ids(a, "connectorIds"))
+                {
+                    Find(ConnectorStatisticsTable, Guid.Parse(id))["LastClearEntitiesRun"] = CompletedRun(0);
+                }
+            });
+            On(Connectors, "ClearAllConnectors", a =>
+            {
+                foreach (var statistics in Table(ConnectorStatisticsTable).Values)
+                {
+                    statistics["LastClearEntitiesRun"] = CompletedRun(0);
+                }
+            });
+            On(Connectors, "ImportAllConnectors", a =>
+            {
+                foreach (var statistics in Table(ConnectorStatisticsTable).Values)
+                {
+                    statistics["LastImportAllRun"] = CompletedRun(0);
+                }
+            });
+            On(Connectors, "ImportAll", a => { Find(ConnectorStatisticsTable, Id(a, "id"))["LastImportAllRun"] = CompletedRun(0); });
+            On(Connectors, "PollChanges", a => { Find(ConnectorStatisticsTable, Id(a, "id"))["LastImportChangesRun"] = CompletedRun(0); });
+
+            On(ConnectorStatisticsTable, "GetAllConnectorStatistics", a => new JArray(Table(ConnectorStatisticsTable).Keys.Select(id => Statistics(ConnectorStatisticsTable, id))));
+            On(ConnectorStatisticsTable, "GetConnectorStatistics", a => Statistics(ConnectorStatisticsTable, Id(a, "id")));
+            On(ConnectorStatisticsTable, "GetConnectorOperationStatistics", a => Statistics(ConnectorStatisticsTable, Id(a, "id"))["CurrentOperationStatistics"]);
+            On(ConnectorStatisticsTable, "GetRunningConnectorStatistics", a => new JArray(Table(ConnectorStatisticsTable).Keys.Select(id => Statistics(ConnectorStatisticsTable, id)).Where(s => (bool)s["CurrentOperationStatistics"]["Running"])));
+            foreach (var run in new[] { "ImportAll", "ImportChanges", "SaveEntities", "DeleteEntities", "ClearEntities" })
+            {
+                var name = run;
+                On(ConnectorStatisticsTable, "GetConnector" + name + "Statistics", a => Find(ConnectorStatisticsTable, Id(a, "id"))["Last" + name + "Run"]);
+            }
+
+            On(ConnectorStatisticsTable, "GetConnectorChangeDetectionStatistics", a => Find(ConnectorStatisticsTable, Id(a, "id"))["LastChangeDetectionRun"]);
+
+            RegisterGroups(ConnectorGroups, "connectorGroup");
+        }
+
+        private static JObject NewLinkStatistics(Guid linkId)
+        {
+            return new JObject { { "Key", linkId }, { "PendingIncomingSyncChangesCount", 0 }, { "PendingOutgoingSyncChangesCount", 0 } };
+        }
+
+        private void RegisterPlus()
+        {
+            On(Links, "TestModeEnabled", a => new JValue(_TestMode));
+            On(Links, "ToggleTestMode", a => { _TestMode = (bool)a["enabled"]; });
+            On(Links, "GetAllLinkInformation", a => List(Table(Links).Values));
+            On(Links, "GetLinkInformation", a => Find(Links, Id(a, "linkId")).DeepClone());
+            On(Links, "GetLinksForLocker", a => List(Table(Links).Values.Where(l => (string)l["LockerId"] == (string)a["lockerId"])));
+            On(Links, "GetLinksForAdapter", a => List(Table(Links).Values.Where(l => (string)l["AdapterId"] == (string)a["adapterId"])));
+            On(Links, "AddLink", a =>
+            {
+                var id = Store(Links, "Key", Body(a, "linkInformation"));
+                Table(LinkStatisticsTable)[id] = NewLinkStatistics(id);
+            });
+            On(Links, "UpdateLink", a => Replace(Links, "Key", Body(a, "linkInformation")));
+            On(Links, "DeleteLink", a =>
+            {
+                Remove(Links, Id(a, "linkId"));
+                Table(LinkStatisticsTable).Remove(Id(a, "linkId"));
+            });
+            On(Links, "ToggleLinkEnabled", a => { Find(Links, Id(a, "id"))["Enabled"] = (bool)a["enabled"]; });
+            foreach (var kind in new[] { "IncomingFilter", "OutgoingFilter", "Join", "Mapping" })
+            {
+                var name = kind;
+                var argument = char.ToLowerInvariant(kind[0]) + kind.Substring(1);
+                argument = argument.EndsWith("Filter") ? "filter" : argument;
+                On(Links, "Get" + name + "s", a => Children(name, Id(a, "linkId")).DeepClone());
+                On(Links, "Add" + name, a => AddChild(name, Id(a, "linkId"), Body(a, argument), "Key"));
+                On(Links, "Update" + name, a => UpdateChild(name, Id(a, "linkId"), Body(a, argument), "Key"));
+                On(Links, "Delete" + name, a => RemoveChildren(name, Id(a, "linkId"), new[] { (string)a[argument + "Id"] }, "Key"));
+                On(Links, "Delete" + name + "s", a => RemoveChildren(name, Id(a, "linkId"), Ids(a, argument + "Ids"), "Key"));
+            }
+
+            On(Links, "AddManualConnection", a =>
+            {
+                Find(Links, Id(a, "linkId"));
+                var connection = new JObject();
+                foreach (var name in new[] { "adapterEntityId", "adapterPartitionId", "lockerEntityId", "lockerPartitionId" })
+                {
+                    connection[char.ToUpperInvariant(name[0]) + name.Substring(1)] = Id(a, name);
+                }
+
+                connection["LinkId"] = Id(a, "linkId");
+                Children("Connection", Id(a, "linkId")).Add(connection);
+            });
+            On(Links, "GetManualConnectionsForLink", a => Children("Connection", Id(a, "linkId")).DeepClone());
+            On(Links, "GetAllConnectionsForLink", a => Children("Connection", Id(a, "linkId")).DeepClone());
+            On(Links, "RemoveConnectionForAdapter", a => RemoveChildren("Connection", Id(a, "linkId"), new[] { (string)a["adapterEntityId"] }, "AdapterEntityId"));
+            On(Links, "RemoveConnectionForLocker", a => RemoveChildren("Connection", Id(a, "linkId"), new[] { (string)a["lockerEntityId"] }, "LockerEntityId"));
+            On("LinkEntity", "GetConnectedAdapterEntities", a => ConnectedEntities("AdapterPartitionId", "AdapterEntityId", Id(a, "adapterId"), true));
+            On("LinkEntity", "GetUnconnectedAdapterEntities", a => ConnectedEntities("AdapterPartitionId", "AdapterEntityId", Id(a, "adapterId"), false));
+            On("LinkEntity", "GetConnectedLockerEntities", a => ConnectedEntities("LockerPartitionId", "LockerEntityId", Id(a, "lockerId"), true));
+            On("LinkEntity", "GetUnconnectedLockerEntities", a => ConnectedEntities("LockerPartitionId", "LockerEntityId", Id(a, "lockerId"), false));
+            On(Links, "GetInvalidMaps", a => new JArray());
+            On(Links, "GetInvalidJoins", a => new JArray());
+            On(Links, "GetInvalidFilters", a => new JArray());
+
+            On(LinkStatisticsTable, "GetAllLinkStatistics", a => List(Table(LinkStatisticsTable).Values));
+            On(LinkStatisticsTable, "GetLinkStatistics", a => Find(LinkStatisticsTable, Id(a, "linkId")).DeepClone());
+            On(LinkStatisticsTable, "GetRunningLinkStatistics", a => new JArray());
+
+            On(Lockers, "GetLockerConfigurations", a => List(Table(Lockers).Values));
+            On(Lockers, "GetLockerConfiguration", a => Find(Lockers, Id(a, "id")).DeepClone());
+            On(Lockers, "AddLocker", a =>
+            {
+                var id = Store(Lockers, "Key", Body(a, "lockerConfiguration"));
+                Table(LockerStatisticsTable)[id] = new JObject { { "Key", id }, { "EntityCount", 0 } };
+            });
+            On(Lockers, "UpdateLocker", a => Replace(Lockers, "Key", Body(a, "lockerConfiguration")));
+            On(Lockers, "DeleteLocker", a =>
+            {
+                Remove(Lockers, Id(a, "id"));
+                Table(LockerStatisticsTable).Remove(Id(a, "id"));
+            });
+            On(Lockers, "ClearLocker", a => { Find(LockerStatisticsTable, Id(a, "id"))["EntityCount"] = 0; });
+            On(Lockers, "GetLockerComment", a => GetText("LockerComment", Id(a, "id")));
+            On(Lockers, "SetLockerComment", a => SetText("LockerComment", Id(a, "id"), Text(a, "comment")));
+            On(Lockers, "GetLockerSchemaConfiguration", a => Find(Lockers, Id(a, "lockerId"))["SchemaConfiguration"] ?? new JObject());
+
+            On(LockerStatisticsTable, "GetAllLockerStatistics", a => List(Table(LockerStatisticsTable).Values));
+            On(LockerStatisticsTable, "GetLockerStatistics", a => Find(LockerStatisticsTable, Id(a, "lockerId")).DeepClone());
+            On("Provisioning", "GetProvisioningTaskFactoryDescriptionInformation", a => new JArray());
+        }
+
+        private JObject ConnectedEntities(string partitionField, string entityField, Guid partitionId, bool connected)
+        {
+            // The stand-in holds no entities of its own: the entities it knows are the ones named
+            // by manual connections, so every entity it knows in a partition is connected.
+            var entities = connected
+                               ? _Children.Where(pair => pair.Key.StartsWith("Connection/", StringComparison.Ordinal))
+                                          .SelectMany(pair => pair.Value.OfType<JObject>())
+                                          .Where(connection => (string)connection[partitionField] == partitionId.ToString())
+                                          .Select(connection => (string)connection[entityField])
+                                          .Distinct()
+                                          .Select(id => new JObject { { "EntityId", id } })
+                                          .ToList()
+                               : new List<JObject>();
+            return new JObject { { "Entities", new JArray(entities) }, { "Count", entities.Count } };
+        }
+
+        private void RegisterOthers()
+        {
+            foreach (var kind in new[] { "Ftp", "Sql", "Oracle", "Ole" })
+            {
+                var name = kind;
+                On(Agents, "Add" + name + "Agent", a =>
+                {
+                    var information = Body(a, "agentInformation");
+                    var id = Store(AgentDetails, "AgentId", information);
+                    Table(Agents)[id] = new JObject { { "AgentId", id }, { "DisplayName", information["DisplayName"] }, { "Description", information["Description"] }, { "Type", "Elmerio.Agent." + name } };
+                    return new JValue(id);
+                });
+                On(Agents, "Update" + name + "Agent", a =>
+                {
+                    var information = Body(a, "agentInformation");
+                    information["AgentId"] = Id(a, "agentId");
+                    Replace(AgentDetails, "AgentId", information);
+                    Find(Agents, Id(a, "agentId"))["DisplayName"] = information["DisplayName"];
+                });
+                On(Agents, "Get" + name + "Agent", a => Find(AgentDetails, Id(a, "agentId")).DeepClone());
+            }
+
+            On(Agents, "GetAllAgents", a => List(Table(Agents).Values));
+            On(Agents, "GetAgent", a => Find(Agents, Id(a, "agentId")).DeepClone());
+            On(Agents, "DeleteAgent", a =>
+            {
+                Remove(Agents, Id(a, "id"));
+                Table(AgentDetails).Remove(Id(a, "id"));
+            });
+            On(Agents, "AgentFactories", a => new JArray());
+
+            foreach (var kind in new[] { "Ldap", "OData", "SCIM" })
+            {
+                var name = kind;
+                On(Gateways, "Add" + name + "Gateway", a =>
+                {
+                    var information = Body(a, "gatewayInformation");
+                    var id = Store(GatewayDetails, "GatewayId", information);
+                    Table(Gateways)[id] = new JObject { { "GatewayId", id }, { "DisplayName", information["DisplayName"] }, { "Comment", information["Comment"] }, { "Type", "Elmerio.Gateway." + name } };
+                    return new JValue(id);
+                });
+                On(Gateways, "Update" + name + "Gateway", a =>
+                {
+                    var information = Body(a, "gatewayInformation");
+                    information["GatewayId"] = Id(a, "gatewayId");
+                    Replace(GatewayDetails, "GatewayId", information);
+                    Find(Gateways, Id(a, "gatewayId"))["DisplayName"] = information["DisplayName"];
+                });
+                On(Gateways, "Get" + name + "Gateway", a => Find(GatewayDetails, Id(a, "gatewayId")).DeepClone());
+            }
+
+            On(Gateways, "GetAllGateways", a => List(Table(Gateways).Values));
+            On(Gateways, "GetGateway", a => Find(Gateways, Id(a, "id")).DeepClone());
+            On(Gateways, "Delete", a =>
+            {
+                Remove(Gateways, Id(a, "id"));
+                Table(GatewayDetails).Remove(Id(a, "id"));
+            });
+            On(Gateways, "RecycleGateway", a => { Find(Gateways, Id(a, "id")); });
+            On(Gateways, "GetRegisteredGatewayFactories", a => new JArray());
+            On("LDAP", "GetAllConnections", a => new JArray());
+
+            On("Security", "GetLDAPUsers", a => new JArray(_LdapUsers.Values.Select(u => u.DeepClone())));
+            On("Security", "GetLDAPUser", a =>
+            {
+                JObject user;
+                if (!_LdapUsers.TryGetValue(Text(a, "username") ?? string.Empty, out user))
+                {
+                    throw new ApiStoreException(404, "LDAP user does not exist.");
+                }
+
+                return user.DeepClone();
+            });
+            On("Security", "AddLDAPUser", a =>
+            {
+                var user = Body(a, "ldapUser");
+                _LdapUsers[(string)user["Username"] ?? string.Empty] = user;
+            });
+            On("Security", "UpdateLDAPUser", a =>
+            {
+                var user = Body(a, "ldapUser");
+                _LdapUsers[(string)user["Username"] ?? string.Empty] = user;
+            });
+            On("Security", "DeleteLDAPUser", a => { _LdapUsers.Remove(Text(a, "username") ?? string.Empty); });
+            On("Security", "SetLDAPPassword", a =>
+            {
+                JObject user;
+                if (_LdapUsers.TryGetValue(Text(a, "username") ?? string.Empty, out user))
+                {
+                    user["Password"] = Text(a, "password");
+                }
+            });
+            On("Security", "GetCertificate", a => _Certificate.DeepClone());
+            On("Security", "UpdateCertificate", a => { _Certificate = Body(a, "certificate"); });
+
+            On("Entity", "SearchEntities", a => new JObject { { "Entities", new JArray() }, { "Count", 0 } });
+            On("LockerEntity", "SearchEntities", a => new JObject { { "Entities", new JArray() }, { "Count", 0 } });
+            On("ChangeTracking", "GetOriginRecords", a => new JObject { { "ValueKey", a["field"] } });
+            On("ChangeTracking", "GetPlugInEntityDisplayInformation", a => new JObject());
+        }
+    }
+}
