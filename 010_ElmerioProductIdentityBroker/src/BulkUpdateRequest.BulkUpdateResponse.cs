@@ -34,11 +34,12 @@ namespace Elmerio.Product.IdentityBroker
 			{
 				get
 				{
-					var value = new Asn1Sequence(ResponseValue);
+					// The value is the whole encoding of the SEQUENCE OF errors.
+					var value = (Asn1Sequence)new Asn1ObjectFactory().CreateComponent(ResponseValue);
 					// Each error is a sequence of a 1-based operation offset and an LDAP result.
 					// Example: offset 3 replaces results[2] in the page. A repeated offset makes
 					// ToDictionary throw.
-					return value.Cast<Asn1Sequence>().ToDictionary(error => (int)(long)(Asn1Integer)error[0], error => (ILdapResult)error[1]);
+					return value.Cast<Asn1Sequence>().ToDictionary(error => (int)(long)(Asn1Integer)error[0], error => (ILdapResult)new LdapResult(error[1].Tag, error[1].ContentBytes));
 				}
 			}
 

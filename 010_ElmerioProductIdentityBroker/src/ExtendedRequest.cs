@@ -36,9 +36,9 @@ namespace Elmerio.Product.IdentityBroker
         /// Initializes a new instance of the <see cref="ExtendedRequest"/> class.
         /// </summary>
         /// <param name="requestName">Name of the request.</param>
-        /// <param name="requestValue">The request value.</param>
+        /// <param name="requestValue">The request value, sent whole (tag, length and contents) as the requestValue octets.</param>
         public ExtendedRequest(string requestName, Asn1Object requestValue)
-            : this(requestName, requestValue.ContentBytes)
+            : this(requestName, requestValue.EncodedBytes)
         {
         }
 

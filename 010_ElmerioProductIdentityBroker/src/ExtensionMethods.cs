@@ -45,8 +45,8 @@ namespace Elmerio.Product.IdentityBroker
         public static IEnumerable<TResult> Select<TSource, TResult>(this IEnumerable source, Func<TSource, TResult> selector)
         {
             // Cast throws InvalidCastException lazily, when an element of the wrong type is
-            // reached.
-            return source.Cast<TSource>().Select(selector);
+            // reached. Enumerable.Select is named, as this Select would otherwise call itself.
+            return Enumerable.Select(source.Cast<TSource>(), selector);
         }
 
         /// <summary>

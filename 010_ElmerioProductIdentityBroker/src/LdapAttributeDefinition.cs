@@ -9,7 +9,9 @@ namespace Elmerio.Product.IdentityBroker
             // set when they hold a non-empty value.
             var parts = SchemaParser.ParseSchemaAttribute(definition);
 
-            Name = parts["NAME"];
+            // NAME is one quoted name or a list such as ( 'cn' 'commonName' ); Name is the first of them.
+            Names = parts["NAME"].Split(new[] { '(', ')', ' ', '\'' }, System.StringSplitOptions.RemoveEmptyEntries);
+            Name = Names.Length == 0 ? string.Empty : Names[0];
             Description = parts["DESC"];
             Obsolete = !string.IsNullOrEmpty(parts["OBSOLETE"]);
             Super = parts["SUP"];
@@ -24,6 +26,7 @@ namespace Elmerio.Product.IdentityBroker
         }
 
         public string Name { get; }
+        public string[] Names { get; }
         public string Description { get; }
         public bool Obsolete { get; }
         public string Super { get; }

@@ -363,7 +363,8 @@ namespace Elmerio.Product.IdentityBroker
 			ChangeLogAttribute,
 			ObjectClassAttribute,
 			LastChangeNumberAttribute,
-			DefaultNamingContextAttribute
+			DefaultNamingContextAttribute,
+			AttributeResources.NamingContextsAttribute
 		};
 
 		/// <summary>

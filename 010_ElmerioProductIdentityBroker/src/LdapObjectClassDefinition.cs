@@ -23,20 +23,22 @@ namespace Elmerio.Product.IdentityBroker
 
 			// Indexing parsed throws if a key is absent, so the parser must supply every key here,
 			// even as empty.
-			this.Name = parsed["NAME"];
+			// NAME is one quoted name or a list such as ( 'pilotPerson' 'newPilotPerson' ); Name is the first.
+			this.Name = parsed["NAME"].Split(new[] { '(', ')', ' ', '\'' }, StringSplitOptions.RemoveEmptyEntries).FirstOrDefault() ?? string.Empty;
 			this.Description = parsed["DESC"];
 			this.Obsolete = !string.IsNullOrEmpty(parsed["OBSOLETE"]);
-			// Superclasses and attributes must already be in the given dictionaries. These are
-			// lazy selects, and a missing name throws KeyNotFoundException.
+			// Superclasses must already be in the given dictionary; a missing name throws
+			// KeyNotFoundException. An attribute the server does not publish (slapd hides
+			// subtreeSpecification) is left out.
 			this.Super = GetItems(parsed["SUP"]).Select(obj => existingObjectClasses[obj]);
 			this.Type = parsed["TYPE"];
 
-			this.Must = GetItems(parsed["MUST"]).Select(attr => existingAttributeDefinitions[attr]);
-			this.May = GetItems(parsed["MAY"]).Select(attr => existingAttributeDefinitions[attr]);
+			this.Must = GetItems(parsed["MUST"]).Where(existingAttributeDefinitions.ContainsKey).Select(attr => existingAttributeDefinitions[attr]);
+			this.May = GetItems(parsed["MAY"]).Where(existingAttributeDefinitions.ContainsKey).Select(attr => existingAttributeDefinitions[attr]);
 
-			// Inherited attributes are listed first. ToDictionary throws if the same name appears
-			// twice, for example when a class repeats an attribute from its superclass.
-			this.Attributes = this.Super.SelectMany(sup => sup.Attributes.Values).Concat(this.Must).Concat(this.May).ToDictionary(attr => attr.Name);
+			// Inherited attributes are listed first; an attribute a class repeats from its superclass
+			// (or lists under two names) is kept once.
+			this.Attributes = this.Super.SelectMany(sup => sup.Attributes.Values).Concat(this.Must).Concat(this.May).GroupBy(attr => attr.Name).ToDictionary(group => group.Key, group => group.First());
 		}
 
 		public string Name { get; }

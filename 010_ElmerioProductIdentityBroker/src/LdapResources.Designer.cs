@@ -312,7 +312,7 @@ namespace Elmerio.Product.IdentityBroker {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to 1.3.6.1.1.8.
+        ///   Looks up a localized string similar to 1.3.6.1.1.17.3.
         /// </summary>
         public static string BulkEndRequestRequestNameOID {
             get {
@@ -339,7 +339,7 @@ namespace Elmerio.Product.IdentityBroker {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to 1.3.6.1.1.7.
+        ///   Looks up a localized string similar to 1.3.6.1.1.17.1.
         /// </summary>
         public static string BulkStartRequestRequestNameOID {
             get {
@@ -366,7 +366,7 @@ namespace Elmerio.Product.IdentityBroker {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to 1.3.6.1.1.43.5.3.
+        ///   Looks up a localized string similar to 1.3.6.1.1.17.5.
         /// </summary>
         public static string BulkUpdateRequestRequestNameOID {
             get {

@@ -16,16 +16,16 @@ namespace Elmerio.Product.IdentityBroker
         /// </summary>
         public LdapSchema(SearchResultEntry entry)
         {
-            // Attribute types are keyed by name; two definitions with the same name make
-            // ToDictionary throw.
-            IDictionary<string, LdapAttributeDefinition> attributes =
-                entry.Attributes["AttributeTypes"].Values
-                     .Select(attr => new LdapAttributeDefinition(attr))
-                     .ToDictionary(attr => attr.Name, attr => attr);
+            // Attribute types are keyed by each of their names, in any letter case, as object
+            // classes and entries may use any of them (e.g. cn and commonName).
+            IDictionary<string, LdapAttributeDefinition> attributes = new Dictionary<string, LdapAttributeDefinition>(StringComparer.OrdinalIgnoreCase);
+            entry.Attributes["AttributeTypes"].Values
+                 .Select(attr => new LdapAttributeDefinition(attr))
+                 .Visit(attr => attr.Names.Visit(name => attributes[name] = attr));
             Attributes = attributes;
             // Created before the object classes are built because each definition receives this
             // dictionary and can look up classes already added.
-            ObjectClasses = new Dictionary<string, LdapObjectClassDefinition>();
+            ObjectClasses = new Dictionary<string, LdapObjectClassDefinition>(StringComparer.OrdinalIgnoreCase);
             // Assigning by indexer means a later class with a repeated name replaces the earlier
             // one instead of throwing.
             entry.Attributes["ObjectClasses"].Values

@@ -4,7 +4,7 @@ namespace Elmerio.Product.IdentityBroker
     using System.Collections.ObjectModel;
     using System.Reflection;
     using System.Security;
-    using global::ZenmeDor;
+    using AppDomainAssemblyLoader = global::ZenmeDor.AppDomainAssemblyLoader;
     using Microsoft.MetadirectoryServices;
 
     /// <summary>

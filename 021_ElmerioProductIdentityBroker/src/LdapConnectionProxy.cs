@@ -134,7 +134,7 @@ public class LdapConnectionProxy : IDisposable
                 // if they are done with the previously retrieved ones. 
                 yield return resp;
                 //  update the cookie for the next page request with that same request that has "ran" previously
-                pageControl = (PagedResultsControl) resp.Controls.SingleOrDefault(isPagedResultsControl);
+                pageControl = (PagedResultsControl) (Control) resp.Controls.SingleOrDefault(isPagedResultsControl);
                 // if the cookie is absent the result set is exhausted
                 if (pageControl == null)
                 {
@@ -277,7 +277,7 @@ public class LdapConnectionProxy : IDisposable
         }
 
         // structural object klasses do *not* need polymorphism.
-        public string GetObjectClass(string dn, Schema schema, IEnumerable<string> attributeNames, string existingObjectClass)
+        public string GetObjectClass(string dn, Schema schema, IEnumerable<string> attributeNames, string existingObjectClass = null)
         {
             var containerName = GetContainerName(dn);
             string objectClass;

@@ -18,13 +18,13 @@ namespace Elmerio.Product.IdentityBroker
         public SchemaType Transform(LdapObjectClassDefinition schemaEntry)
         {
             var name = schemaEntry.Name;
-            var must = schemaEntry.Must;
-            var may = schemaEntry.May;
+            var must = schemaEntry.Must.Select(attr => attr.Name);
+            var may = schemaEntry.May.Select(attr => attr.Name);
             var allow = must.Concat(may);
             // A superclass must already have been transformed earlier, or the dictionary lookup
             // throws KeyNotFoundException. Input order therefore has to put superclasses before
             // subclasses.
-            var supSchemaTypes = schemaEntry.Super.Select(sup => _ObjectClasses[sup]);
+            var supSchemaTypes = schemaEntry.Super.Select(sup => _ObjectClasses[sup.Name]);
             // Union removes duplicate names, so an attribute inherited from several superclasses
             // is added once.
             allow = supSchemaTypes.Aggregate(allow, (current, sup) => current.Union(sup.Attributes.Select(attr => attr.Name)));

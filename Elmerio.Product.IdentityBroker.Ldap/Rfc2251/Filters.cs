@@ -188,6 +188,7 @@ namespace Elmerio.Product.IdentityBroker.Filters
                 case "targetdn":
                 case "reqdn": return new[] { _Item.TargetDistinguishedName.ToString() };
                 case "changetype": return new[] { _Item.ChangeType.ToString().ToLowerInvariant() };
+                case "partition": return GetPartitions();
                 default: return Enumerable.Empty<string>();
             }
         }
@@ -196,6 +197,17 @@ namespace Elmerio.Product.IdentityBroker.Filters
         public bool IsNumeric(string attribute)
         {
             return string.Equals(attribute, "changeNumber", StringComparison.OrdinalIgnoreCase);
+        }
+
+        /// <summary>The partitions a change falls in: its target DN and each container above it.</summary>
+        private IEnumerable<string> GetPartitions()
+        {
+            var partitions = new List<string>();
+            for (ZenmeDor.IO.IDistinguishedName dn = _Item.TargetDistinguishedName; dn != null && !dn.IsRoot; dn = dn.GetParent())
+            {
+                partitions.Add(dn.ToString());
+            }
+            return partitions;
         }
     }
 

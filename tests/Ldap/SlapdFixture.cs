@@ -53,7 +53,7 @@ namespace Security.Tests.Ldap
             Directory.CreateDirectory(Path.Combine(_Directory, "db"));
             Port = FreePort();
 
-            Run("openssl", $"req -x509 -newkey rsa:2048 -nodes -days 1 -subj /CN=127.0.0.1 -addext subjectAltName=IP:127.0.0.1 -keyout {_Directory}/key.pem -out {_Directory}/cert.pem");
+            Run("openssl", $"req -x509 -newkey rsa:2048 -nodes -days 1 -subj /CN=127.0.0.1/O={Path.GetFileName(_Directory)} -addext subjectAltName=IP:127.0.0.1 -keyout {_Directory}/key.pem -out {_Directory}/cert.pem");
             File.WriteAllText(Path.Combine(_Directory, "slapd.conf"), string.Join("\n",
                 "include /etc/ldap/schema/core.schema",
                 "include /etc/ldap/schema/cosine.schema",
