@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml.Linq;
 using ZenmeDor;
-using ZenmeDor.PlugIn;
 
 namespace Elmerio.Product.EventBroker
 {

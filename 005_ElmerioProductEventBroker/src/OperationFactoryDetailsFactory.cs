@@ -1,6 +1,5 @@
 using System.Xml.Linq;
 using ZenmeDor;
-using ZenmeDor.PlugIn;
 
 namespace Elmerio.Product.EventBroker
 {

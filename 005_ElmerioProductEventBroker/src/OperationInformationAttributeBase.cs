@@ -6,7 +6,7 @@ namespace Elmerio.Product.EventBroker
     /// <summary>
 	/// Base class for the operation factory interfaces and adapters that include defintions for the element and attribute names.
 	/// </summary>
-	public class OperationInformationAttributeBase
+	public partial class OperationInformationAttributeBase
 	{
 		#region Constants
         

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using ZenmeDor.Extension;
-using Elmerio.Product.EventBroker.Status;
 
 namespace Elmerio.Product.EventBroker
 {

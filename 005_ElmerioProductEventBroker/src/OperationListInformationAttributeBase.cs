@@ -6,7 +6,7 @@ namespace Elmerio.Product.EventBroker
     /// XML names shared by the operation list reader, writer and tree factory, so that what the
     /// adapter writes is what the factory reads back.
     /// </summary>
-    public class OperationListInformationAttributeBase
+    public partial class OperationListInformationAttributeBase
     {
         protected static readonly XName OperationListConfigurationsElementName = "OperationListConfigurations";
 

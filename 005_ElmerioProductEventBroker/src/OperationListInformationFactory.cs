@@ -4,7 +4,6 @@ using System.Linq;
 using System.Xml.Linq;
 using ZenmeDor;
 using ZenmeDor.Extension;
-using ZenmeDor.PlugIn;
 
 namespace Elmerio.Product.EventBroker
 {

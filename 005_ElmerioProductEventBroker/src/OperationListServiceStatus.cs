@@ -1,5 +1,4 @@
 using System;
-using Elmerio.Product.EventBroker.Status;
 
 namespace Elmerio.Product.EventBroker
 {

@@ -36,9 +36,9 @@ namespace Elmerio.Product.EventBroker
             var timingsElements = factoryInformation.Elements(OperationStatusAttributes.TimingsElementName);
             // Timings are de-duplicated the same way so a repeated Timing element does not fail
             // the whole list.
-            var timings = timingsElements.Elements(OperationStatusAttributes.TimingElementName).Select(_TimingStatusFactory.CreateComponent).Distinct(new KeyValueEqualityComparer<Guid, Framework.Extension.ITimingStatus>()).ToDictionary(item => item.Key, item => item.Value);
+            var timings = timingsElements.Elements(OperationStatusAttributes.TimingElementName).Select(_TimingStatusFactory.CreateComponent).Distinct(new KeyValueEqualityComparer<Guid, ZenmeDor.Extension.ITimingStatus>()).ToDictionary(item => item.Key, item => item.Value);
 
-            var currentStep = factoryInformation.AttributeValue(OperationStatusAttributes.OperationListCurrentStepAttributeName);
+            var currentStep = factoryInformation.AttributeValue(OperationStatusAttributes.OperationListCurrentStepAttributeName, (string)null);
             int? current = null;
             int currentValue;
 
@@ -47,7 +47,7 @@ namespace Elmerio.Product.EventBroker
             if (int.TryParse(currentStep, out currentValue))
                 current = currentValue;
 
-            var totalSteps = factoryInformation.AttributeValue(OperationStatusAttributes.OperationListTotalStepsAttributeName);
+            var totalSteps = factoryInformation.AttributeValue(OperationStatusAttributes.OperationListTotalStepsAttributeName, (string)null);
             int? total = null;
             int totalValue;
 
@@ -64,7 +64,7 @@ namespace Elmerio.Product.EventBroker
         private readonly IPlugInFactory<KeyValuePair<Guid, IOperationStatus>, XElement> _OperationStatusFactory;
 
         /// <summary> Used to hold the inner factory used to create timing status objects. </summary>
-        private readonly IPlugInFactory<KeyValuePair<Guid, Framework.Extension.ITimingStatus>, XElement> _TimingStatusFactory;
+        private readonly IPlugInFactory<KeyValuePair<Guid, ZenmeDor.Extension.ITimingStatus>, XElement> _TimingStatusFactory;
 
         #endregion
     }

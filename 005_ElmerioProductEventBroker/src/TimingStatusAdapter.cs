@@ -4,8 +4,8 @@ using System.Xml.Linq;
 
 namespace Elmerio.Product.EventBroker
 {
-    using Framework;
-    using Framework.Extension;
+    using ZenmeDor;
+    using ZenmeDor.Extension;
 
     /// <summary>
     /// Writes a timing status as a Timing element; the attribute names here are the ones

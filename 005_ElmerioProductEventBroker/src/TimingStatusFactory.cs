@@ -6,12 +6,12 @@ namespace Elmerio.Product.EventBroker
 {
     using ZenmeDor;
 
-    public class TimingStatusFactory : IPlugInFactory<KeyValuePair<Guid, Framework.Extension.ITimingStatus>, XElement>
+    public class TimingStatusFactory : IPlugInFactory<KeyValuePair<Guid, ZenmeDor.Extension.ITimingStatus>, XElement>
     {
         /// <summary>
         /// Reads a Timing element written by TimingStatusAdapter, keyed by timingId.
         /// </summary>
-        public KeyValuePair<Guid, Framework.Extension.ITimingStatus> CreateComponent(XElement factoryInformation)
+        public KeyValuePair<Guid, ZenmeDor.Extension.ITimingStatus> CreateComponent(XElement factoryInformation)
         {
             var timingId = factoryInformation.AttributeGuidValue(OperationStatusAttributes.TimingIdAttributeName);
             var timingNextRun = factoryInformation.AttributeDateTimeValue(OperationStatusAttributes.TimingNextRunAttributeName);
@@ -19,7 +19,7 @@ namespace Elmerio.Product.EventBroker
             var timingRunning = factoryInformation.AttributeBooleanValue(OperationStatusAttributes.TimingRunningAttributeName);
             var timingTimeToNextRun = factoryInformation.AttributeTimeSpanValue(OperationStatusAttributes.TimeToNextRunAttributeName);
 
-            return new KeyValuePair<Guid, Framework.Extension.ITimingStatus>(timingId, new Framework.Extension.TimingClientStatus(timingNextRun, timingRunning, timingTimeToNextRun));
+            return new KeyValuePair<Guid, ZenmeDor.Extension.ITimingStatus>(timingId, new ZenmeDor.Extension.TimingClientStatus(timingNextRun, timingRunning, timingTimeToNextRun));
         }
     }
 }

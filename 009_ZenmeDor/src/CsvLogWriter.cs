@@ -24,6 +24,15 @@ namespace ZenmeDor
 
         #endregion
 
+        #region Private Fields
+
+        /// <summary>
+        /// Writes to the log files go one at a time: two appends at once would collide and lose an entry.
+        /// </summary>
+        private static readonly object _FileLock = new object();
+
+        #endregion
+
         #region Public Constructors
 
         /// <summary>
@@ -101,8 +110,11 @@ namespace ZenmeDor
             stringBuilder.Append(FormatCSVColumn(logEntry.LogEntryLevel.ToString()));
             stringBuilder.Append(Environment.NewLine);
 
-            // The file is opened again for every entry and written as UTF-8.
-            File.AppendAllText(filePath, stringBuilder.ToString(), Encoding.UTF8);
+            // The file is opened again for every entry and written as UTF-8, one writer at a time.
+            lock (_FileLock)
+            {
+                File.AppendAllText(filePath, stringBuilder.ToString(), Encoding.UTF8);
+            }
         }
 
         /// <summary>

@@ -11,5 +11,7 @@ public enum AlertLevel : int
     [EnumMember]
     Warning,
     [EnumMember]
-    Error
+    Error,
+    [EnumMember]
+    Information
 }

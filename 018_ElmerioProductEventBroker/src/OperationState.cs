@@ -6,6 +6,9 @@ namespace Elmerio.Product.EventBroker
     public enum OperationState
     {
         Stopped = 0,
-        Running = 1
+        Running = 1,
+        Queued = 2,
+        Waiting = 3,
+        Finished = 4
     }
 }

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Xml.Linq;
 using ZenmeDor;
 using ZenmeDor.Extension;
-using ZenmeDor.Xml;
 using Elmerio.Notification;
 
 namespace Elmerio.Product.EventBroker
@@ -268,7 +267,7 @@ namespace Elmerio.Product.EventBroker
                                       IOperationConfigurationInformation operation)
         {
             AdaptedOperationAction(operation,
-                adaptedOperation => _Collector.InsertNextOperation(operationListId, parentOperationId, adaptedOperation));
+                adaptedOperation => _Collector.InsertChildOperation(operationListId, parentOperationId, adaptedOperation));
         }
 
         public void DeleteOperation(Guid operationListId, Guid operationId)

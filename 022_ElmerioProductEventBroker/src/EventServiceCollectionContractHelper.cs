@@ -4,7 +4,6 @@ using System.Reflection;
 using System.Xml.Linq;
 using ZenmeDor;
 using Elmerio.Notification;
-using Elmerio.EventBroker.Exception;
 
 namespace Elmerio.Product.EventBroker
 {

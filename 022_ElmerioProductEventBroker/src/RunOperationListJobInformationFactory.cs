@@ -2,7 +2,7 @@ namespace Elmerio.Product.EventBroker
 {
     using System.Xml.Linq;
 
-    using Framework;
+    using ZenmeDor;
 
     public class RunOperationListJobInformationFactory : QueuedJobInformationBase, IPlugInFactory<IRunOperationListJobInformation, XElement>
     {

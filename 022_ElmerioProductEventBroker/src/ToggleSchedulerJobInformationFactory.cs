@@ -1,6 +1,5 @@
 using System.Xml.Linq;
 using ZenmeDor;
-using ZenmeDor.Xml;
 
 namespace Elmerio.Product.EventBroker
 {

@@ -2,15 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
-using Elmerio.EventBroker.Alerts.Interfaces;
-using Elmerio.EventBroker.Configuration;
-using Elmerio.EventBroker.Exception;
-using Elmerio.EventBroker.FunctionalAgents.Interfaces;
-using Elmerio.EventBroker.Status;
+using Elmerio.Notification;
 using ZenmeDor;
-using ZenmeDor.DesignPatterns;
 using ZenmeDor.Extension;
-using ZenmeDor.Xml;
 using Visitor = ZenmeDor.Visitor;
 
 namespace Elmerio.Product.EventBroker
@@ -90,7 +84,7 @@ namespace Elmerio.Product.EventBroker
             // Subscribes this engine to test-connection messages, so the repository's add and
             // update notifications come back to Notify below. Dispose unsubscribes.
             _MessageService.Subscribe(this);
-            State = EngineState.NotInitialized;
+            State = EngineState.Stopped;
             _FIMAgentRefreshRequestAdapter = new FIMAgentRefreshRequestAdapter();
         }
         
@@ -227,8 +221,10 @@ namespace Elmerio.Product.EventBroker
 
             #region Test all agent connections recurring timer
             var testAllAgentConnectionsJob = new TestAllAgentConnectionsJob(_AgentEngineRepository, _MessageService);
-            // Reads _TestConnectionsTime at the time of this call. Start updates that value from
-            // configuration, so a call here before Start uses the 15-minute default.
+            // The interval is read from the configuration before the timer is built; a missing
+            // testConnections attribute falls back to the 15-minute default.
+            _TestConnectionsTime = _ConfigurationEngine.RetrieveConfiguration(SingletonBase<AgentEnginePlugInKey, AgentEnginePlugInKey>.Instance)
+                .Root.AttributeTimeSpanValue(TestConnectionsAttributeName, DefaultTestConnectionsTime);
             ZenmeDor.Extension.ITiming testConnectionsTimer = new RecurringTimespanTiming(Guid.NewGuid(), _TestConnectionsTime);
             
             _Scheduler.Add(new Schedule(testAllAgentConnectionsJob, testConnectionsTimer));
@@ -242,8 +238,8 @@ namespace Elmerio.Product.EventBroker
         public void Start()
         {
             // Running Start a second time does nothing until Stop returns the state to
-            // NotInitialized, so agents are not loaded twice.
-            if (State == EngineState.NotInitialized)
+            // Stopped, so agents are not loaded twice.
+            if (State == EngineState.Stopped)
             {
                 // Agents are loaded before the FIM refresh is sent, so that request can find its
                 // target agents.
@@ -254,7 +250,7 @@ namespace Elmerio.Product.EventBroker
                                                                         "Elmerio.EventBroker.Agent.FIM",
                                                                         getFIMAgentEntitiesRequest);
                 _MessageService.NotifyRegisteredSinksOfMessage<IExecuteAgainstAgentNotificationMessage>(executeAgainstAgentNotificationMessage);
-                State = EngineState.Initialized;
+                State = EngineState.Started;
             }
         }
 
@@ -264,11 +260,11 @@ namespace Elmerio.Product.EventBroker
         /// </summary>
         public void Stop()
         {
-            if (State == EngineState.Initialized)
+            if (State == EngineState.Started)
             {
                 // Clears the agents but leaves the scheduled jobs in place.
                 _AgentEngineRepository.ClearRepository();
-                State = EngineState.NotInitialized;
+                State = EngineState.Stopped;
             }
         }
 

@@ -1,4 +1,3 @@
-using Elmerio.EventBroker.Configuration;
 using ZenmeDor;
 
 namespace Elmerio.Product.EventBroker

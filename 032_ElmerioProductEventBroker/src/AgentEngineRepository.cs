@@ -151,10 +151,9 @@ namespace Elmerio.Product.EventBroker
                                        // Returns a copy keyed by string and sorted by agent name,
                                        // so later repository changes never affect a snapshot
                                        // already handed out.
-                                       var sortedDictionaryComparer = new StringComparer(_AgentDictionary.Values, item => item.Name);
-                                       var copiedAgentsDictionary = new ThreadsafeDictionary<Guid, AgentInformation>();
-                                       copiedAgentsDictionary.AddAll(_AgentDictionary);
-                                       agentInformations = copiedAgentsDictionary.SortByValue(sortedDictionaryComparer);
+                                       var sortedDictionaryComparer = StringComparer.CurrentCulture;
+                                       var copiedAgentsDictionary = _AgentDictionary.Values.ToDictionary(item => item.Name);
+                                       agentInformations = new SortedDictionary<string, AgentInformation>(copiedAgentsDictionary, sortedDictionaryComparer);
                                    });
                 return new ReadOnlyDictionaryDecorator<string, AgentInformation>(agentInformations);
             }

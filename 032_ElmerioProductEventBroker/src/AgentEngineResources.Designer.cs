@@ -150,6 +150,84 @@ namespace Elmerio.Product.EventBroker {
                 return ResourceManager.GetString("UpdateAgentErrorMessage", resourceCulture);
             }
         }
+
+
+        /// <summary>
+        ///   Looks up a localized string similar to Agent {0} is not of type {1}..
+        /// </summary>
+        internal static string AgentNotOfCorrectTypeTemplate
+            {
+            get
+                {
+                return ResourceManager.GetString("AgentNotOfCorrectTypeTemplate", resourceCulture);
+                }
+            }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Type {1} is missing a {0} attribute for the operation..
+        /// </summary>
+        internal static string MissingAttributeForOperationTemplate
+            {
+            get
+                {
+                return ResourceManager.GetString("MissingAttributeForOperationTemplate", resourceCulture);
+                }
+            }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Missing {0} attribute..
+        /// </summary>
+        internal static string MissingAttributeTemplate
+            {
+            get
+                {
+                return ResourceManager.GetString("MissingAttributeTemplate", resourceCulture);
+                }
+            }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Missing {0} element..
+        /// </summary>
+        internal static string MissingElementTemplate
+            {
+            get
+                {
+                return ResourceManager.GetString("MissingElementTemplate", resourceCulture);
+                }
+            }
+
+        /// <summary>
+        ///   Looks up a localized string similar to No function declared to support Request {0}..
+        /// </summary>
+        internal static string MissingRequestFunctionTemplate
+            {
+            get
+                {
+                return ResourceManager.GetString("MissingRequestFunctionTemplate", resourceCulture);
+                }
+            }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Missing request name..
+        /// </summary>
+        internal static string MissingRequestName
+            {
+            get
+                {
+                return ResourceManager.GetString("MissingRequestName", resourceCulture);
+                }
+            }
+
+        /// <summary>
+        ///   Looks up a localized string similar to StoredKeyValues is not of correct type..
+        /// </summary>
+        internal static string ThreadParameterTypeException
+            {
+            get
+                {
+                return ResourceManager.GetString("ThreadParameterTypeException", resourceCulture);
+                }
+            }
     }
 }
 

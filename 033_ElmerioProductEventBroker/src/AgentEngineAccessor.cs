@@ -8,7 +8,7 @@ namespace Elmerio.Product.EventBroker
 	// <summary>
 	//   Provides access to the Agent Engine Plug-In.
 	// </summary>
-	public class AgentEngineAccessor : ElmerioEngineAccessor<AgentEnginePlugInKey, IAgentEngine>, IDisposable
+	public class AgentEngineAccessor : ElmerioEngineAccessor<AgentEnginePlugInKey, IAgentEngine>, IAgentEngine, IDisposable
 	{
 		/// <summary>
 		/// The dictionary is handed to the base class, which resolves the plug-in through the Key
@@ -136,7 +136,7 @@ namespace Elmerio.Product.EventBroker
 		// </summary>
 		public void Notify(ITestAgentConnectionMessage message)
 		{
-			((Framework.INotificationSink<ITestAgentConnectionMessage>)PlugIn).Notify(message);
+			((ZenmeDor.INotificationSink<ITestAgentConnectionMessage>)PlugIn).Notify(message);
 		}
 	}
 }

@@ -1,4 +1,3 @@
-using Elmerio.EventBroker;
 
 namespace Elmerio.Product.EventBroker
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Elmerio.EventBroker;
 
 namespace Elmerio.Product.EventBroker
 {

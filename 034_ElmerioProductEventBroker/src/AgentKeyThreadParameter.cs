@@ -1,5 +1,4 @@
 using System;
-using Elmerio.EventBroker;
 using ZenmeDor;
 
 namespace Elmerio.Product.EventBroker

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Xml.Linq;
-using Elmerio.EventBroker;
 using ZenmeDor;
 
 namespace Elmerio.Product.EventBroker

@@ -3,7 +3,6 @@ using System.IO;
 using System.DirectoryServices.Protocols;
 using System.Security.Cryptography.X509Certificates;
 
-using Elmerio.EventBroker.Sinks.Interfaces;
 using ZenmeDor;
 
 namespace Elmerio.Product.EventBroker

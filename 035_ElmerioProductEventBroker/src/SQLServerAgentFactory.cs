@@ -1,4 +1,3 @@
-using Elmerio.EventBroker.Sinks.Interfaces;
 using ZenmeDor;
 
 namespace Elmerio.Product.EventBroker

@@ -5,7 +5,7 @@ namespace Elmerio.Product.EventBroker
 {
     public class StringToAuthenticationTypeAdapter : ZenmeDor.IValueAdapter<AuthenticationTypes, string>
     {
-        private static Framework.IValueAdapter<AuthenticationTypes?, string> _StringToEnumAdapter;
+        private static ZenmeDor.IValueAdapter<AuthenticationTypes?, string> _StringToEnumAdapter;
 
         public StringToAuthenticationTypeAdapter()
         {

@@ -6,7 +6,6 @@ namespace Elmerio.Product.EventBroker
     using System.DirectoryServices;
     using System.Linq;
     using System.Web.Mvc;
-    using Elmerio.EventBroker.Agents;
     using ZenmeDor;
 
     /// <summary>
@@ -76,7 +75,7 @@ namespace Elmerio.Product.EventBroker
         /// Gets or sets the password confirm.
         /// </summary>
         [DataType(DataType.Password)]
-        [Compare("Password")]
+        [System.Web.Mvc.Compare("Password")]
         public string ConfirmPassword { get; set; }
 
         /// <summary>

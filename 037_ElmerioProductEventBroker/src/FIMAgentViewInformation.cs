@@ -4,7 +4,6 @@ namespace Elmerio.Product.EventBroker
     using System.Collections.Generic;
     using System.ComponentModel.DataAnnotations;
     using System.Data.SqlClient;
-    using Elmerio.EventBroker.Agents;
     using ZenmeDor;
 
     /// <summary>

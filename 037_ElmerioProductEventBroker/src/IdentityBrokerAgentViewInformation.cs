@@ -2,7 +2,6 @@ namespace Elmerio.Product.EventBroker
 {
     using System;
     using System.ComponentModel.DataAnnotations;
-    using Elmerio.EventBroker.Agents;
 
     /// <summary>
     ///  View information for Agent Integration for Identity Broker, used to communicate with FIM 2010 Identity Broker

@@ -1,6 +1,5 @@
 namespace Elmerio.Product.EventBroker
 {
-    using Elmerio.EventBroker;
     using ZenmeDor;
 
     /// <summary>

@@ -6,7 +6,6 @@ namespace Elmerio.Product.EventBroker
     using System.DirectoryServices.Protocols;
     using System.IO;
     using System.Web.Mvc;
-    using Elmerio.EventBroker.Agents;
 
     /// <summary>
     ///  View presentation information for Agent Integration for <see cref="LDAPDirectoryAgentConfiguration"/>.
@@ -61,7 +60,7 @@ namespace Elmerio.Product.EventBroker
         /// <summary>
         /// Gets or sets password confirm.
         /// </summary>
-        [Compare("Password", ErrorMessageResourceName = "OpenLDAPAgentInconsistentServerPasswordErrorMessage", ErrorMessageResourceType = typeof(AgentsWebResources))]
+        [System.Web.Mvc.Compare("Password", ErrorMessageResourceName = "OpenLDAPAgentInconsistentServerPasswordErrorMessage", ErrorMessageResourceType = typeof(AgentsWebResources))]
         [DataType(DataType.Password)]
         public string PasswordConfirm { get; set; }
 
@@ -80,7 +79,7 @@ namespace Elmerio.Product.EventBroker
         /// <summary>
         /// Gets or sets certificate password confirm.
         /// </summary>
-        [Compare("CertificatePassword", ErrorMessageResourceName = "OpenLDAPAgentInconsistentCertificatePasswordErrorMessage", ErrorMessageResourceType = typeof(AgentsWebResources))]
+        [System.Web.Mvc.Compare("CertificatePassword", ErrorMessageResourceName = "OpenLDAPAgentInconsistentCertificatePasswordErrorMessage", ErrorMessageResourceType = typeof(AgentsWebResources))]
         [DataType(DataType.Password)]
         public string CertificatePasswordConfirm { get; set; }
 

@@ -8,7 +8,7 @@ namespace Elmerio.Product.EventBroker
 	/// Provides access to the AlertEngine plugin
 	/// </summary>
 	public class AlertEngineAccessor
-		: ElmerioEngineAccessor<AlertEnginePlugInKey, IAlertEngine>
+		: ElmerioEngineAccessor<AlertEnginePlugInKey, IAlertEngine>, IAlertEngine
 		, IDisposable
 
 	{

@@ -1,7 +1,6 @@
 using System;
 using Elmerio.Product.EventBroker;
 using ZenmeDor;
-using Elmerio.Product.EventBroker.Interfaces;
 namespace Elmerio.Product.EventBroker
 {
 	public class LicenseExpiredAlert :

@@ -1,7 +1,5 @@
 using System;
-using Elmerio.Product.EventBroker.Shared;
 using ZenmeDor;
-using Elmerio.Product.EventBroker.Interfaces;
 namespace Elmerio.Product.EventBroker
 {
 	/// <summary>

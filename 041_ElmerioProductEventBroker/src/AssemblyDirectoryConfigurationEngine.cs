@@ -37,6 +37,9 @@ namespace Elmerio.Product.EventBroker
 
         public override void BackupConfiguration()
         {
+            // The backup folder is made on first use; Create does nothing when it exists.
+            BackupDirectory.Create();
+
             // Loops over a ToList copy so that keys can be removed inside the loop without
             // breaking enumeration.
             foreach (IElmerioEnginePlugInKey engineKey in ConfigurationToBackup.ToList())

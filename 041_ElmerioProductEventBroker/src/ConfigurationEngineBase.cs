@@ -125,6 +125,9 @@ namespace Elmerio.Product.EventBroker
         /// <inheritdoc />
         public void Initialize()
         {
+            // The backup job runs on the configured backup interval.
+            _Scheduler.Add(new Schedule(new BackupConfigurationJob(_MessageService),
+                new ZenmeDor.Extension.RecurringTimespanTiming(Guid.NewGuid(), _ConfigurationEngineConfiguration.BackupTime)));
         }
 
         /// <inheritdoc />

@@ -1,13 +1,10 @@
 using System.Collections.Generic;
 using System.IO;
 using System.IO.IsolatedStorage;
-using Elmerio.EventBroker.Controls;
-using Elmerio.EventBroker.Diagnostics;
-using Elmerio.EventBroker.Localization;
 
 namespace Elmerio.Product.EventBroker
 {
-    using Framework;
+    using ZenmeDor;
 
     public class ConfigurationEnginePlugInFactory : IElmerioEnginePlugInFactory
     {

@@ -5,7 +5,6 @@ using System.IO.IsolatedStorage;
 using System.Linq;
 using System.Threading;
 using System.Xml.Linq;
-using Elmerio.EventBroker.Controls;
 using ZenmeDor;
 
 namespace Elmerio.Product.EventBroker

@@ -4,8 +4,6 @@ namespace Elmerio.Product.EventBroker
   using System.IO;
   using System.Runtime.Serialization;
   using System.ServiceModel;
-  using Status;
-  using Elmerio.Product.EventBroker.Controls;
 
 
   /// <summary>

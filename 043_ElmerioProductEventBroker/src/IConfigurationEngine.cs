@@ -4,7 +4,6 @@ namespace Elmerio.Product.EventBroker
   using System.ServiceModel;
   using System.Xml.Linq;
   using ZenmeDor;
-  using Elmerio.Product.EventBroker.Controls;
 
 
   /// <summary>

@@ -2,15 +2,9 @@ using System;
 using System.Security.Principal;
 using System.ServiceModel;
 using System.Xml.Linq;
-using Elmerio.EventBroker.Alerts;
-using Elmerio.EventBroker.Core;
-using Elmerio.EventBroker.Notification;
-using Elmerio.Extension.Timing;
 using ZenmeDor;
 using ZenmeDor.Collections;
 using ZenmeDor.Extension;
-using ZenmeDor.Notification;
-using ZenmeDor.ValueAdapter;
 using Elmerio.Notification;
 
 namespace Elmerio.Product.EventBroker

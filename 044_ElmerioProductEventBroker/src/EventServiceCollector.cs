@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ServiceModel;
 using System.Xml.Linq;
 using ZenmeDor;
-using ZenmeDor.Notification;
 using Elmerio.Notification;
 
 namespace Elmerio.Product.EventBroker
@@ -97,7 +96,27 @@ namespace Elmerio.Product.EventBroker
             // Both the status adapter and the job dictionary are created per instance, so two
             // collectors never share queued job handlers.
             _EventServiceStatusAdapter = new EventServiceStatusAdapter();
-            _QueuedJobDictionary = new QueuedJobDictionary();
+            _QueuedJobDictionary = new QueuedJobDictionary
+            {
+                { typeof(IRunOperationListJobInformation), job => RunOperationList(new RunOperationListJobInformationFactory().CreateComponent(job).Id) },
+                { typeof(IDeleteOperationListJobInformation), job => DeleteOperationList(new DeleteOperationListJobInformationFactory().CreateComponent(job).Id) },
+                {
+                    typeof(IToggleOperationListEnabledJobInformation), job =>
+                    {
+                        var toggle = new ToggleOperationListEnabledJobInformationFactory().CreateComponent(job);
+                        ToggleOperationListEnabled(toggle.Id, toggle.Enabled);
+                    }
+                },
+                {
+                    typeof(IToggleSchedulerJobInformation), job =>
+                    {
+                        if (new ToggleSchedulerJobInformationFactory().CreateComponent(job).Enabled)
+                            StartScheduler();
+                        else
+                            StopScheduler();
+                    }
+                },
+            };
         }
 
         /// <summary>

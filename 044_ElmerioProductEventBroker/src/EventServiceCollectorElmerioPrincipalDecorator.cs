@@ -20,7 +20,7 @@ namespace Elmerio.Product.EventBroker
         /// Authorization structure handed to every principal scope this decorator creates; the same
         /// instance is reused for all requests.
         /// </summary>
-        private readonly Framework.IAuthorizationStructure _AuthorizationStructure;
+        private readonly ZenmeDor.IAuthorizationStructure _AuthorizationStructure;
         /// <summary>
         /// Inner collector that does the real work; every call reaches it only from inside a
         /// principal scope, except the two engine properties.
@@ -32,7 +32,7 @@ namespace Elmerio.Product.EventBroker
         /// </summary>
         /// <param name="decoratedCollector">The implementation of the EventServiceCollector to decorate. (Inject implementation)</param>
         /// <param name="authorizationStructure">The authorization structure. (Inject implementation)</param>
-        public EventServiceCollectorElmerioPrincipalDecorator(IEventServiceCollector decoratedCollector, Framework.IAuthorizationStructure authorizationStructure)
+        public EventServiceCollectorElmerioPrincipalDecorator(IEventServiceCollector decoratedCollector, ZenmeDor.IAuthorizationStructure authorizationStructure)
         {
             // Both dependencies are checked here so that no request can later fail for lack of
             // one.
@@ -628,7 +628,7 @@ namespace Elmerio.Product.EventBroker
         /// </summary>
         private IDisposable CreatePrincipalScope()
         {
-            return new Framework.ElmerioPrincipalScope(_AuthorizationStructure);
+            return new ZenmeDor.ElmerioPrincipalScope(_AuthorizationStructure);
         }
     }
 }

@@ -19,9 +19,8 @@ namespace Elmerio.Product.EventBroker
         public static IsolatedStorageFileStream GetIsolatedStorageStreamForWriting(string filePath)
         {
             IsolatedStorageFile isf = GetIsolatedStorageFile();
-            // OpenOrCreate does not truncate. Writing 10 bytes over a 30-byte file leaves bytes
-            // 10–29 of the old content in place.
-            return new IsolatedStorageFileStream(filePath, FileMode.OpenOrCreate, FileAccess.Write,
+            // Create truncates, so a shorter rewrite leaves none of the old content behind.
+            return new IsolatedStorageFileStream(filePath, FileMode.Create, FileAccess.Write,
                                                  isf);
         }
 

@@ -40,6 +40,9 @@ namespace Elmerio.Product.EventBroker
             _State = EngineState.Stopped;
 
             _ChangeId = Guid.Empty;
+
+            // The scheduled refresh requests reach Notify through this subscription.
+            _MessageService.Subscribe<IRefreshLicenseNotification>(this);
         }
 
         public EngineState State
@@ -54,6 +57,7 @@ namespace Elmerio.Product.EventBroker
 
         public void Dispose()
         {
+            _MessageService.Unsubscribe<IRefreshLicenseNotification>(this);
         }
 
         public void Initialize()

@@ -5,7 +5,7 @@ using Elmerio.Product.EventBroker;
 
 namespace Elmerio.Product.EventBroker
 {
-  public class LicensingEngineAccessor : ElmerioEngineAccessor<LicensingEnginePlugInKey, ILicensingEngine>
+  public class LicensingEngineAccessor : ElmerioEngineAccessor<LicensingEnginePlugInKey, ILicensingEngine>, ILicensingEngine
                                           , IDisposable
   {
     public LicensingEngineAccessor(IDictionary<IElmerioEnginePlugInKey, IElmerioEnginePlugIn> plugInsDictionary)
@@ -15,6 +15,22 @@ namespace Elmerio.Product.EventBroker
     {
       // Always returns the one shared key instance rather than a new key.
       get { return global::ZenmeDor.SingletonBase<LicensingEnginePlugInKey, LicensingEnginePlugInKey>.Instance; }
+    }
+
+    /// <summary>
+    /// Gets the state of the licensing engine.
+    /// </summary>
+    public EngineState State
+    {
+      get { return PlugIn.State; }
+    }
+
+    /// <summary>
+    /// Gets the change id of the licensing engine.
+    /// </summary>
+    public Guid ChangeId
+    {
+      get { return PlugIn.ChangeId; }
     }
 
     #region Accessors to boss interface

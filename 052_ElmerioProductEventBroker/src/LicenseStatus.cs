@@ -1,7 +1,7 @@
 namespace Elmerio.Product.EventBroker
 {
 	/// <summary>
-    /// Represents the three states of the license.
+    /// Represents the states of the license.
     /// </summary>
     public enum LicenseStatus
     {
@@ -9,8 +9,9 @@ namespace Elmerio.Product.EventBroker
         /// Serialized by member name in data contracts, so renaming a member breaks existing
         /// clients.
         /// </summary>
-        Licensed,
-        Unlicensed,
-        Trial
+        ValidLicense,
+        InvalidLicense,
+        PreregistrationLicense,
+        LicenseExpired
     }
 }

@@ -1,7 +1,7 @@
 namespace Elmerio.Product.EventBroker
 {
     using ZenmeDor;
-    using IElmerioEnginePlugInKey = Framework.IElmerioEnginePlugInKey;
+    using IElmerioEnginePlugInKey = ZenmeDor.IElmerioEnginePlugInKey;
 
     /// <summary>
     /// Unique identifier of the Logging Engine.

@@ -6,9 +6,6 @@ using System.IO;
 #region using Elmerio
 
 using ZenmeDor;
-using Elmerio.EventBroker.Status;
-using ZenmeDor.Configuration;
-using ZenmeDor.LogEntry;
 
 #endregion
 

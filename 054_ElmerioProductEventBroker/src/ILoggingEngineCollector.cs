@@ -6,8 +6,6 @@ using System.IO;
 #region using Elmerio
 
 using ZenmeDor;
-using ZenmeDor.Communication;
-using Elmerio.EventBroker.Status;
 
 #endregion
 

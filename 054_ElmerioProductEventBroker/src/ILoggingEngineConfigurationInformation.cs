@@ -1,8 +1,6 @@
 #region using Elmerio
 
 using ZenmeDor;
-using ZenmeDor.Serialization;
-using Elmerio.EventBroker.Status;
 
 #endregion
 

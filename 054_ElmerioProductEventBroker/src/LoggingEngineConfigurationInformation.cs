@@ -4,8 +4,6 @@ using System.Runtime.Serialization;
 #region using Elmerio
 
 using ZenmeDor;
-using ZenmeDor.Serialization;
-using Elmerio.EventBroker.Status;
 
 #endregion
 

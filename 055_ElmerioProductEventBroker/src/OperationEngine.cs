@@ -132,7 +132,7 @@ namespace Elmerio.Product.EventBroker
             this._ConfigurationChangedExecutor = new OperationEngineConfigurationChangedExecutor(this._MessageService);
             this._ScheduleCollection = new ScheduleComposite();
             this._OperationListScheduler = new PollingScheduleDecorator(this._ScheduleCollection, new AsynchronousJobExecutor());
-            this._State = EngineState.Stop;
+            this._State = EngineState.Stopped;
             this._LogWriter = new NotificationLogWriter(this._MessageService);
             this._OperationPlugInGenerator = new OperationPlugInGenerator();
             this._CheckOperationPlugInGenerator = new CheckOperationPlugInGenerator();
@@ -262,7 +262,7 @@ namespace Elmerio.Product.EventBroker
             // Start does nothing unless the engine is stopped. Startup lists are requested as
             // non-manual runs before the scheduler starts. If the licence has expired,
             // StartScheduler throws after those requests have already been sent.
-            if (this.State == EngineState.Stop)
+            if (this.State == EngineState.Stopped)
             {
                 var operationListIds = this._OperationListRepository.GetStartupOperationListIds();
                 operationListIds.Visit(
@@ -283,7 +283,7 @@ namespace Elmerio.Product.EventBroker
         public void Stop()
         {
             // This simply delegates to StopScheduler, which performs the same state check.
-            if (this.State == EngineState.Start)
+            if (this.State == EngineState.Started)
             {
                 this.StopScheduler();
             }
@@ -297,12 +297,12 @@ namespace Elmerio.Product.EventBroker
             // State flips to Start only after the scheduler starts successfully. An expired
             // licence throws and leaves the state at Stop. Any other licence status, including
             // other failures, is allowed to start.
-            if (this.State == EngineState.Stop)
+            if (this.State == EngineState.Stopped)
             {
                 if (this._LicensingEngine.LicenseSummary.Status != LicenseStatus.LicenseExpired)
                 {
                     this._OperationListScheduler.Start();
-                    this._State = EngineState.Start;
+                    this._State = EngineState.Started;
                 }
                 else
                 {
@@ -317,10 +317,10 @@ namespace Elmerio.Product.EventBroker
         public void StopScheduler()
         {
             // Stopping is idempotent: it is a no-op unless the engine is currently started.
-            if (this.State == EngineState.Start)
+            if (this.State == EngineState.Started)
             {
                 this._OperationListScheduler.Stop();
-                this._State = EngineState.Stop;
+                this._State = EngineState.Stopped;
             }
         }
         #endregion IEngine Implementation
@@ -604,7 +604,13 @@ namespace Elmerio.Product.EventBroker
         /// <param name="operationListInformation">Operation list configuration information</param>
         public void AddOperationList(IOperationListInformation operationListInformation)
         {
-            this.ConfigurationChanged(() => this._OperationListRepository.AddOperationList(operationListInformation));
+            // The list's timings are scheduled as Initialize schedules those of the configured lists.
+            this.ConfigurationChanged(() =>
+            {
+                this._OperationListRepository.AddOperationList(operationListInformation);
+                operationListInformation.Schedule.Timings.Values.Visit(
+                    timing => this.AddTimingSchedule(operationListInformation.Id, timing));
+            });
         }
 
         /// <summary>
@@ -907,13 +913,18 @@ namespace Elmerio.Product.EventBroker
         /// <summary>
         /// A new schedule is always added to the collection. The dictionary entry is replaced only
         /// when the key already exists, so an unknown timing runs but cannot be found later by
-        /// RemoveTimingSchedule. The earlier schedule for the same key is not removed from the
-        /// collection here.
+        /// RemoveTimingSchedule. The earlier schedule for the same key leaves the collection.
         /// </summary>
         private void UpdateTimingSchedule(Guid operationListId, ITiming timing)
         {
             var job = new RequestOperationListExecutionJob(this._MessageService, operationListId, false);
             var schedule = new Schedule(job, timing);
+
+            ISchedule oldSchedule;
+            if (this._TimingScheduleDictionary.TryGetValue(timing.Key, out oldSchedule))
+            {
+                this._ScheduleCollection.Remove(oldSchedule);
+            }
 
             this._ScheduleCollection.Add(schedule);
 

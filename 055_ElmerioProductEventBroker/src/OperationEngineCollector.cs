@@ -3,18 +3,15 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Xml.Linq;
-using Elmerio.Extension.Timing;
 using ZenmeDor;
 using ZenmeDor.Extension;
-using Elmerio.Notification.Core;
-using Elmerio.Notification.Core.Interfaces;
 
 namespace Elmerio.Product.EventBroker
 {
     /// <summary>
     ///   Adapts XML requests and forwards them to the operation engine.
     /// </summary>
-    public class OperationEngineCollector : IOperationEngineCollector
+    public partial class OperationEngineCollector : IOperationEngineCollector
     {
         #region Fields (6)
 
@@ -35,6 +32,11 @@ namespace Elmerio.Product.EventBroker
         private readonly IValueAdapter<XElement, IOperationListInformation> _OperationListInformationAdapter;
 
         private readonly IPlugInFactory<IOperationListInformation, XElement> _OperationListInformationFactory;
+
+        /// <summary>
+        ///   Builds the operation tree of a list from its XML.
+        /// </summary>
+        private readonly IOperationConfigurationTreeFactory _OperationConfigurationTreeFactory;
 
         /// <summary>
         /// Builds ITiming objects from timing XML for AddNewTiming and UpdateExistingTiming.
@@ -69,6 +71,9 @@ namespace Elmerio.Product.EventBroker
                                                                                                        ());
 
             _OperationListInformationFactory = new OperationListInformationFactory();
+
+            // The list factory reads no operations, so the tree is built from the same XML, as the client does.
+            _OperationConfigurationTreeFactory = new OperationConfigurationTreeFactory(new OperationConfigurationInformationFactory());
 
             _OperationFactoryDetailsAdapter = new OperationFactoryDetailsAdapter();
 
@@ -167,6 +172,8 @@ namespace Elmerio.Product.EventBroker
             // single XML element.
             IOperationListInformation elmerioOperationList = _OperationListInformationFactory.CreateComponent(
                 operationListXML);
+            elmerioOperationList.Operations = _OperationConfigurationTreeFactory.CreateComponent(
+                new OperationInformation(elmerioOperationList.Id, operationListXML));
 
             _OperationEngine.AddOperationList(elmerioOperationList);
         }
@@ -218,10 +225,11 @@ namespace Elmerio.Product.EventBroker
 
             var schedule = new OperationListSchedule(clonedTimings);
 
-            ITree<IOperationConfigurationInformation> operations = originalOperation.Operations;
+            // The operation tree is rebuilt from the source list's XML, so the new ids are written
+            // onto the copy's own operations and the source keeps its tree.
+            ITree<IOperationConfigurationInformation> operations = _OperationConfigurationTreeFactory.CreateComponent(
+                new OperationInformation(originalOperation.Id, _OperationListInformationAdapter.Transform(originalOperation)));
 
-            // The operation tree itself is not cloned, so these new ids are written onto the tree
-            // the source list holds, and that same tree is then placed on the new list.
             operations.Walk(operation => operation.OperationId = Guid.NewGuid());
 
             // The copy gets a new list id and the given name. Comment, flags, group sets and XML
@@ -566,6 +574,8 @@ namespace Elmerio.Product.EventBroker
             // not only the fields that changed.
             IOperationListInformation operationList = _OperationListInformationFactory.CreateComponent(
                 operationListXML);
+            operationList.Operations = _OperationConfigurationTreeFactory.CreateComponent(
+                new OperationInformation(operationList.Id, operationListXML));
 
             _OperationEngine.UpdateOperationList(operationList);
         }

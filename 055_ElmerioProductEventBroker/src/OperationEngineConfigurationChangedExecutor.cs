@@ -1,5 +1,4 @@
 using ZenmeDor;
-using Elmerio.Notification.Core.Interfaces;
 
 namespace Elmerio.Product.EventBroker
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Elmerio.EventBroker.StoredValues;
 using ZenmeDor;
 using ZenmeDor.Extension;
 using Elmerio.Notification;

@@ -1,4 +1,3 @@
-using ZenmeDor.Server.Interfaces;
 namespace Elmerio.Product.EventBroker
 {
     /// <summary>

@@ -11,7 +11,7 @@ namespace Elmerio.Product.EventBroker
     /// null, empty or unknown ids reach the engine as given, and its exceptions propagate to the
     /// caller.
     /// </summary>
-    public class OperationEngineAccessor : ElmerioEngineAccessor<OperationEnginePlugInKey, IOperationEngine>, IDisposable
+    public class OperationEngineAccessor : ElmerioEngineAccessor<OperationEnginePlugInKey, IOperationEngine>, IOperationEngine, IDisposable
     {
         /// <summary>
         /// The dictionary is handed straight to the base class. The engine must be registered under

@@ -3,8 +3,6 @@ namespace Elmerio.Product.EventBroker
 	using System;
 	using System.Collections.Generic;
 	using System.Linq;
-	using Elmerio.EventBroker;
-	using Elmerio.EventBroker.Operations;
 	using ZenmeDor;
 
 	/// <summary>

@@ -185,9 +185,6 @@ namespace Elmerio.Product.EventBroker
         /// </summary>
         public IOperationListInformation RequestQueuedOperationListForExecution()
         {
-            // When the loop ends without a match, this holds the last value TryGetValue produced.
-            // That is the last list examined, or null if that id was unknown, not
-            // NoQueuedOperationList.
             IOperationListInformation operationListInformation = null;
 
             m_Mutex.WaitOnMutex(
@@ -211,14 +208,17 @@ namespace Elmerio.Product.EventBroker
                                     && !m_LockedOperationLists.Contains(operationListInformation.Id)
                                     && !ConflictsWithGroup(operationListInformation.Groups))
                                 {
+                                    // Locked as RequestOperationListForExecution does, so it is not started twice.
+                                    m_LockedOperationLists.Add(operationListInformation.Id);
                                     return;
                                 }
 
-                                // The returned list is not added to m_LockedOperationLists here,
-                                // unlike RequestOperationListForExecution.
                                 CheckPushQueuedOperation(operationListInformation.Id);
                             }
                         }
+
+                        // No queued list can run now.
+                        operationListInformation = NoQueuedOperationList.Instance;
                     });
 
             return operationListInformation;
@@ -749,7 +749,7 @@ namespace Elmerio.Product.EventBroker
 
                         m_QueuedOperationList.Remove(operationListId);
 
-                        OperationListStateChange(operationListId, OperationListState.Idle);
+                        OperationListStateChange(operationListId, OperationListState.Stopped);
 
                         m_LiveOperationListExecutionStatusDictionary.Remove(operationListId);
 
@@ -802,21 +802,21 @@ namespace Elmerio.Product.EventBroker
 
         /// <summary>
         /// Collects the ids reached on the success path, depth first. The next sibling is followed
-        /// unless the success action is Skip, and the child is followed only when the success
-        /// action is Select. The current node's id is added last, so the result is in reverse
+        /// unless the success action is Stop, and the child is followed only when the success
+        /// action is RunChild. The current node's id is added last, so the result is in reverse
         /// order. Only membership and count are used by the caller.
         /// </summary>
         private static IEnumerable<Guid> GetNormalFlowOperations(ITree<IOperationConfigurationInformation> operations)
         {
             IList<Guid> normalFlowOperations = new List<Guid>();
 
-            if (operations.HasNext && operations.Value.SuccessAction != OperationAction.Skip)
+            if (operations.HasNext && operations.Value.SuccessAction != OperationAction.Stop)
             {
                 IEnumerable<Guid> nextOperationIds = GetNormalFlowOperations(operations.Next);
                 normalFlowOperations.AddRange(nextOperationIds);
             }
 
-            if (operations.HasChild && operations.Value.SuccessAction == OperationAction.Select)
+            if (operations.HasChild && operations.Value.SuccessAction == OperationAction.RunChild)
             {
                 IEnumerable<Guid> childOperationIds = GetNormalFlowOperations(operations.Child);
                 normalFlowOperations.AddRange(childOperationIds);
@@ -1267,7 +1267,7 @@ namespace Elmerio.Product.EventBroker
                                                                       totalSteps = totalStepsValue;
                                                                   }
 
-                                                                  return new OperationListClientStatus(status.State, status.ChangeId, item.Value.Enabled, matchingStatus, timingStatuses, currentStep, totalSteps);
+                                                                  return (IOperationListStatus)new OperationListClientStatus(status.State, status.ChangeId, item.Value.Enabled, matchingStatus, timingStatuses, currentStep, totalSteps);
                                                               });
         }
 
@@ -1289,7 +1289,7 @@ namespace Elmerio.Product.EventBroker
 
         private void BlankOperationListStatus(Guid id)
         {
-            m_OperationListStatusDictionary[id] = new OperationListServiceStatus(OperationListState.Idle, Guid.NewGuid());
+            m_OperationListStatusDictionary[id] = new OperationListServiceStatus(OperationListState.Stopped, Guid.NewGuid());
         }
 
         private void BlankOperationStatus(Guid id)

@@ -1,7 +1,6 @@
 namespace Elmerio.Product.EventBroker
 {
 	using System;
-	using Elmerio.EventBroker;
 
 	/// <summary>
 	/// Event arguments to indicate that an <see cref="IOperationList"/> has just started.

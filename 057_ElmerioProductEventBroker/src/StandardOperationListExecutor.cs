@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Threading;
-using Elmerio.EventBroker;
 using ZenmeDor;
 using Elmerio.Notification;
 
@@ -349,13 +348,13 @@ namespace Elmerio.Product.EventBroker
           {
             var operation = GetOperation(operationInformation);
 
-            // A null operation is reported as a fault but does not consume a retry, so with no
-            // exception the loop keeps trying until an attempt succeeds or throws.
+            // A null operation is reported as a fault and uses up a retry.
             if (operation == null)
             {
               // operation generation failed.   
               FaultOperation(operationId, new ElmerioEngineException(OperationResources.OperationGenerationFailedMessage), retryAttempt);
               operationAction = OperationAction.Stop;
+              retryAttempt++;
             }
             else
             {
@@ -399,9 +398,9 @@ namespace Elmerio.Product.EventBroker
         }
         else
         {
-          // Children run only for Continue; any other non-stop action skips the children and moves
+          // Children run only for RunChild; any other non-stop action skips the children and moves
           // to the next sibling.
-          if (operationAction == OperationAction.Continue && tree.HasChild)
+          if (operationAction == OperationAction.RunChild && tree.HasChild)
           {
             var operationEnumeratorChild = tree.Child.GetEnumerator();
             // Children are walked depth-first before the next sibling, using the same rules.
@@ -414,7 +413,7 @@ namespace Elmerio.Product.EventBroker
 
     private void BeginOperation(Guid operationId)
     {
-      OperationChange(operationId, OperationState.Started);
+      OperationChange(operationId, OperationState.Running);
     }
 
     private void EndOperation(Guid operationId)

@@ -1,6 +1,5 @@
 using System;
 using System.ServiceModel;
-using Elmerio.EventBroker.Core.PlugIn;
 using ZenmeDor;
 
 namespace Elmerio.Product.EventBroker {

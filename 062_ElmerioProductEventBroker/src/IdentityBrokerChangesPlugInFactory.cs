@@ -1,5 +1,3 @@
-using Elmerio.EventBroker.Agents.Interfaces;
-using Elmerio.EventBroker.Core.PlugIn;
 
 namespace Elmerio.Product.EventBroker {
 	[EventBrokerPlugInCheckOperationAttribute("Elmerio.EventBroker.PlugIn.IdentityBroker")]

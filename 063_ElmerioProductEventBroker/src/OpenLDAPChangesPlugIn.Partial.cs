@@ -9,7 +9,7 @@ namespace Elmerio.Product.EventBroker {
     public class OpenLDAPChangesPlugIn : OpenLDAPPlugInBase, ICheckOperation {
 
         private const String ModifyTimeStampAttribute = "modifyTimeStamp";
-        private const String CaseIgnoreOrderingMatchOid = "\t2.5.13.3";
+        private const String CaseIgnoreOrderingMatchOid = "2.5.13.3";
         /// <summary>
         /// Entries qualify when they match the configured filter and are strictly newer than the
         /// stored time. For a stored value of 20240101000000Z this becomes

@@ -1,5 +1,4 @@
 using System;
-using Elmerio.EventBroker;
 
 namespace Elmerio.Product.EventBroker
 {

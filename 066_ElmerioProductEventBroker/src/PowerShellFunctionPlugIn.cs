@@ -46,7 +46,7 @@ namespace Elmerio.Product.EventBroker
 					invoker.Invoke(String.Format(FunctionTemplate, String.Format(ImportModuleTemplate, Path.Trim().Replace("'", "''")), FunctionName));
 					var parameterString =
 						Parameters.Aggregate(FunctionName, (current, parameter) => current + String.Format(ParametersTemplate, parameter.Key, parameter.Value));
-					invoker.Invoke(parameterString.Trim().Replace(';', '\0'));
+					invoker.Invoke(parameterString.Trim().Replace(";", string.Empty));
 
 					//check for errors
 					var results = invoker.Invoke("$error");

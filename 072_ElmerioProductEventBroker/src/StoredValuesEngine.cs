@@ -61,7 +61,7 @@ namespace Elmerio.Product.EventBroker
         _StoredValueCollection = new StoredValueCollection();
       }
 
-      ((INotifiable<IStoredValueCollection>)_StoredValueCollection).ItemChanged += SaveStoredValuesCollection; // when the collection changed, save the stored values to isolated storage
+      _StoredValueCollection.ItemChanged += SaveStoredValuesCollection; // when the collection changed, save the stored values to isolated storage
     }
 
 

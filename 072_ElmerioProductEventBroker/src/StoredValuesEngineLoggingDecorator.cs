@@ -1,6 +1,5 @@
 using System;
 using System.IO.IsolatedStorage;
-using Elmerio.EventBroker;
 using ZenmeDor;
 using Elmerio.Notification;
 

@@ -9,7 +9,7 @@ namespace Elmerio.Product.EventBroker
     /// each call to it unchanged.
     /// </summary>
     public class StoredValuesEngineAccessor :
-        ElmerioEngineAccessor<StoredValuesEnginePlugInKey, IStoredValuesEngine>, IDisposable
+        ElmerioEngineAccessor<StoredValuesEnginePlugInKey, IStoredValuesEngine>, IStoredValuesEngine, IDisposable
     {
         public StoredValuesEngineAccessor(IDictionary<IElmerioEnginePlugInKey, IElmerioEnginePlugIn> plugInsDictionary)
             : base(plugInsDictionary)

@@ -9,7 +9,7 @@ namespace Elmerio.Product.EventBroker
     /// Looks up the web engine plug-in in the dictionary given at construction, using the shared
     /// key instance, and reads its state and change identifier.
     /// </summary>
-    public class WebEngineAccessor : ElmerioEngineAccessor<WebEnginePlugInKey, IWebEngine>, IDisposable
+    public class WebEngineAccessor : ElmerioEngineAccessor<WebEnginePlugInKey, IWebEngine>, IWebEngine, IDisposable
     {
         public WebEngineAccessor(IDictionary<IElmerioEnginePlugInKey, IElmerioEnginePlugIn> plugInsDictionary)
             : base(plugInsDictionary)

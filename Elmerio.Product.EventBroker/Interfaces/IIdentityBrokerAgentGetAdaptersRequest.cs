@@ -1,0 +1,10 @@
+namespace Elmerio.Product.EventBroker
+{
+    /// <summary>
+    /// Asks an Identity Broker agent for its adapters.
+    /// </summary>
+    [RequestName("IdentityBrokerAgentGetAdaptersRequest")]
+    public interface IIdentityBrokerAgentGetAdaptersRequest
+    {
+    }
+}

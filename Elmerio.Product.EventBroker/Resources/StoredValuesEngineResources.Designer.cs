@@ -1,0 +1,83 @@
+namespace Elmerio.Product.EventBroker {
+    
+    
+    /// <summary>
+    ///   A strongly-typed resource class, for looking up localized strings, etc.
+    /// </summary>
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    internal class StoredValuesEngineResources {
+        
+        private static global::System.Resources.ResourceManager resourceMan;
+        
+        private static global::System.Globalization.CultureInfo resourceCulture;
+        
+        [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
+        internal StoredValuesEngineResources() {
+        }
+        
+        /// <summary>
+        ///   Returns the cached ResourceManager instance used by this class.
+        /// </summary>
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Elmerio.Product.EventBroker.StoredValuesEngineResources", typeof(StoredValuesEngineResources).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
+            }
+        }
+        
+        /// <summary>
+        ///   Overrides the current thread's CurrentUICulture property for all
+        ///   resource lookups using this strongly typed resource class.
+        /// </summary>
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Globalization.CultureInfo Culture {
+            get {
+                return resourceCulture;
+            }
+            set {
+                resourceCulture = value;
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up the localized string LoadStoredValuesErrorMessage.
+        /// </summary>
+        internal static string LoadStoredValuesErrorMessage {
+            get {
+                return ResourceManager.GetString("LoadStoredValuesErrorMessage", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up the localized string SaveStoredValuesErrorMessage.
+        /// </summary>
+        internal static string SaveStoredValuesErrorMessage {
+            get {
+                return ResourceManager.GetString("SaveStoredValuesErrorMessage", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up the localized string StoredValuesLoadExceptionMessage.
+        /// </summary>
+        internal static string StoredValuesLoadExceptionMessage {
+            get {
+                return ResourceManager.GetString("StoredValuesLoadExceptionMessage", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up the localized string StoredValuesSaveExceptionMessage.
+        /// </summary>
+        internal static string StoredValuesSaveExceptionMessage {
+            get {
+                return ResourceManager.GetString("StoredValuesSaveExceptionMessage", resourceCulture);
+            }
+        }
+    }
+}
