@@ -1,6 +1,7 @@
 namespace ZenmeDor.Web
 {
     using System;
+    using Elmerio.Product.IdentityBroker;
     using System.Configuration;
     using System.Diagnostics;
     using System.Net;
@@ -136,6 +137,43 @@ namespace ZenmeDor.Web
             catch (Exception exception) when (IsRemoteException(exception))
             {
                 ReportRemoteException(exception);
+                return defaultValue;
+            }
+        }
+
+        /// <summary>
+        /// Runs a remote call; on a remote error reports it to the view and returns the default of <typeparamref name="TResult"/> (null).
+        /// </summary>
+        [NonAction]
+        public Task<TResult> HandleRemoteException<TResult>(Func<Task<TResult>> remoteCall)
+        {
+            return HandleRemoteException(remoteCall, default(TResult));
+        }
+
+        /// <summary>
+        /// Runs a remote call; on a remote error reports it through <paramref name="errorMessageTemplate"/>
+        /// (<c>{0}</c> is the error) and returns <paramref name="defaultValue"/>.
+        /// </summary>
+        [NonAction]
+        public async Task<TResult> HandleRemoteException<TResult>(Func<Task<TResult>> remoteCall, TResult defaultValue, string errorMessageTemplate)
+        {
+            if (remoteCall == null)
+            {
+                throw new ArgumentNullException("remoteCall");
+            }
+
+            try
+            {
+                return await remoteCall();
+            }
+            catch (Exception exception) when (IsRemoteException(exception))
+            {
+                ReportRemoteException(exception);
+                if (!string.IsNullOrEmpty(errorMessageTemplate))
+                {
+                    TempData[ErrorKey] = string.Format(errorMessageTemplate, RemoteErrorMessage(exception));
+                }
+
                 return defaultValue;
             }
         }

@@ -280,7 +280,7 @@ namespace Elmerio.Connect.Web
                 }
 
                 // gets the entity display values for the attributes, with any defined converters/transformations
-                var entityDisplayValues = entity.EntityDisplayValues(schema);
+                var entityDisplayValues = EntityDisplayValues(entity, schema);
 
                 // value and string key
                 bool firstAtt = true;

@@ -60,7 +60,9 @@ namespace Elmerio.Connect.Web
             AgentControllers.Register("Elmerio.Agent.OracleDb", typeof(OracleDbAgentController));
             AgentControllers.Register("Elmerio.Agent.OleDb", typeof(OleDbAgentController));
 
+#endif
             GatewayControllers.Register("Elmerio.Gateway.Ldap", typeof(LdapGatewayController));
+#if IDENTITY_BROKER_EDITORS // the other type-specific editor controllers are not in the build yet
             GatewayControllers.Register("Elmerio.Gateway.OData", typeof(ODataGatewayController));
             GatewayControllers.Register("Elmerio.Gateway.SCIM", typeof(SCIMGatewayController));
 

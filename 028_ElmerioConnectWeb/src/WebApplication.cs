@@ -668,6 +668,7 @@ namespace Elmerio.Connect.Web
 #endregion
 
 #region IdentityServiceClientInstance.cs
+#if IDENTITY_SERVICE_WCF // the obsolete WCF client stack (IIdentityServiceClient and its 15 engine clients) is not in the first commit
 
 namespace Elmerio.Connect.Web
 {
@@ -767,6 +768,7 @@ namespace Elmerio.Connect.Web
     }
 }
 
+#endif
 #endregion
 
 #region IdentityBrokerRenderExtensions.cs

@@ -14,7 +14,7 @@ namespace ZenmeDor
     /// Structure for serializing and deserializing adapter configuration using remoting.
     /// </summary>
     [Serializable]
-    public class AdapterRemotingConfiguration : IAdapterRemotingConfiguration, ISerializable
+    public partial class AdapterRemotingConfiguration : IAdapterRemotingConfiguration, ISerializable
     {
         /// <summary>
         /// The adapter id name serialization name.

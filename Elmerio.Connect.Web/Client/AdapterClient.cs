@@ -709,6 +709,18 @@ namespace Elmerio.Connect.Web.Client
         }
 
         /// <inheritdoc/>
+        public System.Threading.Tasks.Task<bool> GetAdapterInhibitedAsync(System.Guid adapterId)
+        {
+            return GetAdapterInhibitedAsync(adapterId, System.Threading.CancellationToken.None);
+        }
+
+        /// <inheritdoc/>
+        public System.Threading.Tasks.Task<bool> GetAdapterInhibitedAsync(System.Guid adapterId, System.Threading.CancellationToken cancellationToken)
+        {
+            return InvokeAsync<bool>("GetAdapterInhibited", new System.Collections.Generic.Dictionary<string, object> { { "adapterId", adapterId } }, cancellationToken);
+        }
+
+        /// <inheritdoc/>
         public System.Threading.Tasks.Task SetAdapterCommentAsync(System.Guid adapterId, System.Collections.Generic.IEnumerable<string> comment)
         {
             return SetAdapterCommentAsync(adapterId, comment, System.Threading.CancellationToken.None);

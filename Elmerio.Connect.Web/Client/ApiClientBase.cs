@@ -10,6 +10,7 @@ namespace Elmerio.Connect.Web.Client
     using System.Threading.Tasks;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Converters;
+    using Newtonsoft.Json.Serialization;
 
     /// <summary>
     /// Shared HTTP/JSON transport of the Identity Broker API clients. Every operation is a POST to
@@ -113,6 +114,9 @@ namespace Elmerio.Connect.Web.Client
         {
             var settings = new JsonSerializerSettings();
             settings.Converters.Add(new StringEnumConverter());
+            settings.Converters.Add(new ValueCollectionKeyJsonConverter());
+            // Data contracts that are also ISerializable (ZenmeDor.AdapterRemotingConfiguration) go by their properties.
+            settings.ContractResolver = new DefaultContractResolver { IgnoreSerializableInterface = true };
             return settings;
         }
 

@@ -1,14 +1,5 @@
 namespace Elmerio.Product.IdentityBroker
 {
-    using ZenmeDor.Web;
-
-    /// <summary>
-    /// The names the Identity Broker studio shows.
-    /// </summary>
-    public interface IIdentityBrokerBranding : IElmerioBranding
-    {
-    }
-
     /// <summary>
     /// The Identity Broker product names (one instance, through SingletonBase).
     /// </summary>
@@ -17,8 +8,6 @@ namespace Elmerio.Product.IdentityBroker
         private const string FullCompanyNameValue = "ELMERIO";
 
         private const string CompanyAndProductNameValue = "ELMERIO Identity Broker";
-
-        private const string ProductTitleValue = "Identity Broker";
 
         /// <summary>
         /// Gets the single instance.
@@ -38,12 +27,6 @@ namespace Elmerio.Product.IdentityBroker
         public string CompanyAndProductName
         {
             get { return CompanyAndProductNameValue; }
-        }
-
-        /// <inheritdoc/>
-        public string ProductTitle
-        {
-            get { return ProductTitleValue; }
         }
     }
 }

@@ -32,5 +32,26 @@ namespace Elmerio.Connect.Web
 
         /// <summary>The HomeScheduler page.</summary>
         public const string HomeScheduler = "HomeScheduler";
+
+        /// <summary>The LdapUserDetail page.</summary>
+        public const string LdapUserDetail = "LdapUserDetail";
+
+        /// <summary>The SettingEditCertificateAttributeSettings page.</summary>
+        public const string SettingEditCertificateAttributeSettings = "SettingEditCertificateAttributeSettings";
+
+        /// <summary>The SettingEditLdapSettings page.</summary>
+        public const string SettingEditLdapSettings = "SettingEditLdapSettings";
+
+        /// <summary>The SettingIndex page.</summary>
+        public const string SettingIndex = "SettingIndex";
+
+        /// <summary>The SettingRegisterLdapUser page.</summary>
+        public const string SettingRegisterLdapUser = "SettingRegisterLdapUser";
+
+        /// <summary>The SettingSaveCertificateAttributeSettings page.</summary>
+        public const string SettingSaveCertificateAttributeSettings = "SettingSaveCertificateAttributeSettings";
+
+        /// <summary>The SettingSaveLdapSettings page.</summary>
+        public const string SettingSaveLdapSettings = "SettingSaveLdapSettings";
     }
 }

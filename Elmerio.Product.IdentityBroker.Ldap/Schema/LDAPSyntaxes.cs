@@ -23,7 +23,7 @@ namespace Elmerio.Product.IdentityBroker
         public static IDictionary<ZenmeDor.ValueType, ILDAPSpecificEncodingAdapter<IValue>> GetTypeAdapterDictionary()
         {
             var adapter = new ValueEncodingAdapter();
-            return Enum.GetValues(typeof(ZenmeDor.ValueType)).Cast<ZenmeDor.ValueType>()
+            return Enum.GetValues(typeof(ZenmeDor.ValueType)).Cast<ZenmeDor.ValueType>().Distinct()
                 .Where(type => type != ZenmeDor.ValueType.CustomPrefix)
                 .ToDictionary(type => type, type => (ILDAPSpecificEncodingAdapter<IValue>)adapter);
         }

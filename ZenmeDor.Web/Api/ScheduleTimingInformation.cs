@@ -37,5 +37,25 @@ namespace ZenmeDor
         /// Gets or sets when the timing stops running, if it does.
         /// </summary>
         public DateTime? Expiry { get; set; }
+
+        /// <summary>
+        /// Gets or sets a value indicating whether the timing is enabled.
+        /// </summary>
+        public bool TimingState { get; set; }
+
+        /// <summary>
+        /// Gets or sets the days of the week the schedule does not run.
+        /// </summary>
+        public System.Collections.Generic.List<System.DayOfWeek> DayExclusions { get; set; }
+
+        /// <summary>
+        /// Gets or sets the times of day the schedule does not run.
+        /// </summary>
+        public System.Collections.ObjectModel.ObservableCollection<DailyExclusionTimingInformation> DailyExclusions { get; set; }
+
+        /// <summary>
+        /// Gets or sets the dates the schedule does not run.
+        /// </summary>
+        public System.Collections.ObjectModel.ObservableCollection<DateRange> DatesExclusions { get; set; }
     }
 }

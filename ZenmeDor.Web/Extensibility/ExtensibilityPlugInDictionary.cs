@@ -1,6 +1,7 @@
 namespace ZenmeDor.Web
 {
     using System;
+    using Elmerio.Product.IdentityBroker;
     using System.Collections.Generic;
     using System.Diagnostics;
     using System.IO;

@@ -13,7 +13,7 @@ namespace ZenmeDor.Web
     /// Computes a title or description at run time from the node, its attribute, the request, the
     /// route values, the view data, the posted form and the query string.
     /// </summary>
-    public delegate string SiteMapTextRetrieval(SiteMapNode node, ElmerioSiteNodeAttribute attribute, HttpContextBase context, RouteValueDictionary values, IDictionary<string, object> data, NameValueCollection postedData, IDictionary<string, string> stringData);
+    public delegate string SiteMapTextRetrieval(SiteMapNode node, ElmerioSiteNodeAttribute attribute, HttpContextBase context, RouteValueDictionary values, IDictionary<string, object> data, NameValueCollection postedData, NameValueCollection stringData);
 
     /// <summary>
     /// The registry of dynamic site map titles and descriptions, shared by all providers.

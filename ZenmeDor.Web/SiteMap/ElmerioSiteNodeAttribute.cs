@@ -49,6 +49,14 @@ namespace ZenmeDor.Web
         }
 
         /// <summary>
+        /// Initializes a new instance of the <see cref="ElmerioSiteNodeAttribute"/> class whose key,
+        /// resource class and parent are given by <see cref="Title"/>, <see cref="ResourceType"/> and <see cref="ParentKey"/>.
+        /// </summary>
+        public ElmerioSiteNodeAttribute()
+        {
+        }
+
+        /// <summary>
         /// Gets the node key.
         /// </summary>
         public string Key { get; private set; }
@@ -72,14 +80,19 @@ namespace ZenmeDor.Web
         }
 
         /// <summary>
-        /// Gets the resource class holding the title and description.
+        /// Gets or sets the resource class holding the title and description.
         /// </summary>
-        public Type ResourceType { get; private set; }
+        public Type ResourceType { get; set; }
 
         /// <summary>
-        /// Gets the key of the parent node.
+        /// Gets or sets the key of the parent node.
         /// </summary>
-        public string ParentKey { get; private set; }
+        public string ParentKey { get; set; }
+
+        /// <summary>
+        /// Gets or sets the MVC area of the node's action.
+        /// </summary>
+        public string Area { get; set; }
 
         /// <summary>
         /// Gets or sets the key of a registered dynamic title (see <c>AddTitleRetrieval</c>).
@@ -93,10 +106,12 @@ namespace ZenmeDor.Web
 
         /// <summary>
         /// Gets the node title from the resource class; the key when the resource has none.
+        /// Setting it sets the node key (the name of its resources).
         /// </summary>
         public string Title
         {
             get { return ReadResource(Key + TitleSuffix) ?? ReadResource(Key) ?? Key; }
+            set { Key = value; }
         }
 
         /// <summary>

@@ -34,7 +34,7 @@ namespace Elmerio.Stubs.IdentityBrokerApi
 
         private readonly Dictionary<string, string> _Texts = new Dictionary<string, string>();
 
-        private JObject _Certificate = new JObject();
+        private JObject _Certificate = new JObject { { "StoreLocation", "LocalMachine" }, { "StoreName", "My" }, { "Attributes", new JArray() } };
 
         private JObject _LdapSettings = new JObject();
 
@@ -201,7 +201,7 @@ namespace Elmerio.Stubs.IdentityBrokerApi
             On(Adapters, "GetAdapter", a => Find(Adapters, Id(a, "id")).DeepClone());
             On(Adapters, "AddAdapter", a =>
             {
-                var adapter = Body(a, "adapterConfiguration");
+                var adapter = AdapterBody(a);
                 JObject connector;
                 Guid connectorId;
                 if (Guid.TryParse((string)adapter["BaseConnectorId"], out connectorId) && Table(Connectors).TryGetValue(connectorId, out connector))
@@ -212,7 +212,7 @@ namespace Elmerio.Stubs.IdentityBrokerApi
                 var id = Store(Adapters, "AdapterId", adapter);
                 Table(AdapterStatisticsTable)[id] = NewAdapterStatistics(id);
             });
-            On(Adapters, "UpdateAdapter", a => Replace(Adapters, "AdapterId", Body(a, "adapterConfiguration")));
+            On(Adapters, "UpdateAdapter", a => Replace(Adapters, "AdapterId", AdapterBody(a)));
             On(Adapters, "RemoveAdapter", a =>
             {
                 var id = Id(a, "id");
@@ -274,7 +274,7 @@ namespace Elmerio.Stubs.IdentityBrokerApi
 
             if (!groups.Values<string>().Contains(groupId.ToString()))
             {
-                groups.Add(groupId);
+                groups.Add(groupId.ToString());
             }
         }
 
@@ -324,7 +324,7 @@ namespace Elmerio.Stubs.IdentityBrokerApi
                             { "Enabled", information["Enabled"] ?? true },
                             { "ConnectorGroups", information["ConnectorGroups"] ?? new JArray() },
                             { "Agents", information["Agents"] ?? new JObject() },
-                            { "DeletionThreshold", information["DeletionThreshold"] },
+                            { "DeletionThreshold", (int)Math.Round(((double?)information["DeletionThreshold"] ?? 0) * 100) },
                             { "QueueMissed", information["QueueMissed"] ?? false },
                             { "SchemaConfiguration", information["SchemaConfiguration"] ?? new JObject() }
                         };
@@ -345,6 +345,11 @@ namespace Elmerio.Stubs.IdentityBrokerApi
                 {
                     basic[field] = information[field];
                 }
+            }
+
+            if (information["DeletionThreshold"] != null)
+            {
+                basic["DeletionThreshold"] = (int)Math.Round(((double?)information["DeletionThreshold"] ?? 0) * 100);
             }
         }
 

@@ -67,7 +67,9 @@ namespace Elmerio.Stubs.IdentityBrokerApi
             RegisterAdapters();
             RegisterConnectors();
             RegisterPlus();
+            RegisterPlusSynchronisation();
             RegisterOthers();
+            RegisterFactories();
         }
 
         /// <summary>

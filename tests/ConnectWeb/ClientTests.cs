@@ -75,7 +75,7 @@ namespace Security.Tests.ConnectWeb
         {
             var client = new AdapterClient(_Api);
             var id = Guid.NewGuid();
-            await client.AddAdapterAsync(new Elmerio.Product.IdentityBroker.AdapterRemotingConfiguration(id, "People", "people", new Guid[0], "person", Guid.NewGuid(), "cn={0}", true, false));
+            await client.AddAdapterAsync(new ZenmeDor.AdapterRemotingConfiguration(id, "People", "people", new Guid[0], "person", Guid.NewGuid(), "cn={0}", true, false));
             await client.ToggleAdapterEnabledAsync(id, false);
             Assert.False(await client.GetAdapterEnabledAsync(id));
             Assert.Equal("People", (await client.GetAdapterAsync(id)).AdapterName);
@@ -85,7 +85,7 @@ namespace Security.Tests.ConnectWeb
         public async Task AdapterStatisticsClientFollowsAdapter()
         {
             var id = Guid.NewGuid();
-            await new AdapterClient(_Api).AddAdapterAsync(new Elmerio.Product.IdentityBroker.AdapterRemotingConfiguration(id, "Staff", "staff", new Guid[0], "person", Guid.NewGuid(), "cn={0}", true, false));
+            await new AdapterClient(_Api).AddAdapterAsync(new ZenmeDor.AdapterRemotingConfiguration(id, "Staff", "staff", new Guid[0], "person", Guid.NewGuid(), "cn={0}", true, false));
             Assert.Equal(id, (await new AdapterStatisticsClient(_Api).GetAdapterStatisticsAsync(id)).AdapterId);
         }
 

@@ -129,7 +129,7 @@ namespace Security.Tests.ConnectWeb
 
         private sealed class TestControllerFactory : ElmerioControllerFactory
         {
-            public TestControllerFactory(ZenmeDor.Web.IElmerioBranding branding, string serviceAddress)
+            public TestControllerFactory(Elmerio.Product.IdentityBroker.IElmerioBranding branding, string serviceAddress)
                 : base(branding, serviceAddress, null)
             {
             }

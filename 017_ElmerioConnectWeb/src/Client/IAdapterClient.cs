@@ -762,6 +762,18 @@ namespace Elmerio.Connect.Web.Client {
         /// <exception cref="ApiException">A server side error occurred.</exception>
         System.Threading.Tasks.Task<bool> GetAdapterEnabledAsync(System.Guid adapterId, System.Threading.CancellationToken cancellationToken);
 
+        /// <summary>Gets whether an adapter is inhibited.</summary>
+        /// <param name="adapterId">The identity of the adapter.</param>
+        /// <returns>Success.</returns>
+        /// <exception cref="ApiException">A server side error occurred.</exception>
+        System.Threading.Tasks.Task<bool> GetAdapterInhibitedAsync(System.Guid adapterId);
+
+        /// <summary>Gets whether an adapter is inhibited.</summary>
+        /// <param name="adapterId">The identity of the adapter.</param>
+        /// <returns>Success.</returns>
+        /// <exception cref="ApiException">A server side error occurred.</exception>
+        System.Threading.Tasks.Task<bool> GetAdapterInhibitedAsync(System.Guid adapterId, System.Threading.CancellationToken cancellationToken);
+
         /// <summary>Sets an adapter comment.</summary>
         /// <param name="adapterId">The identity of the adapter.</param>
         /// <param name="comment">The comment.</param>

@@ -2272,6 +2272,32 @@ namespace Elmerio.Connect.Web.Client
     }
 
     /// <summary>
+    /// Gets a value indicating whether the adapter is inhibited.
+    /// </summary>
+    /// <param name="adapterId">The identity of the adapter.</param>
+    /// <returns>True if the adapter is inhibited.</returns>
+    public Task<bool> GetAdapterInhibitedAsync(Guid adapterId)
+    {
+      return GetAdapterInhibitedAsync(adapterId, CancellationToken.None);
+    }
+
+    /// <summary>
+    /// Gets a value indicating whether the adapter is inhibited.
+    /// </summary>
+    /// <param name="adapterId">The identity of the adapter.</param>
+    /// <param name="cancellationToken">The cancellation token.</param>
+    /// <returns>True if the adapter is inhibited.</returns>
+    public async Task<bool> GetAdapterInhibitedAsync(Guid adapterId, CancellationToken cancellationToken)
+    {
+      using (Profiler.Step("GetAdapterInhibitedAsync"))
+      {
+        return await _DecoratedClient
+            .GetAdapterInhibitedAsync(adapterId, cancellationToken)
+            .ConfigureAwait(continueOnCapturedContext: false);
+      }
+    }
+
+    /// <summary>
     /// Sets the adapter comment from a string enumerable.
     /// </summary>
     /// <param name="adapterId">The ID of the adapter to which the comment is to be set.</param>

@@ -14,12 +14,9 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.UI;
     using System.Web.WebPages;
-    using Autofac;
-    using Autofac.Integration.Mvc;
     using Elmerio.Connect.Web;
     using Elmerio.Connect.Web.Areas.Extensibility.Controllers;
     using BoC.Web.Mvc.PrecompiledViews;
@@ -55,7 +52,7 @@ Html.RenderAction("PlusJs", "Plus");
             #line 4 "..\..\Areas\Extensibility\Views\Link\AddManualJoins.cshtml"
   
     var addManualJoinsLockerEntities = Url.Action("AddManualJoins", "Locker");
-    var linkDetailsUrl = Url.Action("LinkDetails", "Link", new { linkViewId = Model.ExtraInformation.ExtraInformationToLinkId().ToString() });
+    var linkDetailsUrl = Url.Action("LinkDetails", "Link", new { linkId = Model.ExtraInformation.ExtraInformationToLinkId().ToString() });
 
     string tableId = Model.ExtraInformation.ExtraInformationToLinkId().ToString("N");
     string adapterPartitionId = Model.LinkViewInformation.AdapterId.ToString("N");

@@ -15,12 +15,9 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.UI;
     using System.Web.WebPages;
-    using Autofac;
-    using Autofac.Integration.Mvc;
     using Elmerio.Connect.Web;
     using Elmerio.Connect.Web.Areas.Extensibility.Controllers;
     using BoC.Web.Mvc.PrecompiledViews;

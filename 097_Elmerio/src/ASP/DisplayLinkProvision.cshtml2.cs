@@ -6,7 +6,6 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
@@ -129,12 +128,12 @@ namespace ASP
                   {
                       area = "Extensibility"
                       , linkId = Model.LinkId
-                      , provisioningTaskKey = provisioningTask.Key
+                      , provisionId = provisioningTask.Key
                       , previousProvisionId
-                      , taskName = provisioningTask.TaskName
+                      , provisionName = provisioningTask.TaskName
                       , enabled = provisioningTask.Enabled
                       , runType = provisioningTask.RunType
-                      , incomingProvision = Model.IsIncoming
+                      , isInComing = Model.IsIncoming
                       , provisioningStep = Model.ProvisioningStep
                       , retries = provisioningTask.Retries
                       , abortProvisionOnFail = provisioningTask.AbortProvisionOnFail

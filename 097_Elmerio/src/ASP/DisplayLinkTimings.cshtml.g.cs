@@ -15,7 +15,6 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Script.Serialization;
     using System.Web.WebPages;
@@ -290,7 +289,7 @@ WriteLiteral("                    <span>\r\n                        <a href=\"")
 
             
             #line 64 "..\..\Areas\Extensibility\Views\Link\DisplayLinkTimings.cshtml"
-             Write(Url.Action(editMethodName, "Link", new { id = Model.LinkId, timingId = timing.TimingInformation.TimingId, isEdit = true }));
+             Write(Url.Action(editMethodName, "Link", new { linkId = Model.LinkId, timingId = timing.TimingInformation.TimingId, edit = true }));
 
             
             #line default
@@ -329,7 +328,7 @@ WriteLiteral("                    <span>\r\n");
 
             
             #line 70 "..\..\Areas\Extensibility\Views\Link\DisplayLinkTimings.cshtml"
-                               using (Html.BeginForm(deleteMethodName, "Link", new { id = Model.LinkId, timingId = timing.TimingInformation.TimingId }, FormMethod.Post, new { id = deleteFormId, @class = "Reset IconForm" }))
+                               using (Html.BeginForm(deleteMethodName, "Link", new { linkId = Model.LinkId, timingId = timing.TimingInformation.TimingId }, FormMethod.Post, new { id = deleteFormId, @class = "Reset IconForm" }))
                          {
 
             
@@ -405,7 +404,7 @@ WriteLiteral("                    <a href=\"");
 
             
             #line 78 "..\..\Areas\Extensibility\Views\Link\DisplayLinkTimings.cshtml"
-                     Write(Url.Action(toggleMethodName, "Link", new { id = Model.LinkId, timingId = timing.TimingInformation.TimingId, newTimingState = !timing.TimingInformation.TimingState }));
+                     Write(Url.Action(toggleMethodName, "Link", new { linkId = Model.LinkId, timingId = timing.TimingInformation.TimingId, enabled = !timing.TimingInformation.TimingState }));
 
             
             #line default

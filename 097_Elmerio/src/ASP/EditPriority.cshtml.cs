@@ -88,7 +88,7 @@ WriteLiteral("                <div>\r\n                    <span>\r\n           
 
             
             #line 20 "..\..\Areas\Extensibility\Views\Locker\EditPriority.cshtml"
-                     Write(Model.IsLocker ? Url.Action("LockerEditPrioritySequence", "Locker", new { PartitionId = Model.PartitionId, FieldName = Model.FieldName }) : Url.Action("AdapterEditPrioritySequence", "Locker", new { PartitionId = Model.PartitionId, FieldName = Model.FieldName }));
+                     Write(Model.IsLocker ? Url.Action("LockerEditPrioritySequence", "Locker", new { lockerId = Model.PartitionId, FieldName = Model.FieldName }) : Url.Action("AdapterEditPrioritySequence", "Locker", new { adapterId = Model.PartitionId, FieldName = Model.FieldName }));
 
             
             #line default
@@ -200,7 +200,7 @@ WriteLiteral("\r\n                            </td>\r\n                         
 
             
             #line 48 "..\..\Areas\Extensibility\Views\Locker\EditPriority.cshtml"
-                                 using (Html.BeginForm("AddToSetPriority", "Locker", new { PartitionId = Model.PartitionId, FieldName = Model.FieldName, FieldValueSourceId = priority.Key, IsLocker = Model.IsLocker }, FormMethod.Post, new { @class = "AddToPriorityForm", id = formId }))
+                                 using (Html.BeginForm("AddToSetPriority", "Locker", new { targetPartitionId = Model.PartitionId, FieldName = Model.FieldName, sourcePartitionId = priority.Key, IsLocker = Model.IsLocker }, FormMethod.Post, new { @class = "AddToPriorityForm", id = formId }))
                                 {
 
             

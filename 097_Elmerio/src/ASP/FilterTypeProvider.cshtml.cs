@@ -24,7 +24,6 @@ namespace ASP
     using System.Web.Mvc.Async;
     using System.Web.Mvc.Html;
     using System.Web.Mvc.Razor;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.SessionState;

@@ -25,7 +25,6 @@ namespace ASP
     using System.Web.Mvc.Async;
     using System.Web.Mvc.Html;
     using System.Web.Mvc.Razor;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.SessionState;
@@ -219,7 +218,7 @@ WriteLiteral("                <th></th>\r\n            </tr>\r\n");
                 foreach (var fv in Model.FilterViewInformation)
                 {
                     var modifyFormId = Model.FilterType == FilterViewInformationType.LinkDetailsViewIncomingFilter ? "LinkIncomingFilter" + fv.Key : "LinkOutgoingFilter" + fv.Key;
-                    var editFormUrl = Model.FilterType == FilterViewInformationType.LinkDetailsViewIncomingFilter ? Url.Action("LinkFiltersEditIncomingFilter", "Link", new { linkId = Model.LinkId, fieldId = fv.Key }) : Url.Action("LinkFiltersEditOutgoingFilter", "Link", new { linkId = Model.LinkId, fieldId = fv.Key });
+                    var editFormUrl = Model.FilterType == FilterViewInformationType.LinkDetailsViewIncomingFilter ? Url.Action("LinkFiltersEditIncomingFilter", "Link", new { linkId = Model.LinkId, filterId = fv.Key }) : Url.Action("LinkFiltersEditOutgoingFilter", "Link", new { linkId = Model.LinkId, filterId = fv.Key });
                     var deleteFormId = Model.FilterType == FilterViewInformationType.LinkDetailsViewIncomingFilter ? "LinkFiltersDeleteIncomingFilterForm" + fv.Key : "LinkFiltersDeleteOutgoingFilterForm" + fv.Key;
                     var deleteFormActualId = Model.FilterType == FilterViewInformationType.LinkDetailsViewIncomingFilter ? "LinkFiltersDeleteIncomingFilter" + fv.Key : "LinkFiltersDeleteOutgoingFilter" + fv.Key;
                     var deleteFormType = Model.FilterType == FilterViewInformationType.LinkDetailsViewIncomingFilter ? "DeleteIncomingFilter" : "DeleteOutgoingFilter"; 

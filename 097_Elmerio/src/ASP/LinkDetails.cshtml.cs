@@ -178,7 +178,7 @@ WriteTo(__razor_helper_writer, divId);
             #line hidden
             
             #line 122 "..\..\Areas\Extensibility\Views\Link\LinkDetails.cshtml"
-              Html.RenderAction("LinkProvision", "Link", new { pLinkId = linkId, pIncoming = incoming, pStep = step });
+              Html.RenderAction("LinkProvision", "Link", new { linkId = linkId, isIncoming = incoming, provisioningStep = step });
 
             
             #line default
@@ -215,7 +215,7 @@ Html.RenderAction("PlusCss", "Plus");
     var key = Model.LinkViewInformation.Key;
 
     var incomingFiltersAddButtonId = "LinkFiltersAddIncomingFilterButton" + key.ToString();
-    var incomingFiltersAddButtonUrl = Url.Action("LinkFiltersAddIncomingFilter", "Link", new { pLinkId = key });
+    var incomingFiltersAddButtonUrl = Url.Action("LinkFiltersAddIncomingFilter", "Link", new { linkId = key });
 
     var deleteIncomingFiltersButtonId = "LinkIncomingFiltersDeleteRowsButton" + Model.LinkViewInformation.Key.ToString();
     var deleteOutgoingFiltersButtonId = "LinkOutgoingFiltersDeleteRowsButton" + Model.LinkViewInformation.Key.ToString();
@@ -227,52 +227,52 @@ Html.RenderAction("PlusCss", "Plus");
     var outgoingFilterRowCheckBox = "OutgoingFilterRowCheckBox" + Model.LinkViewInformation.Key;
 
     var outgoingFiltersAddButtonId = "LinkFiltersAddOutgoingFilterButton" + key.ToString();
-    var outgoingFiltersAddButtonUrl = Url.Action("LinkFiltersAddOutgoingFilter", "Link", new { pLinkId = key });
+    var outgoingFiltersAddButtonUrl = Url.Action("LinkFiltersAddOutgoingFilter", "Link", new { linkId = key });
 
     var joinsAddButtonId = "LinkFiltersAddJoinButton" + key.ToString();
-    var joinsAddButtonUrl = Url.Action("AddJoin", "Link", new { pLinkId = key });
+    var joinsAddButtonUrl = Url.Action("AddJoin", "Link", new { linkId = key });
 
     var deleteJoinsButtonId = "LinkJoinsDeleteButtonId" + Model.LinkViewInformation.Key.ToString();
     var postDeleteJoinsCheckBox = "JoinCheckBoxClass" + Model.LinkViewInformation.Key.ToString();
     var postDeleteJoinsUrl = Url.Action("DeleteJoins", "Link");
 
     var mappingsUpdateButtonId = "UpdateMappingsButtonId" + key.ToString();
-    var mappingsUpdateButtonUrl = Url.Action("UpdateMappings", "Link", new { pLinkId = key });
+    var mappingsUpdateButtonUrl = Url.Action("UpdateMappings", "Link", new { linkId = key });
 
     var mappingsAddButtonId = "AddMappingButtonId" + key.ToString();
-    var mappingsAddButtonUrl = Url.Action("AddMapping", "Link", new { pLinkId = key });
+    var mappingsAddButtonUrl = Url.Action("AddMapping", "Link", new { linkId = key });
     var deleteMappingsButtonId = "LinkMappingsDeleteButtonId" + Model.LinkViewInformation.Key.ToString();
     var postDeleteMappingsCheckBox = "MappingCheckBoxClass" + Model.LinkViewInformation.Key.ToString();
     var postDeleteMappingsUrl = Url.Action("DeleteMappings", "Link");
 
-    var provisioningIncomingPreAddUrl = Url.Action("ChooseProvisioning", "Link", new { pLinkId = Model.LinkViewInformation.Key, pPerformerId = Guid.Empty, pIsStagingProvision = false, pIsIncoming = true, pProvisioningStep = ProvisioningStep.PreProvisioning });
+    var provisioningIncomingPreAddUrl = Url.Action("ChooseProvisioning", "Link", new { linkId = Model.LinkViewInformation.Key, siteProvision = Guid.Empty, isFront = false, isIncoming = true, provisioningStep = ProvisioningStep.PreProvisioning });
     var provisioningIncomingPreAddId = "AddIncomingPreProvisioning" + Model.LinkViewInformation.Key.ToString();
 
-    var provisioningIncomingPostAddUrl = Url.Action("ChooseProvisioning", "Link", new { pLinkId = Model.LinkViewInformation.Key, pPerformerId = Guid.Empty, pIsStagingProvision = false, pIsIncoming = true, pProvisioningStep = ProvisioningStep.PostProvisioning });
+    var provisioningIncomingPostAddUrl = Url.Action("ChooseProvisioning", "Link", new { linkId = Model.LinkViewInformation.Key, siteProvision = Guid.Empty, isFront = false, isIncoming = true, provisioningStep = ProvisioningStep.PostProvisioning });
     var provisioningIncomingPostAddId = "AddIncomingPostProvisioning" + Model.LinkViewInformation.Key.ToString();
 
-    var provisioningIncomingDeprovisioningAddUrl = Url.Action("ChooseProvisioning", "Link", new { pLinkId = Model.LinkViewInformation.Key, pPerformerId = Guid.Empty, pIsStagingProvision = false, pIsIncoming = true, pProvisioningStep = ProvisioningStep.Deprovisioning });
+    var provisioningIncomingDeprovisioningAddUrl = Url.Action("ChooseProvisioning", "Link", new { linkId = Model.LinkViewInformation.Key, siteProvision = Guid.Empty, isFront = false, isIncoming = true, provisioningStep = ProvisioningStep.Deprovisioning });
     var provisioningIncomingDeprovisioningAddId = "AddIncomingDeProvisioning" + Model.LinkViewInformation.Key.ToString();
 
-    var provisioningIncomingPostDeprovisioningAddUrl = Url.Action("ChooseProvisioning", "Link", new { pLinkId = Model.LinkViewInformation.Key, pPerformerId = Guid.Empty, pIsStagingProvision = false, pIsIncoming = true, pProvisioningStep = ProvisioningStep.PostDeprovisioning });
+    var provisioningIncomingPostDeprovisioningAddUrl = Url.Action("ChooseProvisioning", "Link", new { linkId = Model.LinkViewInformation.Key, siteProvision = Guid.Empty, isFront = false, isIncoming = true, provisioningStep = ProvisioningStep.PostDeprovisioning });
     var provisioningIncomingPostDeprovisioningAddId = "AddIncomingPostDeProvisioning" + Model.LinkViewInformation.Key.ToString();
 
-    var provisioningIncomingSyncProvisioningAddUrl = Url.Action("ChooseProvisioning", "Link", new { pLinkId = Model.LinkViewInformation.Key, pPerformerId = Guid.Empty, pIsStagingProvision = false, pIsIncoming = true, pProvisioningStep = ProvisioningStep.Sync });
+    var provisioningIncomingSyncProvisioningAddUrl = Url.Action("ChooseProvisioning", "Link", new { linkId = Model.LinkViewInformation.Key, siteProvision = Guid.Empty, isFront = false, isIncoming = true, provisioningStep = ProvisioningStep.Sync });
     var provisioningIncomingSyncProvisioningAddId = "AddIncomingSyncProvisioning" + Model.LinkViewInformation.Key.ToString();
 
-    var provisioningOutgoingPreAddUrl = Url.Action("ChooseProvisioning", "Link", new { pLinkId = Model.LinkViewInformation.Key, pPerformerId = Guid.Empty, pIsStagingProvision = false, pIsIncoming = false, pProvisioningStep = ProvisioningStep.PreProvisioning });
+    var provisioningOutgoingPreAddUrl = Url.Action("ChooseProvisioning", "Link", new { linkId = Model.LinkViewInformation.Key, siteProvision = Guid.Empty, isFront = false, isIncoming = false, provisioningStep = ProvisioningStep.PreProvisioning });
     var provisioningOutgoingPreAddId = "AddOutgoingPreProvisioning" + Model.LinkViewInformation.Key.ToString();
 
-    var provisioningOutgoingPostAddUrl = Url.Action("ChooseProvisioning", "Link", new { pLinkId = Model.LinkViewInformation.Key, pPerformerId = Guid.Empty, pIsStagingProvision = false, pIsIncoming = false, pProvisioningStep = ProvisioningStep.PostProvisioning });
+    var provisioningOutgoingPostAddUrl = Url.Action("ChooseProvisioning", "Link", new { linkId = Model.LinkViewInformation.Key, siteProvision = Guid.Empty, isFront = false, isIncoming = false, provisioningStep = ProvisioningStep.PostProvisioning });
     var provisioningOutgoingPostAddId = "AddOutgoingPostProvisioning" + Model.LinkViewInformation.Key.ToString();
 
-    var provisioningOutgoingDeprovisioningAddUrl = Url.Action("ChooseProvisioning", "Link", new { pLinkId = Model.LinkViewInformation.Key, pPerformerId = Guid.Empty, pIsStagingProvision = false, pIsIncoming = false, pProvisioningStep = ProvisioningStep.Deprovisioning });
+    var provisioningOutgoingDeprovisioningAddUrl = Url.Action("ChooseProvisioning", "Link", new { linkId = Model.LinkViewInformation.Key, siteProvision = Guid.Empty, isFront = false, isIncoming = false, provisioningStep = ProvisioningStep.Deprovisioning });
     var provisioningOutgoingDeprovisioningAddId = "AddOutgoingDeProvisioning" + Model.LinkViewInformation.Key.ToString();
 
-    var provisioningOutgoingPostDeprovisioningAddUrl = Url.Action("ChooseProvisioning", "Link", new { pLinkId = Model.LinkViewInformation.Key, pPerformerId = Guid.Empty, pIsStagingProvision = false, pIsIncoming = false, pProvisioningStep = ProvisioningStep.PostDeprovisioning });
+    var provisioningOutgoingPostDeprovisioningAddUrl = Url.Action("ChooseProvisioning", "Link", new { linkId = Model.LinkViewInformation.Key, siteProvision = Guid.Empty, isFront = false, isIncoming = false, provisioningStep = ProvisioningStep.PostDeprovisioning });
     var provisioningOutgoingPostDeprovisioningAddId = "AddOutgoingPostDeProvisioning" + Model.LinkViewInformation.Key.ToString();
 
-    var provisioningOutgoingSyncProvisioningAddUrl = Url.Action("ChooseProvisioning", "Link", new { pLinkId = Model.LinkViewInformation.Key, pPerformerId = Guid.Empty, pIsStagingProvision = false, pIsIncoming = false, pProvisioningStep = ProvisioningStep.Sync });
+    var provisioningOutgoingSyncProvisioningAddUrl = Url.Action("ChooseProvisioning", "Link", new { linkId = Model.LinkViewInformation.Key, siteProvision = Guid.Empty, isFront = false, isIncoming = false, provisioningStep = ProvisioningStep.Sync });
     var provisioningOutgoingSyncProvisioningAddId = "AddOutgoingSyncProvisioning" + Model.LinkViewInformation.Key.ToString();
 
     string joinExecutorDisplayName;
@@ -385,7 +385,7 @@ WriteLiteral("\r\n                    <span>\r\n");
             #line hidden
             
             #line 142 "..\..\Areas\Extensibility\Views\Link\LinkDetails.cshtml"
-                   using (Html.BeginForm("Disable", "Link", new { pLinkId = key }, FormMethod.Post, new { @class = "IconForm" }))
+                   using (Html.BeginForm("Disable", "Link", new { linkId = key }, FormMethod.Post, new { @class = "IconForm" }))
                    {
 
             
@@ -423,7 +423,7 @@ WriteLiteral("\" class=\"m-btn red mini mini-form\" />\r\n");
             #line hidden
             
             #line 147 "..\..\Areas\Extensibility\Views\Link\LinkDetails.cshtml"
-                   using (Html.BeginForm("Enable", "Link", new { pLinkId = key }, FormMethod.Post, new { @class = "IconForm" }))
+                   using (Html.BeginForm("Enable", "Link", new { linkId = key }, FormMethod.Post, new { @class = "IconForm" }))
                    {
 
             
@@ -700,7 +700,7 @@ WriteLiteral("\r\n                </td>\r\n            </tr>\r\n        </table>
 
             
             #line 219 "..\..\Areas\Extensibility\Views\Link\LinkDetails.cshtml"
-       Write(Html.ActionRefresh(Url, string.Format("LinkStatistics{0}", Model.LinkViewInformation.Key), 5000, "LinkStatistics", "Link", new { pLinkId = Model.LinkViewInformation.Key, pLinkDetailsPersonPerspective = false }, Url.Action("LinkDetails", "Link", new { id = Model.LinkViewInformation.Key }), "function(cache) { }", "function(cache) { $('.scriptonly').show(); $('.noscript').hide(); }"));
+       Write(Html.ActionRefresh(Url, string.Format("LinkStatistics{0}", Model.LinkViewInformation.Key), 5000, "LinkStatistics", "Link", new { id = Model.LinkViewInformation.Key, isInline = false }, Url.Action("LinkDetails", "Link", new { linkId = Model.LinkViewInformation.Key }), "function(cache) { }", "function(cache) { $('.scriptonly').show(); $('.noscript').hide(); }"));
 
             
             #line default
@@ -709,7 +709,7 @@ WriteLiteral("\r\n        </div>\r\n    </div>\r\n    <div>");
 
             
             #line 227 "..\..\Areas\Extensibility\Views\Link\LinkDetails.cshtml"
-     Html.RenderAction("LinkTimings", "Link", new { pLinkId = key });
+     Html.RenderAction("LinkTimings", "Link", new { linkId = key });
 
             
             #line default
@@ -718,7 +718,7 @@ WriteLiteral("</div>\r\n    <div>\r\n        ");
 
             
             #line 229 "..\..\Areas\Extensibility\Views\Link\LinkDetails.cshtml"
-   Write(Html.ActionRefresh(Url, string.Format("LinkStatisticsLastRun{0}", Model.LinkViewInformation.Key), 5000, "LinkStatisticsLastRun", "Link", new { pLinkId = key, pLinkIsEnabled = Model.LinkViewInformation.Enabled }, Url.Action("LinkDetails", "Link", new { id = Model.LinkViewInformation.Key }), "function(cache) { }", "function(cache) { $('.scriptonly').show(); $('.noscript').hide(); }"));
+   Write(Html.ActionRefresh(Url, string.Format("LinkStatisticsLastRun{0}", Model.LinkViewInformation.Key), 5000, "LinkStatisticsLastRun", "Link", new { linkId = key, linkEnabled = Model.LinkViewInformation.Enabled }, Url.Action("LinkDetails", "Link", new { linkId = Model.LinkViewInformation.Key }), "function(cache) { }", "function(cache) { $('.scriptonly').show(); $('.noscript').hide(); }"));
 
             
             #line default
@@ -832,7 +832,7 @@ WriteLiteral("        </span>\r\n    </div>\r\n    <div id=\"LinkJoinContainer\"
 
             
             #line 252 "..\..\Areas\Extensibility\Views\Link\LinkDetails.cshtml"
-      Html.RenderAction("LinkJoin", "Link", new { pLinkId = key });
+      Html.RenderAction("LinkJoin", "Link", new { linkId = key });
 
             
             #line default
@@ -945,7 +945,7 @@ WriteLiteral("        </span>\r\n    </div>\r\n    <div id=\"LinkMappingContaine
 
             
             #line 276 "..\..\Areas\Extensibility\Views\Link\LinkDetails.cshtml"
-      Html.RenderAction("LinkMapping", "Link", new { pLinkId = key });
+      Html.RenderAction("LinkMapping", "Link", new { linkId = key });
 
             
             #line default
@@ -1058,7 +1058,7 @@ WriteLiteral("        </span>\r\n    </div>\r\n    <div id=\"LinkIncomingFilterC
 
             
             #line 300 "..\..\Areas\Extensibility\Views\Link\LinkDetails.cshtml"
-      Html.RenderAction("LinkIncomingFilter", "Link", new { pLinkId = key });
+      Html.RenderAction("LinkIncomingFilter", "Link", new { linkId = key });
 
             
             #line default
@@ -1171,7 +1171,7 @@ WriteLiteral("        </span>\r\n    </div>\r\n    <div id=\"LinkOutgoingFilterC
 
             
             #line 324 "..\..\Areas\Extensibility\Views\Link\LinkDetails.cshtml"
-      Html.RenderAction("LinkOutgoingFilter", "Link", new { pLinkId = key });
+      Html.RenderAction("LinkOutgoingFilter", "Link", new { linkId = key });
 
             
             #line default

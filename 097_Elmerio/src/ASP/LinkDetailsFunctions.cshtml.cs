@@ -54,7 +54,7 @@ namespace ASP {
             #line hidden
             
             #line 9 "..\..\Areas\Extensibility\Views\Link\LinkDetailsFunctions.cshtml"
-            string jionBtnUrl = Url.Action("AddManualJoins", "Link", new {id = Model.LinkId});
+            string jionBtnUrl = Url.Action("AddManualJoins", "Link", new {linkId = Model.LinkId});
             
             #line default
             #line hidden
@@ -80,7 +80,7 @@ namespace ASP {
             #line hidden
             
             #line 13 "..\..\Areas\Extensibility\Views\Link\LinkDetailsFunctions.cshtml"
-            string deleteBtnUrl = Url.Action("DeleteJoins", "Link", new {id = Model.LinkId, Model.DeleteJoinsFromAdapter});
+            string deleteBtnUrl = Url.Action("DeleteJoins", "Link", new {linkId = Model.LinkId, fromAdapter = Model.DeleteJoinsFromAdapter});
             
             #line default
             #line hidden
@@ -180,7 +180,7 @@ WriteLiteral("    <div class=\"LinkDetailsFunctionsMenuIcon\">\r\n");
 
             
             #line 40 "..\..\Areas\Extensibility\Views\Link\LinkDetailsFunctions.cshtml"
-                using (Html.BeginForm("Disable", "Link", new { id = Model.LinkId }, FormMethod.Post, new { @class = "IconForm", @id = disableSourceForDelId }))
+                using (Html.BeginForm("Disable", "Link", new { linkId = Model.LinkId }, FormMethod.Post, new { @class = "IconForm", @id = disableSourceForDelId }))
                 { 
             
             #line default
@@ -267,7 +267,7 @@ WriteLiteral("    <div class=\"LinkDetailsFunctionsMenuIcon\">\r\n");
 
             
             #line 45 "..\..\Areas\Extensibility\Views\Link\LinkDetailsFunctions.cshtml"
-                using (Html.BeginForm("Baseline", "Link", new { id = Model.LinkId }, FormMethod.Post, new { @class = "IconForm", @id = baselineSourceForDelId }))
+                using (Html.BeginForm("Baseline", "Link", new { linkId = Model.LinkId }, FormMethod.Post, new { @class = "IconForm", @id = baselineSourceForDelId }))
                 { 
             
             #line default
@@ -354,7 +354,7 @@ WriteLiteral("    <div class=\"LinkDetailsFunctionsMenuIcon\">\r\n");
 
             
             #line 50 "..\..\Areas\Extensibility\Views\Link\LinkDetailsFunctions.cshtml"
-                using (Html.BeginForm("ChangePolling", "Link", new { id = Model.LinkId }, FormMethod.Post, new { @class = "IconForm", @id = changePollingSourceForDelId }))
+                using (Html.BeginForm("ChangePolling", "Link", new { linkId = Model.LinkId }, FormMethod.Post, new { @class = "IconForm", @id = changePollingSourceForDelId }))
                 {
             
             #line default
@@ -441,7 +441,7 @@ WriteLiteral("    <div class=\"LinkDetailsFunctionsMenuIcon\">\r\n");
 
             
             #line 55 "..\..\Areas\Extensibility\Views\Link\LinkDetailsFunctions.cshtml"
-                using (Html.BeginForm("ClearSyncChanges", "Link", new { id = Model.LinkId }, FormMethod.Post, new { @class = "IconForm", @id = clearSyncChangesSourceForDelId }))
+                using (Html.BeginForm("ClearSyncChanges", "Link", new { linkId = Model.LinkId }, FormMethod.Post, new { @class = "IconForm", @id = clearSyncChangesSourceForDelId }))
                 {
             
             #line default
@@ -535,7 +535,7 @@ WriteLiteral("    <div class=\"LinkDetailsFunctionsMenuIcon\">\r\n");
 
             
             #line 61 "..\..\Areas\Extensibility\Views\Link\LinkDetailsFunctions.cshtml"
-                using (Html.BeginForm("Enable", "Link", new { id = Model.LinkId }, FormMethod.Post, new { @class = "IconForm", @id = enableSourceForDelId }))
+                using (Html.BeginForm("Enable", "Link", new { linkId = Model.LinkId }, FormMethod.Post, new { @class = "IconForm", @id = enableSourceForDelId }))
                 { 
             
             #line default

@@ -74,7 +74,7 @@ namespace ASP
             
             
             #line 15 "..\..\Areas\Extensibility\Views\Link\Links.cshtml"
-     Html.RenderAction("LinkStatistics", "Link", new {  linkId = link.Key, baselineOnly = true } );
+     Html.RenderAction("LinkStatistics", "Link", new {  id = link.Key, isInline = true } );
             
             #line default
             #line hidden

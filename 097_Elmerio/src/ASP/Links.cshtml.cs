@@ -122,7 +122,7 @@ Write(Url.Action("LinkImage", "Link", new { id = link.Key }));
 
 WriteLiteral("\"/>\r\n            </td>\r\n            <td>\r\n                <a href=\"");
 
-Write(Url.Action("LinkDetails", "Link", new { id = link.Key }));
+Write(Url.Action("LinkDetails", "Link", new { linkId = link.Key }));
 
 WriteLiteral("\">");
 
@@ -131,7 +131,7 @@ Write(link.Value.DisplayName);
 WriteLiteral("</a>\r\n            </td>\r\n            <td>\r\n                <span class=\"LinkAndS" +
 "tatusSeparator\">-</span>\r\n                <span>\r\n");
 
-Html.RenderAction("LinkStatistics", "Link", new { id = link.Key, indicateOperationalOnly = true });
+Html.RenderAction("LinkStatistics", "Link", new { id = link.Key, isInline = true });
 
 WriteLiteral("                </span>\r\n            </td>\r\n            <td>\r\n");
 

@@ -124,7 +124,7 @@ WriteLiteral("        </table>\r\n        <div>\r\n            ");
 
             
             #line 34 "..\..\Areas\Extensibility\Views\Locker\LockerDetails.cshtml"
-       Write(Html.ActionRefresh(Url, String.Format("LockerStatistics{0}", Model.LockerDetails.Key), 5000, "LockerStatistics", "Locker", new { LockerId = lockerId, IncludeHeader = false }, Url.Action("LockerDetails", "Locker", new { id = Model.LockerDetails.Key }), "function(cache) { }", "function(cache) { $('.scriptonly').show(); $('.noscript').hide(); }"));
+       Write(Html.ActionRefresh(Url, String.Format("LockerStatistics{0}", Model.LockerDetails.Key), 5000, "LockerStatistics", "Locker", new { id = lockerId, isInline = false }, Url.Action("LockerDetails", "Locker", new { id = Model.LockerDetails.Key }), "function(cache) { }", "function(cache) { $('.scriptonly').show(); $('.noscript').hide(); }"));
 
             
             #line default
@@ -162,7 +162,7 @@ WriteLiteral("            <div>\r\n                ");
 
             
             #line 47 "..\..\Areas\Extensibility\Views\Locker\LockerDetails.cshtml"
-           Write(Html.ActionLink(link.DisplayName, "LinkDetails", "Link", new { id = link.Key }, null));
+           Write(Html.ActionLink(link.DisplayName, "LinkDetails", "Link", new { linkId = link.Key }, null));
 
             
             #line default

@@ -23,7 +23,7 @@ namespace ASP
     string editLockerIconUrl = Url.WebIcon("wrench.png");
 
     // Uri generation
-    string editLockerUri = Url.Action("EditLocker", "Locker", new { lockerId = Model.LockerId });
+    string editLockerUri = Url.Action("EditLocker", "Locker", new { id = Model.LockerId });
 
     // Element Id generation
     string editLockerBtnId = "EditLockerButtonId" + Model.LockerId;

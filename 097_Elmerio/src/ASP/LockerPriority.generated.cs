@@ -92,8 +92,8 @@ WriteLiteral("\r\n                            </span>\r\n                       
                     {
                         var editPriorityLinkId = "EditPriority" + fieldSet;
                         var editPriorityUrl = Model.IsLocker
-                            ? Url.Action("LockerEditPriority", "Locker", new { partitionId = Model.PartitionId, attributeFields = fieldSet, area = "Extensibility" })
-                            : Url.Action("AdapterEditPriority", "Locker", new { partitionId = Model.PartitionId, attributeFields = fieldSet, area = "Extensibility" });
+                            ? Url.Action("LockerEditPriority", "Locker", new { lockerId = Model.PartitionId, fieldName = fieldSet, area = "Extensibility" })
+                            : Url.Action("AdapterEditPriority", "Locker", new { adapterId = Model.PartitionId, fieldName = fieldSet, area = "Extensibility" });
 
             
             #line default

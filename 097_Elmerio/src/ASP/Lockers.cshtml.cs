@@ -7,7 +7,6 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.WebPages;
     using ZenmeDor;
     using ZenmeDor.Exceptions;
@@ -104,7 +103,7 @@ WriteLiteral("</a>\r\n        <span class=\"LockerAndStatusSeparator\">-</span>\
             #line hidden
             
             #line 15 "..\..\Areas\Extensibility\Views\Locker\Lockers.cshtml"
-       Html.RenderAction("LockerStatistics", "Locker", new { id = @locker.Key, inline = true });
+       Html.RenderAction("LockerStatistics", "Locker", new { id = @locker.Key, isInline = true });
 
             
             #line default

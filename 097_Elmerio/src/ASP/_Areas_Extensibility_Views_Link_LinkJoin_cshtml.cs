@@ -12,7 +12,6 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     
     #line 1 "..\..\Areas\Extensibility\Views\Link\LinkJoin.cshtml"
@@ -180,7 +179,7 @@ WriteLiteral("</th>\r\n                <th style=\"position: absolute;\"></th>\r
             {
                 // Join to change
                 string joinItemId = "EditJoin" + map.Key;
-                string joinItemUrl = Url.Action("EditJoin", "Link", new { linkItemId = Model.LinkId, joinId = map.Key });
+                string joinItemUrl = Url.Action("EditJoin", "Link", new { linkId = Model.LinkId, joinId = map.Key });
                 // Join to delete
                 string deleteJoinItemId = "DeleteJoin" + map.Key;
                 string deleteJoinItemFormId = "DeleteJoinForm" + map.Key;

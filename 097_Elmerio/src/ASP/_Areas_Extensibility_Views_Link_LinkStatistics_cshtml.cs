@@ -9,7 +9,6 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
@@ -24,7 +23,7 @@ namespace ASP
                 
             #line 12 "..\..\Areas\Extensibility\Views\Link\LinkStatistics.cshtml"
  
-    var url = Url.Action("LinkSyncChangeSearch", "Link", new { id = linkId, incoming = incoming});
+    var url = Url.Action("LinkSyncChangeSearch", "Link", new { linkId = linkId, incoming = incoming});
     var countStr = count.ToString(CultureInfo.InvariantCulture);
 
                 

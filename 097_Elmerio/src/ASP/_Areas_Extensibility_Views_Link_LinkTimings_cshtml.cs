@@ -11,7 +11,6 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     
     #line 1 "..\..\Areas\Extensibility\Views\Link\LinkTimings.cshtml"
@@ -69,7 +68,7 @@ WriteLiteral("\r\n");
 #line hidden
             
             #line 16 "..\..\Areas\Extensibility\Views\Link\LinkTimings.cshtml"
-       Write(Html.ActionLink(LinkResources.AddScheduleText, "CreateOrEditBaselineSynchronizeTiming", new { linkId = Model.LinkId, linkSchedulerTiming = false }, new { @class = "m-btn sm" }));
+       Write(Html.ActionLink(LinkResources.AddScheduleText, "CreateOrEditBaselineSynchronizeTiming", new { linkId = Model.LinkId, edit = false }, new { @class = "m-btn sm" }));
 
             
             #line default
@@ -86,7 +85,7 @@ WriteLiteral("</h2>\r\n\r\n<div>\r\n    ");
 
             
             #line 21 "..\..\Areas\Extensibility\Views\Link\LinkTimings.cshtml"
-Write(Html.ActionRefresh(Url, "DisplayBaselineSynchronizeTimings", 10000, "DisplayBaselineSynchronizeTimings", "Link", new { linkId = Model.LinkId }, Url.Action("LinkDetails", "Link", new { linkItemId = Model.LinkId }), "function(cache) { }", "function(cache) { $('.scriptonly').show(); $('.noscript').hide(); }"));
+Write(Html.ActionRefresh(Url, "DisplayBaselineSynchronizeTimings", 10000, "DisplayBaselineSynchronizeTimings", "Link", new { linkId = Model.LinkId }, Url.Action("LinkDetails", "Link", new { linkId = Model.LinkId }), "function(cache) { }", "function(cache) { $('.scriptonly').show(); $('.noscript').hide(); }"));
 
             
             #line default
@@ -113,7 +112,7 @@ WriteLiteral("\r\n");
 #line hidden
             
             #line 27 "..\..\Areas\Extensibility\Views\Link\LinkTimings.cshtml"
-       Write(Html.ActionLink(LinkResources.AddScheduleText, "CreateOrEditChangesSynchronizeTiming", new { linkId = Model.LinkId, linkSchedulerTiming = false }, new { @class = "m-btn sm" }));
+       Write(Html.ActionLink(LinkResources.AddScheduleText, "CreateOrEditChangesSynchronizeTiming", new { linkId = Model.LinkId, edit = false }, new { @class = "m-btn sm" }));
 
             
             #line default
@@ -130,7 +129,7 @@ WriteLiteral("</h2>\r\n\r\n<div>\r\n    ");
 
             
             #line 32 "..\..\Areas\Extensibility\Views\Link\LinkTimings.cshtml"
-Write(Html.ActionRefresh(Url, "DisplayChangesSynchronizeTimings", 10000, "DisplayChangesSynchronizeTimings", "Link", new { linkId = Model.LinkId }, Url.Action("LinkDetails", "Link", new { linkItemId = Model.LinkId }), "function(cache) { }", "function(cache) { $('.scriptonly').show(); $('.noscript').hide(); }"));
+Write(Html.ActionRefresh(Url, "DisplayChangesSynchronizeTimings", 10000, "DisplayChangesSynchronizeTimings", "Link", new { linkId = Model.LinkId }, Url.Action("LinkDetails", "Link", new { linkId = Model.LinkId }), "function(cache) { }", "function(cache) { $('.scriptonly').show(); $('.noscript').hide(); }"));
 
             
             #line default

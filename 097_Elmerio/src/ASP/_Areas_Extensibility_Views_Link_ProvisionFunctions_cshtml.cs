@@ -33,7 +33,7 @@ namespace ASP
             string UpIcon = Url.WebIcon("arrow_down.png");
             string EditIcon = Url.WebIcon("wrench.png");
             string AddIcon = Url.WebIcon("table_add.png");
-            string AddUrl = Url.Action("ChooseProvisioning", new { area = "Extensibility", linkId = Model.LinkId, provisionId = Model.ProvisionId, previousProvisionId = false, IsIncoming = Model.IsInComing, provisioningStep = Model.ProvisioningStep });
+            string AddUrl = Url.Action("ChooseProvisioning", new { area = "Extensibility", linkId = Model.LinkId, siteProvision = Model.ProvisionId, isFront = false, IsIncoming = Model.IsInComing, provisioningStep = Model.ProvisioningStep });
             Guid DeleteFormRawGuid = Guid.NewGuid();
             string DelteIcon = Url.WebIcon("table_delete.png");
             string DeleteFormId = $"DeleteProvisionForm{Model.ProvisionId}{DeleteFormRawGuid}";

@@ -11,7 +11,6 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     
     #line 1 "..\..\Areas\Extensibility\Views\Locker\LockerStatistics.cshtml"
@@ -21,7 +20,6 @@ namespace ASP
     #line hidden
     
     #line 2 "..\..\Areas\Extensibility\Views\Locker\LockerStatistics.cshtml"
-    using JetBrains.Annotations;
     
     #line default
     #line hidden
@@ -77,7 +75,7 @@ WriteLiteral("</span>\r\n        <span>\r\n            <a href=\"");
 
             
             #line 20 "..\..\Areas\Extensibility\Views\Locker\LockerStatistics.cshtml"
-                 Write(Url.Action("SearchEntities", "Locker", new { lockerItemId = Model.LockerId, dataTableFilterName = "lockerEntities" }));
+                 Write(Url.Action("SearchEntities", "Locker", new { partitionId = Model.LockerId, dataTableFilterName = "lockerEntities" }));
 
             
             #line default
@@ -118,7 +116,7 @@ WriteLiteral("                <a href=\"");
 
             
             #line 30 "..\..\Areas\Extensibility\Views\Locker\LockerStatistics.cshtml"
-                     Write(Url.Action("SearchEntities", "Locker", new { lockerItemId = Model.LockerId, dataTableFilterName = "lockerEntities" }));
+                     Write(Url.Action("SearchEntities", "Locker", new { partitionId = Model.LockerId, dataTableFilterName = "lockerEntities" }));
 
             
             #line default

@@ -609,9 +609,9 @@ Html.RenderAction("SchedulesHeader", "Schedules", new { area = "Framework" });
                 dataTablesBuilder.Append(
                     @",{""sName"": """ + HttpUtility.JavaScriptStringEncode(column.Key.ToString()) + @""", ""aTargets"": [" + columnIndex + @"]");
 
-                if (Model.FieldVisibility.ContainsKey(column.Key))
+                if (Model.FieldVisibility.ContainsKey(column.Key.ToString()))
                 {
-                    if (!Model.FieldVisibility[column.Key])
+                    if (!Model.FieldVisibility[column.Key.ToString()])
                     {
                         dataTablesBuilder.Append(@",""bVisible"": false");
                     }

@@ -48,11 +48,11 @@ WriteLiteral("        <tr>\r\n            <td>\r\n                <img title=\""
 WriteLiteral("\" class=\"AutoThumbnail\" alt=\"");
             this.Write(tmpLocker.Value.DisplayName);
             WriteLiteral("\" src=\"");
-            this.Write(Url.Action("LockerImage", "Locker", new { locker = tmpLocker.Key }));
+            this.Write(Url.Action("LockerImage", "Locker", new { id = tmpLocker.Key }));
             WriteLiteral("\" />\r\n            </td>\r\n            <td>\r\n                ");
-            this.Write(Html.ActionLink(tmpLocker.Value.DisplayName, "LockerDetails", "Locker", new { locker = tmpLocker.Key }, null));
+            this.Write(Html.ActionLink(tmpLocker.Value.DisplayName, "LockerDetails", "Locker", new { id = tmpLocker.Key }, null));
             WriteLiteral("\r\n            </td>\r\n            <td>\r\n                <span class=\"LockerAndStatusSeparator\">-</span>\r\n                <span>\r\n");
-            Html.RenderAction("LockerStatistics", "Locker", new { lockerId = tmpLocker.Key, partial = true });
+            Html.RenderAction("LockerStatistics", "Locker", new { id = tmpLocker.Key, isInline = true });
             WriteLiteral("                </span>\r\n            </td>\r\n            ");
 WriteLiteral("\r\n            ");
 WriteLiteral("\r\n        </tr>\r\n");

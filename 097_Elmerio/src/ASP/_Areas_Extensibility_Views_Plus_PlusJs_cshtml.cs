@@ -11,7 +11,6 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     
     #line 8 "..\..\Areas\Extensibility\Views\Plus\PlusJs.cshtml"

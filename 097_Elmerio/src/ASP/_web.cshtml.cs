@@ -6,7 +6,6 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
@@ -34,7 +33,7 @@ namespace ASP
             #line 5 "..\..\Areas\Extensibility\Views\Link\DeleteJoins.cshtml"
    
     var postDeleteJoinsUrl = @Url.Action("DeleteJoins", "Locker");
-    var toLinkDetailsUrl = @Url.Action("LinkDetails", "Link", new { id = Model.ExtraInformation.ExtraInformationToLinkId().ToString() });
+    var toLinkDetailsUrl = @Url.Action("LinkDetails", "Link", new { linkId = Model.ExtraInformation.ExtraInformationToLinkId().ToString() });
     var linkIdFlatStr = @Model.ExtraInformation.ExtraInformationToLinkId().ToString("N");
     var adapterIdFlatStr = @Model.LinkViewInformation.AdapterId.ToString("N");
     var lockerIdFlatStr = @Model.LinkViewInformation.LockerId.ToString("N");

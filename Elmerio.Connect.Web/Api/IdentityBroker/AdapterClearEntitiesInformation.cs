@@ -27,5 +27,17 @@ namespace Elmerio.Product.IdentityBroker
         /// Gets or sets when the last run failed, if it did.
         /// </summary>
         public DateTime? Errored { get; set; }
+
+        /// <summary>Gets or sets a value indicating whether the job is running.</summary>
+        public bool Running { get; set; }
+
+        /// <summary>Gets or sets the number of entities the last run handled.</summary>
+        public int Count { get; set; }
+
+        /// <summary>Gets or sets the error of the last run.</summary>
+        public string ErrorMessage { get; set; }
+
+        /// <summary>Gets or sets a value indicating whether the last run succeeded (none before the first run).</summary>
+        public bool? Succeeded { get; set; }
     }
 }

@@ -8,5 +8,8 @@ namespace Elmerio.Product.IdentityBroker
     /// </summary>
     public class AdapterEntityTransformationSchemaContribution
     {
+
+        /// <summary>Gets or sets the transformation contributing.</summary>
+        public Guid TransformationId { get; set; }
     }
 }

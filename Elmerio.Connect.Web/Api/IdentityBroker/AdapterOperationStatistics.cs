@@ -26,6 +26,18 @@ namespace Elmerio.Product.IdentityBroker
         /// <summary>
         /// Gets or sets the number of changes waiting to be read.
         /// </summary>
-        public long PendingChanges { get; set; }
+        public int PendingChanges { get; set; }
+
+        /// <summary>Gets or sets the number of entities of the adapter.</summary>
+        public int EntityCount { get; set; }
+
+        /// <summary>Gets or sets when the last error happened.</summary>
+        public DateTime? LastError { get; set; }
+
+        /// <summary>Gets or sets how long the run with the last error took, in ticks.</summary>
+        public long? LastErrorDurationTicks { get; set; }
+
+        /// <summary>Gets or sets the last error.</summary>
+        public string LastErrorMessage { get; set; }
     }
 }

@@ -56,6 +56,6 @@ namespace Elmerio.Product.IdentityBroker
         /// <summary>
         /// Gets or sets the groups of the adapter.
         /// </summary>
-        public List<Guid> Groups { get; set; }
+        public Guid[] Groups { get; set; }
     }
 }

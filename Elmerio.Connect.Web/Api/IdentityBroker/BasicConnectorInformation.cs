@@ -41,7 +41,7 @@ namespace Elmerio.Product.IdentityBroker
         /// <summary>
         /// Gets or sets the deletion threshold.
         /// </summary>
-        public int? DeletionThreshold { get; set; }
+        public int DeletionThreshold { get; set; }
 
         /// <summary>
         /// Gets or sets a value indicating whether missed runs are queued.

@@ -8,5 +8,17 @@ namespace Elmerio.Product.IdentityBroker
     /// </summary>
     public class BasicTransformationInformation
     {
+
+        /// <summary>Gets or sets the transformation id.</summary>
+        public Guid TransformationId { get; set; }
+
+        /// <summary>Gets or sets the transformation type (its factory name).</summary>
+        public string TransformationType { get; set; }
+
+        /// <summary>Gets or sets the display name.</summary>
+        public string DisplayName { get; set; }
+
+        /// <summary>Gets or sets the comment.</summary>
+        public string Comment { get; set; }
     }
 }

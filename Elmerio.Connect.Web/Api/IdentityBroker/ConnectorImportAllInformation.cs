@@ -42,5 +42,20 @@ namespace Elmerio.Product.IdentityBroker
         /// Gets or sets when the run was blocked, if it is.
         /// </summary>
         public DateTime? Blocked { get; set; }
+
+        /// <summary>Gets or sets a value indicating whether the job is running.</summary>
+        public bool Running { get; set; }
+
+        /// <summary>Gets or sets the number of entities the last run handled.</summary>
+        public int Count { get; set; }
+
+        /// <summary>Gets or sets the error of the last run.</summary>
+        public string ErrorMessage { get; set; }
+
+        /// <summary>Gets or sets a value indicating whether the last run succeeded (none before the first run).</summary>
+        public bool? Succeeded { get; set; }
+
+        /// <summary>Gets or sets the warning of the last run.</summary>
+        public string WarningMessage { get; set; }
     }
 }

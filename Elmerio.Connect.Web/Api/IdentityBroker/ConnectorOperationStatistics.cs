@@ -22,5 +22,17 @@ namespace Elmerio.Product.IdentityBroker
         /// Gets or sets a value indicating whether an operation runs now.
         /// </summary>
         public bool Running { get; set; }
+
+        /// <summary>Gets or sets the number of entities of the connector.</summary>
+        public int EntityCount { get; set; }
+
+        /// <summary>Gets or sets when the last error happened.</summary>
+        public DateTime? LastError { get; set; }
+
+        /// <summary>Gets or sets how long the run with the last error took, in ticks.</summary>
+        public long? LastErrorDurationTicks { get; set; }
+
+        /// <summary>Gets or sets the last error.</summary>
+        public string LastErrorMessage { get; set; }
     }
 }

@@ -17,5 +17,16 @@ namespace Elmerio.Product.IdentityBroker
         /// Gets or sets the distinguished name.
         /// </summary>
         public string DN { get; set; }
+
+        /// <summary>
+        /// Gets or sets the values of the entity, by field name.
+        /// </summary>
+        public Dictionary<string, object> Values { get; set; }
+
+        /// <summary>Gets or sets when the entity was created.</summary>
+        public DateTime? CreatedTime { get; set; }
+
+        /// <summary>Gets or sets when the entity was last modified.</summary>
+        public DateTime? ModifiedTime { get; set; }
     }
 }

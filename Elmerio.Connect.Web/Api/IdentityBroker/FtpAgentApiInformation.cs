@@ -8,5 +8,10 @@ namespace Elmerio.Product.IdentityBroker
     /// </summary>
     public class FtpAgentApiInformation
     {
+        /// <summary>Gets or sets the display name.</summary>
+        public string DisplayName { get; set; }
+
+        /// <summary>Gets or sets the description.</summary>
+        public string Description { get; set; }
     }
 }

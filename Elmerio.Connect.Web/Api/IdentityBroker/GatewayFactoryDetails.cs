@@ -8,5 +8,10 @@ namespace Elmerio.Product.IdentityBroker
     /// </summary>
     public class GatewayFactoryDetails
     {
+        /// <summary>Gets or sets the factory name (the gateway type).</summary>
+        public string Name { get; set; }
+
+        /// <summary>Gets or sets the display name.</summary>
+        public string DisplayName { get; set; }
     }
 }

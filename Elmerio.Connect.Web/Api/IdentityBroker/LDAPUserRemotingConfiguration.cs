@@ -12,5 +12,10 @@ namespace Elmerio.Product.IdentityBroker
         /// Gets or sets the user name.
         /// </summary>
         public string Username { get; set; }
+
+        /// <summary>
+        /// Gets or sets what the user may do over LDAP.
+        /// </summary>
+        public LDAPAccessLevel AccessLevel { get; set; }
     }
 }

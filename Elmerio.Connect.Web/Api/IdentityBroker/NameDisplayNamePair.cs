@@ -8,5 +8,10 @@ namespace Elmerio.Product.IdentityBroker
     /// </summary>
     public class NameDisplayNamePair
     {
+        /// <summary>Gets or sets the name (the factory or field name).</summary>
+        public string Key { get; set; }
+
+        /// <summary>Gets or sets the display name.</summary>
+        public string Value { get; set; }
     }
 }

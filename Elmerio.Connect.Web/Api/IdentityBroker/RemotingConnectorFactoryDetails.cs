@@ -8,5 +8,14 @@ namespace Elmerio.Product.IdentityBroker
     /// </summary>
     public class RemotingConnectorFactoryDetails
     {
+
+        /// <summary>Gets or sets the factory name (the connector type).</summary>
+        public string Name { get; set; }
+
+        /// <summary>Gets or sets the display name.</summary>
+        public string DisplayName { get; set; }
+
+        /// <summary>Gets or sets the description.</summary>
+        public string Description { get; set; }
     }
 }

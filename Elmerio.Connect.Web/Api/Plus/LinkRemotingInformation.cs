@@ -6,12 +6,43 @@ namespace Elmerio.Product.Plus
     /// <summary>
     /// The configuration of a link (API data contract).
     /// </summary>
-    public class LinkRemotingInformation
+    public class LinkRemotingInformation : ILinkCoreInformation
     {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="LinkRemotingInformation"/> class.
+        /// </summary>
+        public LinkRemotingInformation()
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="LinkRemotingInformation"/> class.
+        /// </summary>
+        public LinkRemotingInformation(Guid key, string displayName, Guid adapterId, Guid lockerId, int baselineRepeatLimit, bool enabled, bool queueMissed, string joinExecutorName)
+        {
+            Key = key;
+            DisplayName = displayName;
+            AdapterId = adapterId;
+            LockerId = lockerId;
+            BaselineRepeatLimit = baselineRepeatLimit;
+            Enabled = enabled;
+            QueueMissed = queueMissed;
+            JoinExecutorName = joinExecutorName;
+        }
+
         /// <summary>
         /// Gets or sets the link identifier.
         /// </summary>
         public Guid Key { get; set; }
+
+        /// <summary>
+        /// Gets the link identifier (the <see cref="Key"/>; the name the web's site map values use).
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public Guid LinkId
+        {
+            get { return Key; }
+        }
 
         /// <summary>
         /// Gets or sets the display name.

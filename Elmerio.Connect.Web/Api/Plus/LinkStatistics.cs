@@ -2,25 +2,69 @@ namespace Elmerio.Product.Plus
 {
     using System;
     using System.Collections.Generic;
+    using Elmerio.Product.IdentityBroker;
 
     /// <summary>
     /// The statistics of a link (API data contract).
     /// </summary>
-    public class LinkStatistics
+    public class LinkStatistics : ILinkStatistics
     {
         /// <summary>
-        /// Gets or sets the link.
+        /// Initializes a new instance of the <see cref="LinkStatistics"/> class.
+        /// </summary>
+        public LinkStatistics()
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="LinkStatistics"/> class for a link with no runs.
+        /// </summary>
+        public LinkStatistics(Guid key)
+        {
+            Key = key;
+        }
+
+        ILinkJobInformation ILinkStatistics.AdapterToLockerBaselineRun { get { return AdapterToLockerBaselineRun; } }
+
+        ILinkJobInformation ILinkStatistics.AdapterToLockerChangesRun { get { return AdapterToLockerChangesRun; } }
+
+        ILinkJobInformation ILinkStatistics.LockerToAdapterBaselineRun { get { return LockerToAdapterBaselineRun; } }
+
+        ILinkJobInformation ILinkStatistics.LockerToAdapterChangesRun { get { return LockerToAdapterChangesRun; } }
+
+        /// <summary>
+        /// Gets or sets the Key.
         /// </summary>
         public Guid Key { get; set; }
 
         /// <summary>
-        /// Gets or sets the number of incoming changes waiting.
+        /// Gets or sets the AdapterToLockerBaselineRun.
         /// </summary>
-        public long PendingIncomingSyncChangesCount { get; set; }
+        public LinkJobInformation AdapterToLockerBaselineRun { get; set; }
 
         /// <summary>
-        /// Gets or sets the number of outgoing changes waiting.
+        /// Gets or sets the AdapterToLockerChangesRun.
         /// </summary>
-        public long PendingOutgoingSyncChangesCount { get; set; }
+        public LinkJobInformation AdapterToLockerChangesRun { get; set; }
+
+        /// <summary>
+        /// Gets or sets the LockerToAdapterBaselineRun.
+        /// </summary>
+        public LinkJobInformation LockerToAdapterBaselineRun { get; set; }
+
+        /// <summary>
+        /// Gets or sets the LockerToAdapterChangesRun.
+        /// </summary>
+        public LinkJobInformation LockerToAdapterChangesRun { get; set; }
+
+        /// <summary>
+        /// Gets or sets the PendingIncomingSyncChangesCount.
+        /// </summary>
+        public int PendingIncomingSyncChangesCount { get; set; }
+
+        /// <summary>
+        /// Gets or sets the PendingOutgoingSyncChangesCount.
+        /// </summary>
+        public int PendingOutgoingSyncChangesCount { get; set; }
     }
 }

@@ -2,11 +2,16 @@ namespace Elmerio.Product.Plus
 {
     using System;
     using System.Collections.Generic;
+    using Elmerio.Product.IdentityBroker;
 
     /// <summary>
-    /// Identity Broker API data contract PriorityRemotingInformation, as the web clients send and receive it.
+    /// The field priorities of a partition (API data contract).
     /// </summary>
     public class PriorityRemotingInformation
     {
+        /// <summary>
+        /// Gets or sets the FieldPriorities.
+        /// </summary>
+        public List<PriorityFieldRemotingInformation> FieldPriorities { get; set; }
     }
 }

@@ -18,6 +18,7 @@ namespace Elmerio.Connect.Web.Areas.Framework
 
 		public override void RegisterArea(AreaRegistrationContext context) 
 		{
+			context.MapRoute("Framework_default", "Framework/{controller}/{action}/{id}", new { action = "Index", id = UrlParameter.Optional }, new[] { "ZenmeDor.Web" });
 		}
 	}
 }

@@ -12,7 +12,7 @@ namespace Elmerio.Connect.Web.Extensions.SiteMap {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "15.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    public class IdentityBrokerSiteMapResources {
+    public partial class IdentityBrokerSiteMapResources {
         
         private static global::System.Resources.ResourceManager resourceMan;
         

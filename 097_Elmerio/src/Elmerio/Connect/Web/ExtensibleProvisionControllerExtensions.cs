@@ -194,7 +194,7 @@ namespace Elmerio.Connect.Web
     /// <param name="siteProvision">The site provision.</param>
     /// <param name="provisioningTasks">The provisioning tasks.</param>
     /// <returns>Previous Provision Identifier</returns>
-    public static Guid PreviousProvisionId(Guid siteProvision, IEnumerable<BasicProvisioningTaskInformation> provisioningTasks)
+    public static Guid PreviousProvisionId(this Guid siteProvision, IEnumerable<BasicProvisioningTaskInformation> provisioningTasks)
     {
       // Returned unchanged when siteProvision is empty or not found among the tasks.
       Guid previousProvisionId = siteProvision;

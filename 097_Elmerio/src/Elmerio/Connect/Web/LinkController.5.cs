@@ -11,6 +11,7 @@ using BoC.Web.Mvc.PrecompiledViews;
 
 using ZenmeDor;
 using ZenmeDor.Collections;
+using ZenmeDor.Extension;
 using ZenmeDor.Exception;
 using ZenmeDor.Web;
 using ZenmeDor.Web.Authorization;
@@ -35,10 +36,6 @@ namespace Elmerio.Connect.Web
     public partial class LinkController
         : PlusControllerBase
     {
-        private readonly Lazy<CreateScheduleViewTwoWayAdapter<CreateSynchronizationScheduleViewInformation>> _CreateTimingToWayAdapter;
-        private readonly Lazy<ScheduleTimingInformationToDisplayAdapter> _TimingDisplayAdapter;
-
-        public const string ExtraInformationLinkId = "LinkId";
 
         #region ViewOutgoingChangeEntity
 

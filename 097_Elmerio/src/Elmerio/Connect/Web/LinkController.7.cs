@@ -20,7 +20,7 @@ namespace Elmerio.Connect.Web
         /// that escapes the remote calls sends the user back to the links list with the exception
         /// message.
         /// </summary>
-        public async Task<ActionResult> LinkDetailsView(Guid id)
+        public async Task<ActionResult> LinkDetails(Guid linkId)
         {
             // Details must reflect current state, so the response is not cached.
             this.DisableCacheability();
@@ -28,26 +28,26 @@ namespace Elmerio.Connect.Web
             try
             {
                 // Create hierarchical data model.
-                var linkRemoting = await HandleRemoteException(() => LinkClient.GetLinkAsync(id), new LinkRemotingInformation(), null);
+                var linkRemoting = await HandleRemoteException(() => LinkClient.GetLinkInformationAsync(linkId), new LinkRemotingInformation());
                 var view = linkRemoting.ToView();
 
                 // Each collection falls back to an empty one on failure, so the view always gets
                 // an array, never null.
-                var incomingFilters = await HandleRemoteException(() => LinkClient.GetIncomingFiltersAsync(id), new ObservableCollection<FilterRemotingInformation>(), null);
+                var incomingFilters = await HandleRemoteException(() => LinkClient.GetIncomingFiltersAsync(linkId), new ObservableCollection<FilterRemotingInformation>());
                 view.IncomingFilters = incomingFilters.ToArray();
 
-                var outgoingFilters = await HandleRemoteException(() => LinkClient.GetOutgoingFiltersAsync(id), new ObservableCollection<FilterRemotingInformation>(), null);
+                var outgoingFilters = await HandleRemoteException(() => LinkClient.GetOutgoingFiltersAsync(linkId), new ObservableCollection<FilterRemotingInformation>());
                 view.OutgoingFilters = outgoingFilters.ToArray();
 
-                var lockerJoins = await HandleRemoteException(() => LinkClient.GetLockerJoinsAsync(id), new ObservableCollection<JoinRemotingInformation>(), null);
+                var lockerJoins = await HandleRemoteException(() => LinkClient.GetJoinsAsync(linkId), new ObservableCollection<JoinRemotingInformation>());
                 view.Joins = lockerJoins.ToArray();
 
-                var lockerMappings = await HandleRemoteException(() => LinkClient.GetLockerMappingsAsync(id), new ObservableCollection<MappingRemotingInformation>(), null);
+                var lockerMappings = await HandleRemoteException(() => LinkClient.GetMappingsAsync(linkId), new ObservableCollection<MappingRemotingInformation>());
                 view.Mappings = lockerMappings.ToArray();
 
                 // The fallback is used when the remote call fails, so a failed fetch shows the
                 // same flags as an empty configuration.
-                var provisionConfiguration = await HandleRemoteException(() => LinkClient.GetProvisioningConfigurationAsync(id), ProvisioningRemotingInformation.EmptyConfiguration, null);
+                var provisionConfiguration = await HandleRemoteException(() => LinkClient.GetProvisioningInformationAsync(linkId), ProvisioningRemotingInformation.EmptyConfiguration);
                 var provisionInformation = provisionConfiguration;
 
                 // Each flag reads false when the configuration, or its inbound or outbound part,

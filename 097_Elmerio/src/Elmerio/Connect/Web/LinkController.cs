@@ -249,7 +249,7 @@ namespace Elmerio.Connect.Web
             await HandleRemoteException(() => LinkClient.SetProvisioningStatusAsync(inputLinkViewInformation.Key, false, true, inputLinkViewInformation.IsOutgoingProvisionOnSourceCreate));
             await HandleRemoteException(() => LinkClient.SetProvisioningStatusAsync(inputLinkViewInformation.Key, false, false, inputLinkViewInformation.IsOutgoingProvisionOnSourceDelete));
 
-            return RedirectToAction("LinkDetails", new { id = inputLinkViewInformation.Key });
+            return RedirectToAction("LinkDetails", new { linkId = inputLinkViewInformation.Key });
         }
 
         [HttpPost]
@@ -274,7 +274,7 @@ namespace Elmerio.Connect.Web
             await HandleRemoteException(() => LinkClient.SetProvisioningStatusAsync(inputLinkViewInformation.Key, false, true, inputLinkViewInformation.IsOutgoingProvisionOnSourceCreate));
             await HandleRemoteException(() => LinkClient.SetProvisioningStatusAsync(inputLinkViewInformation.Key, false, false, inputLinkViewInformation.IsOutgoingProvisionOnSourceDelete));
 
-            return RedirectToAction("LinkDetails", new { id = inputLinkViewInformation.Key });
+            return RedirectToAction("LinkDetails", new { linkId = inputLinkViewInformation.Key });
         }
 
         [HttpGet]

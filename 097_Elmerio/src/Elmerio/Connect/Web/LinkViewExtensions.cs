@@ -23,12 +23,12 @@ namespace Elmerio.Connect.Web
         /// <summary>
         /// Renders the operations menu for links
         /// </summary>
-        public static MvcHtmlString RenderLinksOperationsMenu(this HtmlHelper html, UrlHelper url, bool testModeEnabled, Guid? groupId)
+        public static MvcHtmlString RenderLinksOperationsMenu(this HtmlHelper html, UrlHelper url, bool testModeEnabled, Guid? groupId = null)
         {
             // This id ties the button to the dialog that is registered under it, so the two must
             // match.
             const string functionMenu = "functions_" + "Links";
-            var functionsUrl = url.Action("LinksFunctions", "Link", new { includeOpenExecute = false, testModeEnabled, groupId });
+            var functionsUrl = url.Action("LinksFunctions", "Link", new { isScripted = false, testModeEnabled, groupId });
             var script = html.AjaxFunctionDialog("LinksFunctions", functionMenu, functionsUrl);
             html.ViewData.AddListItem("LinksFunctions", script);
             var manageButtonBase = @"<span title=""" + "Functions" + @""" alt=""" + "Functions" + @""" class=""OperationButton m-btn mini mini-form"" {0} >" + PlusResources.OperationsMenuText + @"</span>";
@@ -69,7 +69,7 @@ namespace Elmerio.Connect.Web
             // The id must differ from the links list menu so that both menus can appear on one
             // page.
             const string functionMenu = "functions_" + "linkDetails";
-            var functionsUrl = url.Action("LinkDetailsFunctions", "Link", new { includeOpenExecute = false, linkId = linkId });
+            var functionsUrl = url.Action("LinkDetailsFunctions", "Link", new { isScripted = false, linkId = linkId });
             var script = html.AjaxFunctionDialog("LinkDetailsFunctions", functionMenu, functionsUrl);
             html.ViewData.AddListItem("LinkDetailsFunctions", script);
             var manageButtonBase = @"<span title=""" + "Functions" + @""" alt=""" + "Functions" + @""" class=""OperationButton m-btn mini mini-form"" {0} >" + PlusResources.OperationsMenuText + @"</span>";

@@ -28,7 +28,7 @@ namespace Elmerio.Connect.Web
     /// <summary>
     /// Locker Controller
     /// </summary> 
-    public class LockerController
+    public partial class LockerController
         : PlusControllerBase
     {
 
@@ -1519,7 +1519,7 @@ namespace Elmerio.Connect.Web
             var time = now.TimeOfDay;
             var booleanValue = false;
 
-            IDictionary<string, IDictionary<string, IDisplayOperatorEntitySearchUtility>> entityFilterValues = searchUtility.SupportedOperatorUtilities.ToDictionary(field => field.Key, field => (IDictionary<string, IDisplayOperatorEntitySearchUtility>)field.Value.ToDictionary(utility => utility.Key, utility => (IDisplayOperatorEntitySearchUtility)utility.Value));
+            IDictionary<string, Dictionary<string, IDisplayOperatorEntitySearchUtility>> entityFilterValues = searchUtility.SupportedOperatorUtilities.ToDictionary(field => field.Key, field => field.Value.ToDictionary(utility => utility.Key, utility => (IDisplayOperatorEntitySearchUtility)utility.Value));
 
             IDictionary<string, string> entityFilterDisplayValues = entityFilterValues.ToDictionary(utilityPair => utilityPair.Key, utilityPair => (string)null);
 

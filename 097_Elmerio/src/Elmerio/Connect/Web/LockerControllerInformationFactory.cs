@@ -1,3 +1,5 @@
+using ZenmeDor.Web;
+
 namespace Elmerio.Connect.Web
 {
 	/// <summary>
@@ -10,17 +12,14 @@ namespace Elmerio.Connect.Web
 	{
         public IPlugInControllerInformation CreateComponent(IElmerioStudioExtensibilityInformationPlugInInformation factoryInformation)
         {
-            // allowAccessWithoutMembership lets users reach the locker index without a membership
-            // check.
             return
 
                 new PlugInControllerInformation
                 (
                     controllerType: typeof(LockerController),
-                    controllerActionMethodName: "LockersIndex",
-                    siteMapTitleResourceName: LockerSiteMapResources.NavigationLinkTitle,
-                    siteMapDescriptionResourceName: LockerSiteMapResources.NavigationLinkDescription,
-                    allowAccessWithoutMembership: true
+                    displayActionName: "LockersIndex",
+                    linkName: LockerSiteMapResources.NavigationLinkTitle,
+                    linkDescription: LockerSiteMapResources.NavigationLinkDescription
                 );
         }
     }

@@ -42,7 +42,7 @@ namespace Elmerio.Connect.Web
             {
                 {
                     ValueType.Binary, value =>
-                        "<a href=\"javascript:DisplayBinary('" + HttpUtility.JavaScriptStringEncode(value.ToString()) + "');\">" + SchemaResources.SerializerDisplayBinaryText + "</a>"
+                        "<a href=\"javascript:DisplayBinary('" + HttpUtility.JavaScriptStringEncode(value.ToString()) + "');\">" + EntitySchemaResources.SerializerDisplayBinaryText + "</a>"
                 }
             };
         /// <summary>
@@ -175,8 +175,8 @@ namespace Elmerio.Connect.Web
 
         public const string ElmerioNullValueToken = "{{ELMERIONullValue}}";
 
-        public static string NullDisplay() => DisplaySpecial(SchemaResources.NullText);
-        public static string AllDisplay() => DisplaySpecial(SchemaResources.AllText);
+        public static string NullDisplay() => DisplaySpecial(EntitySchemaResources.NullText);
+        public static string AllDisplay() => DisplaySpecial(EntitySchemaResources.AllText);
 
         /// <summary>
         /// Serializes locker entity collection information to JSON
@@ -274,7 +274,7 @@ namespace Elmerio.Connect.Web
                         // script link; a shorter text is HTML-encoded.
                         if (displayString.Length > MaxDisplayLength)
                         {
-                            return "<a href=\"javascript:DisplayLongText('" + HttpUtility.JavaScriptStringEncode(displayString) + "');\">" + SchemaResources.SerializerDisplayLongText + "</a>";
+                            return "<a href=\"javascript:DisplayLongText('" + HttpUtility.JavaScriptStringEncode(displayString) + "');\">" + EntitySchemaResources.SerializerDisplayLongText + "</a>";
                         }
 
                         return HttpUtility.HtmlEncode(displayString);

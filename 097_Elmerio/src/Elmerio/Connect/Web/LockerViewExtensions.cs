@@ -28,10 +28,10 @@ namespace Elmerio.Connect.Web
         /// Draws the operations button for the locker list. The groupId, which may be null, is
         /// passed on to the LockersFunctions action.
         /// </summary>
-        public static MvcHtmlString RenderLockersOperationsMenu(this HtmlHelper html, UrlHelper url, Guid? groupId)
+        public static MvcHtmlString RenderLockersOperationsMenu(this HtmlHelper html, UrlHelper url, Guid? groupId = null)
         {
             var functionsIdentityText = "functions" + "_" + "Lockers";
-            var operationsMenuUrl = url.Action("LockersFunctions", "Locker", new { reload = false, groupId });
+            var operationsMenuUrl = url.Action("LockersFunctions", "Locker", new { isScripted = false, groupId });
 
             // Registers the dialog in ViewData under this key, which has to be unique within the
             // view. The id written below must match functionsIdentityText so the dialog can find
@@ -59,7 +59,7 @@ namespace Elmerio.Connect.Web
         public static MvcHtmlString RenderLockerDetailsOperationsMenu(this HtmlHelper html, UrlHelper url, Guid lockerId)
         {
             var functionsIdentityText = "functions" + "_" + "lockerDetails";
-            var operationsMenuUrl = url.Action("LockerDetailsFunctions", "Locker", new { reload = false, lockerId });
+            var operationsMenuUrl = url.Action("LockerDetailsFunctions", "Locker", new { isScripted = false, lockerId });
 
             html.ViewData.AddListItem("LockerDetailsFunctions", html.AjaxFunctionDialog("LockerDetailsFunctions", functionsIdentityText, operationsMenuUrl));
 

@@ -101,7 +101,6 @@ namespace Elmerio.Connect.Web
         {
             PowerShellProvisioningTaskApiInformation powerShellInfo = await HandleRemoteException<PowerShellProvisioningTaskApiInformation>(
                 () => LinkClient.GetPowerShellProvisioningTaskAsync(displayInformation.LinkId, displayInformation.IsInComing, displayInformation.ProvisioningStep, displayInformation.ProvisionId),
-                null,
                 null);
 
             // Handles a null result before ToView runs, because ToView dereferences Extended.

@@ -16,7 +16,7 @@ namespace Elmerio.Connect.Web
             Items.Add(factoryName, ControllerExtensions.GetControllerName(controllerType));
         }
 
-        public static string GetProvisioningController(string provisionType)
+        public static string GetProvisioningController(this string provisionType)
         {
             string controllerName;
             // Unregistered or unknown types fall back to the DefaultProvisioning controller.

@@ -1,0 +1,29 @@
+namespace Elmerio.Connect.Web
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Text.RegularExpressions;
+
+    /// <summary>
+    /// Whether field names can be written as LDAP attribute names (RFC 2849/4512: a letter, then
+    /// letters, digits and hyphens).
+    /// </summary>
+    public static class LdifFieldNameExtensions
+    {
+        private static readonly Regex AttributeName = new Regex("^[A-Za-z][A-Za-z0-9-]*$", RegexOptions.Compiled);
+
+        /// <summary>
+        /// Tells whether any of the field names is not a legal LDAP attribute name.
+        /// </summary>
+        public static bool IsNotLDIFCompliant(this IEnumerable<GroupedNameValueCollectionKey> fieldNames)
+        {
+            if (fieldNames == null)
+            {
+                throw new ArgumentNullException("fieldNames");
+            }
+
+            return fieldNames.Any(fieldName => fieldName == null || !AttributeName.IsMatch(fieldName.ToString()));
+        }
+    }
+}
