@@ -108,7 +108,8 @@ namespace ZenmeDor
             stringBuilder.Append(FormatCSVColumn(logEntry.LogEntryMessage));
             stringBuilder.Append(',');
             stringBuilder.Append(FormatCSVColumn(logEntry.LogEntryLevel.ToString()));
-            stringBuilder.Append(Environment.NewLine);
+            // Records end in CRLF, the CSV line break: the reader takes a lone LF into the last field.
+            stringBuilder.Append("\r\n");
 
             // The file is opened again for every entry and written as UTF-8, one writer at a time.
             lock (_FileLock)

@@ -53,7 +53,7 @@ namespace ZenmeDor
         /// <returns>Specified attribute value or a default value</returns>
         protected static string GetDefaultAttributeValue(XElement configuration, string attributeName, string defaultValue)
         {
-            string attributeValue = configuration.AttributeValue(attributeName);
+            string attributeValue = configuration.AttributeValue(attributeName, defaultValue);
             // An empty attribute value also falls back to the default, not just a missing one.
             if (String.IsNullOrEmpty(attributeValue))
             {

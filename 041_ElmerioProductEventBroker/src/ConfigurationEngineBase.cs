@@ -108,6 +108,7 @@ namespace Elmerio.Product.EventBroker
             // Reads this engine's own settings; a missing file or missing root node makes the
             // constructor throw.
             LoadInternalConfiguration();
+            BackupDirectory = _ConfigurationEngineConfiguration.BackupLocation;
         }
 
         /// <summary>
@@ -305,9 +306,8 @@ namespace Elmerio.Product.EventBroker
 
             ChangeId = root.AttributeChangeId();
 
-            // The backup location and interval are kept in _ConfigurationEngineConfiguration, but
-            // backup paths are built from BackupDirectory.
-            var location = new DirectoryInfo(root.AttributeValue(_BackupLocationAttributeName));
+            // The backup location is taken from the service directory, as the default backup directory is.
+            var location = new DirectoryInfo(Path.Combine(BackupDirectory.Parent.FullName, root.AttributeValue(_BackupLocationAttributeName)));
             TimeSpan backupInterval = root.AttributeTimeSpanValue(_BackupTimeAttributeName);
 
             _ConfigurationEngineConfiguration = new ConfigurationEngineConfigurationInformation(

@@ -619,7 +619,17 @@ namespace Elmerio.Product.EventBroker
         /// <param name="operationListInformation">Operation list configuration information</param>
         public void UpdateOperationList(IOperationListInformation operationListInformation)
         {
-            this.ConfigurationChanged(() => this._OperationListRepository.UpdateOperationList(operationListInformation));
+            // The stored list's timings leave the schedule and the updated list's timings take their place.
+            this.ConfigurationChanged(() =>
+            {
+                var storedOperationList = this.GetOperationList(operationListInformation.Id);
+                this._OperationListRepository.UpdateOperationList(operationListInformation);
+                if (storedOperationList != null)
+                {
+                    storedOperationList.Schedule.Timings.Keys.Visit(this.RemoveTimingSchedule);
+                    operationListInformation.Schedule.Timings.Values.Visit(timing => this.AddTimingSchedule(operationListInformation.Id, timing));
+                }
+            });
         }
 
         /// <summary>
@@ -647,7 +657,11 @@ namespace Elmerio.Product.EventBroker
         public void DeleteOperationList(
             Guid id)
         {
-            this.ConfigurationChanged(() => this._OperationListRepository.RemoveOperationList(id));
+            this.ConfigurationChanged(() =>
+            {
+                this.GetOperationList(id)?.Schedule.Timings.Keys.Visit(this.RemoveTimingSchedule);
+                this._OperationListRepository.RemoveOperationList(id);
+            });
         }
 
         /// <summary>

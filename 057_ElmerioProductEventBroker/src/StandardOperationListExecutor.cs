@@ -315,6 +315,7 @@ namespace Elmerio.Product.EventBroker
       // Any check that never completed stops the list, which also clears the success flag reported
       // by Finished.
       if (!executed) StopOperation(operationId);
+      else OperationChange(operationId, OperationState.Finished);
 
       return checkResult;
     }
@@ -388,6 +389,9 @@ namespace Elmerio.Product.EventBroker
             EndOperation(operationId);
           }
         }
+
+        // A step that ran is reported Finished, which the run's last-execution status records.
+        if (executed) OperationChange(operationId, OperationState.Finished);
 
         // Stop ends this level and, because the recursive call returns normally, the caller's
         // level carries on with its next sibling.

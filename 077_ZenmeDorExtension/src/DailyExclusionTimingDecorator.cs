@@ -62,8 +62,8 @@ namespace ZenmeDor.Extension
         {
             StringBuilder sb = new StringBuilder();
 
-            sb.AppendFormat(TimingResources.DecoratedTimingDisplayValueTemplate, Timing.DisplayValue());
-            sb.AppendLine();
+            // Each period's line follows the text before it, starting with the decorated timing's.
+            sb.Append(Timing.DisplayValue());
 
             int countExclusions = SortedExclusionPeriods.Count();
             for (int count = 0; count < countExclusions; count++)
@@ -72,20 +72,16 @@ namespace ZenmeDor.Extension
 
                 if (period.DaysExclusionApplies.Count() > 0)
                 {
-                    sb.AppendFormat(TimingResources.DailyExclusionTimingDecoratorDisplayValueTemplate,
-                                    period.StartTime, period.FinishTime, 
+                    var periodText = String.Format(TimingResources.DailyExclusionTimingDecoratorDisplayValueTemplate, sb,
+                                    period.StartTime + " - " + period.FinishTime + " " +
                                     String.Join(TimingResources.DisplayValueDaySeparator, 
                                                 period.DaysExclusionApplies.Select(day => day.ToString()).ToArray())); 
+                    sb = new StringBuilder(periodText);
                 }
                 else
                 {
-                    sb.AppendFormat(TimingResources.DailyExclusionNoDaysSpecifiedDisplayValueTemplate, period.StartTime, period.FinishTime);
-                }
-                    
-                // No line break after the last period, so the text does not end with a blank line.
-                if (count != countExclusions - 1)
-                {
                     sb.AppendLine();
+                    sb.AppendFormat(TimingResources.DailyExclusionNoDaysSpecifiedDisplayValueTemplate, period.StartTime + " - " + period.FinishTime);
                 }
             }
 

@@ -50,9 +50,12 @@ namespace ZenmeDor.Extension
             // Overlapping windows are rejected at load time rather than merged.
             if (CheckExclusionsForOverlap(exclusionPeriods))
             {
+                // The message names the first two periods found to overlap.
+                var overlap = exclusionPeriods.SelectMany(one => exclusionPeriods, (one, two) => new[] { one, two })
+                    .First(pair => CheckExclusionsForOverlap(pair));
                 throw new ElmerioConfigurationException(
                   String.Format(TimingResources.ExclusionPeriodsOverlapMessageTemplate,
-                                ExclusionPeriodsElementName));
+                                overlap[0].StartTime + " - " + overlap[0].FinishTime, overlap[1].StartTime + " - " + overlap[1].FinishTime));
             }
 
             #endregion

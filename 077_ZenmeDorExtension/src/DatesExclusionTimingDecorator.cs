@@ -51,8 +51,8 @@ namespace ZenmeDor.Extension
         {
             StringBuilder sb = new StringBuilder();
 
-            sb.AppendFormat(TimingResources.DecoratedTimingDisplayValueTemplate, Timing.DisplayValue());
-            sb.AppendLine(); 
+            // Each period's line follows the text before it, starting with the decorated timing's.
+            sb.Append(Timing.DisplayValue());
 
             int countExclusions = DatesExclusionPeriods.Count();
             for (int count = 0; count < countExclusions; count++)
@@ -61,11 +61,7 @@ namespace ZenmeDor.Extension
                 // passes a list.
                 DatesExclusionPeriod period = DatesExclusionPeriods.ElementAt(count);
 
-                sb.AppendFormat(TimingResources.DatesExclusionTimingDecoratorDisplayValueTemplate,period.StartDate.ToShortDateString(), period.EndDate.ToShortDateString());
-                if (count != countExclusions - 1)
-                {
-                    sb.AppendLine();
-                }
+                sb = new StringBuilder(String.Format(TimingResources.DatesExclusionTimingDecoratorDisplayValueTemplate, sb, period.StartDate.ToShortDateString() + " - " + period.EndDate.ToShortDateString()));
             }
 
             return sb.ToString();

@@ -52,9 +52,13 @@ namespace ZenmeDor.Extension
             // Overlapping date ranges are rejected at load time rather than merged.
             if (CheckExclusionsForOverlap(exclusionPeriods))
             {
+                // The message names the first two periods found to overlap.
+                var overlap = exclusionPeriods.SelectMany(one => exclusionPeriods, (one, two) => new[] { one, two })
+                    .First(pair => CheckExclusionsForOverlap(pair));
                 throw new ElmerioConfigurationException(
                   String.Format(TimingResources.ExclusionPeriodsOverlapMessageTemplate,
-                                ExclusionPeriodsElementName));
+                                overlap[0].StartDate.ToShortDateString() + " - " + overlap[0].EndDate.ToShortDateString(),
+                                overlap[1].StartDate.ToShortDateString() + " - " + overlap[1].EndDate.ToShortDateString()));
             }
             #endregion
 

@@ -56,11 +56,9 @@ namespace ZenmeDor.Extension
         public override string DisplayValue()
         {
             var returnString = new StringBuilder();
-            returnString.AppendFormat(TimingResources.DecoratedTimingDisplayValueTemplate, this.Timing.DisplayValue());
-            returnString.AppendLine();
             // Days are shown by their enum names, joined with the resource separator, for example
             // "Saturday,Sunday".
-            returnString.AppendFormat(TimingResources.DayExclusionTimingDecoratorDisplayValueTemplate, String.Join(TimingResources.DisplayValueDaySeparator, this.ExclusionDays.Select(day => day.ToString()).ToArray()));
+            returnString.AppendFormat(TimingResources.DayExclusionTimingDecoratorDisplayValueTemplate, this.Timing.DisplayValue(), String.Join(TimingResources.DisplayValueDaySeparator, this.ExclusionDays.Select(day => day.ToString()).ToArray()));
             return returnString.ToString();
         }
 

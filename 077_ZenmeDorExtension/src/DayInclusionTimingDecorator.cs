@@ -54,10 +54,8 @@ namespace ZenmeDor.Extension
         public override string DisplayValue()
         {
             var result = new StringBuilder();
-            result.AppendFormat(TimingResources.DecoratedTimingDisplayValueTemplate, Timing.DisplayValue());
-            result.AppendLine();
             // Days are listed in stored order, duplicates included.
-            result.AppendFormat(TimingResources.DayInclusionTimingDecoratorDisplayValueTemplate, string.Join(TimingResources.DisplayValueDaySeparator, DaysToRunOn.Select(day => day.ToString()).ToArray()));
+            result.AppendFormat(TimingResources.DayInclusionTimingDecoratorDisplayValueTemplate, Timing.DisplayValue(), string.Join(TimingResources.DisplayValueDaySeparator, DaysToRunOn.Select(day => day.ToString()).ToArray()));
             return result.ToString();
         }
 

@@ -35,17 +35,15 @@ namespace ZenmeDor.Extension
         public override string DisplayValue()
         {
             var result = new StringBuilder();
-            result.AppendFormat(TimingResources.DecoratedTimingDisplayValueTemplate, Timing.DisplayValue());
-            result.AppendLine();
             if (!TimingExpired)
             {
                 // The expiry date and time of day are shown, with wording that depends on whether
                 // expiry has been reached.
-                result.AppendFormat(TimingResources.ExpiryTimingDecoratorExpiringDisplayValueTemplate, ExpiryTimeStamp.ToShortDateString(), ExpiryTimeStamp.TimeOfDay);
+                result.AppendFormat(TimingResources.ExpiryTimingDecoratorExpiringDisplayValueTemplate, ExpiryTimeStamp, Timing.DisplayValue());
             }
             else
             {
-                result.AppendFormat(TimingResources.ExpiryTimingDecoratorExpiredDisplayValueTemplate, ExpiryTimeStamp.ToShortDateString(), ExpiryTimeStamp.TimeOfDay);
+                result.AppendFormat(TimingResources.ExpiryTimingDecoratorExpiredDisplayValueTemplate, ExpiryTimeStamp, Timing.DisplayValue());
             }
             return result.ToString();
         }

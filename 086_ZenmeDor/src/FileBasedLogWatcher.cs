@@ -50,10 +50,9 @@ namespace ZenmeDor
 
         private void ReadFileLines()
         {
-            // A zero timeout means a change event arriving while a read is running is dropped
-            // rather than queued; text it would have shown is picked up by the next read, which
-            // starts from the saved offset.
-            if (this._FileChangeLock.WaitOne(0, false))
+            // A change event arriving while a read is running waits for it, then reads on from the
+            // saved offset.
+            if (this._FileChangeLock.WaitOne())
             {
                 try
                 {

@@ -64,8 +64,7 @@ namespace Security.Tests.EventBroker
         }
 
         /// <summary>
-        /// The messages of the log entries <paramref name="module"/> wrote to the CSV log files; read from the files, as
-        /// today's log read through the engine follows the file with a watcher and lags behind it.
+        /// The messages of the log entries <paramref name="module"/> wrote to the CSV log files, read from the files.
         /// </summary>
         public string[] LogMessages(string module)
         {

@@ -31,16 +31,20 @@ namespace Security.Tests.EventBroker
         }
 
         [Fact]
-        public void AnEditIsWrittenToTheEngineConfigurationAndBackedUpOnTheBackupInterval()
+        public void AnEditIsWrittenToTheEngineConfigurationAndBackedUpToTheBackupLocationOnTheBackupInterval()
         {
             using (var eventBroker = new EventBrokerBehindLicence(editConfiguration: extensibility =>
-                EditConfiguration(extensibility, "ConfigurationEnginePlugInKey", root => root.SetAttributeValue("backupTime", "00:00:01"))).Start())
+                EditConfiguration(extensibility, "ConfigurationEnginePlugInKey", root =>
+                {
+                    root.SetAttributeValue("backupTime", "00:00:01");
+                    root.SetAttributeValue("backupLocation", "Saved");
+                })).Start())
             {
                 eventBroker.Engine<IGroupEngine>().AddGroup(new GroupInformation("Written", null, false));
 
                 var extensibility = eventBroker.ServiceDirectory.GetDirectories("Extensibility")[0];
                 Assert.True(Eventually(() => File.ReadAllText(ConfigurationFile(extensibility, "GroupEnginePlugInKey")).Contains("Written")));
-                var backup = new DirectoryInfo(Path.Combine(eventBroker.ServiceDirectory.FullName, "Backup"));
+                var backup = new DirectoryInfo(Path.Combine(eventBroker.ServiceDirectory.FullName, "Saved"));
                 Assert.True(Eventually(() => Directory.Exists(backup.FullName) && backup.GetFiles("Elmerio.Product.EventBroker.GroupEnginePlugInKey_*").Any(file =>
                     File.ReadAllText(file.FullName).Contains("Written"))));
             }
@@ -119,8 +123,7 @@ namespace Security.Tests.EventBroker
             using (var eventBroker = new EventBrokerBehindLicence(editConfiguration: extensibility =>
                 EditConfiguration(extensibility, "LoggingEnginePlugInKey", root => root.Element("LogWriter").ReplaceWith(
                     new XElement("LogWriter", new XAttribute("name", "Email"), new XAttribute("smtpHost", "127.0.0.1"),
-                        new XAttribute("senderAddress", "eventbroker@localhost"), new XAttribute("replyToAddress", "eventbroker@localhost"),
-                        new XAttribute("fromAddress", "eventbroker@localhost"), new XAttribute("toAddress", "operator@localhost"),
+                        new XAttribute("senderAddress", "eventbroker@localhost"), new XAttribute("toAddress", "operator@localhost"),
                         new XAttribute("subjectPrefix", "Event Broker"))))).Start())
             {
                 var listId = Guid.NewGuid();

@@ -39,7 +39,6 @@ namespace Security.Tests.EventBroker
                 var readBack = client.GetOperationList(listId);
                 Assert.Single(readBack.Schedule.Timings.Values);
                 Assert.Equal(childId, readBack.Operations.Child.Value.OperationId);
-                // Today's log is read through a file watcher that shows the newest entries only after a later write.
                 Assert.True(Eventually(() => client.ReadLog(DateTime.UtcNow.Date).Any(entry => entry.LogEntryMessage == "Started: " + operationId)));
                 Assert.Equal(LicenseStatus.InvalidLicense, client.GetLicenseSummary().Status);
                 Assert.Contains(client.GetCurrentAlerts(), alert => alert.Name == "FIMAgentAlert");

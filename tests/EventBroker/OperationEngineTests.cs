@@ -46,6 +46,21 @@ namespace Security.Tests.EventBroker
         }
 
         [Fact]
+        public void TheLastExecutionStatusListsTheOperationsThatSucceeded()
+        {
+            using (var eventBroker = new EventBrokerBehindLicence().Start())
+            {
+                Guid listId = Guid.NewGuid(), succeeding = Guid.NewGuid(), failing = Guid.NewGuid();
+                eventBroker.OperationCollector.AddOperationList(OperationList(listId, false, Operation(succeeding), Operation(failing, throwException: true)));
+
+                eventBroker.OperationCollector.RunOperationList(listId);
+
+                Assert.True(Eventually(() => eventBroker.Operations.GetOperationListLastExecutionStatus(listId)?.StoppedOperation == failing));
+                Assert.Equal(new[] { succeeding }, eventBroker.Operations.GetOperationListLastExecutionStatus(listId).SuccessfulOperations);
+            }
+        }
+
+        [Fact]
         public void AnOperationWithAnUnknownPlugInUsesUpItsRetries()
         {
             using (var eventBroker = new EventBrokerBehindLicence().Start())
@@ -122,6 +137,29 @@ namespace Security.Tests.EventBroker
                 var runs = Count(eventBroker.LogMessages("TestPlugIn"), "Started: " + operation);
                 System.Threading.Thread.Sleep(1000);
                 Assert.Equal(runs, Count(eventBroker.LogMessages("TestPlugIn"), "Started: " + operation));
+            }
+        }
+
+        [Fact]
+        public void AnUpdatedOrDeletedListLeavesItsOldTimings()
+        {
+            using (var eventBroker = new EventBrokerBehindLicence().Start())
+            {
+                Guid updated = Guid.NewGuid(), deleted = Guid.NewGuid(), first = Guid.NewGuid(), second = Guid.NewGuid();
+                eventBroker.OperationCollector.AddOperationList(OperationList(updated, false, Operation(first)));
+                eventBroker.OperationCollector.AddOperationList(OperationList(deleted, false, Operation(second)));
+                eventBroker.Operations.AddNewTiming(updated, new RecurringTimespanTiming(Guid.NewGuid(), TimeSpan.FromMilliseconds(300)));
+                eventBroker.Operations.AddNewTiming(deleted, new RecurringTimespanTiming(Guid.NewGuid(), TimeSpan.FromMilliseconds(300)));
+                Assert.True(Eventually(() => eventBroker.LogMessages("TestPlugIn").Contains("Finished: " + first)
+                    && eventBroker.LogMessages("TestPlugIn").Contains("Finished: " + second)));
+
+                eventBroker.OperationCollector.UpdateOperationList(OperationList(updated, false, Operation(first)));
+                eventBroker.OperationCollector.DeleteOperationList(deleted);
+                System.Threading.Thread.Sleep(1500);
+
+                var runs = eventBroker.LogMessages("TestPlugIn").Length;
+                System.Threading.Thread.Sleep(1000);
+                Assert.Equal(runs, eventBroker.LogMessages("TestPlugIn").Length);
             }
         }
 

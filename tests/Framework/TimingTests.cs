@@ -111,6 +111,36 @@ namespace Security.Tests.Framework
             Assert.True(timing.TimingExpired);
         }
         [Fact]
+        public void EachDecoratorDisplaysItselfBelowTheTimingItDecorates()
+        {
+            var never = new NeverTiming(Guid.NewGuid());
+            var days = new[] { DayOfWeek.Saturday, DayOfWeek.Sunday };
+            var decorators = new ITiming[]
+            {
+                new DayExclusionTimingDecorator(Guid.NewGuid(), days, never, false),
+                new DayInclusionTimingDecorator(Guid.NewGuid(), days, never, false),
+                new ExpiryTimingDecorator(Guid.NewGuid(), new DateTime(2030, 1, 1), never, false),
+                new DatesExclusionTimingDecorator(Guid.NewGuid(), new[] { new ZenmeDor.DatesExclusionPeriod { StartDate = new DateTime(2030, 1, 1), EndDate = new DateTime(2030, 1, 2) } }, never, false),
+                new DailyExclusionTimingDecorator(Guid.NewGuid(), new[] { new DailyExclusionPeriod { StartTime = TimeSpan.FromHours(8), FinishTime = TimeSpan.FromHours(17), DaysExclusionApplies = days } }, never, false),
+            };
+
+            Assert.All(decorators, decorator => Assert.Contains(never.DisplayValue(), decorator.DisplayValue()));
+            Assert.EndsWith("Saturday,Sunday", decorators[0].DisplayValue());
+            Assert.Contains("08:00:00 - 17:00:00", decorators[4].DisplayValue());
+        }
+
+        [Fact]
+        public void OverlappingDailyExclusionPeriodsAreNamedInTheError()
+        {
+            var error = Assert.Throws<ElmerioConfigurationException>(() => Create("<Timing name='DailyExclusion' id='" + Guid.NewGuid() + "'><ExclusionPeriods>"
+                + "<ExclusionPeriod start='08:00:00' end='12:00:00'/><ExclusionPeriod start='10:00:00' end='14:00:00'/></ExclusionPeriods>"
+                + "<Timing name='Never' id='" + Guid.NewGuid() + "'/></Timing>"));
+
+            Assert.Contains("08:00:00 - 12:00:00", error.Message);
+            Assert.Contains("10:00:00 - 14:00:00", error.Message);
+        }
+
+        [Fact]
         public void DecoratorOfItsOwnKindIsAConfigurationError()
         {
             string inner = "<Timing name='DayExclusion' id='" + Guid.NewGuid() + "' daysToExclude='Monday'><Timing name='Never' id='" + Guid.NewGuid() + "'/></Timing>";
