@@ -249,7 +249,7 @@ namespace Elmerio.EventBroker.Web
             return View(ADAgentView, new ADAgentViewInformation
                 {
                     Id = Guid.NewGuid(),
-                    PredefinedSelection = ADAgentViewUsageSelection.Standard
+                    PredefinedSelection = StandardADAgentSelection.Secure
                 });
         }
 

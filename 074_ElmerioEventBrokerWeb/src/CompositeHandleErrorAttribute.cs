@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web.Mvc;
-using Elmerio.EventBroker.Web.Extensions;
 
 namespace Elmerio.EventBroker.Web
 {

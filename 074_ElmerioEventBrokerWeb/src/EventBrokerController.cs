@@ -20,7 +20,7 @@ namespace Elmerio.EventBroker.Web
 
         protected override void OnException(ExceptionContext filterContext)
         {
-            ILogEntry evroDexErrorLogEntry = new EvroDexErrorLogEntry(filterContext.Exception, EventBrokerBranding.Instance.ProductTitle, LoggingLevel.Error);
+            ILogEntry evroDexErrorLogEntry = new EvroDexErrorLogEntry(filterContext.Exception, EventBrokerBranding.Instance.ProductTitle, LoggingLevel.Minimal);
             LogServerError(evroDexErrorLogEntry);
             base.OnException(filterContext);
         }

@@ -1,6 +1,6 @@
 namespace Elmerio.EventBroker.Web
 {
-    using Framework;
+    using ZenmeDor;
     using Product.EventBroker;
 
     /// <summary>

@@ -2,7 +2,7 @@ namespace Elmerio.EventBroker.Web
 {
     using System;
 
-    using Core = Framework;
+    using Core = ZenmeDor;
     using Product.EventBroker;
 
     /// <summary>

@@ -3,7 +3,7 @@ namespace Elmerio.EventBroker.Web
     using System;
 
     using PlugIn = Product.EventBroker;
-    using Core = Framework;
+    using Core = ZenmeDor;
 
     /// <summary>
     /// Defines the OpenLDAPDirectoryChangesPluginConfigurationViewFactory class.

@@ -7,7 +7,6 @@ using System.Web;
 using System.Web.Mvc;
 using System.Web.Routing;
 using System.Xml.Linq;
-using Elmerio.EventBroker.Web.DataModel;
 using ZenmeDor;
 using Elmerio.Product.EventBroker;
 using HttpContext = System.Web.HttpContext;

@@ -570,7 +570,7 @@ namespace Elmerio.EventBroker.Web
                 this.TempData[TempDataMessageName] = e.Message;
             }
 
-            return this.View();
+            return this.View(createOperationListInformation);
         }
 
         /// <summary>
@@ -834,7 +834,7 @@ namespace Elmerio.EventBroker.Web
                             OperationListId = operationListId, 
                             OperationId = Guid.NewGuid(), 
                             OperationTreeItemType = operationTreeItemType, 
-                            PlugInViewNamesDictionary = knownPluginViews
+                            PlugInViewNamesDictionary = new Dictionary<string, string>(knownPluginViews)
                         });
         }
         
@@ -883,7 +883,7 @@ namespace Elmerio.EventBroker.Web
 
             if (!this._EditCheckOperationResponseDictionary.ContainsKey(operationToEdit.PlugInName))
             {
-                return View("Index");
+                return this.RedirectToAction(IndexActionName);
             }
 
             return this._EditCheckOperationResponseDictionary[operationToEdit.PlugInName](operationToEdit, operationListId);
@@ -1488,7 +1488,7 @@ namespace Elmerio.EventBroker.Web
             ActionResult actionResult =
                 this.View(
                     CreateADSyncCommitPlugInOperationAction,
-                    new ADCommitPlugInConfigurationViewInformation
+                    new ADSyncCommitPlugInConfigurationViewInformation
                     {
                         OperationId = Guid.NewGuid(),
                         OperationListId = operationListId,

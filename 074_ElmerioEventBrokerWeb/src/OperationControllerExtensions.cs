@@ -1,6 +1,6 @@
 namespace Elmerio.EventBroker.Web
 {
-    using Framework.Extension;
+    using ZenmeDor.Extension;
     using System;
     using System.Collections.Generic;
     using System.Linq;
@@ -139,7 +139,7 @@ namespace Elmerio.EventBroker.Web
 
             // A disabled engine takes precedence over everything on the list, so the list's own
             // state is not read at all in that case.
-            if (engineState == EngineState.Disabled)
+            if (engineState == EngineState.Stopped)
             {
                 message = ExtensionResources.OperationListsStateEngineDisabledMessage;
             }

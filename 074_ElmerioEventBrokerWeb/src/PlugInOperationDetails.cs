@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Elmerio.EventBroker.DataModel;
 using Elmerio.EventBroker.Web.Models;
 
 namespace Elmerio.EventBroker.Web

@@ -1,7 +1,7 @@
 namespace Elmerio.EventBroker.Web
 {
     using PlugIn = Product.EventBroker;
-    using Core = Framework;
+    using Core = ZenmeDor;
 
     /// <summary>
     /// Defines the PowerShellPluginConfigurationViewFactory class.

@@ -2,7 +2,7 @@ namespace Elmerio.EventBroker.Web
 {
     using System;
 
-    using Framework;
+    using ZenmeDor;
     using Product.EventBroker;
 
     /// <summary>

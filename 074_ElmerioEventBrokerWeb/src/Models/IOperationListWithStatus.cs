@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ZenmeDor.Interfaces;
 using Elmerio.Product.EventBroker;
 
 namespace Elmerio.EventBroker.Web.Models

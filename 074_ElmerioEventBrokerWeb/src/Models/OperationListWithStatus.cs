@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ZenmeDor.Interfaces;
 using Elmerio.Product.EventBroker;
 
 namespace Elmerio.EventBroker.Web.Models

@@ -1,5 +1,4 @@
 using System;
-using Elmerio.Extension.Timing;
 using Elmerio.Product.EventBroker;
 
 namespace Elmerio.EventBroker.Web.Models

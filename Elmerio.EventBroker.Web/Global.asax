@@ -1,0 +1,1 @@
+<%@ Application Inherits="Elmerio.EventBroker.Web.MvcApplication" Language="C#" %>

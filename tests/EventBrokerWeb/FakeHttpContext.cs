@@ -1,0 +1,71 @@
+using System;
+using System.Collections;
+using System.Collections.Specialized;
+using System.IO;
+using System.Web;
+using System.Web.Mvc;
+using System.Web.Routing;
+
+namespace Security.Tests.EventBrokerWeb
+{
+    /// <summary>
+    /// The request a controller action reads: form or query values and the response headers.
+    /// </summary>
+    internal sealed class FakeHttpContext : HttpContextBase
+    {
+        private readonly FakeRequest _Request;
+        private readonly FakeResponse _Response = new FakeResponse();
+        private readonly IDictionary _Items = new Hashtable();
+
+        public FakeHttpContext(NameValueCollection values)
+        {
+            _Request = new FakeRequest(values);
+        }
+
+        public override HttpRequestBase Request { get { return _Request; } }
+
+        public override HttpResponseBase Response { get { return _Response; } }
+
+        public override IDictionary Items { get { return _Items; } }
+
+        /// <summary>
+        /// Gives the controller a context over <paramref name="values"/>, which also feed model binding.
+        /// </summary>
+        public static void Attach(Controller controller, NameValueCollection values)
+        {
+            values = values ?? new NameValueCollection();
+            controller.ControllerContext = new ControllerContext(new FakeHttpContext(values), new RouteData(), controller);
+            controller.ValueProvider = new NameValueCollectionValueProvider(values, System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        private sealed class FakeRequest : HttpRequestBase
+        {
+            private readonly NameValueCollection _Values;
+
+            public FakeRequest(NameValueCollection values)
+            {
+                _Values = values;
+            }
+
+            public override string this[string key] { get { return _Values[key]; } }
+
+            public override NameValueCollection Form { get { return _Values; } }
+
+            public override NameValueCollection QueryString { get { return _Values; } }
+
+            public override Uri UrlReferrer { get { return null; } }
+        }
+
+        private sealed class FakeResponse : HttpResponseBase
+        {
+            private readonly NameValueCollection _Headers = new NameValueCollection();
+
+            public override void AddHeader(string name, string value)
+            {
+                _Headers.Add(name, value);
+            }
+
+            public override NameValueCollection Headers { get { return _Headers; } }
+        }
+    }
+}
