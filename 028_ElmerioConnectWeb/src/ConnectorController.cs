@@ -367,7 +367,7 @@ namespace Elmerio.Connect.Web
       return
           edit
           ? await UpdateConnectorGetAllEntitiesTiming(connectorId, timingId, currentDatesCount, currentDailyCount, hiddenDates, hiddenDaily)
-          : await Task.FromResult(CreateConnectorTiming(connectorId, ConnectorTimingType.GetAllEntities, currentDatesCount, currentDailyCount, new RecurringTimeSpanViewInformation { RecurringTimeSpan = DefaultRecurringTiming }, hiddenDates, hiddenDaily));
+          : await Task.FromResult(CreateConnectorTiming(connectorId, ConnectorTimingType.GetAllEntities, currentDatesCount, currentDailyCount, new RecurringTimeSpanViewInformation { RecurringTimeSpanValue = DefaultRecurringTiming }, hiddenDates, hiddenDaily));
     }
 
     #endregion
@@ -385,7 +385,7 @@ namespace Elmerio.Connect.Web
       return
           edit
           ? await UpdateConnectorPollingTiming(connectorId, timingId, currentDatesCount, currentDailyCount, hiddenDates, hiddenDaily)
-          : await Task.FromResult(CreateConnectorTiming(connectorId, ConnectorTimingType.Polling, currentDatesCount, currentDailyCount, new RecurringTimeSpanViewInformation{RecurringTimeSpan = DefaultRecurringTiming}, hiddenDates, hiddenDaily));
+          : await Task.FromResult(CreateConnectorTiming(connectorId, ConnectorTimingType.Polling, currentDatesCount, currentDailyCount, new RecurringTimeSpanViewInformation{RecurringTimeSpanValue = DefaultRecurringTiming}, hiddenDates, hiddenDaily));
     }
 
     #endregion
@@ -1529,7 +1529,7 @@ namespace Elmerio.Connect.Web
             ConnectorClient.GetSchemaRowAsync(validatorSelectionInformation.ConnectorId,
               validatorSelectionInformation.SchemaKey))
           : new EntitySchemaFieldDefinitionConfiguration
-              {ValidatorFactoryName = validatorSelectionInformation.SelectedValidatorName, FieldName = new ZenmeDor.GroupedNameValueCollectionKey() };
+              {ValidatorFactoryName = validatorSelectionInformation.SelectedValidatorName, FieldName = new ZenmeDor.GroupedNameValueCollectionKey(string.Empty) };
     }
 
     private async Task<ActionResult> DefaultEntitySchemaValidator(ChooseValidatorViewInformation selectionInformation)
@@ -1868,7 +1868,7 @@ namespace Elmerio.Connect.Web
       return new RecurringTimespanTimingInformation
       {
         StartFrom = viewInformation.StartFromDateTime,
-        IncrementTicks = viewInformation.RecurringTimeSpan.Ticks
+        IncrementTicks = viewInformation.RecurringTimeSpanValue.Ticks
       };
     }
 
@@ -1886,7 +1886,7 @@ namespace Elmerio.Connect.Web
       {
         StartFrom = viewInformation.StartFromDateTime,
         TimeOfDayTicks = viewInformation.StartFromDateTime.TimeOfDay.Ticks,
-        NumberOfDays = viewInformation.NumberOfDays
+        NumberOfDays = viewInformation.NumberOfDaysValue
       };
     }
 
@@ -1897,7 +1897,7 @@ namespace Elmerio.Connect.Web
         StartFrom = viewInformation.StartFromDateTime,
         DayOfWeek = viewInformation.DayOfWeek,
         TimeOfDayTicks = viewInformation.StartFromDateTime.TimeOfDay.Ticks,
-        NumberOfWeeks = viewInformation.NumberOfWeeks
+        NumberOfWeeks = viewInformation.NumberOfWeeksValue
       };
     }
 
@@ -1907,8 +1907,8 @@ namespace Elmerio.Connect.Web
       return new ObservableCollection<DailyExclusionTimingInformation>(viewInformations.Select(
         viewInformation => new DailyExclusionTimingInformation
         {
-          StartTimeTicks = viewInformation.StartTime.Ticks,
-          EndTimeTicks = viewInformation.EndTime.Ticks,
+          StartTimeTicks = viewInformation.StartTimeValue.Ticks,
+          EndTimeTicks = viewInformation.EndTimeValue.Ticks,
           Days = viewInformation.DaysExclusionApplies
         }));
     }

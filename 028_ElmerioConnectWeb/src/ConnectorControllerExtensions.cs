@@ -39,7 +39,7 @@ namespace Elmerio.Connect.Web
         /// Reverses the table: "int.multi" returns "int", while any name not found as a value,
         /// including a single-valued one like "int", is returned unchanged.
         /// </summary>
-        public static string MultivalueStandardEquivalent(string validatorName)
+        public static string MultivalueStandardEquivalent(this string validatorName)
         {
             var retVal = validatorName;
             // The comparison is ordinal and case-sensitive, so "INT.MULTI" is not matched and

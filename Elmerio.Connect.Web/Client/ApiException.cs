@@ -6,28 +6,16 @@ namespace Elmerio.Connect.Web.Client
     /// <summary>
     /// A server side error answered by the Identity Broker API.
     /// </summary>
-    public class ApiException : Exception
+    public class ApiException : ZenmeDor.Client.SwaggerException
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="ApiException"/> class.
         /// </summary>
         public ApiException(string message, int statusCode, string response, IReadOnlyDictionary<string, IEnumerable<string>> headers, Exception innerException)
-            : base(message + "\n\nStatus: " + statusCode + "\nResponse: \n" + (response == null ? "(null)" : response.Substring(0, response.Length >= 512 ? 512 : response.Length)), innerException)
+            : base(message + "\n\nStatus: " + statusCode + "\nResponse: \n" + (response == null ? "(null)" : response.Substring(0, response.Length >= 512 ? 512 : response.Length)), statusCode, response, innerException)
         {
-            StatusCode = statusCode;
-            Response = response;
             Headers = headers;
         }
-
-        /// <summary>
-        /// Gets the HTTP status code of the answer.
-        /// </summary>
-        public int StatusCode { get; private set; }
-
-        /// <summary>
-        /// Gets the body of the answer.
-        /// </summary>
-        public string Response { get; private set; }
 
         /// <summary>
         /// Gets the headers of the answer.

@@ -11,6 +11,8 @@ PORT=${PORT:-8081}
 FASTCGI_PORT=${FASTCGI_PORT:-9000}
 API=${API_ADDRESS:-http://127.0.0.1:59991/}
 mkdir -p "$RUN"
+# 097's two plain views ship beside its precompiled ones; the site serves them from its own Areas folder.
+cp "$ROOT"/097_Elmerio/src/Elmerio.Connect.Web/Areas/Extensibility/Views/Locker/*.cshtml "$SITE/Areas/Extensibility/Views/Locker/"
 mono "$ROOT/stubs/IdentityBrokerApi/bin/Debug/net48/IdentityBrokerApi.exe" "$API" > "$RUN/api.log" 2>&1 &
 echo $! > "$RUN/api.pid"
 cd "$SITE"

@@ -10,7 +10,7 @@ namespace Elmerio.Connect.Web
     /// <summary>
     /// The base of the controllers that create, edit and display one connector type.
     /// </summary>
-    public abstract class ConnectorControllerBase : IdentityBrokerController
+    public abstract partial class ConnectorControllerBase : IdentityBrokerController
     {
     }
 

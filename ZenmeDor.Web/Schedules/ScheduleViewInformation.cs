@@ -27,7 +27,7 @@ namespace ZenmeDor.Web
     /// <summary>
     /// The once-off part of a schedule form (editor template "OnceOff").
     /// </summary>
-    public class OnceOffViewInformation
+    public partial class OnceOffViewInformation
     {
         /// <summary>Gets or sets the date.</summary>
         public string Date { get; set; }
@@ -39,7 +39,7 @@ namespace ZenmeDor.Web
     /// <summary>
     /// The recurring time span part of a schedule form (editor template "RecurringTimeSpan").
     /// </summary>
-    public class RecurringTimeSpanViewInformation
+    public partial class RecurringTimeSpanViewInformation
     {
         /// <summary>Gets or sets the time span between runs.</summary>
         public string RecurringTimeSpan { get; set; }
@@ -54,7 +54,7 @@ namespace ZenmeDor.Web
     /// <summary>
     /// The daily part of a schedule form (editor template "DailyAtTimeFromDate").
     /// </summary>
-    public class DailyAtTimeFromDateViewInformation
+    public partial class DailyAtTimeFromDateViewInformation
     {
         /// <summary>Gets or sets the time of day.</summary>
         public string Time { get; set; }
@@ -69,7 +69,7 @@ namespace ZenmeDor.Web
     /// <summary>
     /// The weekly part of a schedule form (editor template "WeeklyOnDayAtTimeFromDate").
     /// </summary>
-    public class WeeklyOnDayAtTimeFromDateViewInformation
+    public partial class WeeklyOnDayAtTimeFromDateViewInformation
     {
         /// <summary>Gets or sets the day of the week.</summary>
         public DayOfWeek DayOfWeek { get; set; }
@@ -87,7 +87,7 @@ namespace ZenmeDor.Web
     /// <summary>
     /// A daily exclusion period of a schedule form (editor template "DailyExclusion").
     /// </summary>
-    public class DailyExclusionViewInformation
+    public partial class DailyExclusionViewInformation
     {
         /// <summary>Gets or sets a value indicating whether the exclusion applies.</summary>
         public bool Selected { get; set; }
@@ -132,7 +132,7 @@ namespace ZenmeDor.Web
     /// <summary>
     /// The expiry of a schedule form (editor template "Expiry").
     /// </summary>
-    public class ExpiryTimingViewInformation
+    public partial class ExpiryTimingViewInformation
     {
         /// <summary>Gets or sets a value indicating whether the schedule expires.</summary>
         public bool Selected { get; set; }
@@ -148,7 +148,7 @@ namespace ZenmeDor.Web
     /// A schedule form: one base occurrence, its exclusions and its expiry. Used by the link
     /// synchronisation schedules and the connector schedules.
     /// </summary>
-    public class CreateScheduleViewInformation
+    public partial class CreateScheduleViewInformation
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="CreateScheduleViewInformation"/> class with every part empty.

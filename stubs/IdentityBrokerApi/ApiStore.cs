@@ -70,6 +70,7 @@ namespace Elmerio.Stubs.IdentityBrokerApi
             RegisterPlusSynchronisation();
             RegisterOthers();
             RegisterFactories();
+            RegisterConnectorOperations();
         }
 
         /// <summary>

@@ -13,7 +13,7 @@ namespace Elmerio.Connect.Web.Client
     using System.Threading.Tasks;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("NSwag", "10.6.6324.28497")]
-    public interface IConnectorClient
+    public partial interface IConnectorClient
     {
         /// <summary>
         /// Gets a details of a specific connector.

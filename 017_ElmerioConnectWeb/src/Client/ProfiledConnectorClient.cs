@@ -20,7 +20,7 @@ namespace Elmerio.Connect.Web.Client
   /// The only added behaviour is the timing step around each call, so callers can swap this class
   /// in for the wrapped client without other changes.
   /// </summary>
-  public class ProfiledConnectorClient : IConnectorClient
+  public partial class ProfiledConnectorClient : IConnectorClient
   {
     /// <summary>
     /// Set once in the constructor and never reassigned, so every method can call it without a null

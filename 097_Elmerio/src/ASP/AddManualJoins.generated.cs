@@ -81,11 +81,11 @@ WriteLiteral("</h2>\r\n\r\n<div>\r\n    <div>\r\n");
 Html.RenderAction("SearchEntitiesPartialView", "Locker",
                                                 new
                                                 {
-                                                    lockerId = Model.LinkViewInformation.LockerId,
-                                                    dataTableName = "unconnectedLockerEntities",
+                                                    partitionId = Model.LinkViewInformation.LockerId,
+                                                    searchContext = "unconnectedLockerEntities",
                                                     extraInformation = Model.ExtraInformation,
                                                     parentViewName = Model.ParentViewName,
-                                                    parentControllerName = "Link"
+                                                    parentViewController = "Link"
                                                 });
 
             
@@ -98,11 +98,11 @@ WriteLiteral("    </div>\r\n</div>\r\n<hr/>\r\n<div>\r\n");
 Html.RenderAction("SearchEntitiesPartialView", "Adapter",
                                                 new
                                                 {
-                                                    adapterId = Model.LinkViewInformation.AdapterId,
-                                                    dataTableName = "unconnectedAdapterEntities",
+                                                    partitionId = Model.LinkViewInformation.AdapterId,
+                                                    searchContext = "unconnectedAdapterEntities",
                                                     extraInformation = Model.ExtraInformation,
                                                     parentViewName = Model.ParentViewName,
-                                                    parentControllerName = "Link"
+                                                    parentViewController = "Link"
                                                 });
 
             

@@ -97,12 +97,12 @@ namespace ASP
             #line 47 "..\..\Areas\Extensibility\Views\Link\DeleteJoins.cshtml"
    Html.RenderAction("SearchEntitiesPartialView", "Locker", new
    {
-       lockerId = Model.LinkViewInformation.LockerId
-       , entitiesId = "connectedLockerEntities"
-       , lockerExtraInformation = Model.ExtraInformation
-       , lockerParentView = Model.ParentViewName
-       , lockerAdditionalTask = "Link"
-       , lockerFromAdapter = false
+       partitionId = Model.LinkViewInformation.LockerId
+       , searchContext = "connectedLockerEntities"
+       , extraInformation = Model.ExtraInformation
+       , parentViewName = Model.ParentViewName
+       , parentViewController = "Link"
+       , fromAdapter = false
    });
 
             
@@ -120,12 +120,12 @@ namespace ASP
             #line 57 "..\..\Areas\Extensibility\Views\Link\DeleteJoins.cshtml"
    Html.RenderAction("SearchEntitiesPartialView", "Adapter", new
    {
-       adapterId = Model.LinkViewInformation.AdapterId
-       , entitiesId = "connectedAdapterEntities"
-       , adapterExtraInformation = Model.ExtraInformation
-       , adapterParentView = Model.ParentViewName
-       , adapterAdditionalTask = "Link"
-       , adapterFromAdapter = true
+       partitionId = Model.LinkViewInformation.AdapterId
+       , searchContext = "connectedAdapterEntities"
+       , extraInformation = Model.ExtraInformation
+       , parentViewName = Model.ParentViewName
+       , parentViewController = "Link"
+       , fromAdapter = true
    });
 
             

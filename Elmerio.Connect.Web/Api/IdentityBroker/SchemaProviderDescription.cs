@@ -8,5 +8,10 @@ namespace Elmerio.Product.IdentityBroker
     /// </summary>
     public class SchemaProviderDescription
     {
+        /// <summary>Gets or sets the name the provider is applied by.</summary>
+        public string Name { get; set; }
+
+        /// <summary>Gets or sets the name the pages show.</summary>
+        public string DisplayName { get; set; }
     }
 }

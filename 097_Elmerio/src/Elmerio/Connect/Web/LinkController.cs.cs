@@ -8,6 +8,7 @@ using ZenmeDor;
 using ZenmeDor.Api;
 using ZenmeDor.Collections;
 using ZenmeDor.Web;
+using ElmerioConfigurationException = ZenmeDor.Web.ElmerioConfigurationException;
 using Elmerio.Product.IdentityBroker;
 using Elmerio.Product.Locker;
 using Elmerio.Product.Plus;

@@ -7,6 +7,7 @@ using System.Web.Mvc;
 using System.Web.Mvc.Html;
 using ZenmeDor;
 using ZenmeDor.Web;
+using ElmerioConfigurationException = ZenmeDor.Web.ElmerioConfigurationException;
 using Elmerio.Product.IdentityBroker;
 using Elmerio.Product.Plus;
 

@@ -1,0 +1,294 @@
+namespace Security.Tests.ConnectWeb.Plus
+{
+    using System;
+    using System.Collections.Generic;
+    using System.IO;
+    using System.Linq;
+    using System.Threading.Tasks;
+    using System.Web;
+    using System.Web.Mvc;
+    using System.Web.Routing;
+    using Elmerio.Connect.Web;
+    using Elmerio.Connect.Web.Client;
+    using Elmerio.Product.IdentityBroker;
+    using Elmerio.Product.Plus;
+    using ZenmeDor;
+    using ValueType = ZenmeDor.ValueType;
+    using ZenmeDor.Web;
+    using Xunit;
+
+    /// <summary>
+    /// The Connect (Plus) link and locker jobs through LinkController, LockerController and PlusController and the API clients,
+    /// against the Identity Broker API stand-in.
+    /// </summary>
+    [Collection("IdentityBrokerApi")]
+    public class PlusJobTests
+    {
+        private const string Schema = "{\"ObjectClass\":\"person\",\"KeyIds\":{\"uid\":\"11111111-1111-1111-1111-111111111111\"},\"Errors\":[],\"Configurations\":{"
+            + "\"11111111-1111-1111-1111-111111111111\":{\"Id\":\"11111111-1111-1111-1111-111111111111\",\"FieldName\":\"uid\",\"Key\":true,\"ValidatorFactoryName\":\"string\"},"
+            + "\"22222222-2222-2222-2222-222222222222\":{\"Id\":\"22222222-2222-2222-2222-222222222222\",\"FieldName\":\"mail\",\"ValidatorFactoryName\":\"string\"}}}";
+
+        private readonly IdentityBrokerApiFixture _Api;
+
+        public PlusJobTests(IdentityBrokerApiFixture api)
+        {
+            _Api = api;
+
+            // The first request made in the test host starts System.Web, which replaces the
+            // configuration the settings are read from; it is made before the address is set.
+            NewController<PlusController>("/Extensibility/Plus/Index");
+            IdentityBrokerApiFixture.SetApiAddress(api.Address);
+        }
+
+        private static T NewController<T>(string path, string query = "")
+            where T : ControllerBase, new()
+        {
+            var context = new HttpContext(new HttpRequest(string.Empty, "http://127.0.0.1" + path, query), new HttpResponse(TextWriter.Null));
+            var routeData = new RouteData();
+            routeData.Values["controller"] = typeof(T).Name.Replace("Controller", string.Empty);
+            routeData.Values["action"] = path.Split('/').Last();
+            routeData.DataTokens["area"] = "Extensibility";
+            var controller = new T();
+            controller.ControllerContext = new ControllerContext(new RequestContext(new HttpContextWrapper(context), routeData), controller);
+            return controller;
+        }
+
+        private async Task Call(string area, string operation, string arguments)
+        {
+            using (var client = new System.Net.Http.HttpClient())
+            {
+                (await client.PostAsync(_Api.Address + "api/" + area + "/" + operation, new System.Net.Http.StringContent(arguments))).EnsureSuccessStatusCode();
+            }
+        }
+
+        /// <summary>Adds an adapter and a locker (each with a schema) and a link between them through the link form.</summary>
+        private async Task<LinkRemotingInformation> NewLink(string name)
+        {
+            await Call("Adapter", "AddAdapter", "{\"adapterConfiguration\":{\"AdapterName\":\"People\",\"ObjectClass\":\"person\",\"SchemaConfiguration\":" + Schema + "}}");
+            await Call("Locker", "AddLocker", "{\"lockerConfiguration\":{\"DisplayName\":\"Staff\",\"ClassName\":\"staff\",\"SchemaConfiguration\":" + Schema + "}}");
+            var adapter = (await new AdapterClient(_Api.Address).GetAllAdaptersAsync()).Last();
+            var locker = (await new LockerClient(_Api.Address).GetLockerConfigurationsAsync()).Last();
+            var view = new LinkViewInformation { Key = Guid.NewGuid(), DisplayName = name, AdapterId = adapter.AdapterId, LockerId = locker.Key, BaselineRepeatLimit = 10, JoinExecutorName = "Elmerio.JoinExecutor.Simple", IsIncomingProvisionOnSourceCreate = true };
+
+            var result = (RedirectToRouteResult)await NewController<LinkController>("/Extensibility/Link/ConfigureLinkAddLink").ConfigureLinkAddLink(view);
+
+            Assert.Equal("LinkDetails", result.RouteValues["action"]);
+            Assert.Equal(view.Key, result.RouteValues["linkId"]);
+            return await new LinkClient(_Api.Address).GetLinkInformationAsync(view.Key);
+        }
+
+        [Fact]
+        public async Task LinkFormCreatesADisabledLinkWithItsProvisioningFlags()
+        {
+            var link = await NewLink("HR to Staff");
+
+            Assert.Equal("HR to Staff", link.DisplayName);
+            Assert.False(link.Enabled);
+            var provisioning = await new LinkClient(_Api.Address).GetProvisioningInformationAsync(link.Key);
+            Assert.True(provisioning.Inbound.ProvisionOnSourceCreate);
+            Assert.False(provisioning.Outbound.ProvisionOnSourceCreate);
+        }
+
+        [Fact]
+        public async Task LinkDetailsShowsTheLinkWithItsAdapterJoinsAndMappings()
+        {
+            var link = await NewLink("Details");
+            await new LinkClient(_Api.Address).AddJoinAsync(link.Key, new JoinRemotingInformation(Guid.NewGuid(), "uid", "uid"));
+
+            var model = (LinkDetailViewInformation)((ViewResult)await NewController<LinkController>("/Extensibility/Link/LinkDetails").LinkDetails(link.Key)).Model;
+
+            Assert.Equal("Details", model.LinkViewInformation.DisplayName);
+            Assert.Equal("People", model.AdapterDetails.Value);
+            Assert.Equal("uid", model.LinkViewInformation.Joins.Single().AdapterField.ToString());
+            Assert.True(model.LinkViewInformation.IsIncomingProvisionOnSourceCreate);
+        }
+
+        [Fact]
+        public async Task JoinFormAddsAJoinOfTheChosenFields()
+        {
+            var link = await NewLink("Joins");
+            var join = new CreateOrEditJoinViewInformation { LinkId = link.Key, JoinId = Guid.NewGuid(), AdapterId = link.AdapterId, LockerId = link.LockerId, AdapterField = "mail", LockerField = "uid" };
+
+            await NewController<LinkController>("/Extensibility/Link/UpdateJoinResult").UpdateJoinResult(join);
+
+            var saved = (await new LinkClient(_Api.Address).GetJoinsAsync(link.Key)).Single();
+            Assert.Equal("mail", saved.AdapterField.ToString());
+            Assert.Equal("uid", saved.LockerField.ToString());
+        }
+
+        [Fact]
+        public async Task MappingFormAddsAMappingWithItsOperator()
+        {
+            var link = await NewLink("Mappings");
+            var mapping = new CreateOrEditMappingViewInformation { LinkId = link.Key, MappingId = Guid.NewGuid(), AdapterId = link.AdapterId, LockerId = link.LockerId, AdapterField = "mail", LockerField = "mail", MappingOperatorType = MappingOperatorType.Modify };
+
+            await NewController<LinkController>("/Extensibility/Link/UpdateMappingResult").UpdateMappingResult(mapping);
+
+            var saved = (await new LinkClient(_Api.Address).GetMappingsAsync(link.Key)).Single();
+            Assert.Equal("mail", saved.LockerField.ToString());
+            Assert.Equal(MappingOperatorType.Modify, saved.MappingOperatorType);
+        }
+
+        [Fact]
+        public async Task NullFilterIsSavedWithoutAValue()
+        {
+            var link = await NewLink("Filters");
+            var filter = new CreateOrEditFilterViewInformation { LinkId = link.Key, IsAdd = true, FilterType = FilterViewInformationType.LinkDetailsViewOutgoingFilter, SourcePartition = link.LockerId, SourceField = "mail", OperatorType = FilterOperatorType.IsNull, FilterValue = "typed" };
+
+            NewController<LinkController>("/Extensibility/Link/LinkFiltersUpdateFilterResult").LinkFiltersUpdateFilterResult(filter);
+
+            var saved = await WaitFor(async () => (await new LinkClient(_Api.Address).GetOutgoingFiltersAsync(link.Key)).SingleOrDefault());
+            Assert.Equal(FilterOperatorType.IsNull, saved.FilterOperatorType);
+            Assert.Equal(string.Empty, saved.FilterValue);
+        }
+
+        [Fact]
+        public async Task ScheduleFormSavesAOnceOffBaselineThatTheEditFormShowsAgain()
+        {
+            var link = await NewLink("Schedules");
+            var form = new CreateSynchronizationScheduleViewInformation { LinkId = link.Key, Baseline = true, BaseOccurrenceType = BaseOccurrenceOptions.OnceOff };
+            form.OnceOffViewInformation = new OnceOffViewInformation { Date = "2031-03-04", Time = "05:30" };
+
+            NewController<LinkController>("/Extensibility/Link/CreateOrEditBaselineSynchronizeTiming").CreateOrEditBaselineSynchronizeTiming(form);
+
+            var timing = await WaitFor(async () => (await new LinkClient(_Api.Address).GetBaselineSynchronizeTimingsAsync(link.Key)).SingleOrDefault());
+            Assert.Equal(new DateTime(2031, 3, 4, 5, 30, 0), timing.RunOnceTiming.RunTime);
+            var edit = (CreateSynchronizationScheduleViewInformation)((ViewResult)await NewController<LinkController>("/Extensibility/Link/CreateOrEditBaselineSynchronizeTiming").CreateOrEditBaselineSynchronizeTiming(link.Key, true, timing.TimingId, null, null)).Model;
+            Assert.True(edit.EditMode);
+            Assert.Equal(BaseOccurrenceOptions.OnceOff, edit.BaseOccurrenceType);
+            Assert.Equal("05:30:00", edit.OnceOffViewInformation.Time);
+        }
+
+        [Fact]
+        public async Task BaselineOfAnEnabledLinkRecordsItsRun()
+        {
+            var link = await NewLink("Runs");
+
+            await NewController<LinkController>("/Extensibility/Link/Enable").Enable(link.Key);
+            await NewController<LinkController>("/Extensibility/Link/Baseline").Baseline(link.Key);
+
+            Assert.True((await new LinkClient(_Api.Address).GetLinkInformationAsync(link.Key)).Enabled);
+            var statistics = await new LinkStatisticsClient(_Api.Address).GetLinkStatisticsAsync(link.Key);
+            Assert.NotNull(statistics.AdapterToLockerBaselineRun.Completed);
+        }
+
+        [Fact]
+        public async Task TestModeIsSwitchedOnFromTheLinksOperations()
+        {
+            await NewController<LinkController>("/Extensibility/Link/LinkIndexOperations").LinkIndexOperations(new Guid[0], "Enable Test Mode");
+
+            Assert.True(await new LinkClient(_Api.Address).TestModeEnabledAsync());
+            await NewController<LinkController>("/Extensibility/Link/LinkIndexOperations").LinkIndexOperations(new Guid[0], "Disable Test Mode");
+            Assert.False(await new LinkClient(_Api.Address).TestModeEnabledAsync());
+        }
+
+        [Fact]
+        public async Task DashboardPanelCountsTheLinksWithTheirStatistics()
+        {
+            var link = await NewLink("Dashboard");
+            await new LinkClient(_Api.Address).ToggleLinkEnabledAsync(link.Key, true);
+
+            var states = (CurrentLinksStates)((PartialViewResult)await NewController<PlusController>("/Extensibility/Plus/Links").Links(100)).Model;
+
+            Assert.Contains(link.Key, states.EnabledLinks.Keys);
+            Assert.Contains(link.Key, states.LinkStatistics.Keys);
+        }
+
+        [Fact]
+        public async Task LockerFormCreatesALockerThatTheSchemaFormGivesAField()
+        {
+            var view = new LockerViewInformation { Key = Guid.NewGuid(), DisplayName = "Contractors", ClassName = "contractor" };
+
+            await NewController<LockerController>("/Extensibility/Locker/ConfigureLockerAddLocker").ConfigureLockerAddLocker(view);
+            var field = new LockerSchemaCreateOrEditFieldViewInformation { LockerId = view.Key, FieldName = "badge", ValidatorFactoryName = "string" };
+            await NewController<LockerController>("/Extensibility/Locker/LockerSchemaUpdateFieldResult").LockerSchemaUpdateFieldResult(field);
+
+            var locker = await new LockerClient(_Api.Address).GetLockerConfigurationAsync(view.Key);
+            Assert.Equal("Contractors", locker.DisplayName);
+            Assert.Equal("badge", locker.SchemaConfiguration.Configurations.Values.Single().FieldName.ToString());
+            var types = await new LockerClient(_Api.Address).GetLockerSchemaTypesAsync(view.Key);
+            Assert.Equal(ValueType.String, types.Single().Value);
+        }
+
+        [Fact]
+        public async Task LockerDetailsShowTheLockerWithItsLinks()
+        {
+            var link = await NewLink("Locker details");
+
+            var model = (LockerDetailViewInformation)((ViewResult)await NewController<LockerController>("/Extensibility/Locker/LockerDetails").LockerDetails(link.LockerId)).Model;
+
+            Assert.Equal("Staff", model.LockerDetails.DisplayName);
+            Assert.Contains(model.Links, l => l.Key == link.Key);
+        }
+
+        [Fact]
+        public async Task PowerShellTaskFormAddsATaskToTheProvisioningChain()
+        {
+            var link = await NewLink("Provisioning");
+            var form = new PowerShellProvisioningViewInformation
+            {
+                CoreDetails = new ProvisionDetailsViewInformation { LinkId = link.Key, PreviousProvisionId = Guid.Empty, IsIncoming = true, ProvisioningStep = ProvisioningStep.PreProvisioning, Enabled = true, RunType = ProvisioningTaskRunType.RunOnceOnly, Retries = 2 },
+                Script = "Write-Output 1",
+            };
+
+            await NewController<PowerShellProvisioningController>("/Extensibility/PowerShellProvisioning/CreateOrEdit").CreateOrEdit(form);
+
+            var task = (await new LinkClient(_Api.Address).GetAllProvisioningTaskInformationAsync(link.Key, true, ProvisioningStep.PreProvisioning)).Single();
+            Assert.Equal(ProvisioningTaskRunType.RunOnceOnly, task.RunType);
+            Assert.Equal("Write-Output 1", (await new LinkClient(_Api.Address).GetPowerShellProvisioningTaskAsync(link.Key, true, ProvisioningStep.PreProvisioning, task.Key)).Extended.Script);
+        }
+
+        [Fact]
+        public async Task FieldPriorityOfALockerFieldGoesToTheChosenAdapter()
+        {
+            var link = await NewLink("Priorities");
+
+            await NewController<LockerController>("/Extensibility/Locker/AddToSetPriority").AddToSetPriority(link.LockerId, "mail", link.AdapterId, true);
+
+            var priority = await new LinkClient(_Api.Address).GetPartitionFieldPriorityAsync(link.LockerId, new[] { "mail" });
+            Assert.Equal(new[] { link.AdapterId }, priority.Priorities);
+            Assert.Empty(priority.UnsetPriorities);
+        }
+
+        private static async Task<T> WaitFor<T>(Func<Task<T>> read)
+            where T : class
+        {
+            // The schedule form saves through an async void callback; its remote call completes shortly after.
+            for (var attempt = 0; attempt < 50; attempt++)
+            {
+                var value = await read();
+                if (value != null)
+                {
+                    return value;
+                }
+
+                await Task.Delay(100);
+            }
+
+            return await read();
+        }
+    }
+
+    /// <summary>
+    /// The schedule form adapters of the framework's schedule screens.
+    /// </summary>
+    public class ScheduleAdapterTests
+    {
+        [Fact]
+        public void WeeklyFormWithExpiryRoundTripsThroughTheApiSchedule()
+        {
+            var form = new CreateScheduleViewInformation { BaseOccurrenceType = BaseOccurrenceOptions.WeeklyOnDayAtTimeFromDate };
+            form.WeeklyOnDayAtTimeFromDateViewInformation = new WeeklyOnDayAtTimeFromDateViewInformation { DayOfWeek = DayOfWeek.Tuesday, Time = "06:15", NumberOfWeeks = "2", StartFromDate = "2030-01-01" };
+            form.ExpiryTimingViewInformation = new ExpiryTimingViewInformation { Selected = true, ExpiryDate = "2030-12-31", ExpiryTime = "23:00" };
+
+            var schedule = new ScheduleTimingInformationTwoWayAdapter().Transform(new CreateScheduleViewTwoWayAdapter<CreateScheduleViewInformation>().Transform(form));
+            var again = new CreateScheduleViewTwoWayAdapter<CreateScheduleViewInformation>().Transform(schedule);
+
+            Assert.Equal(DayOfWeek.Tuesday, schedule.WeeklyTiming.DayOfWeek);
+            Assert.Equal(2, schedule.WeeklyTiming.NumberOfWeeks);
+            Assert.Equal(new DateTime(2030, 12, 31, 23, 0, 0), schedule.Expiry);
+            Assert.Equal(BaseOccurrenceOptions.WeeklyOnDayAtTimeFromDate, again.BaseOccurrenceType);
+            Assert.True(again.ExpiryTimingViewInformation.Selected);
+        }
+    }
+}
