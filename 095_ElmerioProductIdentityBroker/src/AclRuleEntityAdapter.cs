@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using Google.Apis.Calendar.v3.Data;
 using Google.GData.Apps;
 using ZenmeDor;
-using ZenmeDor.Entity.Schema.Standard;
 using Elmerio.IdentityBroker.Entity;
-using Elmerio.IdentityBroker.Entity.Collections;
 
 namespace Elmerio.Product.IdentityBroker
 {
@@ -13,7 +11,7 @@ namespace Elmerio.Product.IdentityBroker
     /// Holds the settings needed to map calendar access rules onto adapter entities, and shares one
     /// static converter between all instances.
     /// </summary>
-    public class AclRuleEntityAdapter
+    public partial class AclRuleEntityAdapter
     {
         /// <summary>
         /// Only the schema and the context factory are required. The manage method, both adapter

@@ -5,7 +5,6 @@ using System.Xml.Linq;
 using ZenmeDor;
 using ZenmeDor.Collections;
 using Elmerio.IdentityBroker.Entity;
-using Elmerio.IdentityBroker.Entity.Collections;
 
 namespace Elmerio.Product.IdentityBroker
 {

@@ -1,7 +1,6 @@
 using System;
 using ZenmeDor;
 using ZenmeDor.Collections;
-using ZenmeDor.Schema;
 
 namespace Elmerio.Product.IdentityBroker
 {

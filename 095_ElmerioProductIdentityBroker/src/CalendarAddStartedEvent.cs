@@ -1,7 +1,6 @@
 using System;
 using ZenmeDor;
 using ZenmeDor.Collections;
-using ZenmeDor.Schema;
 
 namespace Elmerio.Product.IdentityBroker
 {
@@ -9,7 +8,7 @@ namespace Elmerio.Product.IdentityBroker
     /// Serializable so the notice can be queued or sent between processes.
     /// </summary>
     [Serializable]
-    public class CalendarAddStartedEvent : GoogleAgentTaskEventBase
+    public class CalendarAddStartedEvent : GoogleAgentTaskEventBase, ZenmeDor.Notification.IStartedEvent
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="CalendarAddStartedEvent" /> class.

@@ -1,7 +1,6 @@
 using System;
 using Google.Apis.Admin.Directory.directory_v1.Data;
 using ZenmeDor;
-using ZenmeDor.ValueAdapter;
 
 namespace Elmerio.Product.IdentityBroker
 {

@@ -2,7 +2,6 @@ using System;
 using Google.Apis.Admin.Directory.directory_v1.Data;
 using ZenmeDor;
 using ZenmeDor.Value;
-using ZenmeDor.ValueAdapter;
 
 namespace Elmerio.Product.IdentityBroker
 {

@@ -7,7 +7,7 @@ namespace Elmerio.Product.IdentityBroker
     /// Shared names and values for the connector. The XName values are the neutral XML element and
     /// attribute names, so renaming one breaks stored or exchanged XML that used the old name.
     /// </summary>
-    public static class CommunicatorConstants
+    public static partial class CommunicatorConstants
     {
         public const string HashFunction = "SHA-1";
 

@@ -1,4 +1,5 @@
 using System;
+using Framework = ZenmeDor;
 using System.Collections.Generic;
 using System.Linq;
 using ZenmeDor.IO;

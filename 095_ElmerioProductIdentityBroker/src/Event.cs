@@ -1,4 +1,5 @@
 using System;
+using Framework = ZenmeDor;
 using System.Xml.Serialization;
 
 using ZenmeDor;
@@ -1121,12 +1122,9 @@ namespace Elmerio.Product.IdentityBroker
         private readonly TimeSpan _Duration;
         private readonly Exception _Error;
         /// <summary>
-        /// Formatted once when the type is first used, with Environment.NewLine as argument {0}.
-        /// The result then serves as a second template in GetLogEntryMessage, so the resource must
-        /// write the placeholders for that second pass with doubled braces. Otherwise this first
-        /// pass consumes them or throws a FormatException.
+        /// The error template: {0} the task's id, {1} the task-specific text, {2} the error.
         /// </summary>
-        private static readonly string ErrorTemplate = string.Format(GoogleCommunicatorNotificationResources.AgentNotificationErrorTemplate, Environment.NewLine);
+        private static readonly string ErrorTemplate = GoogleCommunicatorNotificationResources.AgentNotificationErrorTemplate;
 
         #endregion
 
@@ -1188,7 +1186,7 @@ namespace Elmerio.Product.IdentityBroker
             // The exception goes in as an object, so string.Format uses Exception.ToString(). That
             // appends the exception type, message and stack trace, beyond the Error.Message that
             // the subclass text already holds.
-            return string.Format(ErrorTemplate, GetErrorLogEntryMessage(), _Error);
+            return string.Format(ErrorTemplate, TaskId, GetErrorLogEntryMessage(), _Error);
         }
 
         #endregion

@@ -1,3 +1,4 @@
+using ZenmeDor;
 using System;
 using System.Collections.Generic;
 using System.Net;

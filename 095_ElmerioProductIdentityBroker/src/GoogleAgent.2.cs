@@ -135,7 +135,7 @@ namespace Elmerio.Product.IdentityBroker
               // A nullable int prints as plain digits with no separators, so 26214400 becomes
               // "26214400".
               if (settingsProfile.MaxMessageBytes.HasValue)
-                getGroupSettingsCallback.Delegate.MaxMessageBytes = settingsProfile.MaxMessageBytes.ToString();
+                getGroupSettingsCallback.Delegate.MaxMessageBytes = settingsProfile.MaxMessageBytes;
               if (settingsProfile.MembersCanPostAsTheGroup.HasValue)
                 getGroupSettingsCallback.Delegate.MembersCanPostAsTheGroup = settingsProfile.MembersCanPostAsTheGroup == true ? "true" : "false";
               if (settingsProfile.MessageDisplayFont != null)
@@ -204,7 +204,7 @@ namespace Elmerio.Product.IdentityBroker
             {
               // Add group members
               var externalDomainGroup = false;
-              var groupMemberOperation = new MemberOperation(groupService, createdBaseGroup.Id, completedEntity, adapterPartitionContextFactory, externalDomainGroup, membersSaveMethod);
+              var groupMemberOperation = new MemberOperation(this, createdBaseGroup.Id, completedEntity, adapterPartitionContextFactory, externalDomainGroup, membersSaveMethod);
               groupMemberOperation.Run();
             }
           });
@@ -306,7 +306,7 @@ namespace Elmerio.Product.IdentityBroker
               if (settingsProve.IsArchived.HasValue)
                 getGroupSettingsCallback.Delegate.IsArchived = settingsProve.IsArchived == true ? "true" : "false";
               if (settingsProve.MaxMessageBytes.HasValue)
-                getGroupSettingsCallback.Delegate.MaxMessageBytes = settingsProve.MaxMessageBytes.ToString();
+                getGroupSettingsCallback.Delegate.MaxMessageBytes = settingsProve.MaxMessageBytes;
               if (settingsProve.MembersCanPostAsTheGroup.HasValue)
                 getGroupSettingsCallback.Delegate.MembersCanPostAsTheGroup = settingsProve.MembersCanPostAsTheGroup == true ? "true" : "false";
               if (settingsProve.MessageDisplayFont != null)
@@ -493,7 +493,7 @@ namespace Elmerio.Product.IdentityBroker
               {
                 // The ETag is read inside the callback, so every retry sends the ETag of the
                 // matching entity. The entity must expose a "Data-ETag" value.
-                profile.Etag = (string)matchingEntities[entity.Key].FieldValue("Data-ETag");
+                profile.ETag = (string)matchingEntities[entity.Key].FieldValue("Data-ETag");
                 return directoryService.Value.Orgunits.Update(profile, _AgentInformation.Customer, new Repeatable<string>(new[]
                     {
                       profile.OrgUnitPathWithoutLeadingSlash()
@@ -713,7 +713,7 @@ namespace Elmerio.Product.IdentityBroker
           // WebClip
           if (user.UpdateWebClipEnabled)
           {
-            client.UpdateWebclip(username, XmlConvert.ToString(user.UpdateWebClipEnabled));
+            client.UpdateWebclip(username, XmlConvert.ToString(user.WebClipEnabled));
           }
 
           // Forwarding

@@ -5,7 +5,6 @@ namespace Elmerio.Product.IdentityBroker;
 
 using ZenmeDor;
 using ZenmeDor.Collections;
-using ZenmeDor.IO.LDIF;
 using ZenmeDor.Notification;
 using ZenmeDor.Password;
 using Google.Apis.Admin.Directory.directory_v1;
@@ -24,11 +23,6 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
 using Google.Apis.Groupssettings.v1;
-using ZenmeDor.Collections.Interfaces;
-using ZenmeDor.DesignPatterns;
-using ZenmeDor.Linq;
-using Elmerio.IdentityBroker.Schema;
-using Elmerio.IdentityBroker.Schema.ExtendedUser;
 using Group = Google.Apis.Admin.Directory.directory_v1.Data.Group;
 
 public partial class GoogleAgent : IGoogleAgent
@@ -111,7 +105,7 @@ public partial class GoogleAgent : IGoogleAgent
                             if (bChange)
                             {
                                 _MessageService.Log($"User '{entity[GoogleUserFields.KeyField]}' has been set to change password on next log in.");
-                                entity[GoogleUserFields.ChangePasswordAtNextLoginField] = true;
+                                entity[GoogleUserFields.ChangePasswordAtNextLoginField] = (BooleanValue)true;
                             }
                         }
 
@@ -175,7 +169,7 @@ public partial class GoogleAgent : IGoogleAgent
                         User user = mapper.Transform(entity);
                         // Retrieve the existing user in the case that the new user does not have an External ID and the existing user does.
                         // The API specifically does not allow null values for external IDs.
-                        IEntity existingUser = matchingEntities[results.RequestedItem.Key];
+                        IEntity existingUser = matchingEntities[entity.Key];
                         if (user.ExternalIds == null &&
                             existingUser.GetDynamicProperty(mapper.ExternalIdsField.InformationKey) != null)
                         {
@@ -186,7 +180,7 @@ public partial class GoogleAgent : IGoogleAgent
                             string emptyObjectJson = EmptyJsonObject(mapper.ExternalIdsField.InformationKey);
 
                             user.ExternalIds = Google.Apis.Json.NewtonsoftJsonSerializer.Instance.
-                                Deserialize<object>(existingUser.GetDynamicProperty(mapper.ExternalIdsField.InformationKey).ToString().Replace(emptyObjectJson, string.Empty).Trim());
+                                Deserialize<IList<UserExternalId>>(existingUser.GetDynamicProperty(mapper.ExternalIdsField.InformationKey).ToString().Replace(emptyObjectJson, string.Empty).Trim());
                         }
 
                         // This is a full update keyed by user.Id, so fields missing from the
@@ -484,7 +478,7 @@ public partial class GoogleAgent : IGoogleAgent
             DateTime logEventTime = DateTime.UtcNow;
             try
             {
-                _MessageService.Log(string.Format(GoogleCommunicatorResources.BackoffAlgorithmStartedMessageTemplate, logEvent, retryCount), GoogleCommunicatorResources.GoogleAgentModuleName, ZenmeDor.Logging.LoggingLevel.Verbose);
+                _MessageService.Log(string.Format(GoogleCommunicatorResources.BackoffAlgorithmStartedMessageTemplate, logEvent, retryCount, retries), GoogleCommunicatorResources.GoogleAgentModuleName, ZenmeDor.LoggingLevel.Verbose);
 
                 // Returns true if no exception occurred.
                 result = request();
@@ -541,14 +535,14 @@ public partial class GoogleAgent : IGoogleAgent
             {
                 // This logs the duration of each attempt, whether it succeeded or failed.
                 TimeSpan executionTime = DateTime.UtcNow - logEventTime;
-                _MessageService.Log(string.Format(GoogleCommunicatorResources.BackoffAlgorithmCompletedMessageTemplate, logEvent, retryCount, executionTime), GoogleCommunicatorResources.GoogleAgentModuleName, ZenmeDor.Logging.LoggingLevel.Verbose);
+                _MessageService.Log(string.Format(GoogleCommunicatorResources.BackoffAlgorithmCompletedMessageTemplate, logEvent, retryCount, executionTime), GoogleCommunicatorResources.GoogleAgentModuleName, ZenmeDor.LoggingLevel.Verbose);
             }
         }
 
         // Below will catch if primaryCall is true and throw otherwise.
         ThrowIfPrimaryCall(throwExceptions, () =>
         {
-            throw new Exception(string.Format(GoogleCommunicatorResources.RetryExceptionMessageTemplate, retries), exception);
+            throw new Exception(string.Format(GoogleCommunicatorResources.RetryExceptionMessageTemplate, logEvent, retries), exception);
         });
 
         return false;
@@ -682,7 +676,7 @@ public partial class GoogleAgent : IGoogleAgent
         } while (!string.IsNullOrEmpty(nextPageToken));
     }
 
-    private Google.Apis.Calendar.v3.CalendarService GetCalendarService(IEnumerable<string> scopes)
+    private Google.Apis.Calendar.v3.CalendarService GetCalendarService(params string[] scopes)
     {
         var initializer = GetServiceInitializer(_AgentInformation, scopes);
         return new Google.Apis.Calendar.v3.CalendarService(initializer);
@@ -697,7 +691,7 @@ public partial class GoogleAgent : IGoogleAgent
         return service;
     }
 
-    private DirectoryService GetDirectoryService(IEnumerable<string> scopes)
+    private DirectoryService GetDirectoryService(params string[] scopes)
     {
         var initializer = GetServiceInitializer(_AgentInformation, scopes);
         return new DirectoryService(initializer);

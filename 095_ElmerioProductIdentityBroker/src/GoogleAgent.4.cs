@@ -18,6 +18,9 @@ using ZenmeDor.Collections;
 using ZenmeDor.IO;
 using ZenmeDor.Notification;
 using GoogleUser = Google.Apis.Admin.Directory.directory_v1.Data.User;
+using Group = Google.Apis.Admin.Directory.directory_v1.Data.Group;
+using Groups = Google.Apis.Groupssettings.v1.Data.Groups;
+using GroupsResource = Google.Apis.Admin.Directory.directory_v1.GroupsResource;
 
 namespace Elmerio.Product.IdentityBroker
 {
@@ -41,7 +44,7 @@ namespace Elmerio.Product.IdentityBroker
 			return service;
 		}
 
-		private GroupssettingsService GetGroupsSettingsService(IEnumerable<string> scopes)
+		private GroupssettingsService GetGroupsSettingsService(params string[] scopes)
 		{
 			BaseClientService.Initializer initializer = GetServiceInitializer(_AgentInformation, scopes);
 

@@ -15,14 +15,11 @@ using Google.Apis.Calendar.v3.Data;
 using Google.Apis.Groupssettings.v1;
 using Google.GData.Apps;
 using Google.GData.Apps.GoogleMailSettings;
-using Elmerio.Connector.Google.Shared;
 using ZenmeDor;
 using ZenmeDor.IO;
 using ZenmeDor.Logging;
 using ZenmeDor.Notification;
-using Elmerio.IdentityBroker.Agent.Interfaces;
 using Elmerio.IdentityBroker.Entity;
-using Elmerio.IdentityBroker.ReflectionComponent.Google.Agents.GSuite;
 using User = Google.Apis.Admin.Directory.directory_v1.Data.User;
 
 #endregion
@@ -145,16 +142,16 @@ namespace Elmerio.Product.IdentityBroker
             var allDns = comparedDns.AllDns.ToArray();
 
             // Only repository entries that carry an e-mail field can become an ACL scope. The
-            // dictionaries map DN to ARN, and ToDictionary throws if a repository holds the same
+            // dictionaries map DN to e-mail, and ToDictionary throws if a repository holds the same
             // DN twice.
             var userEntities = userAdapterRepository.Entities
                 .Where(entity => allDns.Contains(entity.DN))
                 .Where(entity => entity.Contains(primaryEmailUserAdapterField))
-                .ToDictionary(entity => entity.DN, entity => entity.ARN);
+                .ToDictionary(entity => entity.DN, entity => entity.GetValue<StringValue>(primaryEmailUserAdapterField).Value);
             var groupEntities = groupAdapterRepository.Entities
                 .Where(entity => allDns.Contains(entity.DN))
                 .Where(entity => entity.Contains(emailGroupAdapterField))
-                .ToDictionary(entity => entity.DN, entity => entity.ARN);
+                .ToDictionary(entity => entity.DN, entity => entity.GetValue<StringValue>(emailGroupAdapterField).Value);
 
             // DNs referenced by the ACL but not resolved to a user or group are logged once here,
             // before any changes are made.

@@ -89,9 +89,9 @@ namespace Elmerio.Product.IdentityBroker
                 () => { calendarResourceService = getCalendarResourceService(); },
                 out response);
 
-              // No existing entity is passed on add, so the ACL methods receive null here and the
-              // true flag tells them to apply the rules.
-              IEntity matchingEntity = null;
+              // An empty existing entity is passed on add, so the ACL methods apply every rule of
+              // the entity.
+              IEntity matchingEntity = new Entity();
 
               var email = (string)calendarEntity.GetValue<StringValue>(GoogleCalendarFields.EmailField.ValueName);
               switch (manageAclMethod)

@@ -13,7 +13,7 @@ namespace Elmerio.Product.IdentityBroker
     /// </summary>
     public class GoogleAgentFactory : IAgentFactory
     {
-        private readonly ZenmeDor.Notification.INotificationMessageService _MessageService;
+        private readonly ZenmeDor.INotificationMessageService _MessageService;
         private readonly IIdentityBrokerBranding _Branding;
 
         /// <summary>

@@ -1,6 +1,8 @@
 using System;
+using Framework = ZenmeDor;
 using System.Globalization;
 using System.Linq;
+using ZenmeDor;
 using ZenmeDor.Logging;
 using ZenmeDor.Notification;
 using ZenmeDor.Notification.Interfaces;
@@ -14,7 +16,7 @@ namespace Elmerio.Product.IdentityBroker
   [Serializable]
   public abstract class GoogleAgentTaskEventBase : TaskEvent
   {
-    protected GoogleAgentTaskEventBase(Framework.IElmerioBranding branding, Guid taskId)
+    protected GoogleAgentTaskEventBase(IElmerioBranding branding, Guid taskId)
       : base(branding, taskId)
     {
     }
@@ -39,7 +41,7 @@ namespace Elmerio.Product.IdentityBroker
     /// extracted text, otherwise only the count is shown. With a threshold of 5, three items give
     /// "a, b, c" while five give "5"; an empty array gives an empty string.
     /// </summary>
-    protected string AffectedString<TType>(TType[] affected, Func<TType, string> extract, int threshold)
+    protected string AffectedString<TType>(TType[] affected, Func<TType, string> extract, int threshold = 5)
     {
       return affected.Length < threshold ? string.Join(", ", affected.Select(extract)) : affected.Length.ToString(CultureInfo.InvariantCulture);
     }

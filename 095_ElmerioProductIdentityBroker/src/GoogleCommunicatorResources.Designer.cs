@@ -842,5 +842,76 @@ namespace Elmerio.Product.IdentityBroker {
                 return ResourceManager.GetString("UsersUpdateExecuteCallName", resourceCulture);
             }
         }
+            internal static string CreateUserCallName {
+            get {
+                return ResourceManager.GetString("CreateUserCallName", resourceCulture);
+            }
+        }
+        
+        internal static string CustomerGroupQuerySeparator {
+            get {
+                return ResourceManager.GetString("CustomerGroupQuerySeparator", resourceCulture);
+            }
+        }
+        
+        internal static string DeleteUserCallName {
+            get {
+                return ResourceManager.GetString("DeleteUserCallName", resourceCulture);
+            }
+        }
+        
+        internal static string DirectoryAclGetCallName {
+            get {
+                return ResourceManager.GetString("DirectoryAclGetCallName", resourceCulture);
+            }
+        }
+        
+        internal static string ExtractedCustomerNotFoundMessageTemplate {
+            get {
+                return ResourceManager.GetString("ExtractedCustomerNotFoundMessageTemplate", resourceCulture);
+            }
+        }
+        
+        internal static string GroupsCreateExecuteCallName {
+            get {
+                return ResourceManager.GetString("GroupsCreateExecuteCallName", resourceCulture);
+            }
+        }
+        
+        internal static string GroupsGetExecuteCallName {
+            get {
+                return ResourceManager.GetString("GroupsGetExecuteCallName", resourceCulture);
+            }
+        }
+        
+        internal static string OrgunitsDeleteExecuteCallName {
+            get {
+                return ResourceManager.GetString("OrgunitsDeleteExecuteCallName", resourceCulture);
+            }
+        }
+        
+        internal static string OrgunitsGetExecuteCallName {
+            get {
+                return ResourceManager.GetString("OrgunitsGetExecuteCallName", resourceCulture);
+            }
+        }
+        
+        internal static string OrgunitsInsertExecuteCallName {
+            get {
+                return ResourceManager.GetString("OrgunitsInsertExecuteCallName", resourceCulture);
+            }
+        }
+        
+        internal static string OrgunitsUpdateExecuteCallName {
+            get {
+                return ResourceManager.GetString("OrgunitsUpdateExecuteCallName", resourceCulture);
+            }
+        }
+        
+        internal static string UpdateUserCallName {
+            get {
+                return ResourceManager.GetString("UpdateUserCallName", resourceCulture);
+            }
+        }
     }
 }

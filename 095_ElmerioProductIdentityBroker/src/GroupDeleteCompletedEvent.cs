@@ -1,7 +1,7 @@
 using System;
 using ZenmeDor;
 using Elmerio.Product.IdentityBroker.Notifiers;
-using MultiKeyValue = ZenmeDor.MultiKeyValue<ZenmeDor.Collections.GroupedNameValueCollectionKey>;
+using MultiKeyValue = ZenmeDor.MultiKeyValue<ZenmeDor.GroupedNameValueCollectionKey>;
 
 namespace Elmerio.Product.IdentityBroker
 {

@@ -3,7 +3,7 @@ using ZenmeDor;
 using ZenmeDor.Notification;
 using ZenmeDor.Notification.Interfaces;
 using Elmerio.Product.IdentityBroker.Notifiers;
-using MultiKeyValue = ZenmeDor.MultiKeyValue<ZenmeDor.Collections.GroupedNameValueCollectionKey>;
+using MultiKeyValue = ZenmeDor.MultiKeyValue<ZenmeDor.GroupedNameValueCollectionKey>;
 
 namespace Elmerio.Product.IdentityBroker
 {

@@ -12,7 +12,7 @@ namespace Elmerio.Product.IdentityBroker
     /// <summary>
     /// Converts a Google Group object to an entity
     /// </summary>
-    public class GroupEntityAdapter : IValueAdapter<IConnectorEntity, Google.Apis.Admin.Directory.directory_v1.Data.Group>
+    public partial class GroupEntityAdapter : IValueAdapter<IConnectorEntity, Google.Apis.Admin.Directory.directory_v1.Data.Group>
     {
         #region Fields
 

@@ -6,7 +6,6 @@ using System.Linq;
 using Google.Apis.Admin.Directory.directory_v1.Data;
 using Google.Apis.Services;
 using ZenmeDor;
-using Elmerio.IdentityBroker.Connector.Google.Shared;
 
 #endregion
 
@@ -16,7 +15,7 @@ namespace Elmerio.Product.IdentityBroker
     /// Maps a synchronisation entity onto a directory Group, returning the group together with a
     /// flag that is true when any mapped field differs between the original and changed entity.
     /// </summary>
-    public class GroupEntityMapper : IEntityPatchMapper<Tuple<Group, bool>>
+    public partial class GroupEntityMapper : IEntityPatchMapper<Tuple<Group, bool>>
     {
         #region Construtors
 

@@ -9,7 +9,6 @@ using ZenmeDor;
 using ZenmeDor.IO;
 using ZenmeDor.Logging;
 using ZenmeDor.Notification;
-using Elmerio.IdentityBroker.Connector.Google.Shared;
 
 #endregion
 

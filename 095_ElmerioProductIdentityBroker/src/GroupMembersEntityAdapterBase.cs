@@ -11,7 +11,7 @@ namespace Elmerio.Product.IdentityBroker
     /// Splits group members into external users, which are kept as plain emails, and the rest,
     /// which the subclass turns into names.
     /// </summary>
-    public abstract class GroupMembersEntityAdapterBase<TContext> : IGroupMembersEntityAdapter
+    public abstract partial class GroupMembersEntityAdapterBase<TContext> : IGroupMembersEntityAdapter
     {
         private readonly bool _ManageExternalGroupMembers;
         private readonly HashSet<string> _InternalGroupEmailSuffixes;

@@ -3,7 +3,6 @@
 using System;
 using Google.Apis.Groupssettings.v1.Data;
 using ZenmeDor;
-using Elmerio.IdentityBroker.Connector.Google.Shared;
 
 #endregion
 
@@ -12,7 +11,7 @@ namespace Elmerio.Product.IdentityBroker
     /// <summary>
     /// Copies group settings onto a connector entity, one field per setting.
     /// </summary>
-    public class GroupSettingsEntityAdapter
+    public partial class GroupSettingsEntityAdapter
     {
         #region Constructors
 

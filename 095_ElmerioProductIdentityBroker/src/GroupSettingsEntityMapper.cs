@@ -1,8 +1,6 @@
 using System;
 using Elmerio.IdentityBroker;
-using Elmerio.IdentityBroker.Connector;
 using ZenmeDor;
-using Elmerio.IdentityBroker.Communicator;
 using Google.Apis.Groupssettings.v1.Data;
 
 
@@ -13,7 +11,7 @@ namespace Elmerio.Product.IdentityBroker
     /// stored entity and the changed connector entity, paired with a flag saying whether anything
     /// differs at all.
     /// </summary>
-    public class GroupSettingsEntityMapper : IEntityPatchMapper<Tuple<Google.Apis.Groupssettings.v1.Data.Groups, bool>>
+    public partial class GroupSettingsEntityMapper : IEntityPatchMapper<Tuple<Google.Apis.Groupssettings.v1.Data.Groups, bool>>
     {
         #region Fields
 

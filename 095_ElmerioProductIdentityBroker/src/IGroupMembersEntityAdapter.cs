@@ -6,7 +6,7 @@ namespace Elmerio.Product.IdentityBroker
     /// <summary>
     /// Represents an adapter for merging group member data into a group entity.
     /// </summary>
-    public interface IGroupMembersEntityAdapter
+    public partial interface IGroupMembersEntityAdapter
     {
         /// <summary>
         /// Merges group member data into a group entity.

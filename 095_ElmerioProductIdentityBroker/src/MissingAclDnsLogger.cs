@@ -14,7 +14,7 @@ namespace Elmerio.Product.IdentityBroker
     /// </summary>
     public class MissingAclDnsLogger
     {
-        public MissingAclDnsLogger(INotificationMessageService messageService, string displayName, LoggingLevel loggingLevel = LoggingLevel.WarD)
+        public MissingAclDnsLogger(INotificationMessageService messageService, string displayName, LoggingLevel loggingLevel = LoggingLevel.Warning)
         {
             if (messageService == null) throw new ArgumentNullException("messageService");
             if (displayName == null) throw new ArgumentNullException("displayName");

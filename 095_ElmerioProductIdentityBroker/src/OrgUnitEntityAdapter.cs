@@ -1,7 +1,6 @@
 using System;
 using ZenmeDor;
 using Elmerio.IdentityBroker;
-using Elmerio.IdentityBroker.Connector;
 
 namespace Elmerio.Product.IdentityBroker
 {

@@ -8,7 +8,7 @@ namespace Elmerio.Product.IdentityBroker
     /// Builds Google OrgUnit objects from connector entities, setting only the fields that the
     /// schema reports as patched.
     /// </summary>
-    public class OrgUnitEntityMapper : IEntityPatchMapper<OrgUnit>
+    public partial class OrgUnitEntityMapper : IEntityPatchMapper<OrgUnit>
     {
         public OrgUnitEntityMapper(IEntitySchema schema)
         {

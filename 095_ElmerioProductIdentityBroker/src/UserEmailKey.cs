@@ -1,3 +1,4 @@
+using ZenmeDor;
 using System;
 using ZenmeDor.Collections;
 

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using ZenmeDor;
 using ZenmeDor.Collections;
-using Elmerio.IdentityBroker.Connector.Google;
 
 namespace Elmerio.Product.IdentityBroker
 {

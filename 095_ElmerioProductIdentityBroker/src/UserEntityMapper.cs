@@ -12,7 +12,7 @@ namespace Elmerio.Product.IdentityBroker
     using ZenmeDor.Collections;
     using Elmerio.IdentityBroker.Entity.Schema.Interfaces;
 
-    public class UserEntityMapper : IEntityMapper<User>
+    public partial class UserEntityMapper : IEntityMapper<User>
     {
         private readonly IEntitySchema _Schema;
 

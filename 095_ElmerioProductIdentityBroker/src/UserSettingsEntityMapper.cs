@@ -51,10 +51,10 @@ namespace Elmerio.Product.IdentityBroker
                  select v2).ToArray();
 
             // Except is a set difference that also drops duplicates and ignores case. For example,
-            // original {"Work","work","Home"} and exported {"HOME"} give create {"Work"} and
+            // exported {"Work","work","Home"} and original {"HOME"} give create {"Work"} and
             // delete nothing.
-            var labelsToCreate = originalLabels.Except(exportedLabels, StringComparer.InvariantCultureIgnoreCase).ToArray();
-            var labelsToDelete = exportedLabels.Except(originalLabels, StringComparer.InvariantCultureIgnoreCase).ToArray();
+            var labelsToCreate = exportedLabels.Except(originalLabels, StringComparer.InvariantCultureIgnoreCase).ToArray();
+            var labelsToDelete = originalLabels.Except(exportedLabels, StringComparer.InvariantCultureIgnoreCase).ToArray();
 
             // ToDictionary throws ArgumentException if two send-as entries share a Name. Unlike
             // labels and delegates, keys here are compared case-sensitively.
@@ -106,10 +106,10 @@ namespace Elmerio.Product.IdentityBroker
                  let v2 = ((IConvertible)v).ToString(CultureInfo.InvariantCulture)
                  select v2).ToArray();
 
-            // Add holds what is in original but not exported; delete holds the reverse. A delegate
-            // present in both, differing only by case, appears in neither.
-            var delegatesToAdd = originalDelegates.Except(exportedDelegates, StringComparer.InvariantCultureIgnoreCase).ToArray();
-            var delegatesToDelete = exportedDelegates.Except(originalDelegates, StringComparer.InvariantCultureIgnoreCase).ToArray();
+            // Add holds what is exported but not in the original; delete holds the reverse. A
+            // delegate present in both, differing only by case, appears in neither.
+            var delegatesToAdd = exportedDelegates.Except(originalDelegates, StringComparer.InvariantCultureIgnoreCase).ToArray();
+            var delegatesToDelete = originalDelegates.Except(exportedDelegates, StringComparer.InvariantCultureIgnoreCase).ToArray();
 
             // Page size is compared as a string, so "50" and "050" count as different.
             var updateGlobalSettings = ShouldUpdateField<StringValue>(originalEntity, exportedEntity, GoogleUserSettingsFields.PageSizeField)

@@ -280,6 +280,44 @@ namespace Elmerio.Product.IdentityBroker
 
         /// <summary>The definition of a field, by name ignoring case.</summary>
         bool TryGetValue(string fieldName, out IEntitySchemaFieldDefinition fieldDefinition);
+
+        /// <summary>Whether the schema has the field.</summary>
+        bool ContainsKey(GroupedNameValueCollectionKey key);
+
+        /// <summary>The definition of a field; throws when the schema lacks it.</summary>
+        IEntitySchemaFieldDefinition this[GroupedNameValueCollectionKey key] { get; }
+
+        /// <summary>The names of the fields.</summary>
+        IEnumerable<GroupedNameValueCollectionKey> Keys { get; }
+
+        /// <summary>The fields whose values together identify an entity.</summary>
+        IMultiKey<GroupedNameValueCollectionKey> SchemaKey { get; }
+    }
+
+    /// <summary>The fields that together make up a key.</summary>
+    public interface IMultiKey<TKey>
+    {
+        /// <summary>The fields, in order.</summary>
+        IEnumerable<TKey> Keys { get; }
+    }
+
+    /// <summary>The fields that together make up a key.</summary>
+    public class MultiKey<TKey> : IMultiKey<TKey>
+    {
+        private readonly TKey[] _Keys;
+
+        /// <summary>Creates the key from its fields.</summary>
+        public MultiKey(IEnumerable<TKey> keys)
+        {
+            if (keys == null) throw new ArgumentNullException("keys");
+            _Keys = keys.ToArray();
+        }
+
+        /// <inheritdoc />
+        public IEnumerable<TKey> Keys
+        {
+            get { return _Keys; }
+        }
     }
 
     /// <summary>The definition of a schema field.</summary>
@@ -301,6 +339,10 @@ namespace Elmerio.Product.IdentityBroker
         IValue CreateValue(string value);
         /// <summary>A multi-value from values.</summary>
         IValue CreateValue(IEnumerable<IValue> values);
+        /// <summary>The field's name (the value name of <see cref="FieldName"/>).</summary>
+        string Name { get; }
+        /// <summary>The information the named connector keeps for the field (such as a query); empty when it keeps none.</summary>
+        string GetAdapterInformation(string connectorName);
     }
 
     /// <summary>The outcome of saving entities.</summary>

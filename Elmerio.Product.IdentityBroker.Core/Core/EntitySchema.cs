@@ -19,9 +19,44 @@ namespace Elmerio.IdentityBroker.Entity
 
         /// <summary>Creates the schema.</summary>
         public EntitySchema(string objectClass, IEnumerable<IEntitySchemaFieldDefinition> fields)
+            : this(objectClass, fields, null)
+        {
+        }
+
+        /// <summary>Creates the schema whose entities are identified by the given key fields (by default its first field).</summary>
+        public EntitySchema(string objectClass, IEnumerable<IEntitySchemaFieldDefinition> fields, IEnumerable<GroupedNameValueCollectionKey> keyFields)
         {
             ObjectClass = objectClass;
             _Fields = fields.Select(field => new KeyValuePair<GroupedNameValueCollectionKey, IEntitySchemaFieldDefinition>(field.FieldName, field)).ToList();
+            SchemaKey = new MultiKey<GroupedNameValueCollectionKey>(keyFields ?? _Fields.Take(1).Select(field => field.Key));
+        }
+
+        /// <inheritdoc />
+        public IMultiKey<GroupedNameValueCollectionKey> SchemaKey { get; private set; }
+
+        /// <inheritdoc />
+        public IEnumerable<GroupedNameValueCollectionKey> Keys
+        {
+            get { return _Fields.Select(pair => pair.Key); }
+        }
+
+        /// <inheritdoc />
+        public bool ContainsKey(GroupedNameValueCollectionKey key)
+        {
+            return _Fields.Any(field => field.Key.Equals(key));
+        }
+
+        /// <inheritdoc />
+        public IEntitySchemaFieldDefinition this[GroupedNameValueCollectionKey key]
+        {
+            get
+            {
+                foreach (var pair in _Fields)
+                {
+                    if (pair.Key.Equals(key)) return pair.Value;
+                }
+                throw new KeyNotFoundException(Convert.ToString(key, CultureInfo.InvariantCulture));
+            }
         }
 
         /// <inheritdoc />
@@ -66,6 +101,29 @@ namespace Elmerio.IdentityBroker.Entity
         public bool MultiValued { get; private set; }
         /// <inheritdoc />
         public bool ReadOnly { get; private set; }
+
+        private readonly Dictionary<string, string> _AdapterInformation = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+
+        /// <inheritdoc />
+        public string Name
+        {
+            get { return FieldName.ValueName; }
+        }
+
+        /// <inheritdoc />
+        public string GetAdapterInformation(string connectorName)
+        {
+            if (connectorName == null) throw new ArgumentNullException("connectorName");
+            string information;
+            return _AdapterInformation.TryGetValue(connectorName, out information) ? information : string.Empty;
+        }
+
+        /// <summary>Keeps the information the named connector has for the field.</summary>
+        public void SetAdapterInformation(string connectorName, string information)
+        {
+            if (connectorName == null) throw new ArgumentNullException("connectorName");
+            _AdapterInformation[connectorName] = information ?? string.Empty;
+        }
 
         /// <inheritdoc />
         public IValue CreateValue(byte[] value)

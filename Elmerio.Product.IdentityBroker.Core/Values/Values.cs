@@ -134,13 +134,16 @@ namespace ZenmeDor
     {
         /// <summary>The value's type.</summary>
         ValueType ValueType { get; }
+
+        /// <summary>The value as text in the given format.</summary>
+        string ToString(IFormatProvider provider);
     }
 }
 
 namespace ZenmeDor.Value
 {
     /// <summary>Base of the single values: equality by type and content.</summary>
-    public abstract class ValueBase<T> : IValue, IEquatable<ValueBase<T>>
+    public abstract class ValueBase<T> : IValue, IEquatable<ValueBase<T>>, IConvertible
     {
         /// <summary>Creates the value.</summary>
         protected ValueBase(T value, ZenmeDor.ValueType valueType)
@@ -178,6 +181,30 @@ namespace ZenmeDor.Value
         {
             return Convert.ToString(Value, CultureInfo.InvariantCulture);
         }
+
+        /// <inheritdoc />
+        public virtual string ToString(IFormatProvider provider)
+        {
+            return Convert.ToString(Value, provider);
+        }
+
+        TypeCode IConvertible.GetTypeCode() { return Convert.GetTypeCode(Value); }
+        bool IConvertible.ToBoolean(IFormatProvider provider) { return Convert.ToBoolean(Value, provider); }
+        byte IConvertible.ToByte(IFormatProvider provider) { return Convert.ToByte(Value, provider); }
+        char IConvertible.ToChar(IFormatProvider provider) { return Convert.ToChar(Value, provider); }
+        DateTime IConvertible.ToDateTime(IFormatProvider provider) { return Convert.ToDateTime(Value, provider); }
+        decimal IConvertible.ToDecimal(IFormatProvider provider) { return Convert.ToDecimal(Value, provider); }
+        double IConvertible.ToDouble(IFormatProvider provider) { return Convert.ToDouble(Value, provider); }
+        short IConvertible.ToInt16(IFormatProvider provider) { return Convert.ToInt16(Value, provider); }
+        int IConvertible.ToInt32(IFormatProvider provider) { return Convert.ToInt32(Value, provider); }
+        long IConvertible.ToInt64(IFormatProvider provider) { return Convert.ToInt64(Value, provider); }
+        sbyte IConvertible.ToSByte(IFormatProvider provider) { return Convert.ToSByte(Value, provider); }
+        float IConvertible.ToSingle(IFormatProvider provider) { return Convert.ToSingle(Value, provider); }
+        string IConvertible.ToString(IFormatProvider provider) { return ToString(provider); }
+        object IConvertible.ToType(Type conversionType, IFormatProvider provider) { return Convert.ChangeType(Value, conversionType, provider); }
+        ushort IConvertible.ToUInt16(IFormatProvider provider) { return Convert.ToUInt16(Value, provider); }
+        uint IConvertible.ToUInt32(IFormatProvider provider) { return Convert.ToUInt32(Value, provider); }
+        ulong IConvertible.ToUInt64(IFormatProvider provider) { return Convert.ToUInt64(Value, provider); }
     }
 
     /// <summary>A text value.</summary>
@@ -185,6 +212,12 @@ namespace ZenmeDor.Value
     {
         /// <summary>Creates the value.</summary>
         public StringValue(string value) : base(value, ZenmeDor.ValueType.String) { }
+
+        /// <summary>The text of the value; null for no value.</summary>
+        public static implicit operator string(StringValue value) { return value == null ? null : value.Value; }
+
+        /// <summary>The value of a text; null for null.</summary>
+        public static implicit operator StringValue(string value) { return value == null ? null : new StringValue(value); }
     }
 
     /// <summary>A 32-bit integer value.</summary>
@@ -192,6 +225,18 @@ namespace ZenmeDor.Value
     {
         /// <summary>Creates the value.</summary>
         public IntegerValue(int value) : base(value, ZenmeDor.ValueType.Integer) { }
+
+        /// <summary>The content of the value.</summary>
+        public static implicit operator int(IntegerValue value) { if (value == null) throw new ArgumentNullException("value"); return value.Value; }
+
+        /// <summary>The content of the value; null for no value.</summary>
+        public static implicit operator int?(IntegerValue value) { return value == null ? (int?)null : value.Value; }
+
+        /// <summary>The value of the content.</summary>
+        public static implicit operator IntegerValue(int value) { return new IntegerValue(value); }
+
+        /// <summary>The value of the content; null for null.</summary>
+        public static implicit operator IntegerValue(int? value) { return value.HasValue ? new IntegerValue(value.Value) : null; }
     }
 
     /// <summary>A 64-bit integer value.</summary>
@@ -199,6 +244,18 @@ namespace ZenmeDor.Value
     {
         /// <summary>Creates the value.</summary>
         public LongValue(long value) : base(value, ZenmeDor.ValueType.Long) { }
+
+        /// <summary>The content of the value.</summary>
+        public static implicit operator long(LongValue value) { if (value == null) throw new ArgumentNullException("value"); return value.Value; }
+
+        /// <summary>The content of the value; null for no value.</summary>
+        public static implicit operator long?(LongValue value) { return value == null ? (long?)null : value.Value; }
+
+        /// <summary>The value of the content.</summary>
+        public static implicit operator LongValue(long value) { return new LongValue(value); }
+
+        /// <summary>The value of the content; null for null.</summary>
+        public static implicit operator LongValue(long? value) { return value.HasValue ? new LongValue(value.Value) : null; }
     }
 
     /// <summary>A boolean value.</summary>
@@ -206,6 +263,18 @@ namespace ZenmeDor.Value
     {
         /// <summary>Creates the value.</summary>
         public BooleanValue(bool value) : base(value, ZenmeDor.ValueType.Boolean) { }
+
+        /// <summary>The content of the value.</summary>
+        public static implicit operator bool(BooleanValue value) { if (value == null) throw new ArgumentNullException("value"); return value.Value; }
+
+        /// <summary>The content of the value; null for no value.</summary>
+        public static implicit operator bool?(BooleanValue value) { return value == null ? (bool?)null : value.Value; }
+
+        /// <summary>The value of the content.</summary>
+        public static implicit operator BooleanValue(bool value) { return new BooleanValue(value); }
+
+        /// <summary>The value of the content; null for null.</summary>
+        public static implicit operator BooleanValue(bool? value) { return value.HasValue ? new BooleanValue(value.Value) : null; }
 
         /// <inheritdoc />
         public override string ToString()
@@ -219,6 +288,40 @@ namespace ZenmeDor.Value
     {
         /// <summary>Creates the value.</summary>
         public DateValue(DateTime value) : base(value, ZenmeDor.ValueType.DateTime) { }
+
+        /// <summary>The content of the value.</summary>
+        public static implicit operator DateTime(DateValue value) { if (value == null) throw new ArgumentNullException("value"); return value.Value; }
+
+        /// <summary>The content of the value; null for no value.</summary>
+        public static implicit operator DateTime?(DateValue value) { return value == null ? (DateTime?)null : value.Value; }
+
+        /// <summary>The value of the content.</summary>
+        public static implicit operator DateValue(DateTime value) { return new DateValue(value); }
+
+        /// <summary>The value of the content; null for null.</summary>
+        public static implicit operator DateValue(DateTime? value) { return value.HasValue ? new DateValue(value.Value) : null; }
+
+        /// <inheritdoc />
+        public override string ToString()
+        {
+            return Value.ToUniversalTime().ToString("yyyyMMddHHmmss.fff'Z'", CultureInfo.InvariantCulture);
+        }
+    }
+
+    /// <summary>A point in time (UTC), such as a last-modified stamp.</summary>
+    public class TimestampValue : ValueBase<DateTime>
+    {
+        /// <summary>Creates the value.</summary>
+        public TimestampValue(DateTime value) : base(value, ZenmeDor.ValueType.Timestamp) { }
+
+        /// <summary>The content of the value.</summary>
+        public static implicit operator DateTime(TimestampValue value) { if (value == null) throw new ArgumentNullException("value"); return value.Value; }
+
+        /// <summary>The content of the value; null for no value.</summary>
+        public static implicit operator DateTime?(TimestampValue value) { return value == null ? (DateTime?)null : value.Value; }
+
+        /// <summary>The value of the content.</summary>
+        public static implicit operator TimestampValue(DateTime value) { return new TimestampValue(value); }
 
         /// <inheritdoc />
         public override string ToString()
@@ -240,10 +343,25 @@ namespace ZenmeDor.Value
         /// <summary>Creates the value.</summary>
         public DistinguishedNameValue(string value) : base(value, ZenmeDor.ValueType.DistinguishedName) { }
 
+        /// <summary>Creates the value from a parsed name.</summary>
+        public DistinguishedNameValue(ZenmeDor.IO.DistinguishedName value) : this(value == null ? null : value.ToString()) { }
+
+        /// <summary>The name, parsed; null for no name.</summary>
+        public new ZenmeDor.IO.DistinguishedName Value
+        {
+            get { return base.Value == null ? null : (ZenmeDor.IO.DistinguishedName)base.Value; }
+        }
+
+        /// <summary>The name of the value; null for no value.</summary>
+        public static implicit operator ZenmeDor.IO.DistinguishedName(DistinguishedNameValue value) { return value == null ? null : value.Value; }
+
+        /// <summary>The value of a name; null for null.</summary>
+        public static implicit operator DistinguishedNameValue(ZenmeDor.IO.DistinguishedName value) { return value == null ? null : new DistinguishedNameValue(value); }
+
         /// <summary>The name as safe text.</summary>
         public string ToSafeString()
         {
-            return Value ?? string.Empty;
+            return base.Value ?? string.Empty;
         }
     }
 
@@ -291,6 +409,23 @@ namespace ZenmeDor.Value
             _Values = (values ?? Enumerable.Empty<T>()).ToList();
         }
 
+        /// <summary>Creates an empty value.</summary>
+        public MultiValue()
+            : this(null)
+        {
+        }
+
+        /// <summary>The item values; setting replaces them all.</summary>
+        public T[] Value
+        {
+            get { return _Values.ToArray(); }
+            set
+            {
+                _Values.Clear();
+                if (value != null) _Values.AddRange(value);
+            }
+        }
+
         /// <inheritdoc />
         public ZenmeDor.ValueType ValueType
         {
@@ -331,6 +466,12 @@ namespace ZenmeDor.Value
         public override string ToString()
         {
             return string.Join(";", _Values);
+        }
+
+        /// <inheritdoc />
+        public string ToString(IFormatProvider provider)
+        {
+            return string.Join(";", _Values.Select(v => v == null ? string.Empty : v.ToString(provider)));
         }
     }
 }

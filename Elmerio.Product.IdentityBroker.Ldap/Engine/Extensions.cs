@@ -31,22 +31,6 @@ namespace Elmerio.Product.IdentityBroker
             return string.Format(CultureInfo.CurrentCulture, format ?? string.Empty, arguments);
         }
 
-        /// <summary>Runs the action while holding the mutex.</summary>
-        public static void WaitOnMutex(this Mutex mutex, Action action)
-        {
-            if (mutex == null) throw new ArgumentNullException("mutex");
-            if (action == null) throw new ArgumentNullException("action");
-            mutex.WaitOne();
-            try
-            {
-                action();
-            }
-            finally
-            {
-                mutex.ReleaseMutex();
-            }
-        }
-
         /// <summary>The value of an attribute; throws when it is missing.</summary>
         public static string AttributeValue(this XElement element, XName name)
         {
