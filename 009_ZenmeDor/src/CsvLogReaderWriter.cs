@@ -83,9 +83,11 @@ namespace ZenmeDor
             {
                 if (_CsvLogHolder != null)
                 {
-                    // The result is a lazy view over the shared list; it is enumerated after the
-                    // mutex has been released.
-                    logEntries = string.IsNullOrEmpty(search) ? _CsvLogHolder : _CsvLogHolder.Where(log => LogContains(log, search));
+                    // The result is a copy: the watcher thread adds to the shared list as the file grows.
+                    lock (_CsvLogHolder)
+                    {
+                        logEntries = (string.IsNullOrEmpty(search) ? _CsvLogHolder : _CsvLogHolder.Where(log => LogContains(log, search))).ToList();
+                    }
                 }
             }
             finally
@@ -112,7 +114,10 @@ namespace ZenmeDor
                 {
                     // Count runs while the mutex is held, so the result reflects one consistent
                     // moment.
-                    logCount = string.IsNullOrEmpty(search) ? _CsvLogHolder.Count : _CsvLogHolder.Count(log => LogContains(log, search));
+                    lock (_CsvLogHolder)
+                    {
+                        logCount = string.IsNullOrEmpty(search) ? _CsvLogHolder.Count : _CsvLogHolder.Count(log => LogContains(log, search));
+                    }
                 }
             }
             finally
@@ -181,7 +186,10 @@ namespace ZenmeDor
             {
                 if (_CsvLogHolder != null)
                 {
-                    logEntries = _CsvLogHolder.Where(log => LogContains(log, search)).Skip(skip).Take(take);
+                    lock (_CsvLogHolder)
+                    {
+                        logEntries = _CsvLogHolder.Where(log => LogContains(log, search)).Skip(skip).Take(take).ToList();
+                    }
                 }
             }
             finally
@@ -391,7 +399,10 @@ namespace ZenmeDor
 
             public void AddLogEntries(IEnumerable<ILogEntry> entries)
             {
-                base.AddRange(entries);
+                lock (this)
+                {
+                    base.AddRange(entries);
+                }
             }
 
             #endregion

@@ -52,7 +52,7 @@ namespace Security.Tests.EventBrokerPlugIns
             finally
             {
                 host.Close();
-                AppDomain.Unload(domain);
+                // The domain stays loaded: Mono crashes the test host when a domain that ran WCF is unloaded.
                 File.Delete(configuration);
             }
         }

@@ -90,7 +90,7 @@ namespace Security.Tests.EventBrokerWeb
 
         public void Dispose()
         {
-            AppDomain.Unload(_Domain);
+            // The domain stays loaded: Mono crashes the test host when a domain that ran WCF is unloaded.
             Directory.Delete(_ConfigurationDirectory, true);
         }
     }

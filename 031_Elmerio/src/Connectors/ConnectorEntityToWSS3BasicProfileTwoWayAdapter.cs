@@ -2,6 +2,8 @@ using System;
 
 using Elmerio.Communicators;
 using ZenmeDor;
+using ZenmeDor.IO;
+using Elmerio.Product.IdentityBroker;
 
 namespace Elmerio.Connectors
 {
@@ -47,7 +49,7 @@ namespace Elmerio.Connectors
 
             // The account-style login is converted back into a distinguished name so both
             // directions store LoginName in the same form.
-            var accountName = new AccountNameToDistinguishedNameAdapter().Transform(sourceValue.LoginName);
+            var accountName = new AccountNameToDistinguishedNameAdapter(CaseChange.None).Transform(sourceValue.LoginName);
 
             result.SetValue((GroupedNameValueCollectionKey)"LoginName", (DistinguishedNameValue)accountName);
             result.SetValue((GroupedNameValueCollectionKey)"Name", (StringValue)sourceValue.UserName);

@@ -6,7 +6,7 @@ namespace Elmerio.Connectors
 
 	using Elmerio.Communicators;
 	using ZenmeDor;
-	using Elmerio.Repository;
+	using Elmerio.Product.IdentityBroker;
 
 	/// <summary>
 	/// Connector providing access to WSS3 "Profiles" web service.

@@ -3,7 +3,7 @@ using System.Xml.Linq;
 
 using Elmerio.Communicators;
 using ZenmeDor;
-using Elmerio.Repository;
+using Elmerio.Product.IdentityBroker;
 
 namespace Elmerio.Connectors
 {

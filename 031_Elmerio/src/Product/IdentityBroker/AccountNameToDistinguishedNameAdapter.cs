@@ -8,7 +8,7 @@ namespace Elmerio.Product.IdentityBroker
     /// <summary>
     /// Converts an SAM Account Name into a Distinguished Name.
     /// </summary>
-   public class AccountNameToDistinguishedNameAdapter : Framework.IValueAdapter<DistinguishedName, string>
+   public class AccountNameToDistinguishedNameAdapter : ZenmeDor.IValueAdapter<DistinguishedName, string>
    {
        public AccountNameToDistinguishedNameAdapter(CaseChange domainNameCaseChange)
        {

@@ -6,45 +6,45 @@ namespace Elmerio.Product.IdentityBroker
     /// Keys are list field type names compared case-sensitively, with the default comparer; an
     /// unknown type throws KeyNotFoundException on the indexer.
     /// </summary>
-    public class ListTypesToIdentityBrokerTypesDictionary : Dictionary<string, Framework.ValueType>
+    public class ListTypesToIdentityBrokerTypesDictionary : Dictionary<string, ZenmeDor.ValueType>
     {
         public ListTypesToIdentityBrokerTypesDictionary()
         {
             // Add throws on a duplicate key, so each type name may appear only once.
-            Add("AllDayEvent", Framework.ValueType.Boolean);
-            Add("Attachments", Framework.ValueType.Boolean);
-            Add("Boolean", Framework.ValueType.Boolean);
-            Add("Calculated", Framework.ValueType.String);
-            Add("Choice", Framework.ValueType.String);
-            Add("Computed", Framework.ValueType.String);
-            Add("ContentTypeId", Framework.ValueType.String);
-            Add("Counter", Framework.ValueType.Int32);
-            Add("CrossProjectLink", Framework.ValueType.String);
-            Add("Currency", Framework.ValueType.Decimal);
-            Add("DateTime", Framework.ValueType.DateTime);
+            Add("AllDayEvent", ZenmeDor.ValueType.Boolean);
+            Add("Attachments", ZenmeDor.ValueType.Boolean);
+            Add("Boolean", ZenmeDor.ValueType.Boolean);
+            Add("Calculated", ZenmeDor.ValueType.String);
+            Add("Choice", ZenmeDor.ValueType.String);
+            Add("Computed", ZenmeDor.ValueType.String);
+            Add("ContentTypeId", ZenmeDor.ValueType.String);
+            Add("Counter", ZenmeDor.ValueType.Int32);
+            Add("CrossProjectLink", ZenmeDor.ValueType.String);
+            Add("Currency", ZenmeDor.ValueType.Decimal);
+            Add("DateTime", ZenmeDor.ValueType.DateTime);
             // Files and Guid fields both map to Guid, and multi-value lookup, choice, column and
             // user types map to StringMultiValue.
-            Add("File", Framework.ValueType.Guid);
-            Add("GridChoice", Framework.ValueType.String);
-            Add("Guid", Framework.ValueType.Guid);
-            Add("Integer", Framework.ValueType.Int32);
-            Add("Lookup", Framework.ValueType.String);
-            Add("LookupMulti", Framework.ValueType.StringMultiValue);
-            Add("ModStat", Framework.ValueType.Int32);
-            Add("MultiChoice", Framework.ValueType.StringMultiValue);
-            Add("MultiColumn", Framework.ValueType.StringMultiValue);
-            Add("Note", Framework.ValueType.String);
-            Add("Number", Framework.ValueType.Decimal);
-            Add("PageSeparator", Framework.ValueType.String);
-            Add("Recurrence", Framework.ValueType.Boolean);
-            Add("Text", Framework.ValueType.String);
-            Add("ThreadIndex", Framework.ValueType.Double);
-            Add("Threading", Framework.ValueType.String);
-            Add("URL", Framework.ValueType.String);
-            Add("User", Framework.ValueType.String);
-            Add("UserMulti", Framework.ValueType.StringMultiValue);
-            Add("WorkflowEventType", Framework.ValueType.Int32);
-            Add("WorkflowStatus", Framework.ValueType.String);
+            Add("File", ZenmeDor.ValueType.Guid);
+            Add("GridChoice", ZenmeDor.ValueType.String);
+            Add("Guid", ZenmeDor.ValueType.Guid);
+            Add("Integer", ZenmeDor.ValueType.Int32);
+            Add("Lookup", ZenmeDor.ValueType.String);
+            Add("LookupMulti", ZenmeDor.ValueType.StringMultiValue);
+            Add("ModStat", ZenmeDor.ValueType.Int32);
+            Add("MultiChoice", ZenmeDor.ValueType.StringMultiValue);
+            Add("MultiColumn", ZenmeDor.ValueType.StringMultiValue);
+            Add("Note", ZenmeDor.ValueType.String);
+            Add("Number", ZenmeDor.ValueType.Decimal);
+            Add("PageSeparator", ZenmeDor.ValueType.String);
+            Add("Recurrence", ZenmeDor.ValueType.Boolean);
+            Add("Text", ZenmeDor.ValueType.String);
+            Add("ThreadIndex", ZenmeDor.ValueType.Double);
+            Add("Threading", ZenmeDor.ValueType.String);
+            Add("URL", ZenmeDor.ValueType.String);
+            Add("User", ZenmeDor.ValueType.String);
+            Add("UserMulti", ZenmeDor.ValueType.StringMultiValue);
+            Add("WorkflowEventType", ZenmeDor.ValueType.Int32);
+            Add("WorkflowStatus", ZenmeDor.ValueType.String);
         }
     }
 }

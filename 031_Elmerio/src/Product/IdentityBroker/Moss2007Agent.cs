@@ -1,7 +1,7 @@
 using System;
 using Elmerio.Communicators;
 using ZenmeDor.Communicator;
-using ZenmeDor.Notification;
+using ZenmeDor;
 
 namespace Elmerio.Product.IdentityBroker
 {

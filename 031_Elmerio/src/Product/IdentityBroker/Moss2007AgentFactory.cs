@@ -1,6 +1,6 @@
 using System.Xml.Linq;
 using ZenmeDor.Communicator;
-using ZenmeDor.Notification;
+using ZenmeDor;
 
 namespace Elmerio.Product.IdentityBroker
 {

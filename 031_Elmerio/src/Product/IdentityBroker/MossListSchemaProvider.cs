@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using Elmerio.Connectors;
 using ZenmeDor;
 using ZenmeDor.Collections;
-using ZenmeDor.Reporting;
-using ZenmeDor.Schema;
 using ZenmeDor.StoredValues;
 using ZenmeDor.Value;
 using Elmerio.IdentityBroker.Entity.Schema;
-using Elmerio.IdentityBroker.Entity.Schema.Shared;
 using ValueType = ZenmeDor.ValueType;
 
 namespace Elmerio.Product.IdentityBroker

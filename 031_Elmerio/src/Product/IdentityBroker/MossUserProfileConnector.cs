@@ -13,7 +13,6 @@ using Elmerio.Connectors;
 using ZenmeDor;
 using ZenmeDor.Collections;
 using ZenmeDor.IO;
-using ZenmeDor.Schema;
 using ZenmeDor.StoredValues;
 
 
@@ -83,8 +82,8 @@ namespace Elmerio.Product.IdentityBroker
 		{
 			var communicator = GetCommunicator();
 			var communicatorProfiles = communicator.GetAllUserProfiles(_ConnectorInformation);
-			// Profiles are deleted by the name of their first property.
-			var userProfileData = communicatorProfiles.Select(profile => profile.First().Name);
+			// Profiles are deleted by the value of their AccountName property.
+			var userProfileData = communicatorProfiles.Select(profile => (string)profile.First(property => property.Name == "AccountName").ValueData.First().Value);
 
 			userProfileData.Visit(communicator.DeleteProfile);
 		}
@@ -282,12 +281,12 @@ namespace Elmerio.Product.IdentityBroker
 
 			switch (attribute.Value.ValueType)
 			{
-				case Framework.ValueType.MultiValueString:
+				case ZenmeDor.ValueType.MultiValueString:
 					var stringValue = (MultiValue<StringValue>) attribute.Value;
 					var stringValueEnumerable = stringValue.Value.Select(stringValue1 => ConvertAttributeValueToValue(stringValue1, fieldType));
 					values = stringValueEnumerable.ToArray();
 					break;
-				case Framework.ValueType.MultiValueReferenceType:
+				case ZenmeDor.ValueType.MultiValueReferenceType:
 					var distinguishedNameValue = (MultiValue<DistinguishedNameValue>) attribute.Value;
 					var distinguishedNameValueEnumerable = distinguishedNameValue.Value.Select(stringValue1 => ConvertAttributeValueToValue(stringValue1, fieldType));
 					values = distinguishedNameValueEnumerable.ToArray();
@@ -307,21 +306,21 @@ namespace Elmerio.Product.IdentityBroker
 
 			switch (attributeValue.ValueType)
 			{
-				case Framework.ValueType.Boolean:
+				case ZenmeDor.ValueType.Boolean:
 					data.Value = ((BooleanValue) attributeValue).Value;
 					break;
-				case Framework.ValueType.Integer:
+				case ZenmeDor.ValueType.Integer:
 					data.Value = ((IntegerValue) attributeValue).Value;
 					break;
-				case Framework.ValueType.ReferenceType:
+				case ZenmeDor.ValueType.ReferenceType:
 					var accountName = ((DistinguishedNameValue) attributeValue).Value;
 					var profileName = ReferenceValueToUserProfileNameAdapter.Transform(accountName);
 					data.Value = UserProfileToNameAdapter.Transform(profileName);
 					break;
-				case Framework.ValueType.Binary:
+				case ZenmeDor.ValueType.Binary:
 					data.Value = ((BinaryValue) attributeValue).Value;
 					break;
-				case Framework.ValueType.String:
+				case ZenmeDor.ValueType.String:
 				default:
 					// Date fields arrive as strings and are parsed as XML date-times keeping their
 					// kind, so a value such as "2010-05-01T00:00:00Z" stays UTC. A string that is
@@ -434,7 +433,7 @@ namespace Elmerio.Product.IdentityBroker
 
 			var valueType = schemaItem.ValueType;
 			var validator = schemaItem.Validator;
-			if (valueType == Framework.ValueType.ReferenceType || valueType == Framework.ValueType.MultiValueReferenceType)
+			if (valueType == ZenmeDor.ValueType.ReferenceType || valueType == ZenmeDor.ValueType.MultiValueReferenceType)
 			{
 				// Reference values are stored as account names and are turned into distinguished
 				// names for the hub.
@@ -443,7 +442,7 @@ namespace Elmerio.Product.IdentityBroker
 
 			var valueDataArray = data.ValueData;
 
-			if (valueType == Framework.ValueType.String || valueType == Framework.ValueType.MultiValueString)
+			if (valueType == ZenmeDor.ValueType.String || valueType == ZenmeDor.ValueType.MultiValueString)
 			{
 				// String values are HTML-decoded twice, so text stored as "&amp;amp;" comes back
 				// as "&".

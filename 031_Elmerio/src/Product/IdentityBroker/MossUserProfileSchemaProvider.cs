@@ -3,11 +3,9 @@ using Elmerio.Communicators;
 using Elmerio.Communicators.UserProfileService;
 using ZenmeDor;
 using ZenmeDor.Collections;
-using ZenmeDor.Schema;
 using ZenmeDor.StoredValues;
 using Elmerio.IdentityBroker.Entity;
 using Elmerio.IdentityBroker.Entity.Schema;
-using ZenmeDor.Reporting;
 
 namespace Elmerio.Product.IdentityBroker
 {

@@ -232,7 +232,7 @@ namespace Elmerio.Product.IdentityBroker
 
             return agent.Return(
                 _CommunicatorFactory,
-                channel => GetAllEntities(channel, storedValueState, cancellationToken),
+                channel => GetAllEntities(channel, storedValueState, cancellationToken).ToArray(),
                 _ConnectorInformation.MaxItemsInObjectGraph);
         }
 
@@ -411,7 +411,7 @@ namespace Elmerio.Product.IdentityBroker
         {
             // A missing id is cast to zero here for new entities; the add call returns the real
             // id.
-            return (long) connectorEntity.GetValueOrDefault<LongValue>(SchemaKeyName);
+            return (long?)connectorEntity.GetValueOrDefault<LongValue>(SchemaKeyName) ?? 0;
         }
 
         /// <summary>
@@ -559,7 +559,7 @@ namespace Elmerio.Product.IdentityBroker
             {
                 var parentProfileId = storedValues.GetValueOrDefault<string>(new GroupedNameValueCollectionKey(SharePointToIdMMappingGroupName, organizationProfileData.ParentOrganizationProfileId.Value.ToString(CultureInfo.InvariantCulture)));
 
-                connectorEntity.SetValue((GroupedNameValueCollectionKey)_ConnectorInformation.IdMParentProfileReferenceField, new DistinguishedNameValue { Value = new DistinguishedName(new DistinguishedNameComponent(DNAttributeType.cn, parentProfileId))});
+                connectorEntity.SetValue((GroupedNameValueCollectionKey)_ConnectorInformation.IdMParentProfileReferenceField, new DistinguishedNameValue(new DistinguishedName(new[] { new DistinguishedNameComponent(DNAttributeType.cn, parentProfileId) })));
             }
 
             return connectorEntity;
@@ -583,7 +583,7 @@ namespace Elmerio.Product.IdentityBroker
                     member =>
                         (DistinguishedNameValue) AccountNameToDistinguishedNameAdapter.Transform(member));
 
-            return new MultiValue<DistinguishedNameValue>() { Value = membersDNs.ToList() };
+            return new MultiValue<DistinguishedNameValue>() { Value = membersDNs.ToArray() };
         }
 
         /// <summary>
@@ -704,7 +704,7 @@ namespace Elmerio.Product.IdentityBroker
                         // identity reference with the first attribute value of the parent DN; when
                         // no parent is found, ParentOrganizationId is left unchanged.
                         var parentEntity = contextEntities.FirstOrDefault(
-                            contextEntity => contextEntity.Contains(SchemaKeyName) && contextEntity.GetValue<StringValue>((GroupedNameValueCollectionKey)_ConnectorInformation.IdMReferenceField).Equals(GetOrgUnitCodeFromParentDN(entity.GetValue<DistinguishedNameValue>((GroupedNameValueCollectionKey)_ConnectorInformation.IdMParentProfileReferenceField))));
+                            contextEntity => contextEntity.Contains(SchemaKeyName) && contextEntity.GetValue<StringValue>((GroupedNameValueCollectionKey)_ConnectorInformation.IdMReferenceField).Value.Equals(GetOrgUnitCodeFromParentDN(entity.GetValue<DistinguishedNameValue>((GroupedNameValueCollectionKey)_ConnectorInformation.IdMParentProfileReferenceField))));
 
                         if(parentEntity!=null)
                         {

@@ -12,7 +12,6 @@ using ZenmeDor.Communicator;
 using ZenmeDor.IO;
 using ZenmeDor.StoredValues;
 using Elmerio.IdentityBroker;
-using Elmerio.IdentityBroker.Connector;
 using ValueType = ZenmeDor.ValueType;
 using System.ServiceModel;
 
@@ -106,7 +105,7 @@ namespace Elmerio.Product.IdentityBroker
 			if (storedValueState == null) throw new ArgumentNullException("storedValueState");
 			var agent = GetAgent();
 			return agent.Return(_CommunicatorFactory,
-			                    channel => GetAllEntities(channel, storedValueState),
+			                    channel => GetAllEntities(channel, storedValueState).ToArray(),
 			                    _ConnectorInformation.MaxItemsInObjectGraph);
 		}
 

@@ -6,9 +6,7 @@ namespace Elmerio.Product.IdentityBroker
     using Elmerio.Communicators;
     using ZenmeDor;
     using Elmerio.IdentityBroker;
-    using Elmerio.IdentityBroker.Agent;
     using Elmerio.IdentityBroker.Configuration;
-    using Elmerio.IdentityBroker.Connector;
     using Elmerio.IdentityBroker.Entity.Schema;
     using Elmerio.Connectors;
     using ZenmeDor.StoredValues;

@@ -13,7 +13,7 @@ namespace Elmerio.Product.IdentityBroker
         /// is called; only the connector engine is null-checked, though the agent engine is used
         /// immediately.
         /// </summary>
-        public SharePointConnectorPlugIn(IConnectorEngine connectorEngine, StoredValuesEngineAccessor storedValuesEngine, IAgentEngine agentEngine, ZenmeDor.Notification.INotificationMessageService messageService)
+        public SharePointConnectorPlugIn(IConnectorEngine connectorEngine, StoredValuesEngineAccessor storedValuesEngine, IAgentEngine agentEngine, ZenmeDor.INotificationMessageService messageService)
         {
             if (connectorEngine == null) throw new ArgumentNullException("connectorEngine");
 
@@ -24,7 +24,7 @@ namespace Elmerio.Product.IdentityBroker
         }
 
 
-        private void RegisterMOSS(IConnectorEngine connectorEngine, IAgentEngine agentEngine, ZenmeDor.Notification.INotificationMessageService messageService)
+        private void RegisterMOSS(IConnectorEngine connectorEngine, IAgentEngine agentEngine, ZenmeDor.INotificationMessageService messageService)
         {
             // Register the agent factory
             agentEngine.AddAgentFactory(new Moss2007AgentFactory(messageService));

@@ -6,13 +6,13 @@ namespace Elmerio.Product.IdentityBroker
     using ZenmeDor.StoredValues;
 
     [ElmerioServicePlugIn("Elmerio.Connectors.Microsoft.SharePoint")]
-    public class SharePointConnectorPlugInFactory : ZenmeDor.IElmerioEnginePlugInFactory<IIdentityBrokerBranding>
+    public class SharePointConnectorPlugInFactory : IElmerioEnginePlugInFactory<IIdentityBrokerBranding>
     {
         public IEnumerable<IElmerioEnginePlugInKey> Dependencies
         {
             // These plug-ins must be loaded first, because CreateComponent builds accessors to all
             // three.
-            get { return new[] { SingletonBase<ConnectorEnginePlugInKey>.Instance, SingletonBase<StoredValuesEnginePlugInKey>.Instance, SingletonBase<AgentEnginePlugInKey>.Instance, }; }
+            get { return new IElmerioEnginePlugInKey[] { SingletonBase<ConnectorEnginePlugInKey>.Instance, SingletonBase<StoredValuesEnginePlugInKey>.Instance, SingletonBase<AgentEnginePlugInKey>.Instance, }; }
         }
 
         public IElmerioEnginePlugInKey PlugInKey

@@ -4,10 +4,8 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 
 using Elmerio.Communicators;
-using Elmerio.Communicators.RemoteDataService;
 using ZenmeDor;
 using ZenmeDor.Value;
-using ZenmeDor.Schema;
 using Elmerio.IdentityBroker.Entity.Schema;
 
 namespace Elmerio.Product.IdentityBroker

@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using Elmerio.Communicators.OrganizationProfileManager;
 using ZenmeDor;
-using ZenmeDor.Schema;
 using ZenmeDor.StoredValues;
 using Elmerio.IdentityBroker.Entity.Schema;
-using ZenmeDor.Reporting;
 
 namespace Elmerio.Product.IdentityBroker
 {
