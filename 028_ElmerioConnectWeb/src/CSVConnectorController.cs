@@ -48,7 +48,9 @@ namespace Elmerio.Connect.Web
                 {
                     Local = config.Extended.Local,
                     FilePath = config.Extended.Path,
-                    AvailableAgents = availableAgents
+                    AvailableAgents = availableAgents,
+                    EditMode = true,
+                    ConnectorDetails = new ConnectorDetailsViewInformation { ConnectorId = editInformation.Id, DisplayName = config.DisplayName, DeletionThreshold = Convert.ToInt32((decimal)config.DeletionThreshold * 100m), QueueOnBlocked = config.QueueMissed }
                 }));
         }
 
@@ -92,10 +94,10 @@ namespace Elmerio.Connect.Web
                     Local = incomingViewInformation.Local,
                     Path = incomingViewInformation.FilePath
                 },
-                configuration => HandleRemoteException(
+                (Product.IdentityBroker.CSVConnectorApiInformation configuration) => HandleRemoteException(
                     () => ConnectorClient.AddCSVConnectorAsync(configuration),
                     default(Guid)),
-                (connectorId, configuration) => HandleRemoteException(
+                (Guid connectorId, Product.IdentityBroker.CSVConnectorApiInformation configuration) => HandleRemoteException(
                     () => ConnectorClient.UpdateCSVConnectorAsync(connectorId, configuration)),
                 connectorId => connectorId != default(Guid)
                     ? NavigateToConnector(connectorId)

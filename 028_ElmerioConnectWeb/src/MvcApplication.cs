@@ -49,8 +49,8 @@ namespace Elmerio.Connect.Web
             var dllDirectory    = System.IO.Path.Combine(based, @"bin");
             // Keys are the type names the service reports; the Get*Controller lookups below match
             // on these same strings.
-#if IDENTITY_BROKER_EDITORS // the type-specific editor controllers are not in the build yet
             ConnectorControllers.Register("Elmerio.Connectors.CSV", typeof(CSVConnectorController));
+#if IDENTITY_BROKER_EDITORS // the type-specific editor controllers are not in the build yet
             ConnectorControllers.Register("Elmerio.Connectors.PowerShell", typeof(PowerShellConnectorController));
             ConnectorControllers.Register("Elmerio.Connectors.Direct", typeof(DirectConnectorController));
             ConnectorControllers.Register("Elmerio.Connectors.Placeholder", typeof(PlaceholderConnectorController));

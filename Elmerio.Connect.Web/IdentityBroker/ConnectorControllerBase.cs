@@ -69,7 +69,7 @@ namespace Elmerio.Connect.Web
         /// <summary>
         /// Saves a posted connector form: shows the form again while it is invalid; else builds the connector's
         /// configuration (the common details and the type's extended part), adds it (new) or updates it (edit),
-        /// stores its comment and goes where <paramref name="next"/> says with the connector's id.
+        /// stores its comment (when the form gave one) and goes where <paramref name="next"/> says with the connector's id.
         /// </summary>
         /// <typeparam name="TView">The view information of the form.</typeparam>
         /// <typeparam name="TExtended">The type's part of the configuration.</typeparam>
@@ -115,9 +115,9 @@ namespace Elmerio.Connect.Web
                 connectorId = await add((TConfiguration)configuration);
             }
 
-            if (connectorId != Guid.Empty && ModelState.IsValid)
+            if (connectorId != Guid.Empty && ModelState.IsValid && details.Comment != null)
             {
-                await HandleRemoteException(() => ConnectorClient.SetConnectorCommentAsync(connectorId, new[] { details.Comment ?? string.Empty }));
+                await HandleRemoteException(() => ConnectorClient.SetConnectorCommentAsync(connectorId, new[] { details.Comment }));
             }
 
             if (!ModelState.IsValid)
@@ -126,6 +126,33 @@ namespace Elmerio.Connect.Web
             }
 
             return next(connectorId);
+        }
+
+        /// <summary>
+        /// Runs a remote call and shows its result; a failed call is reported and leads back to the connector list.
+        /// </summary>
+        [NonAction]
+        public async Task<ActionResult> HandleRemoteException<TResult>(Func<Task<TResult>> remoteCall, Func<TResult, ActionResult> onResult)
+        {
+            if (onResult == null)
+            {
+                throw new ArgumentNullException("onResult");
+            }
+
+            var failed = false;
+            var result = await HandleRemoteException(async () =>
+            {
+                try
+                {
+                    return await remoteCall();
+                }
+                catch (Exception exception) when (IsRemoteException(exception))
+                {
+                    failed = true;
+                    throw;
+                }
+            }, default(TResult));
+            return failed ? RedirectToAction("Index", "Connector", new { pluginArea = string.Empty }) : onResult(result);
         }
 
         private static void SetEditMode(IConnectorViewInformation viewInformation)

@@ -23,8 +23,21 @@ namespace Elmerio.Stubs.IdentityBrokerApi
             { "Elmerio.Connectors.Placeholder", new[] { false, false, false } }
         };
 
+        /// <summary>
+        /// The connector factories of the stand-in: the kinds its Add…Connector operations make.
+        /// </summary>
+        private static readonly string[][] ConnectorFactoryNames =
+        {
+            new[] { "Elmerio.Connectors.CSV", "CSV file", "Reads entities from a comma separated file." },
+            new[] { "Elmerio.Connectors.Direct", "Database", "Reads and writes entities in a database table." },
+            new[] { "Elmerio.Connectors.PowerShell", "PowerShell", "Runs scripts that read and write entities." },
+            new[] { "Elmerio.Connectors.Placeholder", "Placeholder", "Holds entities for adapters without a source." }
+        };
+
         private void RegisterConnectorOperations()
         {
+            On(Connectors, "GetRegisteredConnectorFactories", a => new JArray(ConnectorFactoryNames.Select(factory => new JObject { { "Name", factory[0] }, { "DisplayName", factory[1] }, { "Description", factory[2] } })));
+            On(Connectors, "GetConnectorDescription", a => new JArray(ConnectorFactoryNames.Where(factory => Ids(a, "connectorPlugInId").Contains(factory[0])).Select(factory => factory[2])));
             // A connector's schema always carries its rows, key identifiers and errors, even before the first row.
             On(Connectors, "GetConnector", a => ConnectorWithSchema(Id(a, "id")).DeepClone());
             On(Connectors, "GetConnectorSchema", a => ConnectorSchema(Id(a, "id")).DeepClone());
@@ -76,7 +89,6 @@ namespace Elmerio.Stubs.IdentityBrokerApi
 
                 Table(ConnectorStatisticsTable)[id] = NewConnectorStatistics(id);
             });
-            On(Connectors, "GetConnectorDescription", a => new JArray());
 
             // The schema of a connector: its rows by row identifier, and the row identifier of each field name.
             On(Connectors, "GetSchemaRow", a =>

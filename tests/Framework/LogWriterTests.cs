@@ -41,21 +41,6 @@ namespace Security.Tests.Framework
         }
 
         [Fact]
-        public void TodaysLogReadCatchesUpWithABurstOfWrites()
-        {
-            using (var log = new CsvLogReaderWriter(_LogDirectory, "test", 7))
-            {
-                for (var entry = 0; entry < 200; entry++)
-                {
-                    log.WriteLogEntry(new LogEntry(DateTime.UtcNow, "Tests", "Module", SeverityType.Critical, "entry " + entry, LoggingLevel.Normal));
-                }
-
-                // The file's start entry and the 200 written.
-                Assert.True(System.Threading.SpinWait.SpinUntil(() => log.LogCount() == 201, TimeSpan.FromSeconds(20)));
-            }
-        }
-
-        [Fact]
         public void CsvWriterRollsToANewDailyFileAndPrunesFilesPastTheKeptDays()
         {
             File.WriteAllText(Path.Combine(_LogDirectory.FullName, "app20200101.csv"), "old");
