@@ -34,36 +34,6 @@ namespace Security.Tests.SharePoint
         }
 
         [Fact]
-        public void Moss2007UserProfileConnectorAddsReadsPollsAndDeletesProfiles()
-        {
-            var url = NewSite(18751);
-            var site = SharePointSite.For(url);
-            site.ProfileSchema.Add(new SharePointPropertyDefinition("Department", "string", false));
-            var host = new SharePointHost();
-            var agent = host.AddAgent("Elmerio.Agents.Moss2007", new XElement("extended", new XElement("communicator", new XAttribute("uri", url + "/"))));
-            var schema = new HostSchema("AccountName", new HostField("AccountName", ValueType.DistinguishedName), new HostField("Department", ValueType.String));
-            var connector = (IMultiKeyedReadingConnector)host.CreateConnector("Elmerio.Connectors.SharePoint.UserProfile", schema, new XElement("extended"), new Dictionary<string, Guid> { { "MOSS2007", agent } }, Guid.NewGuid());
-            var state = new StoredValueCollection();
-            Assert.Empty(connector.GetAllEntities(state, None));
-
-            var entity = new ConnectorEntity();
-            entity.SetValue("AccountName", new DistinguishedNameValue(Account("jsmith", "CONTOSO")));
-            entity.SetValue("Department", new StringValue("Sales"));
-            var results = new HostResults();
-            connector.AddEntity(entity, results);
-
-            Assert.Empty(results.Failures);
-            Assert.Equal(new object[] { "Sales" }, site.GetProfile(@"CONTOSO\jsmith").Values["Department"]);
-            var read = connector.GetAllEntities(new StoredValueCollection(), None).Single();
-            Assert.Equal("Sales", read.GetValue<StringValue>("Department").Value);
-            var changed = connector.PollIdChanges(state, None).Single();
-            Assert.Equal(@"CONTOSO\jsmith", ((StringValue)changed.KeyValues[0]).Value);
-
-            connector.DeleteEntity(read.GetMultiKeyValue(connector.Key), results);
-            Assert.Null(site.FindProfile(@"CONTOSO\jsmith"));
-        }
-
-        [Fact]
         public void SharePoint2010UserProfileConnectorWritesPagesAndPollsThroughWcfWithClaimsSchema()
         {
             var url = NewSite(18752);

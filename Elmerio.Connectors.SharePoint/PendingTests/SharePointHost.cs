@@ -173,6 +173,12 @@ namespace Security.Tests.SharePoint
         public bool MultiValued { get { return ValueType.HasFlag(ValueType.MultiValue); } }
         public bool ReadOnly { get; private set; }
         public IEntitySchemaValidator Validator { get { return this; } }
+        public string Name { get { return FieldName.ValueName; } }
+        public string GetAdapterInformation(string connectorName) { return string.Empty; }
+        public IValue CreateValue(string value) { return CreateValue((object)value); }
+        public IValue CreateValue(byte[] value) { return CreateValue((object)value); }
+        public IValue CreateValue(IEnumerable<byte[]> values) { return CreateValue(values.Cast<object>()); }
+        public IValue CreateValue(IEnumerable<IValue> values) { return new MultiValue<IValue>(values); }
 
         public IValue CreateValue(object value)
         {

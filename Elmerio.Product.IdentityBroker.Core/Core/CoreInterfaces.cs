@@ -343,6 +343,21 @@ namespace Elmerio.Product.IdentityBroker
         string Name { get; }
         /// <summary>The information the named connector keeps for the field (such as a query); empty when it keeps none.</summary>
         string GetAdapterInformation(string connectorName);
+        /// <summary>Checks and converts raw values into values of the field's type.</summary>
+        IEntitySchemaValidator Validator { get; }
+    }
+
+    /// <summary>Converts raw values (text, numbers, octets) into values of a field's type.</summary>
+    public interface IEntitySchemaValidator
+    {
+        /// <summary>The value type the field holds.</summary>
+        ZenmeDor.ValueType ValueType { get; }
+        /// <summary>Whether the field holds several values.</summary>
+        bool MultiValued { get; }
+        /// <summary>A value of the field's type from a raw value.</summary>
+        IValue CreateValue(object value);
+        /// <summary>A multi-value of the field's type from raw values.</summary>
+        IValue CreateValue(IEnumerable<object> values);
     }
 
     /// <summary>The outcome of saving entities.</summary>

@@ -161,6 +161,49 @@ namespace Elmerio.IdentityBroker.Entity
             return new MultiValue<IValue>(values);
         }
 
+        /// <inheritdoc />
+        public IEntitySchemaValidator Validator
+        {
+            get { return new FieldValidator(this); }
+        }
+
+        /// <summary>Converts raw values through the field's own CreateValue methods.</summary>
+        private sealed class FieldValidator : IEntitySchemaValidator
+        {
+            private readonly EntitySchemaFieldDefinition _Field;
+
+            public FieldValidator(EntitySchemaFieldDefinition field)
+            {
+                _Field = field;
+            }
+
+            public ZenmeDor.ValueType ValueType
+            {
+                get { return _Field.ValueType; }
+            }
+
+            public bool MultiValued
+            {
+                get { return _Field.MultiValued; }
+            }
+
+            public IValue CreateValue(object value)
+            {
+                if (value == null) return null;
+                var typed = value as IValue;
+                if (typed != null) return typed;
+                var octets = value as byte[];
+                if (octets != null) return _Field.CreateValue(octets);
+                if (value is bool) return _Field.CreateValue((bool)value ? "TRUE" : "FALSE");
+                return _Field.CreateValue(Convert.ToString(value, CultureInfo.InvariantCulture));
+            }
+
+            public IValue CreateValue(IEnumerable<object> values)
+            {
+                return _Field.CreateValue((values ?? Enumerable.Empty<object>()).Select(CreateValue));
+            }
+        }
+
         private static DateTime ParseGeneralizedTime(string value)
         {
             var match = Regex.Match(value, @"^(\d{14})(?:[.,](\d+))?Z$");

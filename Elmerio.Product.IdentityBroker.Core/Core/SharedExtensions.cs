@@ -67,6 +67,16 @@ namespace Elmerio.Product.IdentityBroker
         }
     }
 
+    /// <summary>An engine or one of its plug-ins was given something it cannot work with.</summary>
+    public class ElmerioEngineException : Exception
+    {
+        /// <summary>Creates the exception.</summary>
+        public ElmerioEngineException(string message)
+            : base(message)
+        {
+        }
+    }
+
     /// <summary>Data read from or written to a connected system is not as expected.</summary>
     [Serializable]
     public class ElmerioDataException : Exception

@@ -41,9 +41,9 @@ namespace Elmerio.Product.IdentityBroker
 
     /// <summary>A single shared instance of <typeparamref name="T"/>.</summary>
     public static class SingletonBase<T>
-        where T : class, new()
+        where T : class
     {
-        private static readonly T _Instance = new T();
+        private static readonly T _Instance = (T)Activator.CreateInstance(typeof(T), true);
 
         /// <summary>The instance.</summary>
         public static T Instance

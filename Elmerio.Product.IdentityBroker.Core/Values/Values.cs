@@ -124,7 +124,37 @@ namespace ZenmeDor
         /// <summary>Several values of type <see cref="Timestamp"/>.</summary>
         TimestampMulti = Timestamp | MultiValue,
         /// <summary>Several values of type <see cref="UInt16"/>.</summary>
-        UInt16Multi = UInt16 | MultiValue
+        UInt16Multi = UInt16 | MultiValue,
+        /// <summary>Same as <see cref="String"/>.</summary>
+        Text = String,
+        /// <summary>Same as <see cref="String"/>.</summary>
+        StringValue = String,
+        /// <summary>Same as <see cref="String"/>.</summary>
+        StringAttributeValue = String,
+        /// <summary>Same as <see cref="DistinguishedName"/> (a reference).</summary>
+        ReferenceType = DistinguishedName,
+        /// <summary>Same as <see cref="DistinguishedName"/> (a reference).</summary>
+        ReferenceValue = DistinguishedName,
+        /// <summary>Same as <see cref="DistinguishedName"/> (a reference).</summary>
+        ReferenceAttributeValue = DistinguishedName,
+        /// <summary>Same as <see cref="DistinguishedName"/> (a user profile name).</summary>
+        UserProfileName = DistinguishedName,
+        /// <summary>Same as <see cref="MultiValue"/>.</summary>
+        MultipleValue = MultiValue,
+        /// <summary>Several values of type <see cref="String"/>.</summary>
+        StringMultiValue = String | MultiValue,
+        /// <summary>Several values of type <see cref="String"/>.</summary>
+        MultiValueString = String | MultiValue,
+        /// <summary>Several values of type <see cref="String"/>.</summary>
+        MultiString = String | MultiValue,
+        /// <summary>Several values of type <see cref="String"/>.</summary>
+        StringMultiValued = String | MultiValue,
+        /// <summary>Several values of type <see cref="DistinguishedName"/>.</summary>
+        MultiValueReferenceType = DistinguishedName | MultiValue,
+        /// <summary>Several values of type <see cref="DistinguishedName"/>.</summary>
+        MultiValueDistinguishedName = DistinguishedName | MultiValue,
+        /// <summary>Several values of type <see cref="DistinguishedName"/> (user profile names).</summary>
+        UserProfileMultiValue = DistinguishedName | MultiValue
     }
 
     /// <summary>

@@ -68,6 +68,9 @@ namespace Elmerio.Product.IdentityBroker
         /// <summary>The value of the field, or null when the entity has none.</summary>
         TValue GetValueOrDefault<TValue>(GroupedNameValueCollectionKey fieldName) where TValue : IValue;
 
+        /// <summary>The value of the field, or null when the entity has none.</summary>
+        IValue GetValueEntry(GroupedNameValueCollectionKey fieldName);
+
         /// <summary>The values of a multi-valued field; throws when the entity has none.</summary>
         IEnumerable<IValue> GetMultiValues(GroupedNameValueCollectionKey fieldName);
 
@@ -264,6 +267,12 @@ namespace Elmerio.Product.IdentityBroker
         }
 
         /// <inheritdoc />
+        public IValue GetValueEntry(GroupedNameValueCollectionKey fieldName)
+        {
+            return GetValueOrDefault<IValue>(fieldName);
+        }
+
+        /// <inheritdoc />
         public IEnumerable<IValue> GetMultiValues(GroupedNameValueCollectionKey fieldName)
         {
             // A single value reads as a list of that one value.
@@ -328,6 +337,9 @@ namespace Elmerio.Product.IdentityBroker
     {
         /// <summary>Records that saving the entity failed.</summary>
         void SetFailed(TEntity entity, Exception exception);
+
+        /// <summary>Records that saving each of the entities failed with the one error.</summary>
+        void SetFailed(IEnumerable<TEntity> entities, Exception exception);
     }
 
     /// <summary>
@@ -337,6 +349,9 @@ namespace Elmerio.Product.IdentityBroker
     {
         /// <summary>Records that the save of the key failed.</summary>
         void SetFailed(TKey key, Exception exception);
+
+        /// <summary>Records that the save of each of the keys failed with the one error.</summary>
+        void SetFailed(IEnumerable<TKey> keys, Exception exception);
     }
 
     /// <summary>
@@ -357,6 +372,12 @@ namespace Elmerio.Product.IdentityBroker
         {
             _Failures[entity] = exception;
         }
+
+        /// <inheritdoc />
+        public void SetFailed(IEnumerable<TEntity> entities, Exception exception)
+        {
+            foreach (var entity in entities) SetFailed(entity, exception);
+        }
     }
 
     /// <summary>
@@ -376,6 +397,12 @@ namespace Elmerio.Product.IdentityBroker
         public void SetFailed(TKey key, Exception exception)
         {
             _Failures[key] = exception;
+        }
+
+        /// <inheritdoc />
+        public void SetFailed(IEnumerable<TKey> keys, Exception exception)
+        {
+            foreach (var key in keys) SetFailed(key, exception);
         }
     }
 

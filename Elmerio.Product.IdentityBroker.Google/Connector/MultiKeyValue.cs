@@ -25,6 +25,14 @@ namespace ZenmeDor
         }
 
         /// <summary>
+        /// Initializes a new instance of the <see cref="MultiKeyValue{TKey}"/> class from the key fields and their values.
+        /// </summary>
+        public MultiKeyValue(IEnumerable<TKey> keys, IEnumerable<IValue> keyValues)
+            : this(keyValues)
+        {
+        }
+
+        /// <summary>
         /// The values of the key fields.
         /// </summary>
         public IValue[] KeyValues { get; }

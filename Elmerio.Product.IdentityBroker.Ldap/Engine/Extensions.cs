@@ -69,6 +69,12 @@ namespace Elmerio.Product.IdentityBroker
         {
             get { return new XDeclaration("1.0", "utf-8", "yes"); }
         }
+
+        /// <summary>A new, empty extended-configuration element.</summary>
+        public static XElement CreateExtendedElement()
+        {
+            return new XElement("Extended");
+        }
     }
 }
 
