@@ -1,8 +1,13 @@
 namespace ZenmeDor.IO
 {
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Reflection;
+
     /// <summary>
-    /// The attribute types a distinguished name component can have. The member name is the text written before
-    /// the '=' of a component, and component strings are parsed back to members ignoring case.
+    /// The attribute types a distinguished name component can have. The member name (for an alias, the name of the
+    /// member it is the same as: <see cref="DNAttributeTypeNames"/>) is the text written before the '=' of a
+    /// component, and component strings are parsed back to members ignoring case.
     /// </summary>
     public enum DNAttributeType
     {
@@ -51,16 +56,37 @@ namespace ZenmeDor.IO
         /// <summary>A surname.</summary>
         Surname,
 
-        /// <summary>A user name.</summary>
-        Username,
+        /// <summary>A user name: the same type as <see cref="CommonName"/>.</summary>
+        Username = CommonName,
 
-        /// <summary>A DNS domain name.</summary>
-        DomainDnsName,
+        /// <summary>A DNS domain name: the same type as <see cref="GivenName"/>.</summary>
+        DomainDnsName = GivenName,
 
-        /// <summary>A schema type.</summary>
-        SchemaType,
+        /// <summary>A schema type: the same type as <see cref="Surname"/>.</summary>
+        SchemaType = Surname,
 
         /// <summary>A template placeholder.</summary>
         IsTemplate,
+    }
+
+    /// <summary>
+    /// The text written before the '=' of a component: the name of the first member declared with the type's
+    /// value, so an alias (<see cref="DNAttributeType.Username"/>, <see cref="DNAttributeType.DomainDnsName"/>,
+    /// <see cref="DNAttributeType.SchemaType"/>) is written as the type it is the same as, not as whichever of the
+    /// equal names the enum's ToString picks.
+    /// </summary>
+    public static class DNAttributeTypeNames
+    {
+        private static readonly Dictionary<DNAttributeType, string> Names = typeof(DNAttributeType).GetFields(BindingFlags.Public | BindingFlags.Static)
+            .OrderBy(field => field.MetadataToken)
+            .GroupBy(field => (DNAttributeType)field.GetValue(null))
+            .ToDictionary(group => group.Key, group => group.First().Name);
+
+        /// <summary>Gets the text written for the attribute type.</summary>
+        public static string GetName(DNAttributeType attributeType)
+        {
+            string name;
+            return Names.TryGetValue(attributeType, out name) ? name : attributeType.ToString();
+        }
     }
 }

@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 using System.Web.Configuration;
 using System.Web.Mvc;
 using Elmerio.Connect.Web.Client;
+using ZenmeDor;
 using ZenmeDor.Configuration;
 using ZenmeDor.Web;
 using ZenmeDor.Web.SiteMap;

@@ -32,7 +32,7 @@ namespace Elmerio.Connect.Web
         {
             // Loads the saved configuration through RetrieveConfiguration, then copies it onto the
             // form with the same Populate used by Display.
-            return await this.NavigateToEdit(editInformation, AdapterClient, Populate, client => RetrieveConfiguration(client, editInformation.AdapterId, editInformation.TransformationId), Populate, view => View("CreateOrEdit", view));
+            return await this.NavigateToEdit<IConstantTransformationInformation, ConstantTransformationViewInformation>(editInformation, AdapterClient, Populate, client => RetrieveConfiguration(client, editInformation.AdapterId, editInformation.TransformationId), Populate, view => View("CreateOrEdit", view));
         }
 
         [ElmerioSiteNode("ConstantTransformationDisplay", typeof(IdentityBrokerSiteMapResources), "AdapterAdapterDetails")]
@@ -41,7 +41,7 @@ namespace Elmerio.Connect.Web
         {
             // Populate is synchronous, so its result is wrapped in a completed task to fit the
             // asynchronous signature.
-            return this.NavigateToDisplay(displayInformation, AdapterClient, Populate, client => RetrieveConfiguration(client, displayInformation.AdapterId, displayInformation.TransformationId), (information, viewInformation) =>
+            return this.NavigateToDisplay<IConstantTransformationInformation, ConstantTransformationViewInformation>(displayInformation, AdapterClient, Populate, client => RetrieveConfiguration(client, displayInformation.AdapterId, displayInformation.TransformationId), (information, viewInformation) =>
             {
                 this.Populate(information, viewInformation);
                 return Task.FromResult(0);

@@ -34,7 +34,7 @@ namespace Elmerio.Connect.Web
 
 			// Create and Edit share the CreateOrEdit view. Only the KnownTransformations callback
 			// differs from the base pattern.
-			return createInformation.NavigateToCreate(AdapterClient, Populate, view => view.KnownTransformations = transformationFactories, view => View("CreateOrEdit", view));
+			return createInformation.NavigateToCreate<DefaultTransformationViewInformation>(AdapterClient, Populate, view => view.KnownTransformations = transformationFactories, view => View("CreateOrEdit", view));
 		}
 		
 		/// <summary>
@@ -50,7 +50,7 @@ namespace Elmerio.Connect.Web
 			// Passes a null task instead of a loader for the stored XML, so no element is fetched
 			// for this transformation. The lambda cast keeps the generic parameter typed as
 			// XElement.
-			return await editInformation.NavigateToEdit(AdapterClient, Populate, client => (Task<XElement>)null, (element, view) => view.KnownTransformations = transformationFactories, view => View("CreateOrEdit", view));
+			return await editInformation.NavigateToEdit<XElement, DefaultTransformationViewInformation>(AdapterClient, Populate, client => (Task<XElement>)null, (element, view) => view.KnownTransformations = transformationFactories, view => View("CreateOrEdit", view));
 		}
 		
 		/// <summary>
@@ -65,7 +65,7 @@ namespace Elmerio.Connect.Web
 			
 			// The view-setup callback here returns a Task, unlike in Edit, so the synchronous
 			// assignment is wrapped in a completed task.
-			return await displayInformation.NavigateToDisplay(AdapterClient, Populate, client => (Task<XElement>)null, (element, view) => {
+			return await displayInformation.NavigateToDisplay<XElement, DefaultTransformationViewInformation>(AdapterClient, Populate, client => (Task<XElement>)null, (element, view) => {
 				view.KnownTransformations = transformationFactories;
 				return Task.FromResult(0);
 			}, view => PartialView("Display", view));

@@ -78,7 +78,7 @@ namespace Elmerio.Connect.Web
                 view.Order = config.Extended.Order;
                 view.ModifiedColumn = config.Extended.ModifiedColumn;
             };
-            var editView = new DirectConnectorViewInformation();
+            var editView = new DirectConnectorViewInformation { EditMode = true, ConnectorDetails = await ConnectorDetailsAsync(editInformation.Id) };
             setDefaults(connector, editView);
             return View("CreateOrEdit", editView);
         }
@@ -133,7 +133,7 @@ namespace Elmerio.Connect.Web
                 ModifiedColumn = incomingViewInformation.ModifiedColumn
 
             };
-            return View("CreateOrEdit", incomingViewInformation);
+            return await ConnectorCreateOrEdit(incomingViewInformation, connectorExtendedInformation, new Dictionary<string, Guid> { { "DatabaseAgent", incomingViewInformation.AgentId } });
         }
 
         /// <summary>

@@ -9,6 +9,7 @@ namespace Elmerio.Connect.Web
   using ZenmeDor;
   using ZenmeDor.Collections;
   using Elmerio.Product.IdentityBroker;
+  using ValueType = ZenmeDor.ValueType;
   using ZenmeDor.Web;
 
   /// <summary>

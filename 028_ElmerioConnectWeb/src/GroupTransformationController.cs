@@ -22,7 +22,7 @@ namespace Elmerio.Connect.Web
         [ElmerioSiteNode("GroupTransformationCreate", typeof(IdentityBrokerSiteMapResources), "AdapterChooseTransformationSource")]
         public override Task<ActionResult> Create(CreateTransformationInformation createInformation)
         {
-            return Task.FromResult(createInformation.NavigateToCreate(AdapterClient, Populate, view =>
+            return Task.FromResult(createInformation.NavigateToCreate<SelectRelationalConnectorViewInformation>(AdapterClient, Populate, view =>
             {
                 // .Result blocks the request thread while the connector list loads. ToDictionary
                 // keys by DisplayName, so two connectors with the same display name throw.
@@ -33,7 +33,7 @@ namespace Elmerio.Connect.Web
         [ElmerioSiteNode("GroupTransformationEdit", typeof(IdentityBrokerSiteMapResources), "AdapterAdapterDetails")]
         public override async Task<ActionResult> Edit(EditTransformationInformation editInformation)
         {
-            return await editInformation.NavigateToEdit(
+            return await editInformation.NavigateToEdit<GroupTransformationExtendedInformation, SelectRelationalConnectorViewInformation>(
                  AdapterClient, Populate, async client =>
                      await RetrieveConfiguration(client, editInformation.AdapterId, editInformation.TransformationId),
                  (config, view) =>
@@ -72,10 +72,10 @@ namespace Elmerio.Connect.Web
             }
 
             return incomingViewInformation.EditMode ?
-                await incomingViewInformation.NavigateToEdit(AdapterClient, Populate, async client => await RetrieveConfiguration(client, incomingViewInformation.CoreDetails.AdapterId, incomingViewInformation.CoreDetails.TransformationId),
+                await incomingViewInformation.NavigateToEdit<GroupTransformationExtendedInformation, GroupTransformationViewInformation>(AdapterClient, Populate, async client => await RetrieveConfiguration(client, incomingViewInformation.CoreDetails.AdapterId, incomingViewInformation.CoreDetails.TransformationId),
                     async (information, viewInformation) => await Populate(information, viewInformation, incomingViewInformation.ConnectorId),
                     view => View("CreateOrEdit", view)) :
-                await incomingViewInformation.NavigateToCreate(AdapterClient, Populate, async view =>
+                await incomingViewInformation.NavigateToCreate<GroupTransformationViewInformation>(AdapterClient, Populate, async view =>
                 {
                     // These are defaults for a new transformation, built from the chosen
                     // connector's schema.
@@ -227,7 +227,7 @@ namespace Elmerio.Connect.Web
         [ElmerioSiteNode("GroupTransformationDisplay", typeof(IdentityBrokerSiteMapResources), "AdapterAdapterDetails")]
         public override async Task<PartialViewResult> Display(DisplayTransformationInformation displayInformation)
         {
-            return await displayInformation.NavigateToDisplay(
+            return await displayInformation.NavigateToDisplay<GroupTransformationExtendedInformation, GroupTransformationViewInformation>(
                 AdapterClient,
                 Populate, 
                 async client =>

@@ -25,7 +25,7 @@ namespace Elmerio.Connect.Web
     {
 	    // Create performs no lookup, so the result is wrapped in a completed task to fit the async
 	    // signature.
-	    return Task.FromResult<ActionResult>(createInformation.NavigateToCreate(AdapterClient, Populate, view =>
+	    return Task.FromResult<ActionResult>(createInformation.NavigateToCreate<IsOperativeTransformationViewInformation>(AdapterClient, Populate, view =>
 		    {
           // Defaults prefilled on the create form; the administrator can overwrite any of them
           // before saving.

@@ -71,7 +71,7 @@ namespace Elmerio.Connect.Web
         [ElmerioSiteNode("JoinTransformationEdit", typeof(IdentityBrokerSiteMapResources), "AdapterAdapterDetails")]
         public override async Task<ActionResult> Edit(EditTransformationInformation editInformation)
         {
-            return await this.NavigateToEdit(
+            return await this.NavigateToEdit<JoinTransformationExtendedInformation, SelectRelationalConnectorViewInformation>(
                 editInformation,
                 this.AdapterClient,
                 this.Populate,
@@ -124,7 +124,7 @@ namespace Elmerio.Connect.Web
             // picked connector. Mappings that connector lacks are filtered out by Populate.
             if (incomingViewInformation.EditMode)
             {
-                return await this.NavigateToEdit(
+                return await this.NavigateToEdit<JoinTransformationExtendedInformation, JoinTransformationViewInformation>(
                     incomingViewInformation,
                     this.AdapterClient,
                     this.Populate,
@@ -204,7 +204,7 @@ namespace Elmerio.Connect.Web
         [ElmerioSiteNode("JoinTransformationDisplay", typeof(IdentityBrokerSiteMapResources), "AdapterAdapterDetails")]
         public override async Task<PartialViewResult> Display(DisplayTransformationInformation displayInformation)
         {
-            return await this.NavigateToDisplay(
+            return await this.NavigateToDisplay<JoinTransformationExtendedInformation, JoinTransformationViewInformation>(
                 displayInformation,
                 this.AdapterClient,
                 this.Populate,

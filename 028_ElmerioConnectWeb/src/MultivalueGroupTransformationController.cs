@@ -104,7 +104,7 @@ namespace Elmerio.Connect.Web
     /// <returns>The action result.</returns>
     [HttpPost]
     [ElmerioSiteNode("MultivalueGroupTransformationSubmitRelationshipConnectorSelection", typeof(Extensions.SiteMap.IdentityBrokerSiteMapResources), nameof(Extensions.SiteMap.IdentityBrokerSiteMapResources.AdapterAdapterDetails))]
-    [DynamicValueMapping(nameof(SelectRelationalConnectorViewInformation.AdapterId), nameof(SelectRelationalConnectorViewInformation.CoreDetails) + "." + nameof(SelectRelationalConnectorViewInformation.AdapterId), DynamicValueMappingType.Relative)]
+    [DynamicValueMapping(nameof(TransformationDetailsViewInformation.AdapterId), nameof(SelectRelationalConnectorViewInformation.CoreDetails) + "." + nameof(TransformationDetailsViewInformation.AdapterId), DynamicValueMappingType.Relative)]
     [ElmerioAuthorize(ZenmeDor.ElmerioRoles.OperationEdit)]
     public async Task<ActionResult> SubmitRelationshipConnectorSelection(SelectRelationalConnectorViewInformation incomingViewInformation)
     {      
@@ -181,8 +181,8 @@ namespace Elmerio.Connect.Web
     /// <returns>The action result.</returns>
     [HttpPost]
     [ElmerioSiteNode("MultivalueGroupTransformationCreateOrEdit", typeof(Extensions.SiteMap.IdentityBrokerSiteMapResources), nameof(Extensions.SiteMap.IdentityBrokerSiteMapResources.AdapterAdapterDetails))]
-    [DynamicValueMapping(nameof(MultivalueGroupTransformationViewInformation.AdapterId), nameof(MultivalueGroupTransformationViewInformation.CoreDetails) + "." + nameof(MultivalueGroupTransformationViewInformation.AdapterId), DynamicValueMappingType.Relative)]
-    [DynamicValueMapping(nameof(MultivalueGroupTransformationViewInformation.PreviousTransformationId), nameof(MultivalueGroupTransformationViewInformation.CoreDetails) + "." + nameof(MultivalueGroupTransformationViewInformation.PreviousTransformationId), DynamicValueMappingType.Relative)]
+    [DynamicValueMapping(nameof(TransformationDetailsViewInformation.AdapterId), nameof(MultivalueGroupTransformationViewInformation.CoreDetails) + "." + nameof(TransformationDetailsViewInformation.AdapterId), DynamicValueMappingType.Relative)]
+    [DynamicValueMapping(nameof(TransformationDetailsViewInformation.PreviousTransformationId), nameof(MultivalueGroupTransformationViewInformation.CoreDetails) + "." + nameof(TransformationDetailsViewInformation.PreviousTransformationId), DynamicValueMappingType.Relative)]
     [ElmerioAuthorize(ZenmeDor.ElmerioRoles.OperationEdit)]
     public async Task<ActionResult> CreateOrEdit(MultivalueGroupTransformationViewInformation incomingViewInformation)
     {

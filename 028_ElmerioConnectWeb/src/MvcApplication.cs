@@ -50,7 +50,6 @@ namespace Elmerio.Connect.Web
             // Keys are the type names the service reports; the Get*Controller lookups below match
             // on these same strings.
             ConnectorControllers.Register("Elmerio.Connectors.CSV", typeof(CSVConnectorController));
-#if IDENTITY_BROKER_EDITORS // the type-specific editor controllers are not in the build yet
             ConnectorControllers.Register("Elmerio.Connectors.PowerShell", typeof(PowerShellConnectorController));
             ConnectorControllers.Register("Elmerio.Connectors.Direct", typeof(DirectConnectorController));
             ConnectorControllers.Register("Elmerio.Connectors.Placeholder", typeof(PlaceholderConnectorController));
@@ -60,9 +59,7 @@ namespace Elmerio.Connect.Web
             AgentControllers.Register("Elmerio.Agent.OracleDb", typeof(OracleDbAgentController));
             AgentControllers.Register("Elmerio.Agent.OleDb", typeof(OleDbAgentController));
 
-#endif
             GatewayControllers.Register("Elmerio.Gateway.Ldap", typeof(LdapGatewayController));
-#if IDENTITY_BROKER_EDITORS // the other type-specific editor controllers are not in the build yet
             GatewayControllers.Register("Elmerio.Gateway.OData", typeof(ODataGatewayController));
             GatewayControllers.Register("Elmerio.Gateway.SCIM", typeof(SCIMGatewayController));
 
@@ -109,7 +106,6 @@ namespace Elmerio.Connect.Web
             TransformationControllers.Register("Relation.Group.dn.DateRelational", typeof(GroupTransformationController));
             TransformationControllers.Register("Relation.Group.DateRelational", typeof(GroupTransformationController));
             TransformationControllers.Register("IsOperative.Inclusive", typeof(IsOperativeTransformationController));
-#endif
             
             // Both dictionaries scan the assemblies in the application's bin folder, so a plug-in
             // must be deployed there to be found.

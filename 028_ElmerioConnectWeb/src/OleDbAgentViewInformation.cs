@@ -7,7 +7,7 @@ namespace Elmerio.Connect.Web
   /// Form model for an OLE DB agent. Only the connection string is validated; the timeout defaults
   /// to TimeSpan.Zero when not posted.
   /// </summary>
-  public class OleDbAgentViewInformation : IAgentViewInformation
+  public partial class OleDbAgentViewInformation : IAgentViewInformation
   {
     [Required]
     public String ConnectionString

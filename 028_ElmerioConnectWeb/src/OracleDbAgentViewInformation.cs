@@ -7,7 +7,7 @@ namespace Elmerio.Connect.Web
   /// Agent view for oracle agents.
   /// </summary>
   /// <seealso cref="Elmerio.Connect.Web.IAgentViewInformation" />
-  public class OracleDbAgentViewInformation : IAgentViewInformation
+  public partial class OracleDbAgentViewInformation : IAgentViewInformation
   {
     /// <summary>
     /// Gets or sets the connection string.

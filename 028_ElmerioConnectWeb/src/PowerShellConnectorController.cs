@@ -107,7 +107,7 @@ using ZenmeDor.Web;
 
             // Populate the Connector with the externded properties stored in the config
             this.Populate(
-                connector.Extended,
+                connector,
                 (PowerShellConnectorViewInformation) ((IControllerInformation) this).ViewInformation,
                 (config, view) =>
                     {

@@ -46,7 +46,7 @@ namespace Elmerio.Connect.Web
         {
             // The work here is synchronous, so the result is wrapped in a completed task to fit
             // the asynchronous override.
-            return Task.FromResult<ActionResult>(createInformation.NavigateToCreate(AdapterClient, Populate, view =>
+            return Task.FromResult<ActionResult>(createInformation.NavigateToCreate<PowerShellTransformationViewInformation>(AdapterClient, Populate, view =>
             {
                 // Only a new transformation gets the starter scripts; Edit and Display take theirs
                 // from the stored configuration.
@@ -68,7 +68,7 @@ namespace Elmerio.Connect.Web
         {
             // Populate is passed twice: the first overload fills the shared adapter details and
             // the second copies the retrieved scripts into the view.
-            return await editInformation.NavigateToEdit(AdapterClient, Populate, client => RetrieveConfiguration(client, editInformation.AdapterId, editInformation.TransformationId), Populate, view => View("CreateOrEdit", view));
+            return await editInformation.NavigateToEdit<IPowerShellTransformationInformation, PowerShellTransformationViewInformation>(AdapterClient, Populate, client => RetrieveConfiguration(client, editInformation.AdapterId, editInformation.TransformationId), Populate, view => View("CreateOrEdit", view));
         }
 
         #endregion
@@ -82,7 +82,7 @@ namespace Elmerio.Connect.Web
         [ElmerioSiteNode("PowerShellTransformationDisplay", typeof(IdentityBrokerSiteMapResources), "AdapterAdapterDetails")]
         public override async Task<PartialViewResult> Display(DisplayTransformationInformation displayInformation)
         {
-            return await displayInformation.NavigateToDisplay(AdapterClient, Populate, client => RetrieveConfiguration(client, displayInformation.AdapterId, displayInformation.TransformationId), (information, viewInformation) =>
+            return await displayInformation.NavigateToDisplay<IPowerShellTransformationInformation, PowerShellTransformationViewInformation>(AdapterClient, Populate, client => RetrieveConfiguration(client, displayInformation.AdapterId, displayInformation.TransformationId), (information, viewInformation) =>
             {
                 // Populate runs synchronously, so a completed task is returned to satisfy the
                 // asynchronous callback.

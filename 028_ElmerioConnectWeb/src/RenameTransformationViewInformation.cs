@@ -4,6 +4,7 @@ using System.Web;
 using ZenmeDor;
 using ZenmeDor.Collections;
 using Elmerio.Product.IdentityBroker;
+using ValueType = ZenmeDor.ValueType;
 
 namespace Elmerio.Connect.Web
 {

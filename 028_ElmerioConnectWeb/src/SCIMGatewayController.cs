@@ -54,6 +54,8 @@ namespace Elmerio.Connect.Web
             view.UserAdapterId = configuration.Extended.UsersMappings?.AdapterId ?? Guid.Empty;
             view.GroupAdapterId = configuration.Extended.GroupsMappings?.AdapterId ?? Guid.Empty;
             view.Adapters = adapters;
+            view.EditMode = true;
+            view.GatewayDetails = new GatewayDetailsViewInformation { Id = editInformation.GatewayId, DisplayName = configuration.DisplayName, Comment = configuration.Comment, Type = "Elmerio.Gateway.SCIM", EditMode = true };
 
             return View("SelectAdapters", view);
         }

@@ -7,6 +7,7 @@ using ZenmeDor;
 using ZenmeDor.Collections;
 using ZenmeDor.Web;
 using Elmerio.Product.IdentityBroker;
+using ValueType = ZenmeDor.ValueType;
 
 namespace Elmerio.Connect.Web
 {

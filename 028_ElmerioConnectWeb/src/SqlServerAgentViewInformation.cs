@@ -4,7 +4,7 @@ using ZenmeDor.Web;
 
 namespace Elmerio.Connect.Web
 {
-  public class SqlServerAgentViewInformation : IAgentViewInformation
+  public partial class SqlServerAgentViewInformation : IAgentViewInformation
   {
     #region Constants
 

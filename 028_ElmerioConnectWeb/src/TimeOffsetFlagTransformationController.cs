@@ -22,7 +22,7 @@ namespace Elmerio.Connect.Web
         {
             // The create page opens with defaults rather than values read from the server, so
             // nothing is retrieved before the form first shows.
-            return Task.FromResult<ActionResult>(createInformation.NavigateToCreate(
+            return Task.FromResult<ActionResult>(createInformation.NavigateToCreate<TimeOffsetFlagTransformationViewInformation>(
                 AdapterClient,
                 Populate,
                 view =>
@@ -46,7 +46,7 @@ namespace Elmerio.Connect.Web
         {
             // Populate is passed twice: once to fill adapter details and once to copy the stored
             // configuration into the view.
-            return await editInformation.NavigateToEdit(
+            return await editInformation.NavigateToEdit<ITimeOffsetFlagTransformationInformation, TimeOffsetFlagTransformationViewInformation>(
                 AdapterClient,
                 Populate,
                 async client => await RetrieveConfiguration(client, editInformation.AdapterId, editInformation.TransformationId),
@@ -79,7 +79,7 @@ namespace Elmerio.Connect.Web
         [ElmerioSiteNode("TimeOffsetFlagTransformationDisplay", typeof(IdentityBrokerSiteMapResources), "AdapterAdapterDetails")]
         public override async Task<PartialViewResult> Display(DisplayTransformationInformation displayInformation)
         {
-            return await displayInformation.NavigateToDisplay(
+            return await displayInformation.NavigateToDisplay<ITimeOffsetFlagTransformationInformation, TimeOffsetFlagTransformationViewInformation>(
                 AdapterClient,
                 Populate,
                 async client => await RetrieveConfiguration(client, displayInformation.AdapterId, displayInformation.TransformationId),

@@ -4,6 +4,7 @@ using System.ComponentModel.DataAnnotations;
 using ZenmeDor;
 using ZenmeDor.Collections;
 using Elmerio.Product.IdentityBroker;
+using ValueType = ZenmeDor.ValueType;
 
 namespace Elmerio.Connect.Web
 {

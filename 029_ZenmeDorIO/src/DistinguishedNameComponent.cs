@@ -160,7 +160,7 @@ namespace ZenmeDor.IO
             var value = AttributeValueAdapter.Transform(_AttributeValue);
 
             return string.Format(DNComponentTemplate, 
-                                 _AttributeType, 
+                                 DNAttributeTypeNames.GetName(_AttributeType), 
                                  value);
         }
 

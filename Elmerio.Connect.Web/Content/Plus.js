@@ -65,3 +65,8 @@ if (window.jQuery && !window.jQuery.fn.chosen) {
 if (window.jQuery && !window.jQuery.fn.rowGrouping) {
     window.jQuery.fn.rowGrouping = function () { return this; };
 }
+
+// Without jQuery UI the entity, origin, binary and long text dialogs are shown in place as plain blocks.
+if (window.jQuery && !window.jQuery.fn.dialog) {
+    window.jQuery.fn.dialog = function () { return this.show(); };
+}

@@ -53,6 +53,8 @@ namespace Elmerio.Connect.Web
                 return NavigateToConnector(editInformation.Id);
             }
 
+            // A type's display that leaves out the common details gets them here, so its form saves the same connector.
+            viewInformation.ConnectorDetails = viewInformation.ConnectorDetails ?? await ConnectorDetailsAsync(editInformation.Id);
             SetEditMode(viewInformation);
             return View("CreateOrEdit", viewInformation);
         }

@@ -17,14 +17,14 @@ namespace Elmerio.Connect.Web
     /// <summary>
     /// The base of the controllers that create, edit and display one agent type.
     /// </summary>
-    public abstract class AgentControllerBase : IdentityBrokerController
+    public abstract partial class AgentControllerBase : IdentityBrokerController
     {
     }
 
     /// <summary>
     /// The base of the controllers that create, edit and display one gateway type.
     /// </summary>
-    public abstract class GatewayControllerBase : IdentityBrokerController
+    public abstract partial class GatewayControllerBase : IdentityBrokerController
     {
         /// <summary>
         /// Shows a gateway of this controller's type (the part of the gateway page the type adds).
@@ -135,7 +135,7 @@ namespace Elmerio.Connect.Web
     /// <summary>
     /// The base of the controllers that create, edit and display one transformation type.
     /// </summary>
-    public abstract class TransformationControllerBase : IdentityBrokerController
+    public abstract partial class TransformationControllerBase : IdentityBrokerController
     {
     }
 }

@@ -456,10 +456,10 @@ namespace ZenmeDor.Value
             }
         }
 
-        /// <inheritdoc />
+        /// <summary>MultiValue with the type of the items (e.g. MultiValueString), as callers switch on it.</summary>
         public ZenmeDor.ValueType ValueType
         {
-            get { return ZenmeDor.ValueType.MultiValue; }
+            get { return ZenmeDor.ValueType.MultiValue | (_Values.Count > 0 ? _Values[0].ValueType : ZenmeDor.ValueType.Unknown); }
         }
 
         /// <inheritdoc />

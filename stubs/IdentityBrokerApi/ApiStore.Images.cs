@@ -1,4 +1,4 @@
-// Stand-in for the Identity Broker service's HTTP API: the images of adapters and connectors.
+// Stand-in for the Identity Broker service's HTTP API: the images of adapters, connectors, links and lockers.
 namespace Elmerio.Stubs.IdentityBrokerApi
 {
     using System;
@@ -8,7 +8,7 @@ namespace Elmerio.Stubs.IdentityBrokerApi
     using Newtonsoft.Json.Linq;
 
     /// <summary>
-    /// The image the service shows for an adapter or connector: a tile drawn with the initial of its name.
+    /// The image the service shows for an adapter, connector, link or locker: a tile drawn with the initial of its name.
     /// </summary>
     public partial class ApiStore
     {
@@ -45,6 +45,9 @@ namespace Elmerio.Stubs.IdentityBrokerApi
         {
             On(Adapters, "GetAdapterImage", a => Image((string)Find(Adapters, Id(a, "adapterId"))["AdapterName"], Color.SteelBlue));
             On(Connectors, "GetConnectorImage", a => Image((string)Find(Connectors, Id(a, "id"))["DisplayName"], Color.SeaGreen));
+            On(Links, "GetLinkImage", a => Image((string)Find(Links, Id(a, "linkId"))["DisplayName"], Color.DarkOrange));
+            // The locker image operation names its locker "linkId".
+            On(Lockers, "GetLockerImage", a => Image((string)Find(Lockers, Id(a, "linkId"))["DisplayName"], Color.SlateBlue));
         }
     }
 }

@@ -71,6 +71,9 @@ namespace Elmerio.Stubs.IdentityBrokerApi
             RegisterOthers();
             RegisterFactories();
             RegisterConnectorOperations();
+            RegisterPlugInEditors();
+            RegisterEntities();
+            RegisterTransformations();
         }
 
         /// <summary>

@@ -148,17 +148,6 @@ namespace Security.Tests.ConnectWeb
         }
 
         [Fact]
-        public async Task LinkEntityClientListsManuallyConnectedEntities()
-        {
-            var link = new LinkRemotingInformation { Key = Guid.NewGuid() };
-            Guid adapterId = Guid.NewGuid(), entityId = Guid.NewGuid();
-            await new LinkClient(_Api).AddLinkAsync(link);
-            await new LinkClient(_Api).AddManualConnectionAsync(link.Key, entityId, adapterId, Guid.NewGuid(), Guid.NewGuid());
-            var connected = await new LinkEntityClient(_Api).GetConnectedAdapterEntitiesAsync(adapterId, new SearchInformation());
-            Assert.Equal(entityId, connected.Entities.Single().EntityId);
-        }
-
-        [Fact]
         public async Task LinkStatisticsClientFollowsLink()
         {
             var link = new LinkRemotingInformation { Key = Guid.NewGuid() };

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 
 namespace Security.Tests.EventBrokerWeb
 {
@@ -57,7 +58,8 @@ namespace Security.Tests.EventBrokerWeb
         public static string EventBrokerAssemblies(string directory)
         {
             string applicationBase = Directory.CreateDirectory(Path.Combine(directory, "bin")).FullName;
-            foreach (var assembly in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.dll"))
+            // The test assembly refers to the SharePoint example program (an .exe), so programs are copied too.
+            foreach (var assembly in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.dll").Concat(Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.exe")))
             {
                 string name = Path.GetFileName(assembly);
                 if ((name.StartsWith("Elmerio.") && !name.StartsWith("Elmerio.Connect.")) || name.StartsWith("ZenmeDor") || name == "System.Management.Automation.dll" || name.StartsWith("xunit.") || name == Path.GetFileName(typeof(WebDomain).Assembly.Location))

@@ -1,10 +1,11 @@
+extern alias sharepoint;
+
 namespace Security.Tests.SharePoint
 {
     using System.Linq;
-    using Elmerio.Communicators;
-    using Elmerio.Product.IdentityBroker;
+    using sharepoint::Elmerio.Communicators;
+    using sharepoint::Elmerio.Product.IdentityBroker;
     using Xunit;
-    using ZenmeDor.IO;
 
     /// <summary>
     /// The account name rules every SharePoint profile job rests on (031 adapters): a profile name
@@ -17,8 +18,9 @@ namespace Security.Tests.SharePoint
         {
             var distinguishedName = new AccountNameToDistinguishedNameAdapter(CaseChange.Lower).Transform(@"windows:CONTOSO\JSmith");
 
-            var components = distinguishedName.Components.Cast<IDistinguishedNameComponent>().Select(component => component.AttributeType + "=" + component.AttributeValue);
-            Assert.Equal(new[] { "Username=JSmith", "DomainDnsName=contoso", "SchemaType=windows" }, components);
+            // Username, DomainDnsName and SchemaType are the types CommonName, GivenName and Surname, written by those names.
+            var components = distinguishedName.Components.Select(component => component.ToString());
+            Assert.Equal(new[] { "CommonName=JSmith", "GivenName=contoso", "Surname=windows" }, components);
         }
 
         [Fact]

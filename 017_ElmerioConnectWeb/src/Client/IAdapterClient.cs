@@ -1000,6 +1000,14 @@ namespace Elmerio.Connect.Web.Client {
         /// <exception cref="ApiException">A server side error occurred.</exception>
         System.Threading.Tasks.Task<ObservableCollection<AdapterEntityTransformationGeneratorDescription>> GetTransformationDescriptionsAsync(System.Threading.CancellationToken cancellationToken);
 
+        /// <summary>Checks that each relationship of a relational transformation matches fields of one type.</summary>
+        /// <param name="adapterId">The identity of the adapter.</param>
+        /// <param name="connectorId">The identity of the connector of the related entities.</param>
+        /// <param name="relationships">The adapter fields and the related entities' fields they match.</param>
+        /// <returns>Success.</returns>
+        /// <exception cref="ApiException">A server side error occurred.</exception>
+        System.Threading.Tasks.Task<RelationshipValidationResult> ValidateRelationshipAsync(System.Guid adapterId, System.Guid connectorId, System.Collections.Generic.IEnumerable<AttributeRelationshipsInformation> relationships);
+
         /// <summary>Convenience method that automatically adds move operations to an existing configuration to ensure
         ///that all transformed field names are legal according to the [LDAP specification](https://tools.ietf.org/html/rfc5802#section-4
         ///         cal).</summary>

@@ -2874,6 +2874,25 @@ namespace Elmerio.Connect.Web.Client
     }
 
     /// <summary>
+    /// Checks that each relationship of a relational transformation matches fields of one type.
+    /// </summary>
+    /// <param name="adapterId">The identity of the adapter.</param>
+    /// <param name="connectorId">The identity of the connector of the related entities.</param>
+    /// <param name="relationships">The adapter fields and the related entities' fields they match.</param>
+    /// <returns>Returns the result of the check.</returns>
+    public async Task<RelationshipValidationResult> ValidateRelationshipAsync(Guid adapterId, Guid connectorId, System.Collections.Generic.IEnumerable<AttributeRelationshipsInformation> relationships)
+    {
+      using (Profiler.Step("ValidateRelationshipAsync"))
+      {
+        var result = await _DecoratedClient
+          .ValidateRelationshipAsync(adapterId, connectorId, relationships)
+          .ConfigureAwait(continueOnCapturedContext: false);
+
+        return result;
+      }
+    }
+
+    /// <summary>
     /// Adds the ldap compliant move transformation.
     /// </summary>
     /// <param name="adapterId">The unique identity of the adapter.</param>

@@ -12,7 +12,7 @@ namespace Elmerio.Connect.Web.Extensions {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    public class SchemaResources {
+    public partial class SchemaResources {
         
         private static global::System.Resources.ResourceManager resourceMan;
         

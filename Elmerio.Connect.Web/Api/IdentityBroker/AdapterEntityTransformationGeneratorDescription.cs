@@ -8,5 +8,10 @@ namespace Elmerio.Product.IdentityBroker
     /// </summary>
     public class AdapterEntityTransformationGeneratorDescription
     {
+        /// <summary>Gets or sets the transformation type (its factory name).</summary>
+        public string Name { get; set; }
+
+        /// <summary>Gets or sets the name shown for the transformation type.</summary>
+        public string TransformationDisplayName { get; set; }
     }
 }

@@ -6,7 +6,7 @@ namespace Elmerio.Product.IdentityBroker
     /// <summary>
     /// Identity Broker API data contract BusinessDayOffsetTransformationApiInformation, as the web clients send and receive it.
     /// </summary>
-    public class BusinessDayOffsetTransformationApiInformation
+    public class BusinessDayOffsetTransformationApiInformation : TransformationApiInformation<BusinessDayOffsetTransformationExtendedInformation>
     {
     }
 }

@@ -6,7 +6,7 @@ namespace Elmerio.Product.IdentityBroker
     /// <summary>
     /// Identity Broker API data contract ConstantTransformationApiInformation, as the web clients send and receive it.
     /// </summary>
-    public class ConstantTransformationApiInformation
+    public class ConstantTransformationApiInformation : TransformationApiInformation<ConstantTransformationExtendedInformation>
     {
     }
 }

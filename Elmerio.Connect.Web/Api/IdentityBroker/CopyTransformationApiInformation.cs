@@ -6,7 +6,7 @@ namespace Elmerio.Product.IdentityBroker
     /// <summary>
     /// Identity Broker API data contract CopyTransformationApiInformation, as the web clients send and receive it.
     /// </summary>
-    public class CopyTransformationApiInformation
+    public class CopyTransformationApiInformation : TransformationApiInformation<CopyTransformationExtendedInformation>
     {
     }
 }

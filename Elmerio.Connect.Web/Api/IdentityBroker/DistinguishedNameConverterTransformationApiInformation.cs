@@ -6,7 +6,7 @@ namespace Elmerio.Product.IdentityBroker
     /// <summary>
     /// Identity Broker API data contract DistinguishedNameConverterTransformationApiInformation, as the web clients send and receive it.
     /// </summary>
-    public class DistinguishedNameConverterTransformationApiInformation
+    public class DistinguishedNameConverterTransformationApiInformation : TransformationApiInformation<DistinguishedNameConverterTransformationExtendedInformation>
     {
     }
 }

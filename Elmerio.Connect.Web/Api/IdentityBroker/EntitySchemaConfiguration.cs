@@ -90,6 +90,12 @@ namespace Elmerio.Product.IdentityBroker
             get { return Configurations.Values.Where(definition => definition.Key).ToArray(); }
         }
 
+        /// <inheritdoc/>
+        public IEnumerable<GroupedNameValueCollectionKey> GroupedKeys
+        {
+            get { return Configurations.Values.Select(definition => definition.FieldName).ToArray(); }
+        }
+
         /// <summary>
         /// Gets the definition of a field by its id.
         /// </summary>

@@ -6,7 +6,7 @@ namespace Elmerio.Product.IdentityBroker
     /// <summary>
     /// Identity Broker API data contract GroupTransformationApiInformation, as the web clients send and receive it.
     /// </summary>
-    public class GroupTransformationApiInformation
+    public class GroupTransformationApiInformation : TransformationApiInformation<GroupTransformationExtendedInformation>
     {
     }
 }

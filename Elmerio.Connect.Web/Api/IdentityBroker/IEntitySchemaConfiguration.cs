@@ -24,6 +24,11 @@ namespace Elmerio.Product.IdentityBroker
         IEnumerable<IEntitySchemaFieldDefinitionConfiguration> KeyFields { get; }
 
         /// <summary>
+        /// Gets the names of all the fields.
+        /// </summary>
+        IEnumerable<GroupedNameValueCollectionKey> GroupedKeys { get; }
+
+        /// <summary>
         /// Gets the definition of a field by its id.
         /// </summary>
         IEntitySchemaFieldDefinitionConfiguration this[Guid id] { get; }

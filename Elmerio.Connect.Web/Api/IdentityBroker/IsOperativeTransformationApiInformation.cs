@@ -6,7 +6,7 @@ namespace Elmerio.Product.IdentityBroker
     /// <summary>
     /// Identity Broker API data contract IsOperativeTransformationApiInformation, as the web clients send and receive it.
     /// </summary>
-    public class IsOperativeTransformationApiInformation
+    public class IsOperativeTransformationApiInformation : TransformationApiInformation<IsOperativeTransformationExtendedInformation>
     {
     }
 }

@@ -6,7 +6,7 @@ namespace Elmerio.Product.IdentityBroker
     /// <summary>
     /// Identity Broker API data contract JoinTransformationApiInformation, as the web clients send and receive it.
     /// </summary>
-    public class JoinTransformationApiInformation
+    public class JoinTransformationApiInformation : TransformationApiInformation<JoinTransformationExtendedInformation>
     {
     }
 }

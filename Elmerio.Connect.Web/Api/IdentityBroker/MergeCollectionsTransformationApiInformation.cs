@@ -6,7 +6,7 @@ namespace Elmerio.Product.IdentityBroker
     /// <summary>
     /// Identity Broker API data contract MergeCollectionsTransformationApiInformation, as the web clients send and receive it.
     /// </summary>
-    public class MergeCollectionsTransformationApiInformation
+    public class MergeCollectionsTransformationApiInformation : TransformationApiInformation<MergeCollectionsTransformationExtendedInformation>
     {
     }
 }

@@ -6,7 +6,7 @@ namespace Elmerio.Product.IdentityBroker
     /// <summary>
     /// Identity Broker API data contract MultivalueGroupTransformationApiInformation, as the web clients send and receive it.
     /// </summary>
-    public class MultivalueGroupTransformationApiInformation
+    public class MultivalueGroupTransformationApiInformation : TransformationApiInformation<MultivalueGroupTransformationExtendedInformation>
     {
     }
 }

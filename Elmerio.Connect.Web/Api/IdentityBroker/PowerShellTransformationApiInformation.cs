@@ -6,7 +6,7 @@ namespace Elmerio.Product.IdentityBroker
     /// <summary>
     /// Identity Broker API data contract PowerShellTransformationApiInformation, as the web clients send and receive it.
     /// </summary>
-    public class PowerShellTransformationApiInformation
+    public class PowerShellTransformationApiInformation : TransformationApiInformation<PowerShellTransformationExtendedInformation>
     {
     }
 }

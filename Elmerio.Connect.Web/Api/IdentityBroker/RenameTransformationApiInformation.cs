@@ -6,7 +6,7 @@ namespace Elmerio.Product.IdentityBroker
     /// <summary>
     /// Identity Broker API data contract RenameTransformationApiInformation, as the web clients send and receive it.
     /// </summary>
-    public class RenameTransformationApiInformation
+    public class RenameTransformationApiInformation : TransformationApiInformation<RenameTransformationExtendedInformation>
     {
     }
 }

@@ -6,7 +6,7 @@ namespace Elmerio.Product.IdentityBroker
     /// <summary>
     /// Identity Broker API data contract TimeOffsetFlagTransformationApiInformation, as the web clients send and receive it.
     /// </summary>
-    public class TimeOffsetFlagTransformationApiInformation
+    public class TimeOffsetFlagTransformationApiInformation : TransformationApiInformation<TimeOffsetFlagTransformationExtendedInformation>
     {
     }
 }

@@ -6,7 +6,7 @@ namespace Elmerio.Product.IdentityBroker
     /// <summary>
     /// Identity Broker API data contract TimeOffsetTransformationApiInformation, as the web clients send and receive it.
     /// </summary>
-    public class TimeOffsetTransformationApiInformation
+    public class TimeOffsetTransformationApiInformation : TransformationApiInformation<TimeOffsetTransformationExtendedInformation>
     {
     }
 }

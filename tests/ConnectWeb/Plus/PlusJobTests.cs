@@ -250,6 +250,93 @@ namespace Security.Tests.ConnectWeb.Plus
             Assert.Empty(priority.UnsetPriorities);
         }
 
+        /// <summary>
+        /// Adds a CSV connector over a file with one person and imports it, an adapter over the connector, and a link
+        /// from the adapter to a new locker that provisions the locker and maps uid and mail; then runs the link's baseline.
+        /// </summary>
+        private async Task<LinkRemotingInformation> NewSynchronizedLink(string name)
+        {
+            var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
+            File.WriteAllText(file, "uid,mail\njdoe,jdoe@example.org\n");
+            await Call("Connector", "AddCSVConnector", "{\"connectorInformation\":{\"DisplayName\":\"HR\",\"Extended\":{\"Path\":\"" + file + "\",\"Local\":true},\"SchemaConfiguration\":" + Schema + "}}");
+            var connectorId = (await new ConnectorClient(_Api.Address).GetAllConnectorsAsync()).Last().ConnectorId;
+            await Call("Connector", "StartImportAll", "{\"id\":\"" + connectorId + "\"}");
+            await Call("Adapter", "AddAdapter", "{\"adapterConfiguration\":{\"AdapterName\":\"People\",\"ObjectClass\":\"person\",\"BaseConnectorId\":\"" + connectorId + "\",\"SchemaConfiguration\":" + Schema + "}}");
+            await Call("Locker", "AddLocker", "{\"lockerConfiguration\":{\"DisplayName\":\"Staff\",\"ClassName\":\"staff\",\"SchemaConfiguration\":" + Schema + "}}");
+            var adapter = (await new AdapterClient(_Api.Address).GetAllAdaptersAsync()).Last();
+            var locker = (await new LockerClient(_Api.Address).GetLockerConfigurationsAsync()).Last();
+            var view = new LinkViewInformation { Key = Guid.NewGuid(), DisplayName = name, AdapterId = adapter.AdapterId, LockerId = locker.Key, BaselineRepeatLimit = 10, JoinExecutorName = "Elmerio.JoinExecutor.Simple", IsIncomingProvisionOnSourceCreate = true };
+            await NewController<LinkController>("/Extensibility/Link/ConfigureLinkAddLink").ConfigureLinkAddLink(view);
+            foreach (var field in new[] { "uid", "mail" })
+            {
+                await Call("Link", "AddMapping", "{\"linkId\":\"" + view.Key + "\",\"mapping\":{\"AdapterField\":\"" + field + "\",\"LockerField\":\"" + field + "\",\"MappingOperatorType\":\"Modify\"}}");
+            }
+
+            await NewController<LinkController>("/Extensibility/Link/Enable").Enable(view.Key);
+            await NewController<LinkController>("/Extensibility/Link/Baseline").Baseline(view.Key);
+            return await new LinkClient(_Api.Address).GetLinkInformationAsync(view.Key);
+        }
+
+        [Fact]
+        public async Task JoinPagesRemoveAJoinAndMakeItAgainByHand()
+        {
+            var link = await NewSynchronizedLink("Manual joins");
+            var client = new LinkClient(_Api.Address);
+            var connection = (await client.GetAllConnectionsForLinkAsync(link.Key)).Single();
+
+            NewController<LockerController>("/Extensibility/Locker/DeleteJoins").DeleteJoins(link.Key, new[] { connection.LockerEntityId }, link.LockerId, false);
+            await WaitFor(async () => (await client.GetAllConnectionsForLinkAsync(link.Key)).Any() ? null : "removed");
+            await NewController<LockerController>("/Extensibility/Locker/AddManualJoins").AddManualJoins(link.Key, connection.AdapterEntityId, link.AdapterId, connection.LockerEntityId, link.LockerId);
+
+            var manual = (await client.GetManualConnectionsForLinkAsync(link.Key)).Single();
+            Assert.Equal(connection.AdapterEntityId, manual.AdapterEntityId);
+            Assert.Equal(connection.LockerEntityId, manual.LockerEntityId);
+        }
+
+        [Fact]
+        public async Task ManualJoinWithoutALockerEntityJoinsNothing()
+        {
+            var link = await NewLink("No locker entity");
+
+            await NewController<LockerController>("/Extensibility/Locker/AddManualJoins").AddManualJoins(link.Key, Guid.NewGuid(), link.AdapterId, Guid.Empty, link.LockerId);
+
+            Assert.Empty(await new LinkClient(_Api.Address).GetAllConnectionsForLinkAsync(link.Key));
+        }
+
+        [Fact]
+        public async Task LockerEntityIsViewedAndItsValueTracedBackToTheConnector()
+        {
+            var link = await NewSynchronizedLink("Origins");
+            var entity = (await new LockerEntityClient(_Api.Address).SearchEntitiesAsync(link.LockerId, new SearchInformation { Take = 10 })).Entities.Single();
+
+            var view = (LockerEntityViewInformation)((PartialViewResult)await NewController<LockerController>("/Extensibility/Locker/ViewEntity").ViewEntity(link.LockerId, entity.EntityId, LockerController.LockerViewEntityScopeName, 0, link.LockerId, LockerController.LockerEntitySearchContextKey)).Model;
+            var origin = (LockerEntityOriginViewInformation)((PartialViewResult)await NewController<LockerController>("/Extensibility/Locker/EntityOrigin").EntityOrigin(entity.EntityId, link.LockerId, "mail", 0, link.LockerId)).Model;
+
+            Assert.Equal("jdoe@example.org", view.EntityValues["mail"]);
+            var adapterValue = origin.Record.Ancestors.Single();
+            Assert.Equal(OriginRecordType.Adapter, adapterValue.RecordType);
+            Assert.Equal(link.AdapterId, adapterValue.ValueKey.PartitionId);
+            Assert.Equal(OriginRecordType.Connector, adapterValue.Ancestors.Single().RecordType);
+            Assert.True(adapterValue.Ancestors.Single().Initial);
+        }
+
+        [Fact]
+        public async Task LinkAndLockerImagesAreServedAsPng()
+        {
+            var link = await NewLink("Images");
+
+            var linkImage = (FileStreamResult)await NewController<LinkController>("/Extensibility/Link/LinkImage").LinkImage(link.Key);
+            var lockerImage = (FileStreamResult)await NewController<LockerController>("/Extensibility/Locker/LockerImage").LockerImage(link.LockerId);
+
+            foreach (var image in new[] { linkImage, lockerImage })
+            {
+                var header = new byte[4];
+                image.FileStream.Read(header, 0, 4);
+                Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, header);
+                Assert.Equal("image/png", image.ContentType);
+            }
+        }
+
         private static async Task<T> WaitFor<T>(Func<Task<T>> read)
             where T : class
         {

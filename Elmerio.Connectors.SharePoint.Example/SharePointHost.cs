@@ -1,7 +1,7 @@
 // The host's part of the Identity Broker service, which is not in the first commit: the connector,
 // agent and stored values engines that SharePointConnectorPlugInFactory registers with, and the
 // schema and factory information the service would give a connector. Only what the jobs need.
-namespace Security.Tests.SharePoint
+namespace Elmerio.Connectors.SharePoint.Example
 {
     using System;
     using System.Collections;
@@ -17,7 +17,11 @@ namespace Security.Tests.SharePoint
     using ZenmeDor.Value;
     using ValueType = ZenmeDor.ValueType;
 
-    internal sealed class SharePointHost : IElmerioEnginePlugIn, IConnectorEngine, IAgentEngine, IAgentRepository, IStoredValuesEngine, IStoredValuesContext, IConnectorEntityPartitionContextFactory, IConnectorEntityPartitionContext
+    /// <summary>
+    /// The Identity Broker service's part: loads the SharePoint connector plug-in and keeps the factories,
+    /// agents, stored values and connector entities it is given, in memory.
+    /// </summary>
+    public sealed class SharePointHost : IElmerioEnginePlugIn, IConnectorEngine, IAgentEngine, IAgentRepository, IStoredValuesEngine, IStoredValuesContext, IConnectorEntityPartitionContextFactory, IConnectorEntityPartitionContext
     {
         private readonly Dictionary<string, IMultiKeyedConnectorFactory> _ConnectorFactories = new Dictionary<string, IMultiKeyedConnectorFactory>();
         private readonly Dictionary<string, Repository> _Repositories = new Dictionary<string, Repository>();
@@ -97,7 +101,8 @@ namespace Security.Tests.SharePoint
         public void Stop() { }
         public void Dispose() { }
 
-        internal sealed class Repository : IConnectorComponentRepository
+        /// <summary>What the connector engine keeps for one connector factory.</summary>
+        public sealed class Repository : IConnectorComponentRepository
         {
             public Repository() { SchemaProviders = new List<ISchemaProvider>(); AgentRetrievals = new List<IConnectorAgentRetrieval>(); }
             public List<ISchemaProvider> SchemaProviders { get; private set; }
@@ -107,7 +112,8 @@ namespace Security.Tests.SharePoint
             public void AddAgentRetrieval(IConnectorAgentRetrieval agentRetrieval) { AgentRetrievals.Add(agentRetrieval); }
         }
 
-        internal sealed class FactoryInformation : IMultiKeyedConnectorFactoryInformation, ISchemaProviderFactoryInformation, IOperationalConnector, IEntitySchemaConfigurationUtility
+        /// <summary>What the connector engine gives a connector factory and the schema providers of a connector.</summary>
+        public sealed class FactoryInformation : IMultiKeyedConnectorFactoryInformation, ISchemaProviderFactoryInformation, IOperationalConnector, IEntitySchemaConfigurationUtility
         {
             private readonly SharePointHost _Host;
 
@@ -135,7 +141,7 @@ namespace Security.Tests.SharePoint
     }
 
     /// <summary>An entity schema as the Identity Broker's schema engine would give it.</summary>
-    internal sealed class HostSchema : IEntitySchema
+    public sealed class HostSchema : IEntitySchema
     {
         private readonly List<KeyValuePair<GroupedNameValueCollectionKey, IEntitySchemaFieldDefinition>> _Fields = new List<KeyValuePair<GroupedNameValueCollectionKey, IEntitySchemaFieldDefinition>>();
 
@@ -161,7 +167,7 @@ namespace Security.Tests.SharePoint
     }
 
     /// <summary>A schema field that makes values of its type from what a connector reads.</summary>
-    internal sealed class HostField : IEntitySchemaFieldDefinition, IEntitySchemaValidator
+    public sealed class HostField : IEntitySchemaFieldDefinition, IEntitySchemaValidator
     {
         public HostField(string name, ValueType valueType, bool readOnly = false)
         {
@@ -206,7 +212,7 @@ namespace Security.Tests.SharePoint
     }
 
     /// <summary>Collects what a save reports as failed.</summary>
-    internal sealed class HostResults : ISaveEntityResults<IConnectorEntity, GroupedNameValueCollectionKey>, ISaveKeyedResults<MultiKeyValue<GroupedNameValueCollectionKey>>
+    public sealed class HostResults : ISaveEntityResults<IConnectorEntity, GroupedNameValueCollectionKey>, ISaveKeyedResults<MultiKeyValue<GroupedNameValueCollectionKey>>
     {
         public HostResults() { Failures = new List<Exception>(); }
         public List<Exception> Failures { get; private set; }
@@ -214,5 +220,27 @@ namespace Security.Tests.SharePoint
         public void SetFailed(IEnumerable<IConnectorEntity> entities, Exception exception) { Failures.Add(exception); }
         public void SetFailed(MultiKeyValue<GroupedNameValueCollectionKey> key, Exception exception) { Failures.Add(exception); }
         public void SetFailed(IEnumerable<MultiKeyValue<GroupedNameValueCollectionKey>> keys, Exception exception) { Failures.Add(exception); }
+    }
+
+    /// <summary>
+    /// What the older generation's host gives a connector factory (WSS3 is only in that generation).
+    /// </summary>
+    public sealed class WSS3FactoryInformation : Elmerio.Connectors.IMultiKeyedConnectorFactoryInformation, Elmerio.Connectors.IConnectorGroup
+    {
+        private readonly SharePointHost _Host;
+
+        /// <summary>Initializes a new instance of the <see cref="WSS3FactoryInformation"/> class.</summary>
+        public WSS3FactoryInformation(SharePointHost host, IEntitySchema schema, XElement configuration)
+        {
+            _Host = host; EntitySchema = schema; XmlConfiguration = configuration; ConnectorId = Guid.NewGuid();
+        }
+
+        public Guid ConnectorId { get; private set; }
+        public string ConnectorName { get { return "WSS"; } }
+        public string Name { get { return "SharePoint"; } }
+        public IEntitySchema EntitySchema { get; private set; }
+        public Elmerio.Connectors.IConnectorGroup ConnectorGroup { get { return this; } }
+        public XElement XmlConfiguration { get; private set; }
+        public IConnectorEntityPartitionContextFactory EntityRepositoryFactory { get { return _Host; } }
     }
 }

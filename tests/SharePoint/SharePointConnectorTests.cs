@@ -1,3 +1,5 @@
+extern alias sharepoint;
+
 namespace Security.Tests.SharePoint
 {
     using System;
@@ -7,6 +9,8 @@ namespace Security.Tests.SharePoint
     using System.Xml.Linq;
     using Elmerio.Communicators;
     using Elmerio.Product.IdentityBroker;
+    using sharepoint::Elmerio.Connectors.SharePoint.Example;
+    using sharepoint::Elmerio.Product.IdentityBroker;
     using Xunit;
     using ZenmeDor;
     using ZenmeDor.IO;
@@ -15,7 +19,8 @@ namespace Security.Tests.SharePoint
 
     /// <summary>
     /// Each job through the connector its factory makes, as SharePointConnectorPlugInFactory registers
-    /// it, against the in-memory SharePoint stand-in (stubs/SharePoint).
+    /// it with the host's part (Elmerio.Connectors.SharePoint.Example), against the in-memory SharePoint
+    /// stand-in (stubs/SharePoint).
     /// </summary>
     public class SharePointConnectorTests
     {
@@ -31,6 +36,40 @@ namespace Security.Tests.SharePoint
         private static DistinguishedName Account(string user, string domain)
         {
             return new DistinguishedName(new[] { new DistinguishedNameComponent(DNAttributeType.CommonName, user), new DistinguishedNameComponent(DNAttributeType.GivenName, domain) });
+        }
+
+        [Fact]
+        public void Moss2007UserProfileConnectorAddsReadsPollsAndDeletesProfiles()
+        {
+            var url = NewSite(18751);
+            var site = SharePointSite.For(url);
+            site.ProfileSchema.Add(new SharePointPropertyDefinition("Department", "string", false));
+            site.ProfileSchema.Add(new SharePointPropertyDefinition("Skills", "string", true));
+            var host = new SharePointHost();
+            var agent = host.AddAgent("Elmerio.Agents.Moss2007", new XElement("extended", new XElement("communicator", new XAttribute("uri", url + "/"))));
+            var schema = new HostSchema("AccountName", new HostField("AccountName", ValueType.DistinguishedName), new HostField("Department", ValueType.String), new HostField("Skills", ValueType.MultiValueString));
+            var connector = (IMultiKeyedReadingConnector)host.CreateConnector("Elmerio.Connectors.SharePoint.UserProfile", schema, new XElement("extended"), new Dictionary<string, Guid> { { "MOSS2007", agent } }, Guid.NewGuid());
+            var state = new StoredValueCollection();
+            Assert.Empty(connector.GetAllEntities(state, None));
+
+            var entity = new ConnectorEntity();
+            entity.SetValue("AccountName", new DistinguishedNameValue(Account("jsmith", "CONTOSO")));
+            entity.SetValue("Department", new StringValue("Sales"));
+            entity.SetValue("Skills", new MultiValue<StringValue>(new[] { new StringValue("Negotiation"), new StringValue("French") }));
+            var results = new HostResults();
+            connector.AddEntity(entity, results);
+
+            Assert.Empty(results.Failures);
+            Assert.Equal(new object[] { "Sales" }, site.GetProfile(@"CONTOSO\jsmith").Values["Department"]);
+            Assert.Equal(new object[] { "Negotiation", "French" }, site.GetProfile(@"CONTOSO\jsmith").Values["Skills"]);
+            var read = connector.GetAllEntities(new StoredValueCollection(), None).Single();
+            Assert.Equal("Sales", read.GetValue<StringValue>("Department").Value);
+            Assert.Equal(new[] { "Negotiation", "French" }, read.GetValue<MultiValue<StringValue>>("Skills").Value.Select(value => value.Value));
+            var changed = connector.PollIdChanges(state, None).Single();
+            Assert.Equal(@"CONTOSO\jsmith", ((StringValue)changed.KeyValues[0]).Value);
+
+            connector.DeleteEntity(read.GetMultiKeyValue(connector.Key), results);
+            Assert.Null(site.FindProfile(@"CONTOSO\jsmith"));
         }
 
         [Fact]
@@ -131,12 +170,13 @@ namespace Security.Tests.SharePoint
                 Assert.Equal(new long[] { 1, 2 }, connector.PollIdChanges(state, None).Select(key => ((LongValue)key.KeyValues[0]).Value).OrderBy(id => id));
             }
         }
+
         [Fact]
         public void WSS3ConnectorSavesReadsAndDeletesWebUserProfiles()
         {
             var url = NewSite(18755);
-            var information = new WSS3FactoryInformation(new HostSchema("LoginName", new HostField("LoginName", ValueType.DistinguishedName), new HostField("Name", ValueType.String), new HostField("Email", ValueType.String), new HostField("Notes", ValueType.String)), new XElement("extended", new XElement("communicator", new XAttribute("uri", url + "/"))));
-            var connector = (Elmerio.Connectors.IMultiKeyedReadingWritingAndDeletingConnector)new Elmerio.Connectors.WSS3ConnectorFactory().CreateComponent(information);
+            var information = new WSS3FactoryInformation(new SharePointHost(), new HostSchema("LoginName", new HostField("LoginName", ValueType.DistinguishedName), new HostField("Name", ValueType.String), new HostField("Email", ValueType.String), new HostField("Notes", ValueType.String)), new XElement("extended", new XElement("communicator", new XAttribute("uri", url + "/"))));
+            var connector = (sharepoint::Elmerio.Connectors.IMultiKeyedReadingWritingAndDeletingConnector)new sharepoint::Elmerio.Connectors.WSS3ConnectorFactory().CreateComponent(information);
 
             var entity = new ConnectorEntity();
             entity.SetValue("LoginName", new DistinguishedNameValue(Account("jsmith", "CONTOSO")));
@@ -149,7 +189,7 @@ namespace Security.Tests.SharePoint
             var read = connector.GetAllEntities(new StoredValueCollection()).Single();
             Assert.Equal("John Smith", read.GetValue<StringValue>("Name").Value);
             Assert.Equal("Sales", read.GetValue<StringValue>("Notes").Value);
-            var key = new Elmerio.Connectors.MultiKeyValue(new IValue[] { new StringValue(@"CONTOSO\jsmith") });
+            var key = new sharepoint::Elmerio.Connectors.MultiKeyValue(new IValue[] { new StringValue(@"CONTOSO\jsmith") });
             Assert.Equal("jsmith@contoso.example", connector.GetEntity(key).GetValue<StringValue>("Email").Value);
             connector.DeleteEntity(key);
             Assert.Empty(connector.GetAllEntities(new StoredValueCollection()));
@@ -218,18 +258,6 @@ namespace Security.Tests.SharePoint
                 var connector = host.CreateConnector("Elmerio.Connectors.SharePoint2010.User", new HostSchema("AccountName", new HostField("AccountName", ValueType.String)), new XElement("extended"), new Dictionary<string, Guid> { { "SharepointWCF", agent } }, Guid.NewGuid());
                 Assert.Equal(@"CONTOSO\jsmith", connector.GetAllEntities(new StoredValueCollection(), None).Single().GetValue<StringValue>("AccountName").Value);
             }
-        }
-
-        private sealed class WSS3FactoryInformation : Elmerio.Connectors.IMultiKeyedConnectorFactoryInformation, Elmerio.Connectors.IConnectorGroup
-        {
-            public WSS3FactoryInformation(IEntitySchema schema, XElement configuration) { EntitySchema = schema; XmlConfiguration = configuration; ConnectorId = Guid.NewGuid(); }
-            public Guid ConnectorId { get; private set; }
-            public string ConnectorName { get { return "WSS"; } }
-            public string Name { get { return "SharePoint"; } }
-            public IEntitySchema EntitySchema { get; private set; }
-            public Elmerio.Connectors.IConnectorGroup ConnectorGroup { get { return this; } }
-            public XElement XmlConfiguration { get; private set; }
-            public IConnectorEntityPartitionContextFactory EntityRepositoryFactory { get { return new SharePointHost(); } }
         }
     }
 }

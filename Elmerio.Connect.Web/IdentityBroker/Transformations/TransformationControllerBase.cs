@@ -1,0 +1,179 @@
+namespace Elmerio.Connect.Web
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Threading.Tasks;
+    using System.Web.Mvc;
+    using Elmerio.Connect.Web.Client;
+    using Elmerio.Product.IdentityBroker;
+    using ZenmeDor;
+    using ZenmeDor.Web;
+    using ValueType = ZenmeDor.ValueType;
+
+    /// <summary>
+    /// The create, edit and display actions of one transformation type, and what its forms share: the
+    /// adapters, the adapter schema at the transformation's place in the chain, and the way back to the adapter.
+    /// </summary>
+    public abstract partial class TransformationControllerBase
+    {
+        /// <summary>
+        /// Opens the form (or its first step) of a new transformation of this controller's type.
+        /// </summary>
+        [HttpGet]
+        [ElmerioAuthorize(ElmerioRoles.AdministratorRole)]
+        public abstract Task<ActionResult> Create(CreateTransformationInformation createInformation);
+
+        /// <summary>
+        /// Opens the form (or its first step) of an existing transformation of this controller's type.
+        /// </summary>
+        [HttpGet]
+        [ElmerioAuthorize(ElmerioRoles.AdministratorRole)]
+        public abstract Task<ActionResult> Edit(EditTransformationInformation editInformation);
+
+        /// <summary>
+        /// Shows a transformation of this controller's type (the part of the adapter page the type adds).
+        /// </summary>
+        [HttpGet]
+        public abstract Task<PartialViewResult> Display(DisplayTransformationInformation displayInformation);
+
+        /// <summary>
+        /// Fills what a transformation form shows besides its own fields: the adapters and the adapter schema
+        /// (and its field types) as it stands before the transformation. When the adapter cannot be read,
+        /// <paramref name="navigation"/> leads back to the adapter page and the result is false.
+        /// </summary>
+        /// <param name="viewInformation">The view information, whose core details name the adapter.</param>
+        /// <param name="client">The adapter client.</param>
+        /// <param name="navigation">Where to go instead of the form when it cannot be filled.</param>
+        /// <returns>True when the view information was filled.</returns>
+        [NonAction]
+        public bool Populate(ITransformationViewInformation viewInformation, IAdapterClient client, out Func<ActionResult> navigation)
+        {
+            if (viewInformation == null)
+            {
+                throw new ArgumentNullException("viewInformation");
+            }
+
+            if (client == null)
+            {
+                throw new ArgumentNullException("client");
+            }
+
+            var details = viewInformation.CoreDetails ?? new TransformationDetailsViewInformation();
+            viewInformation.CoreDetails = details;
+            var adapterId = details.AdapterId;
+            navigation = () => NavigateToAdapter(adapterId);
+            try
+            {
+                viewInformation.Adapters = client.GetAllAdaptersAsync().Result.ToDictionary(adapter => adapter.AdapterId, adapter => adapter.AdapterName);
+                // The schema after the transformation this one follows; after none (empty), the schema the chain starts from.
+                viewInformation.AdapterSchema = client.GetAdapterSchemaAfterTransformationAsync(adapterId, details.PreviousTransformationId).Result.FromRemoting();
+                viewInformation.AdapterSchemaTypes = client.GetAdapterSchemaTypesAtTransformationAsync(adapterId, details.PreviousTransformationId).Result
+                    .ToDictionary(pair => pair.Key, pair => pair.Value);
+                return true;
+            }
+            catch (AggregateException exception) when (exception.InnerExceptions.All(IsRemoteException))
+            {
+                foreach (var inner in exception.InnerExceptions)
+                {
+                    ReportRemoteException(inner);
+                }
+
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Goes to the page of an adapter (after a transformation was saved, or when its form cannot be shown).
+        /// </summary>
+        [NonAction]
+        public ActionResult NavigateToAdapter(Guid adapterId)
+        {
+            return RedirectToAction("AdapterDetails", "Adapter", new { id = adapterId });
+        }
+    }
+
+    /// <summary>
+    /// Where a new transformation goes: its adapter, the transformation it follows and its type.
+    /// </summary>
+    public class CreateTransformationInformation
+    {
+        /// <summary>Gets or sets the adapter id.</summary>
+        public Guid AdapterId { get; set; }
+
+        /// <summary>Gets or sets the transformation the new one follows (empty: first in the chain).</summary>
+        public Guid PreviousTransformationId { get; set; }
+
+        /// <summary>Gets or sets the transformation type (its factory name).</summary>
+        public string Type { get; set; }
+    }
+
+    /// <summary>
+    /// Which transformation a type-specific transformation form edits.
+    /// </summary>
+    public class EditTransformationInformation
+    {
+        /// <summary>Gets or sets the adapter id.</summary>
+        public Guid AdapterId { get; set; }
+
+        /// <summary>Gets or sets the transformation id.</summary>
+        public Guid TransformationId { get; set; }
+    }
+
+    /// <summary>
+    /// Which transformation a type-specific transformation page shows.
+    /// </summary>
+    public class DisplayTransformationInformation
+    {
+        /// <summary>Gets or sets the adapter id.</summary>
+        public Guid AdapterId { get; set; }
+
+        /// <summary>Gets or sets the transformation id.</summary>
+        public Guid TransformationId { get; set; }
+    }
+
+    /// <summary>
+    /// What every transformation form carries: where the transformation stands in its adapter's chain.
+    /// </summary>
+    public class TransformationDetailsViewInformation
+    {
+        /// <summary>Gets or sets the adapter id.</summary>
+        public Guid AdapterId { get; set; }
+
+        /// <summary>Gets or sets the transformation id (empty for a new transformation).</summary>
+        public Guid TransformationId { get; set; }
+
+        /// <summary>Gets or sets the transformation the transformation follows (empty: first in the chain).</summary>
+        public Guid PreviousTransformationId { get; set; }
+
+        /// <summary>Gets or sets the transformation type (its factory name).</summary>
+        public string TransformationType { get; set; }
+
+        /// <summary>Gets or sets the adapter's name.</summary>
+        public string AdapterName { get; set; }
+    }
+
+    /// <summary>
+    /// The view information of a transformation form.
+    /// </summary>
+    public interface ITransformationViewInformation
+    {
+        /// <summary>Gets or sets a value indicating whether the form edits an existing transformation.</summary>
+        bool EditMode { get; set; }
+
+        /// <summary>Gets or sets where the transformation stands in its adapter's chain.</summary>
+        TransformationDetailsViewInformation CoreDetails { get; set; }
+
+        /// <summary>Gets or sets the adapters by id.</summary>
+        IDictionary<Guid, string> Adapters { get; set; }
+
+        /// <summary>Gets or sets the adapter schema before the transformation.</summary>
+        IEntitySchemaConfiguration AdapterSchema { get; set; }
+
+        /// <summary>Gets or sets the types of the adapter schema's fields.</summary>
+        IDictionary<GroupedNameValueCollectionKey, ValueType> AdapterSchemaTypes { get; set; }
+
+        /// <summary>Gets the value types the transformation's source fields may have (none: any).</summary>
+        IEnumerable<ValueType> RequiredTypes { get; }
+    }
+}
