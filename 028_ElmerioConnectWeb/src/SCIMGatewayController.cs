@@ -20,7 +20,7 @@ namespace Elmerio.Connect.Web
     ///     SCIM gateway controller. This type supports the product infrastructure and is not intended to be used
     ///     directly from your code.
     /// </summary>
-    public class SCIMGatewayController : GatewayControllerBase
+    public partial class SCIMGatewayController : GatewayControllerBase
     {
         public const string DynamicGatewayIdKey = "GatewayId";
         private const string DefaultIpAddress = "http://localhost:59988/";

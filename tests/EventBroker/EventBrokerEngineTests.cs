@@ -189,7 +189,7 @@ namespace Security.Tests.EventBroker
                 var agentId = Guid.NewGuid();
                 var extended = new SQLServerAgentConfigurationToXmlAdapter().Transform(new SQLServerAgentConfiguration
                 {
-                    ConnectionString = "Server=127.0.0.1,1;Connect Timeout=1;User ID=eb;Password=eb",
+                    ConnectionString = "Server=127.0.0.1,1;Connect Timeout=1;User ID=eb;Password=eb;Pooling=false",
                 });
                 var tests = 0;
                 eventBroker.MessageService.Subscribe<ITestAgentConnectionMessage>(new Sink<ITestAgentConnectionMessage>(message => Interlocked.Increment(ref tests)));

@@ -63,13 +63,13 @@ namespace Security.Tests.EventBrokerPlugIns
                     extended = new ADAgentConfigurationToXmlAdapter().Transform(new ADAgentConfiguration { Server = "127.0.0.1:1389", Username = "cn=admin,dc=example,dc=org", Password = "secret", Authentication = System.DirectoryServices.AuthenticationTypes.None });
                     break;
                 case "FIM":
-                    extended = new FIMAgentConfigurationToXmlAdapter().Transform(new FIMAgentConfiguration { ConnectionString = "Data Source=127.0.0.1,1;Connect Timeout=2", ServerName = "127.0.0.1", UserName = "fim", Password = "secret", SuccessStatuses = new[] { "success" } });
+                    extended = new FIMAgentConfigurationToXmlAdapter().Transform(new FIMAgentConfiguration { ConnectionString = "Data Source=127.0.0.1,1;Connect Timeout=2;Pooling=false", ServerName = "127.0.0.1", UserName = "fim", Password = "secret", SuccessStatuses = new[] { "success" } });
                     break;
                 case "OpenLDAP":
                     extended = new LDAPConfigurationToXmlAdapter().Transform(new OpenLDAPAgentConfiguration { Server = "127.0.0.1:1389", UserName = "cn=admin,dc=example,dc=org", Password = "secret", AuthType = System.DirectoryServices.Protocols.AuthType.Basic });
                     break;
                 default:
-                    extended = new SQLServerAgentConfigurationToXmlAdapter().Transform(new SQLServerAgentConfiguration { ConnectionString = "Data Source=127.0.0.1,1;Connect Timeout=2" });
+                    extended = new SQLServerAgentConfigurationToXmlAdapter().Transform(new SQLServerAgentConfiguration { ConnectionString = "Data Source=127.0.0.1,1;Connect Timeout=2;Pooling=false" });
                     break;
             }
 

@@ -167,7 +167,7 @@ namespace Security.Tests.EventBrokerPlugIns
         {
             var agentId = Guid.NewGuid();
             var run = new OperationListRun();
-            run.Agents.Add(agentId, new SQLServerAgent("Data Source=127.0.0.1,1;Initial Catalog=hr;Connect Timeout=2"));
+            run.Agents.Add(agentId, new SQLServerAgent("Data Source=127.0.0.1,1;Initial Catalog=hr;Connect Timeout=2;Pooling=false"));
             var query = new XElement("SQLServerChanges", new XElement("SQLServerQuery", "select 1"));
 
             run.Run(OperationListRun.Check("SQLServerChanges", query, agentId), OperationListRun.Operation("SQLServerExecute", query, agentId));

@@ -264,6 +264,25 @@ namespace Security.Tests.ConnectWeb.IdentityBroker
         }
 
         [Fact]
+        public async Task NewScimGatewayChoosesItsAdapterBeforeItsMappings()
+        {
+            await new AdapterClient(_Api.Address).AddAdapterAsync(new ZenmeDor.AdapterRemotingConfiguration(Guid.NewGuid(), "SCIM pupils", "scimpupils", new Guid[0], "person", Guid.NewGuid(), "cn={0}", true, false));
+
+            var choice = Model<SelectAdapterSCIMGatewayAgentViewInformation>(await New<SCIMGatewayController>("SCIMGateway").Create(new CreateGatewayInformation { Extensibility = "Elmerio.Gateway.SCIM" }));
+            choice.UserAdapterId = choice.Adapters["SCIM pupils"];
+            var form = Model<SCIMGatewayAgentViewInformation>(await New<SCIMGatewayController>("SCIMGateway").SubmitSelectedAdapter(choice));
+            form.GatewayDetails = new GatewayDetailsViewInformation { DisplayName = "Pupils" };
+            form.UserMappings = new Dictionary<string, string> { { "userName", "cn" } };
+            var created = (RedirectToRouteResult)await New<SCIMGatewayController>("SCIMGateway").CreateOrEdit(form);
+            var stored = await new GatewayClient(_Api.Address).GetSCIMGatewayAsync((Guid)created.RouteValues["id"]);
+
+            Assert.False(choice.EditMode);
+            Assert.Equal("http://localhost:59988/", form.Address);
+            Assert.Equal("Pupils", stored.DisplayName);
+            Assert.Equal(choice.UserAdapterId, stored.Extended.UsersMappings.AdapterId);
+        }
+
+        [Fact]
         public async Task DefaultGatewayListsTheGatewayTypes()
         {
             var shown = Model<DefaultGatewayViewInformation>(await New<DefaultGatewayController>("DefaultGateway").Display(new DisplayGatewayInformation()));
