@@ -283,17 +283,17 @@ namespace Elmerio.Connect.Web
         /// <summary>Rows cannot be selected.</summary>
         None,
 
-        /// <summary>One row is selected by clicking it.</summary>
-        Select,
-
         /// <summary>One row can be selected.</summary>
         Single,
 
         /// <summary>Several rows can be selected.</summary>
         Multiple,
 
-        /// <summary>Rows are selected with check boxes.</summary>
-        Checkbox
+        /// <summary>One row is selected by clicking it (the controllers' name of <see cref="Single"/>).</summary>
+        Select = Single,
+
+        /// <summary>Rows are selected with check boxes (the controllers' name of <see cref="Multiple"/>).</summary>
+        Checkbox = Multiple
     }
 
     /// <summary>

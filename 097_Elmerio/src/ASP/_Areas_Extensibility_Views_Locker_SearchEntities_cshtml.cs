@@ -353,7 +353,7 @@ WriteLiteralTo(__razor_helper_writer, "\">\r\n        <table id=\"");
 
 #line default
 #line hidden
-WriteLiteralTo(__razor_helper_writer, "\" class=\"FeintTableRows table table-striped table-bordered\" role=\"grid\" syle=\"width: 100" +
+WriteLiteralTo(__razor_helper_writer, "\" class=\"FeintTableRows table table-striped table-bordered\" role=\"grid\" style=\"width: 100" +
         "%\">\r\n            <thead class=\"");
 
 #line 140 "..\..\Areas\Extensibility\Views\Locker\SearchEntities.cshtml"
@@ -560,11 +560,11 @@ Html.RenderAction("SchedulesHeader", "Schedules", new { area = "Framework" });
     switch (Model.DatatableSelectType)
     {
         case DatatableSelectType.Single:
-            selectString = @"""select"": {style: 'multi'},";
+            selectString = @"""select"": {style: 'single'},";
             break;
 
         case DatatableSelectType.Multiple:
-            selectString = @"""select"": {style: 'single'},";
+            selectString = @"""select"": {style: 'multi'},";
             break;
 
         default:
