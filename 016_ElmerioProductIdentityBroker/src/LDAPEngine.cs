@@ -290,11 +290,11 @@ namespace Elmerio.Product.IdentityBroker
 
                 _Listener = new TcpListener(ip);
                 _Listener.Start();
-                ThreadPool.QueueUserWorkItem(Listen);
 
-                // The status is set after the accept loop is queued. The loop checks the status
-                // first, so it may exit straight away if it runs before this line.
+                // The status is set before the accept loop is queued. The loop checks the status
+                // first, so it would exit straight away if it ran before this line.
                 _EndpointStatus = LDAPEndpointStatus.Enabled;
+                ThreadPool.QueueUserWorkItem(Listen);
 
                 var message = string.Format(LDAPEngineResources.EndpointStartedLogMessage, _Listener.LocalEndpoint);
                 _MessageService.Log(message, "LDAP Engine");

@@ -34,8 +34,6 @@ namespace Security.Tests.LdapGateway
 
         public GatewayFixture()
         {
-            // The gateway serves each connection on a pool thread; earlier tests of the run may leave the pool busy.
-            System.Threading.ThreadPool.SetMinThreads(64, 64);
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             Port = ((IPEndPoint)probe.LocalEndpoint).Port;
