@@ -501,6 +501,19 @@ namespace Elmerio.Stubs.IdentityBrokerApi
                     : new JObject { { "ValueKey", new JObject { { "EntityId", entityId }, { "PartitionId", partitionId }, { "Field", Text(a, "field") } } }, { "Ancestors", new JArray() }, { "Descendants", new JArray() } };
             });
 
+            // A locker entity as the entity views show it: its values as text, its times and its locker's schema.
+            On("ChangeTracking", "GetPlugInEntityDisplayInformation", a =>
+            {
+                JObject entity;
+                if (!PartitionEntities(Id(a, "partitionId")).TryGetValue(Id(a, "entityId"), out entity))
+                {
+                    throw new ApiStoreException(404, "The entity does not exist.");
+                }
+
+                var values = new JObject(((JObject)entity["Values"]).Properties().Select(p => new JProperty(p.Name, p.Value.Type == JTokenType.Null ? null : p.Value.Type == JTokenType.Array ? string.Join(", ", p.Value.Values<string>()) : (string)p.Value)));
+                return new JObject { { "EntityDisplayValues", values }, { "EntityCreatedTime", entity["CreatedTime"] }, { "EntityModifiedTime", entity["ModifiedTime"] }, { "EntitySchema", Find(Lockers, Id(a, "partitionId"))["SchemaConfiguration"] } };
+            });
+
             // The value types of the adapter and connector fields, as the entity tables ask for them.
             On(Adapters, "GetAdapterSchemaTypes", a => SchemaTypes(Find(Adapters, Id(a, "adapterId"))["SchemaConfiguration"]));
             On(Connectors, "GetConnectorSchemaTypes", a => SchemaTypes(Find(Connectors, Id(a, "connectorId"))["SchemaConfiguration"]));
