@@ -33,17 +33,7 @@ namespace Security.Tests.ConnectWeb.IdentityBroker
 
         private T New<T>(string controllerName) where T : ElmerioController, new()
         {
-            var context = new HttpContext(new HttpRequest(string.Empty, "http://127.0.0.1/" + controllerName, string.Empty), new HttpResponse(TextWriter.Null));
-            var routeData = new RouteData();
-            routeData.Values["controller"] = controllerName;
-            routeData.Values["action"] = "Index";
-            var controller = new T();
-            controller.ControllerContext = new ControllerContext(new RequestContext(new HttpContextWrapper(context), routeData), controller);
-            controller.TempData = new TempDataDictionary();
-            controller.Url = new UrlHelper(controller.ControllerContext.RequestContext, RouteTable.Routes);
-            controller.Initialize();
-            IdentityBrokerApiFixture.SetApiAddress(_Api.Address);
-            return controller;
+            return _Api.Controller<T>(controllerName);
         }
 
         private static TModel Model<TModel>(ActionResult result)
