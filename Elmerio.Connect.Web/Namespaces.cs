@@ -1,10 +1,6 @@
 // The namespaces the first commit's Connect web files import. Types are added to them as their
 // callers need them; a namespace declared here with no type yet still lets its using compile.
 
-namespace Elmerio.Connect
-{
-}
-
 namespace Elmerio.Connect.Configuration
 {
 }
@@ -61,14 +57,6 @@ namespace Elmerio.Connect.Web.Gateway
 {
 }
 
-namespace Elmerio.Connect.Web.HttpClients
-{
-}
-
-namespace Elmerio.Connect.Web.Models
-{
-}
-
 namespace Elmerio.Connect.Web.Models.Entity
 {
 }
@@ -94,10 +82,6 @@ namespace Elmerio.Connect.Web.Transformations.ViewModels
 }
 
 namespace Elmerio.Connect.Web.ViewModels
-{
-}
-
-namespace Elmerio.IdentityBroker
 {
 }
 
@@ -137,19 +121,11 @@ namespace Elmerio.IdentityBroker.ChangeTracking.Interfaces.Extensibility
 {
 }
 
-namespace Elmerio.IdentityBroker.Client
-{
-}
-
 namespace Elmerio.IdentityBroker.Configuration.Extensibility
 {
 }
 
 namespace Elmerio.IdentityBroker.Connect.Shared
-{
-}
-
-namespace Elmerio.IdentityBroker.Connector
 {
 }
 
@@ -257,23 +233,11 @@ namespace Elmerio.Plus.Web.Extensibility
 {
 }
 
-namespace Elmerio.Product
-{
-}
-
 namespace Elmerio.Product.IdentityBroker.Configuration
 {
 }
 
 namespace Elmerio.Product.IdentityBroker.Connectors
-{
-}
-
-namespace Elmerio.Product.IdentityBroker.Default
-{
-}
-
-namespace Elmerio.Product.IdentityBroker.Elmerio.Product.IdentityBroker
 {
 }
 
@@ -329,22 +293,6 @@ namespace Elmerio.Product.Web
 {
 }
 
-namespace Framework
-{
-}
-
-namespace Framework.Collections
-{
-}
-
-namespace Framework.Web
-{
-}
-
-namespace ZenmeDor.Auditing
-{
-}
-
 namespace ZenmeDor.Branding.ConfigurationManagers
 {
 }
@@ -385,14 +333,6 @@ namespace ZenmeDor.IO.LDIF
 {
 }
 
-namespace ZenmeDor.Linq
-{
-}
-
-namespace ZenmeDor.Linq.Communication.Wcf
-{
-}
-
 namespace ZenmeDor.Logging
 {
 }
@@ -402,10 +342,6 @@ namespace ZenmeDor.Mvc
 }
 
 namespace ZenmeDor.Naming
-{
-}
-
-namespace ZenmeDor.Notification
 {
 }
 

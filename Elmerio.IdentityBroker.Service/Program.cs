@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using ZenmeDor;
+using Elmerio.Notification;
 using Elmerio.IdentityBroker;
 using Elmerio.IdentityBroker.Configuration.Extensions;
 using Elmerio.IdentityBroker.LDAP.Engine.Notification;
@@ -30,8 +31,7 @@ namespace Elmerio.IdentityBroker.Service
             var configurationPath = args.Length > 0 ? Path.GetFullPath(args[0]) : Path.Combine(baseDirectory, "IdentityBroker.config.xml");
             var messageService = new AsyncNotificationMessageServiceDecorator(new NotificationMessageService());
             var console = new ConsoleSink();
-            messageService.Subscribe<LogEntryNotification>(console);
-            messageService.Subscribe<LDAPRequestEvent>(console);
+            messageService.Subscribe<ILogEntryNotification>(console);
 
             var configurationEngine = new XmlConfigurationEngine(configurationPath, messageService);
             var root = configurationEngine.Root;
@@ -72,18 +72,14 @@ namespace Elmerio.IdentityBroker.Service
             return 0;
         }
 
-        /// <summary>Writes the log entries and request events to the console.</summary>
-        private class ConsoleSink : INotificationSink<LogEntryNotification>, INotificationSink<LDAPRequestEvent>
+        /// <summary>Writes the log entries, among them the request events, to the console.</summary>
+        private class ConsoleSink : INotificationSink<ILogEntryNotification>
         {
-            public void Notify(LogEntryNotification message)
+            public void Notify(ILogEntryNotification message)
             {
-                Console.WriteLine(message.LogEntry);
-            }
-
-            public void Notify(LDAPRequestEvent message)
-            {
-                Console.WriteLine("{0:u} {1}", message.Timestamp, message);
-                if (message.Error != null) Console.WriteLine(message.Error);
+                Console.WriteLine(message.GetLogEntry());
+                var request = message as LDAPRequestEvent;
+                if (request != null && request.Error != null) Console.WriteLine(request.Error);
             }
         }
     }

@@ -316,27 +316,17 @@ namespace Elmerio.Product.IdentityBroker
         }
 
         /// <summary>
-        /// Makes a group's aliases those of the entity: aliases Google holds and the entity does not
-        /// are removed, the entity's others are added.
+        /// Makes a group's aliases those of the entity: the aliases Google holds stand as the
+        /// original entity of SaveGroupAliases, which removes those the entity lacks and adds the others.
         /// </summary>
         private static void AssumeBasicAliasMatching(GoogleAgent agent, IConnectorEntity entity, string key, Group group, string groupKey, IEntitySchema schema, IConnectorEntity completedEntity)
         {
-            string[] wanted = entity.Contains(GoogleGroupFields.AliasesField)
-                ? StringFactory.CreateComponent(entity.GetValue<MultiValue<StringValue>>(GoogleGroupFields.AliasesField)).ToArray()
-                : new string[0];
-            string[] held = (group.Aliases ?? new List<string>()).ToArray();
-
-            using (DirectoryService directoryService = agent.GetDirectoryService(DirectoryService.Scope.AdminDirectoryGroup))
+            var held = new Entity();
+            held.SetValue(GoogleGroupFields.AliasesField, new MultiValue<StringValue>((group.Aliases ?? new List<string>()).Select(alias => new StringValue(alias))));
+            Func<DirectoryService> getDirectoryService = () => agent.GetDirectoryService(DirectoryService.Scope.AdminDirectoryGroup);
+            using (DirectoryService directoryService = getDirectoryService())
             {
-                foreach (string alias in held.Except(wanted, StringComparer.OrdinalIgnoreCase))
-                {
-                    agent.BackoffRetry(GoogleCommunicatorResources.GroupsAliasesDeleteCallName, true, directoryService.Groups.Aliases.Delete(group.Id, alias).Execute, () => { }, out string deleted);
-                }
-
-                foreach (string alias in wanted.Except(held, StringComparer.OrdinalIgnoreCase))
-                {
-                    agent.BackoffRetry(GoogleCommunicatorResources.GroupsAliasesInsertCallName, true, directoryService.Groups.Aliases.Insert(new Alias { AliasValue = alias }, group.Id).Execute, () => { }, out Alias created);
-                }
+                agent.SaveGroupAliases(held, entity, directoryService, getDirectoryService, group.Id, true);
             }
         }
 

@@ -7,7 +7,7 @@ namespace ZenmeDor.Web
     /// failed call).
     /// </summary>
     [Serializable]
-    public class ElmerioCommunicationException : Exception
+    public class ElmerioCommunicationException : ElmerioException
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="ElmerioCommunicationException"/> class.

@@ -6,7 +6,7 @@ namespace ZenmeDor.Web
     /// The application's configuration (web.config) does not allow it to start.
     /// </summary>
     [Serializable]
-    public class ElmerioConfigurationException : Exception
+    public class ElmerioConfigurationException : ElmerioException
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="ElmerioConfigurationException"/> class.

@@ -254,7 +254,7 @@ namespace ZenmeDor.Web
                    || exception is TimeoutException
                    || exception.GetType().Name == "ApiException"
                    || exception.GetType().Name == "SwaggerException"
-                   || exception.GetType().Name == "ElmerioCommunicationException";
+                   || exception is ElmerioCommunicationException;
         }
 
         /// <summary>

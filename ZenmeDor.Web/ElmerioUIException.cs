@@ -7,7 +7,7 @@ namespace ZenmeDor.Web
     /// A request the studio cannot serve, with a message for the user (shown by the error views).
     /// </summary>
     [Serializable]
-    public class ElmerioUIException : Exception
+    public class ElmerioUIException : ElmerioException
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="ElmerioUIException"/> class.

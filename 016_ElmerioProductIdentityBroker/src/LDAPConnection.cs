@@ -7,6 +7,7 @@ using System.Net.Sockets;
 using System.Threading;
 using ZenmeDor;
 using ZenmeDor.Collections;
+using ZenmeDor.Notification;
 using Elmerio.Product.IdentityBroker.RequestHandlers;
 using Elmerio.Product.IdentityBroker.Rfc2251;
 

@@ -8,6 +8,7 @@ using System.Security.Principal;
 using System.Threading;
 using ZenmeDor;
 using ZenmeDor.Collections;
+using Elmerio.Notification;
 using Elmerio.IdentityBroker;
 using Elmerio.IdentityBroker.Configuration.Extensions;
 using Elmerio.Product.IdentityBroker.Rfc2251;

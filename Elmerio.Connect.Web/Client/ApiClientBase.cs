@@ -23,13 +23,13 @@ namespace Elmerio.Connect.Web.Client
         /// <summary>
         /// The JSON settings shared by requests and answers.
         /// </summary>
-        public static readonly JsonSerializerSettings SerializerSettings = CreateSerializerSettings();
+        private static readonly JsonSerializerSettings SerializerSettings = CreateSerializerSettings();
 
         private static readonly HttpClient SharedHttpClient = new HttpClient();
 
         private readonly string _Area;
 
-        private string _BaseUrl;
+        private readonly string _BaseUrl;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="ApiClientBase"/> class.
@@ -45,15 +45,6 @@ namespace Elmerio.Connect.Web.Client
 
             _BaseUrl = baseUrl;
             _Area = area;
-        }
-
-        /// <summary>
-        /// Gets or sets the base address of the API.
-        /// </summary>
-        public string BaseUrl
-        {
-            get { return _BaseUrl; }
-            set { _BaseUrl = value; }
         }
 
         /// <summary>
@@ -86,7 +77,7 @@ namespace Elmerio.Connect.Web.Client
                 }
 
                 var stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false);
-                object file = new FileResponse((int)response.StatusCode, ReadHeaders(response), stream, null, response);
+                object file = new FileResponse(ReadHeaders(response), stream, response);
                 return (T)file;
             }
 

@@ -10,26 +10,17 @@ namespace Elmerio.Connect.Web.Client
     /// </summary>
     public class FileResponse : IDisposable
     {
-        private readonly IDisposable _Client;
-
         private readonly IDisposable _Response;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="FileResponse"/> class.
         /// </summary>
-        public FileResponse(int statusCode, IReadOnlyDictionary<string, IEnumerable<string>> headers, Stream stream, IDisposable client, IDisposable response)
+        public FileResponse(IReadOnlyDictionary<string, IEnumerable<string>> headers, Stream stream, IDisposable response)
         {
-            StatusCode = statusCode;
             Headers = headers;
             Stream = stream;
-            _Client = client;
             _Response = response;
         }
-
-        /// <summary>
-        /// Gets the HTTP status code.
-        /// </summary>
-        public int StatusCode { get; private set; }
 
         /// <summary>
         /// Gets the response headers.
@@ -40,14 +31,6 @@ namespace Elmerio.Connect.Web.Client
         /// Gets the body stream.
         /// </summary>
         public Stream Stream { get; private set; }
-
-        /// <summary>
-        /// Gets a value indicating whether the answer is a partial one (HTTP 206).
-        /// </summary>
-        public bool IsPartial
-        {
-            get { return StatusCode == 206; }
-        }
 
         /// <inheritdoc/>
         public void Dispose()
@@ -60,11 +43,6 @@ namespace Elmerio.Connect.Web.Client
             if (_Response != null)
             {
                 _Response.Dispose();
-            }
-
-            if (_Client != null)
-            {
-                _Client.Dispose();
             }
         }
     }

@@ -3,7 +3,7 @@ namespace Elmerio.Connect.Web
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using System.Text.RegularExpressions;
+    using ZenmeDor.IO;
 
     /// <summary>
     /// Whether field names can be written as LDAP attribute names (RFC 2849/4512: a letter, then
@@ -11,8 +11,6 @@ namespace Elmerio.Connect.Web
     /// </summary>
     public static class LdifFieldNameExtensions
     {
-        private static readonly Regex AttributeName = new Regex("^[A-Za-z][A-Za-z0-9-]*$", RegexOptions.Compiled);
-
         /// <summary>
         /// Tells whether any of the field names is not a legal LDAP attribute name.
         /// </summary>
@@ -23,7 +21,8 @@ namespace Elmerio.Connect.Web
                 throw new ArgumentNullException("fieldNames");
             }
 
-            return fieldNames.Any(fieldName => fieldName == null || !AttributeName.IsMatch(fieldName.ToString()));
+            return fieldNames.Any(fieldName => fieldName == null || string.IsNullOrEmpty(fieldName.ToString())
+                || LdapAttributeDescription.IsInvalidLdapAttributeName(fieldName.ToString()));
         }
     }
 }

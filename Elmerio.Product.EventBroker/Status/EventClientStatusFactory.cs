@@ -39,7 +39,7 @@ namespace Elmerio.Product.EventBroker
 
             var changeId = factoryInformation.AttributeChangeId();
             var state = factoryInformation.AttributeStateValue<EngineState>();
-            var operationEngineStatus = new OperationEngineClientStatus(new OperationEngineChangeId(changeId), state);
+            var operationEngineStatus = new OperationEngineClientStatus(new EngineStatus(changeId), state);
 
             IDictionary<Guid, IOperationListStatus> operationListStatuses = factoryInformation
                 .Elements(EventServiceStatusAttributes.OperationListsElementName)
@@ -48,26 +48,6 @@ namespace Elmerio.Product.EventBroker
                 .ToDictionary(pair => pair.Key, pair => pair.Value);
 
             return new EventClientStatus(operationEngineStatus, operationListStatuses);
-        }
-
-        /// <summary>
-        /// The change id read from the status element.
-        /// </summary>
-        private class OperationEngineChangeId : IEngineStatus
-        {
-            /// <summary>
-            /// Initializes a new instance of the <see cref="OperationEngineChangeId"/> class.
-            /// </summary>
-            /// <param name="changeId">The change id.</param>
-            public OperationEngineChangeId(Guid changeId)
-            {
-                ChangeId = changeId;
-            }
-
-            /// <summary>
-            /// Gets the change id.
-            /// </summary>
-            public Guid ChangeId { get; private set; }
         }
     }
 }

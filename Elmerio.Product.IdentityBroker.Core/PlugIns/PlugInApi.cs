@@ -29,7 +29,7 @@ namespace Elmerio.Product.IdentityBroker
         Version Version { get; }
     }
 
-    /// <summary>The version of the service, taken from the gateway assembly.</summary>
+    /// <summary>The version of the service, taken from the Identity Broker core assembly.</summary>
     public class ServiceVersion : IPlugInVersion
     {
         /// <inheritdoc />
@@ -39,17 +39,12 @@ namespace Elmerio.Product.IdentityBroker
         }
     }
 
-    /// <summary>A single shared instance of <typeparamref name="T"/>.</summary>
-    public static class SingletonBase<T>
-        where T : class
+    /// <summary>
+    /// A single shared instance of <typeparamref name="T"/>: the name the Identity Broker parts use for
+    /// <see cref="SingleTypeSingletonBase{TType}"/>, so that a plug-in key's instance is the one its own base holds.
+    /// </summary>
+    public abstract class SingletonBase<T> : SingleTypeSingletonBase<T>
     {
-        private static readonly T _Instance = (T)Activator.CreateInstance(typeof(T), true);
-
-        /// <summary>The instance.</summary>
-        public static T Instance
-        {
-            get { return _Instance; }
-        }
     }
 
     /// <summary>What a branded engine plug-in is made from.</summary>

@@ -11,7 +11,7 @@ namespace Elmerio.Product.IdentityBroker
     /// <summary>
     /// The jobs of the Google agent, as the agent and its notification decorator offer them.
     /// </summary>
-    public interface IGoogleAgent : IAgent
+    public interface IGoogleAgent : IAgent, IDisposable
     {
         /// <summary>
         /// The configuration of the Google domain the agent works on.

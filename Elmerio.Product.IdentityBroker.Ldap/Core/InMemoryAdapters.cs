@@ -20,14 +20,11 @@ using Elmerio.Product.IdentityBroker.ChangeLog.Entity;
 namespace Elmerio.Product.IdentityBroker.Adapters
 {
     /// <summary>
-    /// The Identity Broker adapters held in memory, built from the &lt;Adapters&gt; configuration:
+    /// The Identity Broker adapters held in memory, built from the &lt;AdapterEngine&gt; configuration:
     /// each adapter serves its entities under OU=container,DC=IdentityBroker and writes its changes to the change log.
     /// </summary>
     public class AdapterEngine : IAdapterEngine, IAdapterRepository, IElmerioEnginePlugIn
     {
-        /// <summary>The root of every adapter container.</summary>
-        public const string RootDN = "DC=IdentityBroker";
-
         private readonly List<InMemoryAdapter> _Adapters;
         private readonly ContainerMetadata _Root;
 
@@ -37,7 +34,7 @@ namespace Elmerio.Product.IdentityBroker.Adapters
             if (adaptersElement == null) throw new ArgumentNullException("adaptersElement");
             if (changeLog == null) throw new ArgumentNullException("changeLog");
             if (messageService == null) throw new ArgumentNullException("messageService");
-            _Root = new ContainerMetadata(Guid.NewGuid(), (DistinguishedName)RootDN);
+            _Root = new ContainerMetadata(Guid.NewGuid(), DistinguishedName.RootDN);
             _Adapters = adaptersElement.Elements("Adapter").Select(element => new InMemoryAdapter(element, changeLog, messageService)).ToList();
         }
 
@@ -254,7 +251,7 @@ namespace Elmerio.Product.IdentityBroker.Adapters
             }
             Schema = new EntitySchema(objectClass, fields);
             EntitySchemas.Register(id, Schema);
-            _Container = new ContainerMetadata(Guid.NewGuid(), (DistinguishedName)("OU=" + containerName + "," + AdapterEngine.RootDN));
+            _Container = new ContainerMetadata(Guid.NewGuid(), (DistinguishedName)("OU=" + containerName + "," + DistinguishedName.RootDN));
             _Containers.Add(_Container);
             DistinguishedNameTemplate = new DistinguishedNameTemplate((string)element.Attribute("dnTemplate") ?? "CN={cn}", _Container.DN);
         }

@@ -118,7 +118,7 @@ namespace Elmerio.Product.IdentityBroker.ChangeLog.Entity
 namespace Elmerio.IdentityBroker.Security
 {
     /// <summary>
-    /// The security of the gateway: users from the &lt;Security&gt; configuration (SHA-256 password hashes,
+    /// The security of the gateway: users from the &lt;SecurityEngine&gt; configuration (SHA-256 password hashes,
     /// each with an access level) and adapter entities whose password was set (read access), and the TLS certificate.
     /// The current user lives in a context that each connection gets from <see cref="InitializeThread"/> and that
     /// flows to the work the connection starts.

@@ -3,14 +3,13 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Linq.Expressions;
-using System.Threading;
 using System.Xml.Linq;
 using ZenmeDor.IO;
 
 namespace Elmerio.Product.IdentityBroker
 {
     /// <summary>
-    /// Helpers on distinguished names, text, XML and collections that the gateway code calls as extensions.
+    /// Helpers on distinguished names, text and collections that the gateway code calls as extensions.
     /// </summary>
     public static class GatewayExtensions
     {
@@ -29,27 +28,6 @@ namespace Elmerio.Product.IdentityBroker
         public static string FormatWith(this string format, params object[] arguments)
         {
             return string.Format(CultureInfo.CurrentCulture, format ?? string.Empty, arguments);
-        }
-
-        /// <summary>The value of an attribute; throws when it is missing.</summary>
-        public static string AttributeValue(this XElement element, XName name)
-        {
-            var attribute = element.Attribute(name);
-            if (attribute == null) throw new ElmerioConfigurationException(LDAPConfigurationResources.MissingElementLDAPConfigurationTemplate.FormatWith(name));
-            return attribute.Value;
-        }
-
-        /// <summary>The integer value of an attribute; throws when it is missing.</summary>
-        public static int AttributeIntegerValue(this XElement element, XName name)
-        {
-            return int.Parse(element.AttributeValue(name), CultureInfo.InvariantCulture);
-        }
-
-        /// <summary>The integer value of an attribute, or the default when it is missing.</summary>
-        public static int AttributeIntegerValue(this XElement element, XName name, int defaultValue)
-        {
-            var attribute = element.Attribute(name);
-            return attribute == null ? defaultValue : int.Parse(attribute.Value, CultureInfo.InvariantCulture);
         }
 
         /// <summary>Adds every item.</summary>

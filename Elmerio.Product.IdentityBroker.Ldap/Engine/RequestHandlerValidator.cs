@@ -18,8 +18,6 @@ namespace Elmerio.Product.IdentityBroker
         where TRequest : IRfcRequest
         where TResponse : IRfcResponse
     {
-        private const string RootComponent = "DC=IdentityBroker";
-
         private readonly IAdapterEngine _AdapterEngine;
         private readonly Func<RfcLDAPResultCode, string, string, TResponse> _BuildResponse;
         private readonly IThreadsafeDictionary<DistinguishedName, CacheItem<IAdapterEntity>> _EntityCache;
@@ -45,7 +43,7 @@ namespace Elmerio.Product.IdentityBroker
             var dn = request.RequestDN;
             if (dn == null && request is IRfcSearchRequest && string.IsNullOrWhiteSpace(((IRfcSearchRequest)request).BaseObject)) return true;
             if (request.RequestType == LogicalRequestType.Schema || request.RequestType == LogicalRequestType.Changelog) return true;
-            if (dn != null && string.Equals(dn.GetRoot().ToString(), RootComponent, StringComparison.InvariantCultureIgnoreCase)) return true;
+            if (dn != null && string.Equals(dn.GetRoot().ToString(), DistinguishedName.RootDN.ToString(), StringComparison.InvariantCultureIgnoreCase)) return true;
             response = _BuildResponse(RfcLDAPResultCode.InvalidDNSyntax, string.Empty, string.Format(LDAPEngineResources.InvalidDNSuppliedMessage, RequestDNText(request)));
             return false;
         }

@@ -1,66 +1,15 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Xml.Linq;
 using ZenmeDor;
 
 namespace Elmerio.Product.IdentityBroker
 {
     /// <summary>Creates the started, completed and errored notifications of one handled request.</summary>
-    public interface ILDAPEngineNotificationFactory
+    public interface ILDAPEngineNotificationFactory : ZenmeDor.Notification.ITaskNotificationFactory
     {
         /// <summary>The handler's reports, attached after the responses were sent.</summary>
         IDictionary<IRequestHandlerReportKey, IRequestHandlerReport> HandlerReports { get; set; }
-
-        /// <summary>The notification that the request started.</summary>
-        INotificationMessage GetStartedMessage(Guid taskId, IElmerioBranding branding);
-
-        /// <summary>The notification that the request completed.</summary>
-        INotificationMessage GetCompletedMessage(Guid taskId, IElmerioBranding branding, TimeSpan duration);
-
-        /// <summary>The notification that the request failed.</summary>
-        INotificationMessage GetErroredMessage(Guid taskId, IElmerioBranding branding, Exception error, TimeSpan duration);
-    }
-
-    /// <summary>
-    /// Sends the started notification of a task when created, then completed when disposed, unless
-    /// <see cref="Errored"/> sent the errored one.
-    /// </summary>
-    public class TaskNotifier : IDisposable
-    {
-        private readonly INotificationMessageService _MessageService;
-        private readonly IElmerioBranding _Branding;
-        private readonly ILDAPEngineNotificationFactory _Factory;
-        private readonly Guid _TaskId = Guid.NewGuid();
-        private readonly Stopwatch _Stopwatch = Stopwatch.StartNew();
-        private bool _Finished;
-
-        /// <summary>Creates the notifier and sends the started notification.</summary>
-        public TaskNotifier(INotificationMessageService messageService, IElmerioBranding branding, ILDAPEngineNotificationFactory factory)
-        {
-            if (messageService == null) throw new ArgumentNullException("messageService");
-            if (factory == null) throw new ArgumentNullException("factory");
-            _MessageService = messageService;
-            _Branding = branding;
-            _Factory = factory;
-            _MessageService.NotifyRegisteredSinksOfMessage(_Factory.GetStartedMessage(_TaskId, _Branding));
-        }
-
-        /// <summary>Sends the errored notification.</summary>
-        public void Errored(Exception error)
-        {
-            if (_Finished) return;
-            _Finished = true;
-            _MessageService.NotifyRegisteredSinksOfMessage(_Factory.GetErroredMessage(_TaskId, _Branding, error, _Stopwatch.Elapsed));
-        }
-
-        /// <summary>Sends the completed notification unless the task errored.</summary>
-        public void Dispose()
-        {
-            if (_Finished) return;
-            _Finished = true;
-            _MessageService.NotifyRegisteredSinksOfMessage(_Factory.GetCompletedMessage(_TaskId, _Branding, _Stopwatch.Elapsed));
-        }
     }
 
     /// <summary>A paged search was aged by the clean-up job.</summary>

@@ -19,13 +19,14 @@ namespace Elmerio.IdentityBroker.LDAP.Engine.Notification
         Errored
     }
 
-    /// <summary>A notification about a request the gateway handled.</summary>
-    public class LDAPRequestEvent : INotificationMessage
+    /// <summary>A notification about a request the gateway handled: its start, completion or failure.</summary>
+    [Serializable]
+    public class LDAPRequestEvent : ZenmeDor.Notification.TaskEvent, ZenmeDor.Notification.IStartedEvent, ZenmeDor.Notification.ICompletedEvent, ZenmeDor.Notification.IErroredEvent
     {
         /// <summary>Creates the event.</summary>
-        public LDAPRequestEvent(Guid taskId, LDAPRequestEventStage stage, string description, string user, string address, TimeSpan duration, Exception error, IDictionary<IRequestHandlerReportKey, IRequestHandlerReport> reports)
+        public LDAPRequestEvent(IElmerioBranding branding, Guid taskId, LDAPRequestEventStage stage, string description, string user, string address, TimeSpan duration, Exception error, IDictionary<IRequestHandlerReportKey, IRequestHandlerReport> reports)
+            : base(branding, taskId)
         {
-            TaskId = taskId;
             Stage = stage;
             Description = description;
             User = user;
@@ -33,11 +34,8 @@ namespace Elmerio.IdentityBroker.LDAP.Engine.Notification
             Duration = duration;
             Error = error;
             Reports = reports;
-            Timestamp = DateTime.UtcNow;
         }
 
-        /// <summary>The task id.</summary>
-        public Guid TaskId { get; private set; }
         /// <summary>The stage.</summary>
         public LDAPRequestEventStage Stage { get; private set; }
         /// <summary>What was asked.</summary>
@@ -51,9 +49,26 @@ namespace Elmerio.IdentityBroker.LDAP.Engine.Notification
         /// <summary>The failure, or null.</summary>
         public Exception Error { get; private set; }
         /// <summary>The handler's reports, or null.</summary>
+        [field: NonSerialized]
         public IDictionary<IRequestHandlerReportKey, IRequestHandlerReport> Reports { get; private set; }
-        /// <summary>When the event was made (UTC).</summary>
-        public DateTime Timestamp { get; private set; }
+
+        /// <inheritdoc />
+        protected override SeverityType GetLogEntrySeverity()
+        {
+            return Error == null ? SeverityType.Information : SeverityType.Error;
+        }
+
+        /// <inheritdoc />
+        protected override string GetLogEntryMessage()
+        {
+            return ToString();
+        }
+
+        /// <inheritdoc />
+        protected override string GetLogEntrySource()
+        {
+            return "LDAP Engine";
+        }
 
         /// <inheritdoc />
         public override string ToString()
@@ -81,21 +96,34 @@ namespace Elmerio.IdentityBroker.LDAP.Engine.Notification
         public IDictionary<IRequestHandlerReportKey, IRequestHandlerReport> HandlerReports { get; set; }
 
         /// <inheritdoc />
-        public INotificationMessage GetStartedMessage(Guid taskId, IElmerioBranding branding)
+        public ZenmeDor.Notification.IStartedEvent GetStartedMessage(IElmerioBranding branding, Guid taskId)
         {
-            return new LDAPRequestEvent(taskId, LDAPRequestEventStage.Started, _Description, _User, _Address, TimeSpan.Zero, null, null);
+            return new LDAPRequestEvent(branding, taskId, LDAPRequestEventStage.Started, _Description, _User, _Address, TimeSpan.Zero, null, null);
         }
 
         /// <inheritdoc />
-        public INotificationMessage GetCompletedMessage(Guid taskId, IElmerioBranding branding, TimeSpan duration)
+        public ZenmeDor.Notification.ICompletedEvent GetCompletedMessage(IElmerioBranding branding, Guid taskId, TimeSpan duration)
         {
-            return new LDAPRequestEvent(taskId, LDAPRequestEventStage.Completed, _Description, _User, _Address, duration, null, HandlerReports);
+            return new LDAPRequestEvent(branding, taskId, LDAPRequestEventStage.Completed, _Description, _User, _Address, duration, null, HandlerReports);
         }
 
         /// <inheritdoc />
-        public INotificationMessage GetErroredMessage(Guid taskId, IElmerioBranding branding, Exception error, TimeSpan duration)
+        public ZenmeDor.Notification.IErroredEvent GetErroredMessage(IElmerioBranding branding, Guid taskId, Exception error, TimeSpan duration)
         {
-            return new LDAPRequestEvent(taskId, LDAPRequestEventStage.Errored, _Description, _User, _Address, duration, error, HandlerReports);
+            return new LDAPRequestEvent(branding, taskId, LDAPRequestEventStage.Errored, _Description, _User, _Address, duration, error, HandlerReports);
+        }
+
+        /// <summary>
+        /// Every call returns a new ProcessId, so two calls never share a process detail.
+        /// </summary>
+        public ZenmeDor.Notification.IServiceProcessDetail GetServiceProcessDetail()
+        {
+            return new ZenmeDor.Notification.ServiceProcessDetail
+            {
+                Title = _Description,
+                Description = _Description,
+                ProcessId = Guid.NewGuid()
+            };
         }
     }
 }

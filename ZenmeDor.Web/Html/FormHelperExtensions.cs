@@ -168,24 +168,6 @@ namespace ZenmeDor.Web
 
         /// <summary>
         /// Renders a part of the page that an action of a controller fills and refreshes every
-        /// <paramref name="timeout"/> milliseconds; without script the part links to <paramref name="fallbackUrl"/>.
-        /// </summary>
-        /// <param name="htmlHelper">The HTML helper.</param>
-        /// <param name="urlHelper">The URL helper.</param>
-        /// <param name="id">The id of the part.</param>
-        /// <param name="timeout">The refresh interval in milliseconds.</param>
-        /// <param name="actionName">The action filling the part.</param>
-        /// <param name="controllerName">The controller of the action.</param>
-        /// <param name="routeValues">The route values of the action.</param>
-        /// <param name="fallbackUrl">The link shown without script.</param>
-        /// <returns>The part.</returns>
-        public static MvcHtmlString ActionRefresh(this HtmlHelper htmlHelper, UrlHelper urlHelper, string id, int timeout, string actionName, string controllerName, object routeValues, string fallbackUrl)
-        {
-            return htmlHelper.ActionRefresh(urlHelper, id, timeout, actionName, controllerName, routeValues, fallbackUrl, null, null);
-        }
-
-        /// <summary>
-        /// Renders a part of the page that an action of a controller fills and refreshes every
         /// <paramref name="timeout"/> milliseconds, with script callbacks run around each load.
         /// </summary>
         /// <param name="htmlHelper">The HTML helper.</param>

@@ -10,7 +10,7 @@ namespace ZenmeDor.Web
         where T : CreateScheduleViewInformation, new()
     {
         /// <summary>
-        /// The form of <paramref name="sourceValue"/>: its id, state and the kind of occurrence it has.
+        /// The form of <paramref name="sourceValue"/>, in edit mode: its id, state, occurrence, exclusions and expiry.
         /// </summary>
         public T Transform(ScheduleTimingInformation sourceValue)
         {
@@ -19,29 +19,8 @@ namespace ZenmeDor.Web
                 throw new ArgumentNullException("sourceValue");
             }
 
-            var view = new T
-            {
-                TimingId = sourceValue.TimingId,
-                EditMode = true,
-                TimingState = sourceValue.TimingState
-            };
-            if (sourceValue.RunOnceTiming != null)
-            {
-                view.BaseOccurrenceType = BaseOccurrenceOptions.OnceOff;
-            }
-            else if (sourceValue.RecurringTimespanTiming != null)
-            {
-                view.BaseOccurrenceType = BaseOccurrenceOptions.TimeSpanSchedule;
-            }
-            else if (sourceValue.DailyTiming != null)
-            {
-                view.BaseOccurrenceType = BaseOccurrenceOptions.DailyAtTimeFromDate;
-            }
-            else if (sourceValue.WeeklyTiming != null)
-            {
-                view.BaseOccurrenceType = BaseOccurrenceOptions.WeeklyOnDayAtTimeFromDate;
-            }
-
+            var view = new CreateScheduleViewTwoWayAdapter<T>().Transform(sourceValue);
+            view.EditMode = true;
             return view;
         }
     }

@@ -1,13 +1,15 @@
 namespace ZenmeDor.Web
 {
     using System;
+    using System.Collections.Generic;
+    using System.Collections.ObjectModel;
     using System.Globalization;
     using System.Linq;
     using System.Web;
     using ZenmeDor.Extension;
 
     /// <summary>
-    /// Turns a schedule form into a timing (its base occurrence, decorated with its day exclusion
+    /// Turns a schedule form into a timing (its base occurrence, decorated with its exclusions
     /// and expiry), and a schedule from the API back into a form.
     /// </summary>
     /// <typeparam name="T">The schedule form type.</typeparam>
@@ -49,6 +51,25 @@ namespace ZenmeDor.Web
             if (sourceValue.DayExclusionViewInformation.Selected && sourceValue.DayExclusionViewInformation.DaysToExclude != null)
             {
                 timing = new DayExclusionTimingDecorator(Guid.NewGuid(), sourceValue.DayExclusionViewInformation.DaysToExclude, timing, true);
+            }
+
+            // The exclusion rows removed on the form and the rows left blank are not part of the schedule.
+            var dailyPeriods = Shown(sourceValue.EachDailyExclusionViewInformation, sourceValue.HiddenDailyTimings)
+                .Where(period => !string.IsNullOrEmpty(period.StartTime))
+                .Select(period => new DailyExclusionPeriod { StartTime = ParseTime(period.StartTime), FinishTime = ParseTime(period.EndTime), DaysExclusionApplies = period.DaysExclusionApplies ?? new List<DayOfWeek>() })
+                .ToList();
+            if (dailyPeriods.Count > 0)
+            {
+                timing = new DailyExclusionTimingDecorator(Guid.NewGuid(), dailyPeriods, timing, true);
+            }
+
+            var datesPeriods = Shown(sourceValue.EachDatesExclusionViewInformation, sourceValue.HiddenDatesTimings)
+                .Where(period => !string.IsNullOrEmpty(period.StartDate))
+                .Select(period => new DatesExclusionPeriod { StartDate = ParseDate(period.StartDate), EndDate = ParseDate(period.EndDate) })
+                .ToList();
+            if (datesPeriods.Count > 0)
+            {
+                timing = new DatesExclusionTimingDecorator(Guid.NewGuid(), datesPeriods, timing, true);
             }
 
             if (sourceValue.ExpiryTimingViewInformation.Selected)
@@ -109,7 +130,27 @@ namespace ZenmeDor.Web
                 view.ExpiryTimingViewInformation = new ExpiryTimingViewInformation { Selected = true, ExpiryDate = FormatDate(sourceValue.Expiry.Value), ExpiryTime = FormatTime(sourceValue.Expiry.Value.TimeOfDay) };
             }
 
+            if (sourceValue.DayExclusions != null && sourceValue.DayExclusions.Count > 0)
+            {
+                view.DayExclusionViewInformation = new DayExclusionViewInformation { Selected = true, DaysToExclude = sourceValue.DayExclusions };
+            }
+
+            if (sourceValue.DailyExclusions != null)
+            {
+                view.EachDailyExclusionViewInformation.AddRange(sourceValue.DailyExclusions.Select(period => new DailyExclusionViewInformation { Selected = true, StartTime = FormatTime(TimeSpan.FromTicks(period.StartTimeTicks)), EndTime = FormatTime(TimeSpan.FromTicks(period.EndTimeTicks)), DaysExclusionApplies = period.Days }));
+            }
+
+            if (sourceValue.DatesExclusions != null)
+            {
+                view.EachDatesExclusionViewInformation.AddRange(sourceValue.DatesExclusions.Select(period => new DatesExclusionViewInformation { Selected = true, StartDate = period.StartDate, EndDate = period.EndDate }));
+            }
+
             return view;
+        }
+
+        private static IEnumerable<TRow> Shown<TRow>(IEnumerable<TRow> rows, int[] hiddenRows)
+        {
+            return (rows ?? Enumerable.Empty<TRow>()).Where((row, index) => hiddenRows == null || !hiddenRows.Contains(index));
         }
 
         private static DateTime ParseDate(string value)
@@ -134,10 +175,68 @@ namespace ZenmeDor.Web
     }
 
     /// <summary>
-    /// Turns a timing into the schedule the API keeps (its base occurrence and expiry), and back.
+    /// Turns a timing into the schedule the API keeps (its base occurrence, exclusions and expiry), and back.
     /// </summary>
     public class ScheduleTimingInformationTwoWayAdapter
     {
+        /// <summary>
+        /// Creates the timing of an API schedule.
+        /// </summary>
+        /// <param name="sourceValue">The schedule.</param>
+        /// <returns>The timing, keyed by the schedule's id.</returns>
+        public ITiming Transform(ScheduleTimingInformation sourceValue)
+        {
+            if (sourceValue == null)
+            {
+                throw new ArgumentNullException("sourceValue");
+            }
+
+            ITiming timing;
+            if (sourceValue.RunOnceTiming != null)
+            {
+                timing = new OnceOffTiming(Guid.NewGuid(), sourceValue.RunOnceTiming.RunTime);
+            }
+            else if (sourceValue.RecurringTimespanTiming != null)
+            {
+                timing = new RecurringTimespanTiming(Guid.NewGuid(), TimeSpan.FromTicks(sourceValue.RecurringTimespanTiming.IncrementTicks), sourceValue.RecurringTimespanTiming.StartFrom, true, true);
+            }
+            else if (sourceValue.DailyTiming != null)
+            {
+                timing = new DailyTiming(Guid.NewGuid(), TimeSpan.FromTicks(sourceValue.DailyTiming.TimeOfDayTicks), sourceValue.DailyTiming.NumberOfDays, true, sourceValue.DailyTiming.StartFrom);
+            }
+            else if (sourceValue.WeeklyTiming != null)
+            {
+                timing = new WeeklyTiming(Guid.NewGuid(), sourceValue.WeeklyTiming.DayOfWeek, TimeSpan.FromTicks(sourceValue.WeeklyTiming.TimeOfDayTicks), sourceValue.WeeklyTiming.NumberOfWeeks, true, sourceValue.WeeklyTiming.StartFrom);
+            }
+            else
+            {
+                timing = new NeverTiming(Guid.NewGuid());
+            }
+
+            if (sourceValue.DayExclusions != null && sourceValue.DayExclusions.Count > 0)
+            {
+                timing = new DayExclusionTimingDecorator(Guid.NewGuid(), sourceValue.DayExclusions, timing, true);
+            }
+
+            if (sourceValue.DailyExclusions != null && sourceValue.DailyExclusions.Count > 0)
+            {
+                timing = new DailyExclusionTimingDecorator(Guid.NewGuid(), sourceValue.DailyExclusions.Select(period => new DailyExclusionPeriod { StartTime = TimeSpan.FromTicks(period.StartTimeTicks), FinishTime = TimeSpan.FromTicks(period.EndTimeTicks), DaysExclusionApplies = period.Days ?? new List<DayOfWeek>() }), timing, true);
+            }
+
+            if (sourceValue.DatesExclusions != null && sourceValue.DatesExclusions.Count > 0)
+            {
+                timing = new DatesExclusionTimingDecorator(Guid.NewGuid(), sourceValue.DatesExclusions.Select(period => new DatesExclusionPeriod { StartDate = ScheduleText.Date(period.StartDate), EndDate = ScheduleText.Date(period.EndDate) }).ToList(), timing, true);
+            }
+
+            if (sourceValue.Expiry.HasValue)
+            {
+                timing = new ExpiryTimingDecorator(Guid.NewGuid(), sourceValue.Expiry.Value, timing, true);
+            }
+
+            timing.SetKey(sourceValue.TimingId);
+            return timing;
+        }
+
         /// <summary>
         /// Creates the API schedule of a timing.
         /// </summary>
@@ -158,6 +257,24 @@ namespace ZenmeDor.Web
                 if (expiry != null)
                 {
                     information.Expiry = expiry.ExpiryTimeStamp;
+                }
+
+                var dayExclusion = timing as DayExclusionTimingDecorator;
+                if (dayExclusion != null)
+                {
+                    information.DayExclusions = dayExclusion.ExclusionDays.ToList();
+                }
+
+                var dailyExclusion = timing as DailyExclusionTimingDecorator;
+                if (dailyExclusion != null)
+                {
+                    information.DailyExclusions = new ObservableCollection<DailyExclusionTimingInformation>(dailyExclusion.SortedExclusionPeriods.Select(period => new DailyExclusionTimingInformation { StartTimeTicks = period.StartTime.Ticks, EndTimeTicks = period.FinishTime.Ticks, Days = period.DaysExclusionApplies.ToList() }));
+                }
+
+                var datesExclusion = timing as DatesExclusionTimingDecorator;
+                if (datesExclusion != null)
+                {
+                    information.DatesExclusions = new ObservableCollection<DateRange>(datesExclusion.DatesExclusionPeriods.Select(period => new DateRange { StartDate = ScheduleText.Date(period.StartDate), EndDate = ScheduleText.Date(period.EndDate) }));
                 }
 
                 timing = ((TimingDecoratorBase)timing).Timing;
@@ -204,30 +321,9 @@ namespace ZenmeDor.Web
                 throw new ArgumentNullException("sourceValue");
             }
 
-            string description;
-            if (sourceValue.RunOnceTiming != null)
-            {
-                description = string.Format(CultureInfo.CurrentCulture, "Once at {0:g}", sourceValue.RunOnceTiming.RunTime);
-            }
-            else if (sourceValue.RecurringTimespanTiming != null)
-            {
-                description = string.Format(CultureInfo.CurrentCulture, "Every {0} from {1:g}", TimeSpan.FromTicks(sourceValue.RecurringTimespanTiming.IncrementTicks), sourceValue.RecurringTimespanTiming.StartFrom);
-            }
-            else if (sourceValue.DailyTiming != null)
-            {
-                description = string.Format(CultureInfo.CurrentCulture, "Every {0} day(s) at {1} from {2:d}", sourceValue.DailyTiming.NumberOfDays, TimeSpan.FromTicks(sourceValue.DailyTiming.TimeOfDayTicks), sourceValue.DailyTiming.StartFrom);
-            }
-            else if (sourceValue.WeeklyTiming != null)
-            {
-                description = string.Format(CultureInfo.CurrentCulture, "Every {0} week(s) on {1} at {2} from {3:d}", sourceValue.WeeklyTiming.NumberOfWeeks, sourceValue.WeeklyTiming.DayOfWeek, TimeSpan.FromTicks(sourceValue.WeeklyTiming.TimeOfDayTicks), sourceValue.WeeklyTiming.StartFrom);
-            }
-            else
-            {
-                description = string.Empty;
-            }
-
-            var text = sourceValue.Expiry.HasValue ? string.Format(CultureInfo.CurrentCulture, "{0}, until {1:g}", description, sourceValue.Expiry.Value) : description;
-            return new HtmlString(HttpUtility.HtmlEncode(text));
+            // The timing's own description (the timing resources), one line per decorator.
+            var text = new ScheduleTimingInformationTwoWayAdapter().Transform(sourceValue).DisplayValue();
+            return new HtmlString(HttpUtility.HtmlEncode(text).Replace("\n", "<br />"));
         }
     }
 }

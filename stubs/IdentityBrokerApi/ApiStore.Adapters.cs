@@ -80,12 +80,6 @@ namespace Elmerio.Stubs.IdentityBrokerApi
                 var adapter = Find(Adapters, Id(a, "adapterId"));
                 return Schema(adapter["SchemaConfiguration"], (string)adapter["ObjectClass"]);
             });
-            On(Adapters, "GetAdapterSchemaAfterTransformation", a =>
-            {
-                var adapter = Find(Adapters, Id(a, "adapterId"));
-                return Schema(adapter["SchemaConfiguration"], (string)adapter["ObjectClass"]);
-            });
-            On(Adapters, "GetTransformationDescriptions", a => new JArray());
             On(Adapters, "GetTransformationSchemaContributions", a => new JArray());
             On(Adapters, "GetIllegalFieldNames", a => new JArray());
             On(Adapters, "GetNonUniqueFieldNames", a => new JArray());

@@ -444,7 +444,6 @@ namespace Elmerio.Stubs.IdentityBrokerApi
         private void RegisterEntities()
         {
             After(Connectors, "StartImportAll", a => Find(ConnectorStatisticsTable, Id(a, "id"))["LastImportAllRun"] = CompletedRun(ImportConnectorEntities(Id(a, "id"))));
-            After(Connectors, "ImportAll", a => Find(ConnectorStatisticsTable, Id(a, "id"))["LastImportAllRun"] = CompletedRun(ImportConnectorEntities(Id(a, "id"))));
             After(Connectors, "ImportAllConnectors", a =>
             {
                 foreach (var id in Table(Connectors).Keys.ToList())

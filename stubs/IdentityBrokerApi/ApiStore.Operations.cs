@@ -173,8 +173,6 @@ namespace Elmerio.Stubs.IdentityBrokerApi
             On("Service", "GetSchedulerState", a => new JObject { { "State", _SchedulerState } });
             On("Service", "StartScheduler", a => { _SchedulerState = "Started"; });
             On("Service", "StopScheduler", a => { _SchedulerState = "Stopped"; });
-            On("Service", "ServiceLifetime", a => new JValue(_ServiceLifetime));
-            On("Service", "GetAllPlugInInformations", a => new JArray());
             On("Service", "GetNonServicePlugInInformations", a => new JArray());
             On("Alert", "GetCurrentAlerts", a => List(Table(Alerts).Values));
         }
@@ -197,7 +195,6 @@ namespace Elmerio.Stubs.IdentityBrokerApi
         private void RegisterAdapters()
         {
             On(Adapters, "GetAllAdapters", a => List(Table(Adapters).Values));
-            On(Adapters, "GetAllAdapterIds", a => new JArray(Table(Adapters).Keys.Cast<object>().ToArray()));
             On(Adapters, "GetAdapter", a => Find(Adapters, Id(a, "id")).DeepClone());
             On(Adapters, "AddAdapter", a =>
             {
@@ -228,8 +225,6 @@ namespace Elmerio.Stubs.IdentityBrokerApi
             On(Adapters, "AddAdapterToGroup", a => AddToGroup(Find(Adapters, Id(a, "adapterId")), "Groups", Id(a, "groupId")));
             On(Adapters, "RemoveAdapterFromGroup", a => RemoveFromGroup(Find(Adapters, Id(a, "adapterId")), "Groups", Id(a, "groupId")));
             On(Adapters, "GetAllAdaptersInGroup", a => List(Table(Adapters).Values.Where(adapter => InGroup(adapter, "Groups", Id(a, "groupId")))));
-            On(Adapters, "GetAdapterSchemaConfiguration", a => Find(Adapters, Id(a, "adapterId"))["SchemaConfiguration"] ?? new JObject());
-            On(Adapters, "GetAdapterSchemaTypes", a => new JArray());
             On(Adapters, "GetTransformationConfigurations", a => Children("Transformation", Id(a, "adapterId")).DeepClone());
             On(Adapters, "GetAdapterEngineLdapSettings", a => _LdapSettings.DeepClone());
             On(Adapters, "SetAdapterEngineLdapSettings", a => { _LdapSettings = Body(a, "settings"); });
@@ -244,7 +239,6 @@ namespace Elmerio.Stubs.IdentityBrokerApi
             On(AdapterStatisticsTable, "GetAllAdapterStatistics", a => new JArray(Table(AdapterStatisticsTable).Keys.Select(id => Statistics(AdapterStatisticsTable, id))));
             On(AdapterStatisticsTable, "GetAdapterStatistics", a => Statistics(AdapterStatisticsTable, Id(a, "id")));
             On(AdapterStatisticsTable, "GetAdapterOperationStatistics", a => Statistics(AdapterStatisticsTable, Id(a, "id"))["CurrentOperationStatistics"]);
-            On(AdapterStatisticsTable, "GetRunningAdapterStatistics", a => new JArray(Table(AdapterStatisticsTable).Keys.Select(id => Statistics(AdapterStatisticsTable, id)).Where(s => (bool)s["CurrentOperationStatistics"]["Running"])));
             foreach (var run in new[] { "ImportAll", "ImportChanges", "AddEntities", "UpdateEntities", "DeleteEntities", "ClearEntities" })
             {
                 var name = run;
@@ -364,10 +358,6 @@ namespace Elmerio.Stubs.IdentityBrokerApi
             }
 
             On(Connectors, "GetAllConnectors", a => List(Table(Connectors).Values));
-            On(Connectors, "Details", a => List(Table(Connectors).Values));
-            On(Connectors, "Ids", a => new JArray(Table(Connectors).Values.Select(c => new JObject { { "Id", c["ConnectorId"] }, { "DisplayName", c["DisplayName"] } })));
-            On(Connectors, "GetConnector", a => Find(Connectors, Id(a, "id")).DeepClone());
-            On(Connectors, "GetConnectors", a => List(Ids(a, "connectorIds").Select(id => Find(Connectors, Guid.Parse(id)))));
             On(Connectors, "GetConnectorsInGroup", a => List(Table(Connectors).Values.Where(c => InGroup(c, "ConnectorGroups", Id(a, "groupId")))));
             On(Connectors, "AddConnectorToGroup", a => AddToGroup(Find(Connectors, Id(a, "connectorId")), "ConnectorGroups", Id(a, "groupId")));
             On(Connectors, "RemoveConnectorFromGroup", a => RemoveFromGroup(Find(Connectors, Id(a, "connectorId")), "ConnectorGroups", Id(a, "groupId")));
@@ -381,14 +371,10 @@ namespace Elmerio.Stubs.IdentityBrokerApi
             On(Connectors, "ToggleConnectorEnabled", a => { Find(Connectors, Id(a, "id"))["Enabled"] = (bool)a["enabled"]; });
             On(Connectors, "GetConnectorEnabled", a => new JValue((bool?)Find(Connectors, Id(a, "id"))["Enabled"] ?? false));
             On(Connectors, "GetConnectorDisplayName", a => new JArray(new object[] { (string)Find(Connectors, Id(a, "connectorId"))["DisplayName"] }));
-            On(Connectors, "UpdateConnectorDisplayName", a => { Find(Connectors, Id(a, "id"))["DisplayName"] = Text(a, "displayName"); });
             On(Connectors, "GetConnectorType", a => new JArray(new object[] { (string)Find(Connectors, Id(a, "id"))["ConnectorType"] }));
             On(Connectors, "GetConnectorComment", a => GetText("ConnectorComment", Id(a, "id")));
             On(Connectors, "SetConnectorComment", a => SetText("ConnectorComment", Id(a, "id"), Text(a, "comment")));
-            On(Connectors, "GetConnectorSchema", a => Find(Connectors, Id(a, "id"))["SchemaConfiguration"] ?? new JObject());
-            On(Connectors, "GetConnectorSchemaTypes", a => new JArray());
             On(Connectors, "IsConnectorRunning", a => new JValue((bool)Find(ConnectorStatisticsTable, Id(a, "id"))["CurrentOperationStatistics"]["Running"]));
-            On(Connectors, "GetRegisteredConnectorFactories", a => new JArray());
             foreach (var kind in new[] { "Polling", "GetAllEntities" })
             {
                 var timings = kind + "Timing";
@@ -423,20 +409,16 @@ namespace Elmerio.Stubs.IdentityBrokerApi
                     statistics["LastImportAllRun"] = CompletedRun(0);
                 }
             });
-            On(Connectors, "ImportAll", a => { Find(ConnectorStatisticsTable, Id(a, "id"))["LastImportAllRun"] = CompletedRun(0); });
-            On(Connectors, "PollChanges", a => { Find(ConnectorStatisticsTable, Id(a, "id"))["LastImportChangesRun"] = CompletedRun(0); });
 
             On(ConnectorStatisticsTable, "GetAllConnectorStatistics", a => new JArray(Table(ConnectorStatisticsTable).Keys.Select(id => Statistics(ConnectorStatisticsTable, id))));
             On(ConnectorStatisticsTable, "GetConnectorStatistics", a => Statistics(ConnectorStatisticsTable, Id(a, "id")));
             On(ConnectorStatisticsTable, "GetConnectorOperationStatistics", a => Statistics(ConnectorStatisticsTable, Id(a, "id"))["CurrentOperationStatistics"]);
-            On(ConnectorStatisticsTable, "GetRunningConnectorStatistics", a => new JArray(Table(ConnectorStatisticsTable).Keys.Select(id => Statistics(ConnectorStatisticsTable, id)).Where(s => (bool)s["CurrentOperationStatistics"]["Running"])));
             foreach (var run in new[] { "ImportAll", "ImportChanges", "SaveEntities", "DeleteEntities", "ClearEntities" })
             {
                 var name = run;
                 On(ConnectorStatisticsTable, "GetConnector" + name + "Statistics", a => Find(ConnectorStatisticsTable, Id(a, "id"))["Last" + name + "Run"]);
             }
 
-            On(ConnectorStatisticsTable, "GetConnectorChangeDetectionStatistics", a => Find(ConnectorStatisticsTable, Id(a, "id"))["LastChangeDetectionRun"]);
 
             RegisterGroups(ConnectorGroups, "connectorGroup");
         }
@@ -453,7 +435,6 @@ namespace Elmerio.Stubs.IdentityBrokerApi
             On(Links, "GetAllLinkInformation", a => List(Table(Links).Values));
             On(Links, "GetLinkInformation", a => Find(Links, Id(a, "linkId")).DeepClone());
             On(Links, "GetLinksForLocker", a => List(Table(Links).Values.Where(l => (string)l["LockerId"] == (string)a["lockerId"])));
-            On(Links, "GetLinksForAdapter", a => List(Table(Links).Values.Where(l => (string)l["AdapterId"] == (string)a["adapterId"])));
             On(Links, "AddLink", a =>
             {
                 var id = Store(Links, "Key", Body(a, "linkInformation"));
@@ -490,21 +471,15 @@ namespace Elmerio.Stubs.IdentityBrokerApi
                 connection["LinkId"] = Id(a, "linkId");
                 Children("Connection", Id(a, "linkId")).Add(connection);
             });
-            On(Links, "GetManualConnectionsForLink", a => Children("Connection", Id(a, "linkId")).DeepClone());
             On(Links, "GetAllConnectionsForLink", a => Children("Connection", Id(a, "linkId")).DeepClone());
             On(Links, "RemoveConnectionForAdapter", a => RemoveChildren("Connection", Id(a, "linkId"), new[] { (string)a["adapterEntityId"] }, "AdapterEntityId"));
             On(Links, "RemoveConnectionForLocker", a => RemoveChildren("Connection", Id(a, "linkId"), new[] { (string)a["lockerEntityId"] }, "LockerEntityId"));
-            On("LinkEntity", "GetConnectedAdapterEntities", a => ConnectedEntities("AdapterPartitionId", "AdapterEntityId", Id(a, "adapterId"), true));
-            On("LinkEntity", "GetUnconnectedAdapterEntities", a => ConnectedEntities("AdapterPartitionId", "AdapterEntityId", Id(a, "adapterId"), false));
-            On("LinkEntity", "GetConnectedLockerEntities", a => ConnectedEntities("LockerPartitionId", "LockerEntityId", Id(a, "lockerId"), true));
-            On("LinkEntity", "GetUnconnectedLockerEntities", a => ConnectedEntities("LockerPartitionId", "LockerEntityId", Id(a, "lockerId"), false));
             On(Links, "GetInvalidMaps", a => new JArray());
             On(Links, "GetInvalidJoins", a => new JArray());
             On(Links, "GetInvalidFilters", a => new JArray());
 
             On(LinkStatisticsTable, "GetAllLinkStatistics", a => List(Table(LinkStatisticsTable).Values));
             On(LinkStatisticsTable, "GetLinkStatistics", a => Find(LinkStatisticsTable, Id(a, "linkId")).DeepClone());
-            On(LinkStatisticsTable, "GetRunningLinkStatistics", a => new JArray());
 
             On(Lockers, "GetLockerConfigurations", a => List(Table(Lockers).Values));
             On(Lockers, "GetLockerConfiguration", a => Find(Lockers, Id(a, "id")).DeepClone());
@@ -523,26 +498,6 @@ namespace Elmerio.Stubs.IdentityBrokerApi
             On(Lockers, "GetLockerComment", a => GetText("LockerComment", Id(a, "id")));
             On(Lockers, "SetLockerComment", a => SetText("LockerComment", Id(a, "id"), Text(a, "comment")));
             On(Lockers, "GetLockerSchemaConfiguration", a => Find(Lockers, Id(a, "lockerId"))["SchemaConfiguration"] ?? new JObject());
-
-            On(LockerStatisticsTable, "GetAllLockerStatistics", a => List(Table(LockerStatisticsTable).Values));
-            On(LockerStatisticsTable, "GetLockerStatistics", a => Find(LockerStatisticsTable, Id(a, "lockerId")).DeepClone());
-            On("Provisioning", "GetProvisioningTaskFactoryDescriptionInformation", a => new JArray());
-        }
-
-        private JObject ConnectedEntities(string partitionField, string entityField, Guid partitionId, bool connected)
-        {
-            // The stand-in holds no entities of its own: the entities it knows are the ones named
-            // by manual connections, so every entity it knows in a partition is connected.
-            var entities = connected
-                               ? _Children.Where(pair => pair.Key.StartsWith("Connection/", StringComparison.Ordinal))
-                                          .SelectMany(pair => pair.Value.OfType<JObject>())
-                                          .Where(connection => (string)connection[partitionField] == partitionId.ToString())
-                                          .Select(connection => (string)connection[entityField])
-                                          .Distinct()
-                                          .Select(id => new JObject { { "EntityId", id } })
-                                          .ToList()
-                               : new List<JObject>();
-            return new JObject { { "Entities", new JArray(entities) }, { "Count", entities.Count } };
         }
 
         private void RegisterOthers()
@@ -574,7 +529,6 @@ namespace Elmerio.Stubs.IdentityBrokerApi
                 Remove(Agents, Id(a, "id"));
                 Table(AgentDetails).Remove(Id(a, "id"));
             });
-            On(Agents, "AgentFactories", a => new JArray());
 
             foreach (var kind in new[] { "Ldap", "OData", "SCIM" })
             {
@@ -604,7 +558,6 @@ namespace Elmerio.Stubs.IdentityBrokerApi
                 Table(GatewayDetails).Remove(Id(a, "id"));
             });
             On(Gateways, "RecycleGateway", a => { Find(Gateways, Id(a, "id")); });
-            On(Gateways, "GetRegisteredGatewayFactories", a => new JArray());
             On("LDAP", "GetAllConnections", a => new JArray());
 
             On("Security", "GetLDAPUsers", a => new JArray(_LdapUsers.Values.Select(u => u.DeepClone())));
@@ -639,11 +592,6 @@ namespace Elmerio.Stubs.IdentityBrokerApi
             });
             On("Security", "GetCertificate", a => _Certificate.DeepClone());
             On("Security", "UpdateCertificate", a => { _Certificate = Body(a, "certificate"); });
-
-            On("Entity", "SearchEntities", a => new JObject { { "Entities", new JArray() }, { "Count", 0 } });
-            On("LockerEntity", "SearchEntities", a => new JObject { { "Entities", new JArray() }, { "Count", 0 } });
-            On("ChangeTracking", "GetOriginRecords", a => new JObject { { "ValueKey", a["field"] } });
-            On("ChangeTracking", "GetPlugInEntityDisplayInformation", a => new JObject());
         }
     }
 }

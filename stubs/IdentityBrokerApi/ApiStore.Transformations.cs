@@ -62,9 +62,39 @@ namespace Elmerio.Stubs.IdentityBrokerApi
             On(Adapters, "GetTransformationConfiguration", a => FindTransformation(Id(a, "adapterId"), Id(a, "transformationId")).DeepClone());
             On(Adapters, "GetPreviousTransformationId", a => new JValue(PreviousTransformationId(Id(a, "adapterId"), Id(a, "transformationId"))));
             On(Adapters, "GetTransformationDescriptions", a => new JArray(TransformationTypes.Select(pair => new JObject { { "Name", pair[1] }, { "TransformationDisplayName", pair[1] } })));
+            On(Adapters, "GetTransformationDescription", a =>
+            {
+                var type = TransformationTypes.Select(pair => pair[1]).FirstOrDefault(name => Ids(a, "transformationPlugInId").Contains(name));
+                if (type == null)
+                {
+                    throw new ApiStoreException(404, "Transformation type " + string.Join(", ", Ids(a, "transformationPlugInId")) + " is not registered.");
+                }
+
+                return new JObject { { "Name", type }, { "TransformationDisplayName", type } };
+            });
             On(Adapters, "GetAdapterSchemaAfterTransformation", a => SchemaAfterTransformation(Id(a, "adapterId"), Id(a, "transformationId")));
             On(Adapters, "GetAdapterSchemaTypesAtTransformation", a => SchemaTypes(SchemaAfterTransformation(Id(a, "adapterId"), Id(a, "transformationId"))));
             On(Adapters, "ValidateRelationship", a => ValidateRelationship(Id(a, "adapterId"), Id(a, "connectorId"), a["relationships"] as JArray));
+            On(Adapters, "MoveTransformationUp", a => MoveTransformation(Id(a, "adapterId"), Id(a, "transformationId"), -1));
+            On(Adapters, "MoveTransformationDown", a => MoveTransformation(Id(a, "adapterId"), Id(a, "transformationId"), 1));
+            On(Adapters, "DeleteTransformation", a => { FindTransformation(Id(a, "adapterId"), Id(a, "transformationId")).Remove(); });
+        }
+
+        /// <summary>
+        /// Moves a transformation one place towards the start (-1) or the end (1) of its chain; at either end it stays.
+        /// </summary>
+        private void MoveTransformation(Guid adapterId, Guid transformationId, int step)
+        {
+            var chain = Children(TransformationChain, adapterId);
+            var transformation = FindTransformation(adapterId, transformationId);
+            var target = chain.IndexOf(transformation) + step;
+            if (target < 0 || target >= chain.Count)
+            {
+                return;
+            }
+
+            transformation.Remove();
+            chain.Insert(target, transformation);
         }
 
         /// <summary>

@@ -52,8 +52,6 @@ namespace Elmerio.Stubs.IdentityBrokerApi
 
         private readonly Dictionary<string, Dictionary<Guid, JObject>> _Tables = new Dictionary<string, Dictionary<Guid, JObject>>();
 
-        private readonly Guid _ServiceLifetime = Guid.NewGuid();
-
         private string _SchedulerState = "Stopped";
 
         private bool _TestMode;

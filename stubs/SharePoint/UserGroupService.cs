@@ -39,16 +39,6 @@ namespace Elmerio.Communicators.UserGroupService
             }
         }
 
-        /// <summary>One user: &lt;GetUserInfo&gt;&lt;User .../&gt;&lt;/GetUserInfo&gt;; fails for an unknown login.</summary>
-        public XElement GetUserInfo(string userLoginName)
-        {
-            var site = Site;
-            lock (site.SyncRoot)
-            {
-                return new XElement("GetUserInfo", ToElement(GetUser(site, userLoginName)));
-            }
-        }
-
         /// <summary>Adds a user to the web in a role.</summary>
         public void AddUserToRole(string roleName, string userName, string userLoginName, string userEmail, string userNotes)
         {

@@ -19,7 +19,7 @@ namespace Security.Tests.EventBroker
         public EventBrokerStartTests()
         {
             var extensibility = _ServiceDirectory.CreateSubdirectory("Extensibility");
-            foreach (var file in FindShippedExtensibilityDirectory().GetFiles("*.xml"))
+            foreach (var file in EventBrokerBehindLicence.FindShippedServiceDirectory().GetDirectories("Extensibility")[0].GetFiles("*.xml"))
             {
                 file.CopyTo(Path.Combine(extensibility.FullName, file.Name));
             }
@@ -57,23 +57,6 @@ namespace Security.Tests.EventBroker
                 new[] { "Configuration", "Stored Values", "Licensing", "Alerts", "Logging", "Groups", "Agents", "Operations", "Event Broker" },
                 generator.PlugIns.Keys.Select(key => key.Name).ToArray());
             DisposeVisit.DisposeAll(generator.PlugIns.Values);
-        }
-
-        /// <summary>
-        /// The Extensibility folder of the service project, found from the test's folder upwards.
-        /// </summary>
-        private static DirectoryInfo FindShippedExtensibilityDirectory()
-        {
-            for (var directory = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); directory != null; directory = directory.Parent)
-            {
-                var shipped = new DirectoryInfo(Path.Combine(directory.FullName, "Elmerio.EventBroker.Service", "Extensibility"));
-                if (shipped.Exists)
-                {
-                    return shipped;
-                }
-            }
-
-            throw new DirectoryNotFoundException("Elmerio.EventBroker.Service/Extensibility");
         }
     }
 }

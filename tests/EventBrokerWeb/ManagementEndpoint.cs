@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using ZenmeDor;
 using ZenmeDor.Extension;
 using Elmerio.Product.EventBroker;
@@ -8,7 +9,7 @@ namespace Security.Tests.EventBrokerWeb
 {
     /// <summary>
     /// The service's management endpoint, started from behind the licence check: the engines
-    /// are wired as the engine host's plug-in factories wire them; the licensing engine's refused
+    /// are made by the engine host's plug-in factories listed in the service folder; the licensing engine's refused
     /// start leaves it unlicensed (<see cref="UnlicensedLicensingEngine"/>) instead of stopping the
     /// host. The WCF host is the service's own (EventBrokerEngine.Start), configured by this
     /// domain's configuration file.
@@ -31,17 +32,10 @@ namespace Security.Tests.EventBrokerWeb
                 new RecurringTimespanTiming(Guid.NewGuid(), NotificationCacheTimingTimeSpan),
                 _Scheduler);
 
-            var configurationEngine = new AssemblyDirectoryConfigurationEngine(messageService, _Scheduler, directory);
-            var storedValuesEngine = new StoredValuesEngine();
-            var licensingEngine = new UnlicensedLicensingEngine(new LicensingEngine(messageService, _Scheduler));
-            var alertEngine = new AlertEngine(messageService);
-            var loggingEngine = new LoggingEngine(messageService, directory, configurationEngine);
-            var groupEngine = new GroupEngine(configurationEngine, messageService);
-            var agentEngine = new AgentEngine(configurationEngine, licensingEngine, messageService, storedValuesEngine, _Scheduler);
-            var operationEngine = new OperationEngine(agentEngine, groupEngine, configurationEngine, licensingEngine, messageService, storedValuesEngine);
-            var eventBrokerEngine = new EventBrokerEngine(loggingEngine, configurationEngine, operationEngine, agentEngine, groupEngine, licensingEngine, alertEngine, _Scheduler, messageService);
-
-            var engines = new IElmerioEnginePlugIn[] { configurationEngine, storedValuesEngine, licensingEngine, alertEngine, loggingEngine, groupEngine, agentEngine, operationEngine, eventBrokerEngine };
+            var factories = new ElmerioEnginePlugInGenerator(directory)
+                .Select(factory => factory.PlugInKey is LicensingEnginePlugInKey ? new UnlicensedLicensingEnginePlugInFactory(factory) : factory);
+            var engines = new DependencyPlugInGenerator<IElmerioEnginePlugIn, IElmerioEnginePlugInFactory, IElmerioEnginePlugInFactoryInformation, IElmerioEnginePlugInKey>(
+                factories, new ElmerioEnginePlugInFactoryInformationFactory(_Scheduler, messageService, directory)).PlugIns.Values.ToArray();
             foreach (var engine in engines)
             {
                 engine.Initialize();

@@ -78,4 +78,26 @@ namespace Security.Tests.EventBrokerWeb
             _LicensingEngine.SubmitNewLicense(licenseFileStream);
         }
     }
+
+    /// <summary>
+    /// The licensing engine's plug-in factory whose engine is left unlicensed when its start is refused.
+    /// </summary>
+    internal sealed class UnlicensedLicensingEnginePlugInFactory : IElmerioEnginePlugInFactory
+    {
+        private readonly IElmerioEnginePlugInFactory _Factory;
+
+        public UnlicensedLicensingEnginePlugInFactory(IElmerioEnginePlugInFactory factory)
+        {
+            _Factory = factory;
+        }
+
+        public IEnumerable<IElmerioEnginePlugInKey> Dependencies { get { return _Factory.Dependencies; } }
+
+        public IElmerioEnginePlugInKey PlugInKey { get { return _Factory.PlugInKey; } }
+
+        public IElmerioEnginePlugIn CreateComponent(IElmerioEnginePlugInFactoryInformation factoryInformation)
+        {
+            return new UnlicensedLicensingEngine((ILicensingEngine)_Factory.CreateComponent(factoryInformation));
+        }
+    }
 }

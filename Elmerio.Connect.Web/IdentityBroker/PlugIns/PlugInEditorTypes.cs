@@ -93,39 +93,3 @@ namespace Elmerio.IdentityBroker.Connector
         EntityChanges
     }
 }
-
-namespace ZenmeDor.Web
-{
-    using System;
-
-    /// <summary>
-    /// Requires a value while another property has a given value.
-    /// </summary>
-    [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field, AllowMultiple = false, Inherited = true)]
-    public class RequiredIfEqualsAttribute : DependentPropertyValidationAttribute
-    {
-        /// <summary>
-        /// Initializes a new instance of the <see cref="RequiredIfEqualsAttribute"/> class.
-        /// </summary>
-        /// <param name="otherProperty">The property the check depends on.</param>
-        /// <param name="value">The value of that property that requires this one.</param>
-        public RequiredIfEqualsAttribute(string otherProperty, object value)
-            : base(otherProperty)
-        {
-            Value = value;
-        }
-
-        /// <summary>
-        /// Gets the value of the other property that requires this one.
-        /// </summary>
-        public object Value { get; private set; }
-
-        /// <inheritdoc/>
-        protected override System.ComponentModel.DataAnnotations.ValidationResult IsValid(object value, System.ComponentModel.DataAnnotations.ValidationContext validationContext)
-        {
-            return Equals(GetPropertyValue(validationContext, OtherProperty), Value) && string.IsNullOrWhiteSpace(Convert.ToString(value))
-                       ? Failure(validationContext)
-                       : null;
-        }
-    }
-}

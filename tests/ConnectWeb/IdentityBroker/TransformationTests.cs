@@ -154,6 +154,30 @@ namespace Security.Tests.ConnectWeb.IdentityBroker
         }
 
         [Fact]
+        public async Task TransformationsOfTheChainAreMovedAndDeleted()
+        {
+            var adapterId = await NewAdapter("Chain");
+            var client = new AdapterClient(_Api.Address);
+            var country = await client.AddConstantTransformationAsync(adapterId, Guid.Empty, new ConstantTransformationApiInformation { Extended = new ConstantTransformationExtendedInformation { TargetKey = "Country", ValueType = ZenmeDor.ValueType.String, Value = "AU" } });
+            var region = await client.AddConstantTransformationAsync(adapterId, country, new ConstantTransformationApiInformation { Extended = new ConstantTransformationExtendedInformation { TargetKey = "Region", ValueType = ZenmeDor.ValueType.String, Value = "APAC" } });
+            var adapters = New<AdapterController>("Adapter");
+
+            SavedTo(adapterId, await adapters.MoveTransformationUp(region, adapterId));
+            Assert.Equal(new[] { region, country }, (await Chain(adapterId)).Select(transformation => transformation.TransformationId));
+
+            SavedTo(adapterId, await adapters.DeleteTransformation(region, adapterId));
+            Assert.Equal(new[] { country }, (await Chain(adapterId)).Select(transformation => transformation.TransformationId));
+        }
+
+        [Fact]
+        public async Task TransformationTypeDescriptionIsShown()
+        {
+            var shown = Assert.IsType<PartialViewResult>(await New<AdapterController>("Adapter").TransformationDescription("ConstantValue"));
+
+            Assert.Equal("ConstantValue", Assert.IsType<AdapterEntityTransformationGeneratorDescription>(shown.Model).Name);
+        }
+
+        [Fact]
         public async Task ConstantTransformationIsCreatedEditedAndShown()
         {
             var shown = await Job<ConstantTransformationController, ConstantTransformationViewInformation>("ConstantTransformation", "ConstantValue",

@@ -47,13 +47,6 @@ namespace Elmerio.Product.IdentityBroker
         {
         }
 
-        /// <summary>
-        /// Holds nothing to release; each communicator is made per read.
-        /// </summary>
-        public void Dispose()
-        {
-        }
-
         #endregion
 
         public Moss2007ListWebServiceCommunicator ListCommunicator

@@ -44,13 +44,6 @@ namespace Elmerio.Product.IdentityBroker
          
         }
 
-        /// <summary>
-        /// Holds nothing to release; each call disposes its own communicator.
-        /// </summary>
-        public void Dispose()
-        {
-        }
-
         public TService CreateChannel<TService>(IWcfCommunicator<TService> communicator, int maxItemsInObjectGraph)
         {
             // The object-graph limit is set on every operation before the channel is created,
