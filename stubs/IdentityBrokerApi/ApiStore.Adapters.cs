@@ -80,9 +80,13 @@ namespace Elmerio.Stubs.IdentityBrokerApi
                 var adapter = Find(Adapters, Id(a, "adapterId"));
                 return Schema(adapter["SchemaConfiguration"], (string)adapter["ObjectClass"]);
             });
-            On(Adapters, "GetTransformationSchemaContributions", a => new JArray());
-            On(Adapters, "GetIllegalFieldNames", a => new JArray());
-            On(Adapters, "GetNonUniqueFieldNames", a => new JArray());
+            On(Adapters, "GetTransformationSchemaContributions", a => SchemaContributions(Id(a, "adapterId")));
+            On(Adapters, "GetIllegalFieldNames", a => new JArray(SchemaFields(AdapterSchemaAfterChain(Id(a, "adapterId")), false).Where(name => !IsLdapAttributeName(name))));
+            On(Adapters, "GetNonUniqueFieldNames", a => new JArray(SchemaFields(AdapterSchemaAfterChain(Id(a, "adapterId")), false)
+                .GroupBy(name => name, StringComparer.OrdinalIgnoreCase).Where(names => names.Count() > 1).SelectMany(names => names)));
+            On(Adapters, "AddLdapCompliantMoveTransformation", a => AddRenameTransformation(Id(a, "adapterId"), LdapAttributeName, false));
+            On(Adapters, "AddLegalFieldNameMoveTransformation", a => AddRenameTransformation(Id(a, "adapterId"), LdapAttributeName, false));
+            On(Adapters, "AddUniqueFieldNameMoveTransformation", a => AddRenameTransformation(Id(a, "adapterId"), name => name, true));
             On(Adapters, "ClearChanges", a => { AdapterOperationStatistics(Id(a, "adapterId"))["PendingChanges"] = 0; });
             On(Adapters, "SimulateChanges", a =>
             {

@@ -428,6 +428,22 @@ namespace Elmerio.Stubs.IdentityBrokerApi
             return new JObject { { "Key", linkId }, { "PendingIncomingSyncChangesCount", 0 }, { "PendingOutgoingSyncChangesCount", 0 } };
         }
 
+        /// <summary>
+        /// The keys of a link's items of one kind whose adapter field is not in the schema of the link's adapter after its
+        /// chain, or whose locker field is not in the schema of the link's locker (a missing adapter or locker has none).
+        /// </summary>
+        private JArray InvalidLinkItems(Guid linkId, string kind, string adapterField, string lockerField)
+        {
+            var link = Find(Links, linkId);
+            var adapterId = (Guid)link["AdapterId"];
+            var adapterFields = Table(Adapters).ContainsKey(adapterId) ? SchemaFields(AdapterSchemaAfterChain(adapterId), false) : new List<string>();
+            JObject locker;
+            var lockerFields = Table(Lockers).TryGetValue((Guid)link["LockerId"], out locker) ? SchemaFields(locker["SchemaConfiguration"], false) : new List<string>();
+            return new JArray(Children(kind, linkId).OfType<JObject>()
+                .Where(item => (adapterField != null && !adapterFields.Contains(FieldName(item[adapterField]))) || (lockerField != null && !lockerFields.Contains(FieldName(item[lockerField]))))
+                .Select(item => item["Key"]));
+        }
+
         private void RegisterPlus()
         {
             On(Links, "TestModeEnabled", a => new JValue(_TestMode));
@@ -474,9 +490,9 @@ namespace Elmerio.Stubs.IdentityBrokerApi
             On(Links, "GetAllConnectionsForLink", a => Children("Connection", Id(a, "linkId")).DeepClone());
             On(Links, "RemoveConnectionForAdapter", a => RemoveChildren("Connection", Id(a, "linkId"), new[] { (string)a["adapterEntityId"] }, "AdapterEntityId"));
             On(Links, "RemoveConnectionForLocker", a => RemoveChildren("Connection", Id(a, "linkId"), new[] { (string)a["lockerEntityId"] }, "LockerEntityId"));
-            On(Links, "GetInvalidMaps", a => new JArray());
-            On(Links, "GetInvalidJoins", a => new JArray());
-            On(Links, "GetInvalidFilters", a => new JArray());
+            On(Links, "GetInvalidMaps", a => InvalidLinkItems(Id(a, "linkId"), "Mapping", "AdapterField", "LockerField"));
+            On(Links, "GetInvalidJoins", a => InvalidLinkItems(Id(a, "linkId"), "Join", "AdapterField", "LockerField"));
+            On(Links, "GetInvalidFilters", a => new JArray(InvalidLinkItems(Id(a, "linkId"), "IncomingFilter", "Field", null).Concat(InvalidLinkItems(Id(a, "linkId"), "OutgoingFilter", null, "Field"))));
 
             On(LinkStatisticsTable, "GetAllLinkStatistics", a => List(Table(LinkStatisticsTable).Values));
             On(LinkStatisticsTable, "GetLinkStatistics", a => Find(LinkStatisticsTable, Id(a, "linkId")).DeepClone());

@@ -5,6 +5,7 @@ namespace Elmerio.Stubs.IdentityBrokerApi
     using System;
     using System.Collections.Generic;
     using System.Linq;
+    using System.Text.RegularExpressions;
     using Newtonsoft.Json.Linq;
 
     /// <summary>
@@ -200,6 +201,84 @@ namespace Elmerio.Stubs.IdentityBrokerApi
             return schema;
         }
 
+        /// <summary>
+        /// The adapter schema after its whole transformation chain.
+        /// </summary>
+        private JObject AdapterSchemaAfterChain(Guid adapterId)
+        {
+            var chain = Children(TransformationChain, adapterId).OfType<JObject>().ToList();
+            return SchemaAfterTransformation(adapterId, chain.Count == 0 ? Guid.Empty : (Guid)chain.Last()["TransformationId"]);
+        }
+
+        /// <summary>
+        /// The transformations of the chain that add or rename fields of the schema.
+        /// </summary>
+        private JArray SchemaContributions(Guid adapterId)
+        {
+            var schema = SchemaAfterTransformation(adapterId, Guid.Empty);
+            var contributions = new JArray();
+            foreach (var transformation in Children(TransformationChain, adapterId).OfType<JObject>())
+            {
+                var before = SchemaFields(schema, false);
+                ApplyTransformation(schema, transformation);
+                if (!SchemaFields(schema, false).SequenceEqual(before))
+                {
+                    contributions.Add(new JObject { { "TransformationId", transformation["TransformationId"] } });
+                }
+            }
+
+            return contributions;
+        }
+
+        /// <summary>
+        /// Whether a field name is a legal LDAP attribute name: a letter, then letters, digits and hyphens
+        /// (ZenmeDor.IO's LdapAttributeDescription.IsInvalidLdapAttributeName).
+        /// </summary>
+        private static bool IsLdapAttributeName(string name)
+        {
+            return name != null && Regex.IsMatch(name, @"\A[A-Za-z][A-Za-z0-9-]*\z");
+        }
+
+        /// <summary>
+        /// A field name made a legal LDAP attribute name as LdapAttributeDescription.StripInvalidCharacters makes it: the
+        /// other characters dropped, and "r" put first where no letter starts what is left.
+        /// </summary>
+        private static string LdapAttributeName(string name)
+        {
+            var legal = Regex.Replace(name, "[^A-Za-z0-9-]", string.Empty);
+            return IsLdapAttributeName(legal) ? legal : "r" + legal;
+        }
+
+        /// <summary>
+        /// Adds a Move transformation at the end of the adapter's chain that renames each field of the schema after the
+        /// chain to <paramref name="rename"/> of its name where that differs (and, when <paramref name="unique"/>, each
+        /// field whose name an earlier field has in another case), numbered where the new name is taken.
+        /// </summary>
+        private void AddRenameTransformation(Guid adapterId, Func<string, string> rename, bool unique)
+        {
+            var names = SchemaFields(AdapterSchemaAfterChain(adapterId), false);
+            var taken = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+            var moved = names.Where(name => rename(name) != name || (!taken.Add(name) && unique)).ToList();
+            var mappings = new JArray();
+            foreach (var name in moved)
+            {
+                var target = rename(name);
+                for (var number = 2; !taken.Add(target); number++)
+                {
+                    target = rename(name) + number;
+                }
+
+                mappings.Add(new JObject { { "SourceColumn", name }, { "TargetColumn", target } });
+            }
+
+            if (mappings.Count > 0)
+            {
+                var chain = Children(TransformationChain, adapterId);
+                var last = chain.Count == 0 ? Guid.Empty : (Guid)chain.Last()["TransformationId"];
+                AddTransformation(adapterId, last, "Move", new JObject { { "DisplayName", "Move" }, { "Extended", new JObject { { "ColumnMappings", mappings } } } });
+            }
+        }
+
         private static void ApplyTransformation(JObject schema, JObject transformation)
         {
             var extended = transformation["Extended"] as JObject ?? new JObject();
@@ -329,8 +408,7 @@ namespace Elmerio.Stubs.IdentityBrokerApi
         /// </summary>
         private JObject ValidateRelationship(Guid adapterId, Guid connectorId, JArray relationships)
         {
-            var chain = Children(TransformationChain, adapterId).OfType<JObject>().ToList();
-            var adapterSchema = SchemaAfterTransformation(adapterId, chain.Count == 0 ? Guid.Empty : (Guid)chain.Last()["TransformationId"]);
+            var adapterSchema = AdapterSchemaAfterChain(adapterId);
             var connectorSchema = ConnectorSchema(connectorId);
             var failing = new JArray();
             foreach (var relationship in Items(relationships))

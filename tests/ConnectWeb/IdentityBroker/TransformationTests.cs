@@ -365,6 +365,54 @@ namespace Security.Tests.ConnectWeb.IdentityBroker
             Assert.Empty(await Chain(adapterId));
         }
 
+        private async Task<Guid> AddConstant(Guid adapterId, string target)
+        {
+            return await new AdapterClient(_Api.Address).AddConstantTransformationAsync(adapterId, Guid.Empty, new ConstantTransformationApiInformation { Extended = new ConstantTransformationExtendedInformation { TargetKey = target, ValueType = ZenmeDor.ValueType.String, Value = "x" } });
+        }
+
+        private async Task<TransformationsViewInformation> Transformations(Guid adapterId)
+        {
+            return (TransformationsViewInformation)Assert.IsType<PartialViewResult>(await New<AdapterController>("Adapter").Transformations(adapterId)).Model;
+        }
+
+        [Fact]
+        public async Task IllegalFieldNameIsShownUntilTheLdapCompliantMoveRenamesIt()
+        {
+            var adapterId = await NewAdapter("LdapNames");
+            var constant = await AddConstant(adapterId, "bad name");
+            Assert.Equal(new[] { "bad name" }, (await Transformations(adapterId)).IllegalAttributes);
+
+            SavedTo(adapterId, await New<AdapterController>("Adapter").AddLdapCompliantMoveTransformation(adapterId));
+
+            var shown = await Transformations(adapterId);
+            Assert.Empty(shown.IllegalAttributes);
+            Assert.Equal(new[] { constant, (await Chain(adapterId)).Last().TransformationId }, shown.Contributions.Keys);
+        }
+
+        [Fact]
+        public async Task IllegalFieldNameIsRenamedByTheLegalNameMove()
+        {
+            var adapterId = await NewAdapter("LegalNames");
+            await AddConstant(adapterId, "1st");
+            Assert.Equal(new[] { "1st" }, (await Transformations(adapterId)).IllegalAttributes);
+
+            SavedTo(adapterId, await New<AdapterController>("Adapter").MakeLegalRenameTransformation(adapterId));
+
+            Assert.Empty((await Transformations(adapterId)).IllegalAttributes);
+        }
+
+        [Fact]
+        public async Task FieldNamesDifferingInCaseAreShownUntilTheUniqueMoveRenamesOne()
+        {
+            var adapterId = await NewAdapter("UniqueNames");
+            await AddConstant(adapterId, "name");
+            Assert.Equal(new[] { "Name", "name" }, (await Transformations(adapterId)).NonUniqueAttributes);
+
+            SavedTo(adapterId, await New<AdapterController>("Adapter").MakeUniqueRenameTransformation(adapterId));
+
+            Assert.Empty((await Transformations(adapterId)).NonUniqueAttributes);
+        }
+
         [Fact]
         public async Task FormOfAnAdapterThatDoesNotExistLeadsBackToTheAdapter()
         {

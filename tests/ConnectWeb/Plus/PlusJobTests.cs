@@ -337,6 +337,55 @@ namespace Security.Tests.ConnectWeb.Plus
             }
         }
 
+        /// <summary>Renames the adapter's mail field to email with a rename transformation.</summary>
+        private Task RenameAdapterMail(Guid adapterId)
+        {
+            return Call("Adapter", "AddRenameTransformation", "{\"adapterId\":\"" + adapterId + "\",\"previousTransformation\":\"" + Guid.Empty + "\",\"transformationInformation\":{\"Extended\":{\"ColumnMappings\":[{\"SourceColumn\":\"mail\",\"TargetColumn\":\"email\"}]}}}");
+        }
+
+        [Fact]
+        public async Task MappingToAFieldRemovedFromTheLockerIsShownInvalid()
+        {
+            var link = await NewLink("Invalid mappings");
+            foreach (var field in new[] { "uid", "mail" })
+            {
+                await Call("Link", "AddMapping", "{\"linkId\":\"" + link.Key + "\",\"mapping\":{\"AdapterField\":\"" + field + "\",\"LockerField\":\"" + field + "\",\"MappingOperatorType\":\"Modify\"}}");
+            }
+
+            await NewController<LockerController>("/Extensibility/Locker/DeleteLockerSchemaRow").DeleteLockerSchemaRow(link.LockerId, new Guid("22222222-2222-2222-2222-222222222222"));
+
+            var model = (LinkMappingViewInformation)((PartialViewResult)await NewController<LinkController>("/Extensibility/Link/LinkMapping").LinkMapping(link.Key)).Model;
+            Assert.Equal(new[] { model.Mappings.Single(mapping => mapping.LockerField.ToString() == "mail").Key }, model.InvalidMappings);
+        }
+
+        [Fact]
+        public async Task JoinOnAnAdapterFieldRenamedAwayIsShownInvalid()
+        {
+            var link = await NewLink("Invalid joins");
+            var mail = new JoinRemotingInformation(Guid.NewGuid(), "mail", "mail");
+            await new LinkClient(_Api.Address).AddJoinAsync(link.Key, new JoinRemotingInformation(Guid.NewGuid(), "uid", "uid"));
+            await new LinkClient(_Api.Address).AddJoinAsync(link.Key, mail);
+
+            await RenameAdapterMail(link.AdapterId);
+
+            var model = (LinkJoinViewInformation)((PartialViewResult)await NewController<LinkController>("/Extensibility/Link/LinkJoin").LinkJoin(link.Key)).Model;
+            Assert.Equal(new[] { mail.Key }, model.InvalidJoins);
+        }
+
+        [Fact]
+        public async Task IncomingFilterOnAnAdapterFieldRenamedAwayIsShownInvalid()
+        {
+            var link = await NewLink("Invalid filters");
+            var filter = new FilterRemotingInformation(Guid.NewGuid(), "mail", FilterOperatorType.IsNull, null);
+            await new LinkClient(_Api.Address).AddIncomingFilterAsync(link.Key, filter);
+            await new LinkClient(_Api.Address).AddOutgoingFilterAsync(link.Key, new FilterRemotingInformation(Guid.NewGuid(), "mail", FilterOperatorType.IsNull, null));
+
+            await RenameAdapterMail(link.AdapterId);
+
+            var model = (FiltersViewInformation)((PartialViewResult)await NewController<LinkController>("/Extensibility/Link/LinkIncomingFilter").LinkIncomingFilter(link.Key)).Model;
+            Assert.Equal(new[] { filter.Key }, model.InvalidFilters);
+        }
+
         private static async Task<T> WaitFor<T>(Func<Task<T>> read)
             where T : class
         {
