@@ -115,6 +115,11 @@ public partial class GoogleAgent : IGoogleAgent
                         // service returns, so they are copied from the returned user and not from
                         // the request.
                         SetReturnedUserFields(schema, mapper.ChangeType(returnedUser), returnedUser);
+                        if (manageAliases)
+                        {
+                            // A new user has no aliases yet: all of the entity's are added.
+                            SaveUserAliases(new Entity(), entity, directoryService, getDirectoryService, returnedUser.PrimaryEmail, false);
+                        }
 
                         // A pair of operations that cannot be reliably done in one.
                         NullEmptyExternalIds(returnedUser, user.ExternalIds == null, scopes);
@@ -187,6 +192,10 @@ public partial class GoogleAgent : IGoogleAgent
                         // mapped user are replaced by what the mapper produced.
                         User returnedUser = directoryService.Users.Update(user, user.Id).Execute();
                         SetReturnedUserFields(schema, mapper.ChangeType(returnedUser), returnedUser);
+                        if (manageAliases)
+                        {
+                            SaveUserAliases(existingUser, entity, directoryService, getDirectoryService, returnedUser.PrimaryEmail, true);
+                        }
                     }, () => { });
                 }
                 finally
