@@ -65,6 +65,7 @@ namespace Security.Tests.SharePoint
             var read = connector.GetAllEntities(new StoredValueCollection(), None).Single();
             Assert.Equal("Sales", read.GetValue<StringValue>("Department").Value);
             Assert.Equal(new[] { "Negotiation", "French" }, read.GetValue<MultiValue<StringValue>>("Skills").Value.Select(value => value.Value));
+            Assert.Equal("Sales", connector.GetEntities(new[] { read.GetMultiKeyValue(connector.Key) }, None).Single().GetValue<StringValue>("Department").Value);
             var changed = connector.PollIdChanges(state, None).Single();
             Assert.Equal(@"CONTOSO\jsmith", ((StringValue)changed.KeyValues[0]).Value);
 

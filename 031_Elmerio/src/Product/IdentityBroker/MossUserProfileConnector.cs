@@ -132,7 +132,7 @@ namespace Elmerio.Product.IdentityBroker
 		{
 			var communicator = GetCommunicator();
 			// Lookup is lazy and by account name; each enumeration calls the store again.
-			var profile = entityIds.Select(entityId => new {key = entityId, profile = communicator.GetUserProfileByUserName((StringValue) entityId.KeyValues[0])}).Select(x => ConvertConnectorEntityFromPropertyData(x.profile));
+			var profile = entityIds.Select(entityId => new {key = entityId, profile = communicator.GetUserProfileByUserName(GetAccountNameFromKey(entityId))}).Select(x => ConvertConnectorEntityFromPropertyData(x.profile));
 
 			return profile;
 		}
