@@ -6,6 +6,7 @@ namespace Security.Tests.Google
     using System.Collections.Generic;
     using System.IO;
     using System.Linq;
+    using System.Security.Cryptography.X509Certificates;
     using System.Threading;
     using System.Xml.Linq;
 
@@ -14,6 +15,7 @@ namespace Security.Tests.Google
     using Elmerio.Product.IdentityBroker;
     using global::Google.Apis.Admin.Directory.directory_v1;
     using global::Google.Apis.Admin.Directory.directory_v1.Data;
+    using global::Google.Apis.Auth.OAuth2;
     using global::Google.Apis.Calendar.v3;
     using global::Google.Apis.Groupssettings.v1;
     using global::Google.Apis.Services;
@@ -41,24 +43,35 @@ namespace Security.Tests.Google
 
         public GoogleAgentJobTests()
         {
+            _Agent = CreateAgent(ClientId);
+        }
+
+        private static IGoogleAgent CreateAgent(string clientId)
+        {
             var configuration = new AgentConfiguration(Guid.NewGuid(), "Google", "Test Google agent", null,
                 new XElement("Extended",
                     new XElement(GoogleAttributes.ConfigurationElementName,
                         new XAttribute(GoogleAttributes.DomainAttributeName, Domain),
                         new XAttribute(GoogleAttributes.CustomerAttributeName, "my_customer"),
-                        new XAttribute(GoogleAttributes.ClientIdAttributeName, ClientId),
+                        new XAttribute(GoogleAttributes.ClientIdAttributeName, clientId),
                         new XAttribute(GoogleAttributes.ServiceAccountNameAttributeName, "admin@" + Domain),
                         new XAttribute(GoogleAttributes.KeyFileNameAttributeName, KeyFile.Value),
                         new XAttribute(GoogleAttributes.KeyPasswordAttributeName, GoogleSandbox.KeyPassword),
                         new XAttribute(GoogleAttributes.PageSizeAttributeName, "2"))));
             var factory = new GoogleAgentFactory(new NotificationMessageService(), new IdentityBrokerBranding("Elmerio", "Elmerio Identity Broker"));
-            _Agent = (IGoogleAgent)factory.CreateComponent(configuration);
+            return (IGoogleAgent)factory.CreateComponent(configuration);
         }
 
         [Fact]
         public void TestConnectionReadsTheDirectory()
         {
             _Agent.TestConnection();
+        }
+
+        [Fact]
+        public void TestConnectionWithAClientIdTheTokenServerNeverIssuedFails()
+        {
+            Assert.ThrowsAny<Exception>(() => CreateAgent("unknown-client-id").TestConnection());
         }
 
         [Fact]
@@ -71,17 +84,23 @@ namespace Security.Tests.Google
         [Fact]
         public void UsersAreAddedListedUpdatedAndDeleted()
         {
-            var schema = Schema(GoogleUserFields.PrimaryEmailField, GoogleUserFields.GivenNameField, GoogleUserFields.FamilyNameField, GoogleSharedFields.IdField);
+            var schema = Schema(GoogleUserFields.PrimaryEmailField, GoogleUserFields.GivenNameField, GoogleUserFields.FamilyNameField, GoogleSharedFields.IdField, GoogleUserFields.AliasesField);
             IConnectorEntity user = Entity(GoogleUserFields.PrimaryEmailField, (GoogleUserFields.PrimaryEmailField, "grace@" + Domain), (GoogleUserFields.GivenNameField, "Grace"), (GoogleUserFields.FamilyNameField, "Hopper"));
+            user.SetValue(GoogleUserFields.AliasesField, Aliases("amazing.grace@" + Domain));
             var results = new SaveEntityResults<IConnectorEntity, GroupedNameValueCollectionKey>();
 
             _Agent.UserAdd(new[] { user }, schema, null, results);
             IConnectorEntity read = _Agent.UserGetPages(schema, ListRequestType.Customer, "email:grace*").SelectMany(page => page).Single();
             Assert.Equal("Hopper", read.GetValue<StringValue>(GoogleUserFields.FamilyNameField).Value);
+            Assert.Equal(new[] { "amazing.grace@" + Domain }, read.GetValue<MultiValue<StringValue>>(GoogleUserFields.AliasesField).Value.Select(alias => alias.Value));
 
-            read.SetValue(GoogleUserFields.FamilyNameField, new StringValue("Murray Hopper"));
-            _Agent.UserUpdate(new[] { read }, schema, new Dictionary<MultiKeyValue<GroupedNameValueCollectionKey>, IEntity> { { read.Key, read } }, results);
-            Assert.Equal("Murray Hopper", Directory().Users.Get("grace@" + Domain).Execute().Name.FamilyName);
+            IConnectorEntity changed = _Agent.UserGetPages(schema, ListRequestType.Customer, "email:grace*").SelectMany(page => page).Single();
+            changed.SetValue(GoogleUserFields.FamilyNameField, new StringValue("Murray Hopper"));
+            changed.SetValue(GoogleUserFields.AliasesField, Aliases("admiral@" + Domain));
+            _Agent.UserUpdate(new[] { changed }, schema, new Dictionary<MultiKeyValue<GroupedNameValueCollectionKey>, IEntity> { { changed.Key, read } }, results);
+            User stored = Directory().Users.Get("grace@" + Domain).Execute();
+            Assert.Equal("Murray Hopper", stored.Name.FamilyName);
+            Assert.Equal(new[] { "admiral@" + Domain }, stored.Aliases);
 
             var keyedResults = new SaveKeyedResults<MultiKeyValue<GroupedNameValueCollectionKey>>();
             _Agent.UserDelete(new[] { Key("grace@" + Domain) }, keyedResults);
@@ -214,12 +233,25 @@ namespace Security.Tests.Google
 
         private static DirectoryService Directory()
         {
-            return new DirectoryService(new BaseClientService.Initializer());
+            return new DirectoryService(Initializer(DirectoryService.Scope.AdminDirectoryUser, DirectoryService.Scope.AdminDirectoryGroup, DirectoryService.Scope.AdminDirectoryOrgunit, "https://www.googleapis.com/auth/admin.directory.resource.calendar"));
         }
 
         private static GroupssettingsService Settings()
         {
-            return new GroupssettingsService(new BaseClientService.Initializer());
+            return new GroupssettingsService(Initializer(GroupssettingsService.Scope.AppsGroupsSettings));
+        }
+
+        /// <summary>The test's own service account, for looking at the domain directly.</summary>
+        private static BaseClientService.Initializer Initializer(params string[] scopes)
+        {
+            var certificate = new X509Certificate2(KeyFile.Value, GoogleSandbox.KeyPassword, X509KeyStorageFlags.Exportable);
+            var credential = new ServiceAccountCredential(new ServiceAccountCredential.Initializer(ClientId) { User = "admin@" + Domain, Scopes = scopes }.FromCertificate(certificate));
+            return new BaseClientService.Initializer { HttpClientInitializer = credential };
+        }
+
+        private static MultiValue<StringValue> Aliases(params string[] aliases)
+        {
+            return new MultiValue<StringValue>(aliases.Select(alias => new StringValue(alias)));
         }
 
         private static IEntitySchema Schema(params GroupedNameValueCollectionKey[] fields)

@@ -3,7 +3,7 @@
 // by the agent for one update), which cannot be reached here. It listens on 127.0.0.1 as the HTTPS
 // proxy that clients are pointed at (the https_proxy setting), answers CONNECT to those hosts with
 // its own TLS, checks the signed JWT assertion of a registered service account, issues bearer
-// tokens that the GData stand-ins accept for the scopes granted, and applies user updates to the
+// tokens that the stand-in services accept for the scopes granted, and applies user updates to the
 // in-memory directory.
 namespace Google.Stubs
 {

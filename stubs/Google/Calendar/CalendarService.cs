@@ -80,7 +80,7 @@ namespace Google.Apis.Calendar.v3
         public CalendarService(Initializer initializer)
             : base(initializer)
         {
-            Acl = new AclResource();
+            Acl = new AclResource(this);
         }
 
         public override IList<string> Features => new string[0];
@@ -105,7 +105,8 @@ namespace Google.Apis.Calendar.v3
     {
         private readonly Func<CalendarStore, TResponse> _Work;
 
-        internal CalendarBaseServiceRequest(Func<CalendarStore, TResponse> work)
+        internal CalendarBaseServiceRequest(IClientService service, Func<CalendarStore, TResponse> work)
+            : base(service, AclResource.Scopes)
         {
             _Work = work;
         }
@@ -119,14 +120,22 @@ namespace Google.Apis.Calendar.v3
     /// <summary>The access rules of calendars.</summary>
     public class AclResource
     {
+        internal static readonly string[] Scopes = { CalendarService.Scope.Calendar };
+        private readonly IClientService _Service;
+
+        internal AclResource(IClientService service)
+        {
+            _Service = service;
+        }
+
         public ListRequest List(string calendarId)
         {
-            return new ListRequest(calendarId);
+            return new ListRequest(_Service, calendarId);
         }
 
         public CalendarBaseServiceRequest<AclRule> Insert(AclRule body, string calendarId)
         {
-            return new CalendarBaseServiceRequest<AclRule>(store =>
+            return new CalendarBaseServiceRequest<AclRule>(_Service, store =>
             {
                 List<AclRule> rules = store.Get(calendarId);
                 if (body?.Scope == null || string.IsNullOrEmpty(body.Role))
@@ -149,7 +158,7 @@ namespace Google.Apis.Calendar.v3
 
         public CalendarBaseServiceRequest<AclRule> Update(AclRule body, string calendarId, string ruleId)
         {
-            return new CalendarBaseServiceRequest<AclRule>(store =>
+            return new CalendarBaseServiceRequest<AclRule>(_Service, store =>
             {
                 List<AclRule> rules = store.Get(calendarId);
                 AclRule stored = rules.FirstOrDefault(r => string.Equals(r.Id, ruleId, StringComparison.OrdinalIgnoreCase))
@@ -162,7 +171,7 @@ namespace Google.Apis.Calendar.v3
 
         public CalendarBaseServiceRequest<string> Delete(string calendarId, string ruleId)
         {
-            return new CalendarBaseServiceRequest<string>(store =>
+            return new CalendarBaseServiceRequest<string>(_Service, store =>
             {
                 if (store.Get(calendarId).RemoveAll(r => string.Equals(r.Id, ruleId, StringComparison.OrdinalIgnoreCase)) == 0)
                 {
@@ -178,7 +187,8 @@ namespace Google.Apis.Calendar.v3
         {
             private readonly string _CalendarId;
 
-            internal ListRequest(string calendarId)
+            internal ListRequest(IClientService service, string calendarId)
+                : base(service, Scopes)
             {
                 _CalendarId = calendarId;
             }

@@ -17,11 +17,11 @@ namespace Google.Apis.Admin.Directory.directory_v1
         public DirectoryService(Initializer initializer)
             : base(initializer)
         {
-            Users = new UsersResource();
-            Groups = new GroupsResource();
-            Members = new MembersResource();
-            Orgunits = new OrgunitsResource();
-            Resources = new ResourcesResource();
+            Users = new UsersResource(this);
+            Groups = new GroupsResource(this);
+            Members = new MembersResource(this);
+            Orgunits = new OrgunitsResource(this);
+            Resources = new ResourcesResource(this);
         }
 
         public override IList<string> Features => new string[0];
@@ -61,7 +61,8 @@ namespace Google.Apis.Admin.Directory.directory_v1
     {
         private readonly Func<DirectoryStore, TResponse> _Work;
 
-        internal DirectoryBaseServiceRequest(Func<DirectoryStore, TResponse> work)
+        internal DirectoryBaseServiceRequest(IClientService service, string[] scopes, Func<DirectoryStore, TResponse> work)
+            : base(service, scopes)
         {
             _Work = work;
         }
@@ -75,26 +76,31 @@ namespace Google.Apis.Admin.Directory.directory_v1
     /// <summary>The users collection.</summary>
     public class UsersResource
     {
-        internal UsersResource()
+        private static readonly string[] ReadScopes = { DirectoryService.Scope.AdminDirectoryUser, DirectoryService.Scope.AdminDirectoryUserReadonly };
+        private static readonly string[] WriteScopes = { DirectoryService.Scope.AdminDirectoryUser };
+        private readonly IClientService _Service;
+
+        internal UsersResource(IClientService service)
         {
-            Aliases = new AliasesResource();
+            _Service = service;
+            Aliases = new AliasesResource(service);
         }
 
         public AliasesResource Aliases { get; }
 
         public ListRequest List()
         {
-            return new ListRequest();
+            return new ListRequest(_Service, ReadScopes);
         }
 
         public DirectoryBaseServiceRequest<User> Get(string userKey)
         {
-            return new DirectoryBaseServiceRequest<User>(store => store.Present(store.GetUser(userKey)));
+            return new DirectoryBaseServiceRequest<User>(_Service, ReadScopes, store => store.Present(store.GetUser(userKey)));
         }
 
         public DirectoryBaseServiceRequest<User> Insert(User body)
         {
-            return new DirectoryBaseServiceRequest<User>(store =>
+            return new DirectoryBaseServiceRequest<User>(_Service, WriteScopes, store =>
             {
                 if (body == null || string.IsNullOrEmpty(body.PrimaryEmail) || body.Name == null)
                 {
@@ -121,7 +127,7 @@ namespace Google.Apis.Admin.Directory.directory_v1
 
         public UpdateRequest Update(User body, string userKey)
         {
-            return new UpdateRequest(store =>
+            return new UpdateRequest(_Service, WriteScopes, store =>
             {
                 User stored = store.GetUser(userKey);
                 User replacement = GoogleDomainStore.Copy(body);
@@ -157,7 +163,7 @@ namespace Google.Apis.Admin.Directory.directory_v1
 
         public DirectoryBaseServiceRequest<User> Patch(User body, string userKey)
         {
-            return new DirectoryBaseServiceRequest<User>(store =>
+            return new DirectoryBaseServiceRequest<User>(_Service, WriteScopes, store =>
             {
                 User stored = store.GetUser(userKey);
                 DirectoryStore.Patch(stored, GoogleDomainStore.Copy(body));
@@ -168,7 +174,7 @@ namespace Google.Apis.Admin.Directory.directory_v1
 
         public DirectoryBaseServiceRequest<string> Delete(string userKey)
         {
-            return new DirectoryBaseServiceRequest<string>(store =>
+            return new DirectoryBaseServiceRequest<string>(_Service, WriteScopes, store =>
             {
                 User stored = store.GetUser(userKey);
                 store.Users.Remove(stored);
@@ -184,7 +190,7 @@ namespace Google.Apis.Admin.Directory.directory_v1
 
         public MakeAdminRequest MakeAdmin(UserMakeAdmin body, string userKey)
         {
-            return new MakeAdminRequest(store =>
+            return new MakeAdminRequest(_Service, WriteScopes, store =>
             {
                 User stored = store.GetUser(userKey);
                 stored.IsAdmin = body.Status ?? false;
@@ -195,6 +201,11 @@ namespace Google.Apis.Admin.Directory.directory_v1
         /// <summary>Lists the users of a customer or domain.</summary>
         public class ListRequest : StubRequest<Users>
         {
+            internal ListRequest(IClientService service, string[] scopes)
+                : base(service, scopes)
+            {
+            }
+
             public string Customer { get; set; }
             public string Domain { get; set; }
             public int? MaxResults { get; set; }
@@ -280,8 +291,8 @@ namespace Google.Apis.Admin.Directory.directory_v1
         /// <summary>Replaces a user.</summary>
         public class UpdateRequest : DirectoryBaseServiceRequest<User>
         {
-            internal UpdateRequest(Func<DirectoryStore, User> work)
-                : base(work)
+            internal UpdateRequest(IClientService service, string[] scopes, Func<DirectoryStore, User> work)
+                : base(service, scopes, work)
             {
             }
         }
@@ -289,8 +300,8 @@ namespace Google.Apis.Admin.Directory.directory_v1
         /// <summary>Makes a user a super administrator or takes that away.</summary>
         public class MakeAdminRequest : DirectoryBaseServiceRequest<string>
         {
-            internal MakeAdminRequest(Func<DirectoryStore, string> work)
-                : base(work)
+            internal MakeAdminRequest(IClientService service, string[] scopes, Func<DirectoryStore, string> work)
+                : base(service, scopes, work)
             {
             }
         }
@@ -298,9 +309,17 @@ namespace Google.Apis.Admin.Directory.directory_v1
         /// <summary>The aliases of users.</summary>
         public class AliasesResource
         {
+            private static readonly string[] Scopes = { DirectoryService.Scope.AdminDirectoryUser, DirectoryService.Scope.AdminDirectoryUserAlias };
+            private readonly IClientService _Service;
+
+            internal AliasesResource(IClientService service)
+            {
+                _Service = service;
+            }
+
             public DirectoryBaseServiceRequest<Alias> Insert(Alias body, string userKey)
             {
-                return new DirectoryBaseServiceRequest<Alias>(store =>
+                return new DirectoryBaseServiceRequest<Alias>(_Service, Scopes, store =>
                 {
                     User user = store.GetUser(userKey);
                     if (store.EmailInUse(body.AliasValue))
@@ -320,7 +339,7 @@ namespace Google.Apis.Admin.Directory.directory_v1
 
             public DirectoryBaseServiceRequest<string> Delete(string userKey, string alias)
             {
-                return new DirectoryBaseServiceRequest<string>(store =>
+                return new DirectoryBaseServiceRequest<string>(_Service, Scopes, store =>
                 {
                     User user = store.GetUser(userKey);
                     if (!store.UserAliases.TryGetValue(user.Id, out var aliases) || aliases.RemoveAll(a => string.Equals(a, alias, StringComparison.OrdinalIgnoreCase)) == 0)
@@ -337,26 +356,31 @@ namespace Google.Apis.Admin.Directory.directory_v1
     /// <summary>The groups collection.</summary>
     public class GroupsResource
     {
-        internal GroupsResource()
+        private static readonly string[] ReadScopes = { DirectoryService.Scope.AdminDirectoryGroup, DirectoryService.Scope.AdminDirectoryGroupReadonly };
+        private static readonly string[] WriteScopes = { DirectoryService.Scope.AdminDirectoryGroup };
+        private readonly IClientService _Service;
+
+        internal GroupsResource(IClientService service)
         {
-            Aliases = new AliasesResource();
+            _Service = service;
+            Aliases = new AliasesResource(service);
         }
 
         public AliasesResource Aliases { get; }
 
         public ListRequest List()
         {
-            return new ListRequest();
+            return new ListRequest(_Service, ReadScopes);
         }
 
         public DirectoryBaseServiceRequest<Group> Get(string groupKey)
         {
-            return new DirectoryBaseServiceRequest<Group>(store => store.Present(store.GetGroup(groupKey)));
+            return new DirectoryBaseServiceRequest<Group>(_Service, ReadScopes, store => store.Present(store.GetGroup(groupKey)));
         }
 
         public DirectoryBaseServiceRequest<Group> Insert(Group body)
         {
-            return new DirectoryBaseServiceRequest<Group>(store =>
+            return new DirectoryBaseServiceRequest<Group>(_Service, WriteScopes, store =>
             {
                 if (body == null || string.IsNullOrEmpty(body.Email))
                 {
@@ -402,7 +426,7 @@ namespace Google.Apis.Admin.Directory.directory_v1
 
         public DirectoryBaseServiceRequest<Group> Update(Group body, string groupKey)
         {
-            return new DirectoryBaseServiceRequest<Group>(store =>
+            return new DirectoryBaseServiceRequest<Group>(_Service, WriteScopes, store =>
             {
                 Group stored = store.GetGroup(groupKey);
                 Group replacement = GoogleDomainStore.Copy(body);
@@ -418,7 +442,7 @@ namespace Google.Apis.Admin.Directory.directory_v1
 
         public DirectoryBaseServiceRequest<Group> Patch(Group body, string groupKey)
         {
-            return new DirectoryBaseServiceRequest<Group>(store =>
+            return new DirectoryBaseServiceRequest<Group>(_Service, WriteScopes, store =>
             {
                 Group stored = store.GetGroup(groupKey);
                 DirectoryStore.Patch(stored, GoogleDomainStore.Copy(body));
@@ -429,7 +453,7 @@ namespace Google.Apis.Admin.Directory.directory_v1
 
         public DirectoryBaseServiceRequest<string> Delete(string groupKey)
         {
-            return new DirectoryBaseServiceRequest<string>(store =>
+            return new DirectoryBaseServiceRequest<string>(_Service, WriteScopes, store =>
             {
                 Group stored = store.GetGroup(groupKey);
                 store.Groups.Remove(stored);
@@ -448,6 +472,11 @@ namespace Google.Apis.Admin.Directory.directory_v1
         /// <summary>Lists the groups of a customer or domain.</summary>
         public class ListRequest : StubRequest<Groups>
         {
+            internal ListRequest(IClientService service, string[] scopes)
+                : base(service, scopes)
+            {
+            }
+
             public string Customer { get; set; }
             public string Domain { get; set; }
             public int? MaxResults { get; set; }
@@ -477,9 +506,17 @@ namespace Google.Apis.Admin.Directory.directory_v1
         /// <summary>The aliases of groups.</summary>
         public class AliasesResource
         {
+            private static readonly string[] Scopes = { DirectoryService.Scope.AdminDirectoryGroup };
+            private readonly IClientService _Service;
+
+            internal AliasesResource(IClientService service)
+            {
+                _Service = service;
+            }
+
             public InsertRequest Insert(Alias body, string groupKey)
             {
-                return new InsertRequest(store =>
+                return new InsertRequest(_Service, Scopes, store =>
                 {
                     Group group = store.GetGroup(groupKey);
                     if (store.EmailInUse(body.AliasValue))
@@ -499,7 +536,7 @@ namespace Google.Apis.Admin.Directory.directory_v1
 
             public DeleteRequest Delete(string groupKey, string alias)
             {
-                return new DeleteRequest(store =>
+                return new DeleteRequest(_Service, Scopes, store =>
                 {
                     Group group = store.GetGroup(groupKey);
                     if (!store.GroupAliases.TryGetValue(group.Id, out var aliases) || aliases.RemoveAll(a => string.Equals(a, alias, StringComparison.OrdinalIgnoreCase)) == 0)
@@ -514,8 +551,8 @@ namespace Google.Apis.Admin.Directory.directory_v1
             /// <summary>Adds an alias to a group.</summary>
             public class InsertRequest : DirectoryBaseServiceRequest<Alias>
             {
-                internal InsertRequest(Func<DirectoryStore, Alias> work)
-                    : base(work)
+                internal InsertRequest(IClientService service, string[] scopes, Func<DirectoryStore, Alias> work)
+                    : base(service, scopes, work)
                 {
                 }
             }
@@ -523,8 +560,8 @@ namespace Google.Apis.Admin.Directory.directory_v1
             /// <summary>Removes an alias from a group.</summary>
             public class DeleteRequest : DirectoryBaseServiceRequest<string>
             {
-                internal DeleteRequest(Func<DirectoryStore, string> work)
-                    : base(work)
+                internal DeleteRequest(IClientService service, string[] scopes, Func<DirectoryStore, string> work)
+                    : base(service, scopes, work)
                 {
                 }
             }
@@ -534,14 +571,23 @@ namespace Google.Apis.Admin.Directory.directory_v1
     /// <summary>The members of groups.</summary>
     public class MembersResource
     {
+        private static readonly string[] ReadScopes = { DirectoryService.Scope.AdminDirectoryGroup, DirectoryService.Scope.AdminDirectoryGroupMember, DirectoryService.Scope.AdminDirectoryGroupReadonly };
+        private static readonly string[] WriteScopes = { DirectoryService.Scope.AdminDirectoryGroup, DirectoryService.Scope.AdminDirectoryGroupMember };
+        private readonly IClientService _Service;
+
+        internal MembersResource(IClientService service)
+        {
+            _Service = service;
+        }
+
         public ListRequest List(string groupKey)
         {
-            return new ListRequest(groupKey);
+            return new ListRequest(_Service, ReadScopes, groupKey);
         }
 
         public InsertRequest Insert(Member body, string groupKey)
         {
-            return new InsertRequest(store =>
+            return new InsertRequest(_Service, WriteScopes, store =>
             {
                 Group group = store.GetGroup(groupKey);
                 List<Member> members = store.Members[group.Id];
@@ -588,7 +634,7 @@ namespace Google.Apis.Admin.Directory.directory_v1
 
         public DeleteRequest Delete(string groupKey, string memberKey)
         {
-            return new DeleteRequest(store =>
+            return new DeleteRequest(_Service, WriteScopes, store =>
             {
                 Group group = store.GetGroup(groupKey);
                 List<Member> members = store.Members[group.Id];
@@ -610,7 +656,8 @@ namespace Google.Apis.Admin.Directory.directory_v1
         {
             private readonly string _GroupKey;
 
-            internal ListRequest(string groupKey)
+            internal ListRequest(IClientService service, string[] scopes, string groupKey)
+                : base(service, scopes)
             {
                 _GroupKey = groupKey;
             }
@@ -638,8 +685,8 @@ namespace Google.Apis.Admin.Directory.directory_v1
         /// <summary>Adds a member to a group.</summary>
         public class InsertRequest : DirectoryBaseServiceRequest<Member>
         {
-            internal InsertRequest(Func<DirectoryStore, Member> work)
-                : base(work)
+            internal InsertRequest(IClientService service, string[] scopes, Func<DirectoryStore, Member> work)
+                : base(service, scopes, work)
             {
             }
         }
@@ -647,8 +694,8 @@ namespace Google.Apis.Admin.Directory.directory_v1
         /// <summary>Removes a member from a group.</summary>
         public class DeleteRequest : DirectoryBaseServiceRequest<string>
         {
-            internal DeleteRequest(Func<DirectoryStore, string> work)
-                : base(work)
+            internal DeleteRequest(IClientService service, string[] scopes, Func<DirectoryStore, string> work)
+                : base(service, scopes, work)
             {
             }
         }
@@ -657,19 +704,28 @@ namespace Google.Apis.Admin.Directory.directory_v1
     /// <summary>The organization units of a customer.</summary>
     public class OrgunitsResource
     {
+        private static readonly string[] ReadScopes = { DirectoryService.Scope.AdminDirectoryOrgunit, DirectoryService.Scope.AdminDirectoryOrgunitReadonly };
+        private static readonly string[] WriteScopes = { DirectoryService.Scope.AdminDirectoryOrgunit };
+        private readonly IClientService _Service;
+
+        internal OrgunitsResource(IClientService service)
+        {
+            _Service = service;
+        }
+
         public ListRequest List(string customerId)
         {
-            return new ListRequest();
+            return new ListRequest(_Service, ReadScopes);
         }
 
         public DirectoryBaseServiceRequest<OrgUnit> Get(string customerId, Repeatable<string> orgUnitPath)
         {
-            return new DirectoryBaseServiceRequest<OrgUnit>(store => GoogleDomainStore.Copy(store.GetOrgUnit(Join(orgUnitPath))));
+            return new DirectoryBaseServiceRequest<OrgUnit>(_Service, ReadScopes, store => GoogleDomainStore.Copy(store.GetOrgUnit(Join(orgUnitPath))));
         }
 
         public DirectoryBaseServiceRequest<OrgUnit> Insert(OrgUnit body, string customerId)
         {
-            return new DirectoryBaseServiceRequest<OrgUnit>(store =>
+            return new DirectoryBaseServiceRequest<OrgUnit>(_Service, WriteScopes, store =>
             {
                 if (body == null || string.IsNullOrEmpty(body.Name))
                 {
@@ -697,17 +753,17 @@ namespace Google.Apis.Admin.Directory.directory_v1
 
         public DirectoryBaseServiceRequest<OrgUnit> Update(OrgUnit body, string customerId, Repeatable<string> orgUnitPath)
         {
-            return new DirectoryBaseServiceRequest<OrgUnit>(store => Change(store, store.GetOrgUnit(Join(orgUnitPath)), body, true));
+            return new DirectoryBaseServiceRequest<OrgUnit>(_Service, WriteScopes, store => Change(store, store.GetOrgUnit(Join(orgUnitPath)), body, true));
         }
 
         public DirectoryBaseServiceRequest<OrgUnit> Patch(OrgUnit body, string customerId, Repeatable<string> orgUnitPath)
         {
-            return new DirectoryBaseServiceRequest<OrgUnit>(store => Change(store, store.GetOrgUnit(Join(orgUnitPath)), body, false));
+            return new DirectoryBaseServiceRequest<OrgUnit>(_Service, WriteScopes, store => Change(store, store.GetOrgUnit(Join(orgUnitPath)), body, false));
         }
 
         public DirectoryBaseServiceRequest<string> Delete(string customerId, Repeatable<string> orgUnitPath)
         {
-            return new DirectoryBaseServiceRequest<string>(store =>
+            return new DirectoryBaseServiceRequest<string>(_Service, WriteScopes, store =>
             {
                 OrgUnit stored = store.GetOrgUnit(Join(orgUnitPath));
                 if (store.OrgUnits.Any(o => string.Equals(o.ParentOrgUnitPath, stored.OrgUnitPath, StringComparison.OrdinalIgnoreCase))
@@ -772,6 +828,11 @@ namespace Google.Apis.Admin.Directory.directory_v1
         /// <summary>Lists the org units under a path.</summary>
         public class ListRequest : StubRequest<OrgUnits>
         {
+            internal ListRequest(IClientService service, string[] scopes)
+                : base(service, scopes)
+            {
+            }
+
             public string OrgUnitPath { get; set; }
             public TypeEnum? Type { get; set; }
 
@@ -801,9 +862,9 @@ namespace Google.Apis.Admin.Directory.directory_v1
     /// <summary>The resources of a customer.</summary>
     public class ResourcesResource
     {
-        internal ResourcesResource()
+        internal ResourcesResource(IClientService service)
         {
-            Calendars = new CalendarsResource();
+            Calendars = new CalendarsResource(service);
         }
 
         public CalendarsResource Calendars { get; }
@@ -811,19 +872,29 @@ namespace Google.Apis.Admin.Directory.directory_v1
         /// <summary>The calendar resources (rooms, equipment) of a customer.</summary>
         public class CalendarsResource
         {
+            // Besides its own scopes, the Directory API takes the scope of the calendar resource feed it replaced.
+            private static readonly string[] WriteScopes = { "https://apps-apis.google.com/a/feeds/calendar/resource/", "https://www.googleapis.com/auth/admin.directory.resource.calendar" };
+            private static readonly string[] ReadScopes = WriteScopes.Concat(new[] { "https://www.googleapis.com/auth/admin.directory.resource.calendar.readonly" }).ToArray();
+            private readonly IClientService _Service;
+
+            internal CalendarsResource(IClientService service)
+            {
+                _Service = service;
+            }
+
             public ListRequest List(string customer)
             {
-                return new ListRequest();
+                return new ListRequest(_Service, ReadScopes);
             }
 
             public DirectoryBaseServiceRequest<CalendarResource> Get(string customer, string calendarResourceId)
             {
-                return new DirectoryBaseServiceRequest<CalendarResource>(store => GoogleDomainStore.Copy(Find(store, calendarResourceId)));
+                return new DirectoryBaseServiceRequest<CalendarResource>(_Service, ReadScopes, store => GoogleDomainStore.Copy(Find(store, calendarResourceId)));
             }
 
             public DirectoryBaseServiceRequest<CalendarResource> Insert(CalendarResource body, string customer)
             {
-                return new DirectoryBaseServiceRequest<CalendarResource>(store =>
+                return new DirectoryBaseServiceRequest<CalendarResource>(_Service, WriteScopes, store =>
                 {
                     if (body == null || string.IsNullOrEmpty(body.ResourceId) || string.IsNullOrEmpty(body.ResourceName))
                     {
@@ -847,7 +918,7 @@ namespace Google.Apis.Admin.Directory.directory_v1
 
             public DirectoryBaseServiceRequest<CalendarResource> Update(CalendarResource body, string customer, string calendarResourceId)
             {
-                return new DirectoryBaseServiceRequest<CalendarResource>(store =>
+                return new DirectoryBaseServiceRequest<CalendarResource>(_Service, WriteScopes, store =>
                 {
                     CalendarResource stored = Find(store, calendarResourceId);
                     CalendarResource replacement = GoogleDomainStore.Copy(body);
@@ -862,7 +933,7 @@ namespace Google.Apis.Admin.Directory.directory_v1
 
             public DirectoryBaseServiceRequest<string> Delete(string customer, string calendarResourceId)
             {
-                return new DirectoryBaseServiceRequest<string>(store =>
+                return new DirectoryBaseServiceRequest<string>(_Service, WriteScopes, store =>
                 {
                     CalendarResource stored = Find(store, calendarResourceId);
                     store.CalendarResources.Remove(stored);
@@ -880,6 +951,11 @@ namespace Google.Apis.Admin.Directory.directory_v1
             /// <summary>Lists the calendar resources.</summary>
             public class ListRequest : StubRequest<CalendarResources>
             {
+                internal ListRequest(IClientService service, string[] scopes)
+                    : base(service, scopes)
+                {
+                }
+
                 public int? MaxResults { get; set; }
                 public string PageToken { get; set; }
 

@@ -108,7 +108,7 @@ namespace Google.Apis.Groupssettings.v1
         public GroupssettingsService(Initializer initializer)
             : base(initializer)
         {
-            Groups = new GroupsResource();
+            Groups = new GroupsResource(this);
         }
 
         public override IList<string> Features => new string[0];
@@ -131,6 +131,14 @@ namespace Google.Apis.Groupssettings.v1
     /// <summary>A Groups Settings request; Alt chooses the response format.</summary>
     public abstract class GroupssettingsBaseServiceRequest<TResponse> : StubRequest<TResponse>
     {
+        /// <summary>
+        /// A request of the service, which the server accepts with a token granted its scope.
+        /// </summary>
+        protected GroupssettingsBaseServiceRequest(IClientService service)
+            : base(service, new[] { GroupssettingsService.Scope.AppsGroupsSettings })
+        {
+        }
+
         /// <summary>The response formats.</summary>
         public enum AltEnum
         {
@@ -144,14 +152,21 @@ namespace Google.Apis.Groupssettings.v1
     /// <summary>The settings of groups.</summary>
     public class GroupsResource
     {
+        private readonly IClientService _Service;
+
+        internal GroupsResource(IClientService service)
+        {
+            _Service = service;
+        }
+
         public GroupsRequest Get(string groupUniqueId)
         {
-            return new GroupsRequest(store => GoogleDomainStore.Copy(store.Get(groupUniqueId)));
+            return new GroupsRequest(_Service, store => GoogleDomainStore.Copy(store.Get(groupUniqueId)));
         }
 
         public GroupsRequest Patch(Groups body, string groupUniqueId)
         {
-            return new GroupsRequest(store =>
+            return new GroupsRequest(_Service, store =>
             {
                 Groups stored = store.Get(groupUniqueId);
                 string email = stored.Email;
@@ -174,7 +189,8 @@ namespace Google.Apis.Groupssettings.v1
         {
             private readonly Func<GroupSettingsStore, Groups> _Work;
 
-            internal GroupsRequest(Func<GroupSettingsStore, Groups> work)
+            internal GroupsRequest(IClientService service, Func<GroupSettingsStore, Groups> work)
+                : base(service)
             {
                 _Work = work;
             }
