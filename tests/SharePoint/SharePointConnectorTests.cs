@@ -67,7 +67,7 @@ namespace Security.Tests.SharePoint
             Assert.Equal(new[] { "Negotiation", "French" }, read.GetValue<MultiValue<StringValue>>("Skills").Value.Select(value => value.Value));
             Assert.Equal("Sales", connector.GetEntities(new[] { read.GetMultiKeyValue(connector.Key) }, None).Single().GetValue<StringValue>("Department").Value);
             var changed = connector.PollIdChanges(state, None).Single();
-            Assert.Equal(@"CONTOSO\jsmith", ((StringValue)changed.KeyValues[0]).Value);
+            Assert.Equal("Sales", connector.GetEntities(new[] { changed }, None).Single().GetValue<StringValue>("Department").Value);
 
             connector.DeleteEntity(read.GetMultiKeyValue(connector.Key), results);
             Assert.Null(site.FindProfile(@"CONTOSO\jsmith"));

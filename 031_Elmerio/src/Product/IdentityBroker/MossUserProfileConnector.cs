@@ -191,8 +191,8 @@ namespace Elmerio.Product.IdentityBroker
 			if (resultantChanges.Any())
 			{
 				// Several changes to one account collapse to one key, since only the account name
-				// is returned.
-				userProfileKeys = resultantChanges.Select(change => new MultiKeyValue<GroupedNameValueCollectionKey>(new[] {(GroupedNameValueCollectionKey) "AccountName"}, new IValue[] {(StringValue) change.UserAccountName})).Distinct().ToList();
+				// is returned; it is keyed as the schema types the account name.
+				userProfileKeys = resultantChanges.Select(change => new MultiKeyValue<GroupedNameValueCollectionKey>(new[] {(GroupedNameValueCollectionKey) "AccountName"}, new[] {IsAccountNameDn ? (IValue) (DistinguishedNameValue) AccountNameToDistinguishedNameAdapter.Transform(change.UserAccountName) : (StringValue) change.UserAccountName})).Distinct().ToList();
 			}
 
 			// The token is read after fetching the changes, so a change made between the two calls
