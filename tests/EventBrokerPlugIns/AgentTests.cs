@@ -52,7 +52,6 @@ namespace Security.Tests.EventBrokerPlugIns
         [Theory]
         [InlineData("AD", typeof(NotImplementedException))]
         [InlineData("FIM", typeof(NotImplementedException))]
-        [InlineData("OpenLDAP", typeof(NotImplementedException))]
         [InlineData("SQLServer", typeof(System.Data.SqlClient.SqlException))]
         public void AgentsWhoseHostIsAbsentReachTheirHostCall(string kind, Type expected)
         {
@@ -65,9 +64,6 @@ namespace Security.Tests.EventBrokerPlugIns
                 case "FIM":
                     extended = new FIMAgentConfigurationToXmlAdapter().Transform(new FIMAgentConfiguration { ConnectionString = "Data Source=127.0.0.1,1;Connect Timeout=2;Pooling=false", ServerName = "127.0.0.1", UserName = "fim", Password = "secret", SuccessStatuses = new[] { "success" } });
                     break;
-                case "OpenLDAP":
-                    extended = new LDAPConfigurationToXmlAdapter().Transform(new OpenLDAPAgentConfiguration { Server = "127.0.0.1:1389", UserName = "cn=admin,dc=example,dc=org", Password = "secret", AuthType = System.DirectoryServices.Protocols.AuthType.Basic });
-                    break;
                 default:
                     extended = new SQLServerAgentConfigurationToXmlAdapter().Transform(new SQLServerAgentConfiguration { ConnectionString = "Data Source=127.0.0.1,1;Connect Timeout=2;Pooling=false" });
                     break;
@@ -79,7 +75,7 @@ namespace Security.Tests.EventBrokerPlugIns
             }
         }
 
-        private static IAgent CreateAgent(string kind, XElement extended)
+        internal static IAgent CreateAgent(string kind, XElement extended)
         {
             return new AgentPlugInGenerator().CreateComponent(new AgentInformation(Guid.NewGuid(), "Elmerio.EventBroker.Agent." + kind, kind, extended));
         }
