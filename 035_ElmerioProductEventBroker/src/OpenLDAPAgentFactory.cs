@@ -40,7 +40,7 @@ namespace Elmerio.Product.EventBroker
 				server = runtimeElement.AttributeValue(ServerAttributeName);
 
 				userName = runtimeElement.AttributeValue(UserNameAttributeName, null);
-				password = runtimeElement.AttributeValue(PasswordAttributeName, null);
+				password = runtimeElement.GetAttributeSecureString(PasswordAttributeName, null);
 				
 				// Parsed from text into the AuthType enum, so a value that is not an enum member
 				// fails here.

@@ -13,15 +13,15 @@ namespace Elmerio.Product.EventBroker {
         /// <summary>
         /// Entries qualify when they match the configured filter and are strictly newer than the
         /// stored time. For a stored value of 20240101000000Z this becomes
-        /// (&amp;(objectClass=*)(!modifyTimeStamp&lt;=20240101000000Z)) when the configured filter
+        /// (&amp;(objectClass=*)(!(modifyTimeStamp&lt;=20240101000000Z))) when the configured filter
         /// is (objectClass=*).
         /// </summary>
-        private const String FilterTemplate = "(&{0}(!modifyTimeStamp<={1}))";
+        private const String FilterTemplate = "(&{0}(!(modifyTimeStamp<={1})))";
         /// <summary>
         /// Used when nothing has been committed yet, so the first check compares against the lowest
         /// possible timestamp.
         /// </summary>
-        private const String DefaultModifiedValue = "0";
+        private const String DefaultModifiedValue = "00000101000000Z";
 
         private readonly String _DistinguishedName;
         private readonly String _Filter;

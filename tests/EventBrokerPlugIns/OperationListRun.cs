@@ -27,6 +27,11 @@ namespace Security.Tests.EventBrokerPlugIns
 
         public bool Succeeded { get; private set; }
 
+        /// <summary>
+        /// The ids of the operations (the check among them) that started in the last run.
+        /// </summary>
+        public List<Guid> Started { get; private set; }
+
         public static XElement Operation(string plugIn, XElement extended, Guid? agentId = null, int retries = 0, string success = "RunChild", params XElement[] children)
         {
             return new XElement("Operation", new XAttribute("id", Guid.NewGuid()), new XAttribute("plugIn", "Elmerio.EventBroker.PlugIn." + plugIn),
@@ -49,10 +54,12 @@ namespace Security.Tests.EventBrokerPlugIns
             var list = new OperationListInformationFactory().CreateComponent(listElement);
             list.Operations = new OperationConfigurationTreeFactory(new OperationConfigurationInformationFactory()).CreateComponent(new OperationInformation(list.Id, listElement));
             Faults = new List<IOperationListFaultedEventArgs>();
+            Started = new List<Guid>();
             using (var executor = new StandardOperationListExecutor(new NotificationMessageService(), list, Operations.Value, CheckOperations.Value, new DebugLogWriter(), new AgentRepository(Agents), StoredValues))
             {
                 executor.OnFaulted += (sender, e) => Faults.Add(e);
                 executor.OnFinished += (sender, e) => Succeeded = e.Succeeded;
+                executor.OnChanged += (sender, e) => { if (e.OperationStatus.State == OperationState.Running) Started.Add(e.OperationId); };
                 executor.Execute();
             }
         }

@@ -27,7 +27,7 @@ namespace Security.Tests.Ldap
 
     /// <summary>
     /// A private slapd on 127.0.0.1 with the suffix dc=example,dc=test, a self-signed certificate for StartTLS,
-    /// and its stats log kept for the tests to read.
+    /// server-side sorting (the sssvlv overlay), and its stats log kept for the tests to read.
     /// </summary>
     public sealed class SlapdFixture : IDisposable
     {
@@ -60,6 +60,7 @@ namespace Security.Tests.Ldap
                 "include /etc/ldap/schema/inetorgperson.schema",
                 "modulepath /usr/lib/ldap",
                 "moduleload back_mdb",
+                "moduleload sssvlv",
                 $"pidfile {_Directory}/slapd.pid",
                 $"TLSCertificateFile {_Directory}/cert.pem",
                 $"TLSCertificateKeyFile {_Directory}/key.pem",
@@ -69,6 +70,7 @@ namespace Security.Tests.Ldap
                 $"rootdn \"{AdminDN}\"",
                 $"rootpw {AdminPassword}",
                 $"directory {_Directory}/db",
+                "overlay sssvlv",
                 ""));
             File.WriteAllText(Path.Combine(_Directory, "base.ldif"),
                 $"dn: {Suffix}\nobjectClass: dcObject\nobjectClass: organization\ndc: example\no: example\n\n" +
