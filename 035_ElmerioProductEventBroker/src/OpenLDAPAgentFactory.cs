@@ -47,7 +47,7 @@ namespace Elmerio.Product.EventBroker
 				authType = runtimeElement.ParseAttributeValueAsEnum<AuthType>(AuthTypeAttributeName);
 
 				certificateFilePath = runtimeElement.AttributeValue(CertificateFilePathAttributeName, null);
-				certificatePasswordConfirm = runtimeElement.AttributeValue(CertificatePasswordConfirmAttributeName, null);
+				certificatePasswordConfirm = runtimeElement.GetAttributeSecureString(CertificatePasswordAttributeName, null);
 			}
 
 			// A missing path or a path to a file that does not exist yields no certificate rather
