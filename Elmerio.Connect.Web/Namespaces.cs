@@ -1,5 +1,4 @@
-// The namespaces the first commit's Connect web files import. Types are added to them as their
-// callers need them; a namespace declared here with no type yet still lets its using compile.
+// Namespaces the Connect web files import; declared here, a namespace that holds no type still lets its using compile.
 
 namespace Elmerio.Connect.Configuration
 {

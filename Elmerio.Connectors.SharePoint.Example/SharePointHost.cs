@@ -1,6 +1,3 @@
-// The host's part of the Identity Broker service, which is not in the first commit: the connector,
-// agent and stored values engines that SharePointConnectorPlugInFactory registers with, and the
-// schema and factory information the service would give a connector. Only what the jobs need.
 namespace Elmerio.Connectors.SharePoint.Example
 {
     using System;

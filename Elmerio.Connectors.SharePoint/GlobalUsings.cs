@@ -1,2 +1,2 @@
-// The value types live in ZenmeDor.Value; the 031 files use them as if in scope (as in 016 and 095).
+// The value types live in ZenmeDor.Value; the SharePoint connector files use them as if in scope.
 global using ZenmeDor.Value;

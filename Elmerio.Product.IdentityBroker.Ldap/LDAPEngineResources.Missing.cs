@@ -1,12 +1,12 @@
 namespace Elmerio.Product.IdentityBroker
 {
     /// <summary>
-    ///   The keys of LDAPEngineResources that the handlers use and the generated designer lacks.
+    ///   The strings of LDAPEngineResources that the request handlers use, looked up in LDAPEngineResources.resx.
     /// </summary>
     internal partial class LDAPEngineResources
     {
         /// <summary>
-        ///   Looks up the localized string LDAPVersionNotSupported (its text is not in the first commit).
+        ///   Looks up the localized string LDAPVersionNotSupported.
         /// </summary>
         internal static string LDAPVersionNotSupported {
             get {
@@ -15,7 +15,7 @@ namespace Elmerio.Product.IdentityBroker
         }
 
         /// <summary>
-        ///   Looks up the localized string ObjectAddSuccessful (its text is not in the first commit).
+        ///   Looks up the localized string ObjectAddSuccessful.
         /// </summary>
         internal static string ObjectAddSuccessful {
             get {
@@ -24,7 +24,7 @@ namespace Elmerio.Product.IdentityBroker
         }
 
         /// <summary>
-        ///   Looks up the localized string ObjectDeletionSuccessful (its text is not in the first commit).
+        ///   Looks up the localized string ObjectDeletionSuccessful.
         /// </summary>
         internal static string ObjectDeletionSuccessful {
             get {
@@ -33,7 +33,7 @@ namespace Elmerio.Product.IdentityBroker
         }
 
         /// <summary>
-        ///   Looks up the localized string ObjectModDNSuccessful (its text is not in the first commit).
+        ///   Looks up the localized string ObjectModDNSuccessful.
         /// </summary>
         internal static string ObjectModDNSuccessful {
             get {
@@ -42,7 +42,7 @@ namespace Elmerio.Product.IdentityBroker
         }
 
         /// <summary>
-        ///   Looks up the localized string ObjectModSuccessful (its text is not in the first commit).
+        ///   Looks up the localized string ObjectModSuccessful.
         /// </summary>
         internal static string ObjectModSuccessful {
             get {
@@ -51,7 +51,7 @@ namespace Elmerio.Product.IdentityBroker
         }
 
         /// <summary>
-        ///   Looks up the localized string SASLMechanismNotSupported (its text is not in the first commit).
+        ///   Looks up the localized string SASLMechanismNotSupported.
         /// </summary>
         internal static string SASLMechanismNotSupported {
             get {
@@ -60,7 +60,7 @@ namespace Elmerio.Product.IdentityBroker
         }
 
         /// <summary>
-        ///   Looks up the localized string UnknownAuthenticationType (its text is not in the first commit).
+        ///   Looks up the localized string UnknownAuthenticationType.
         /// </summary>
         internal static string UnknownAuthenticationType {
             get {

@@ -3,7 +3,7 @@ namespace Elmerio.Connect.Web.Client
     using System.Threading.Tasks;
 
     /// <summary>
-    /// The connector operations added to <see cref="IConnectorClient"/> beside the first commit's.
+    /// The calls of the connector operations the pages start: an import of all entities, a poll for changes, switching a timing on or off and applying a schema provider.
     /// </summary>
     public partial class ConnectorClient
     {

@@ -3,7 +3,7 @@ namespace Elmerio.Connect.Web.Client
     using System.Threading.Tasks;
 
     /// <summary>
-    /// The connector operations the pages call that the first commit's interface does not declare.
+    /// The connector operations the pages start: an import of all entities, a poll for changes, switching a timing on or off and applying a schema provider.
     /// </summary>
     public partial interface IConnectorClient
     {

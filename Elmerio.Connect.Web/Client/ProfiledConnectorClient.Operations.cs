@@ -6,7 +6,7 @@ namespace Elmerio.Connect.Web.Client
   using StackExchange.Profiling;
 
   /// <summary>
-  /// The profiled forms of the connector operations added to <see cref="IConnectorClient"/>.
+  /// The profiled forms of the connector operations the pages start: an import of all entities, a poll for changes, switching a timing on or off and applying a schema provider.
   /// </summary>
   public partial class ProfiledConnectorClient
   {

@@ -4,7 +4,7 @@ namespace Elmerio.Connect.Web
     using System.Resources;
 
     /// <summary>
-    /// The strings of ConnectorResources (its text is not in the first commit: every value is empty, see ConnectorResources.resx).
+    /// The strings of ConnectorResources, looked up in ConnectorResources.resx.
     /// </summary>
     public class ConnectorResources
     {

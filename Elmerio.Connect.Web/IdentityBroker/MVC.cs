@@ -1,8 +1,7 @@
 namespace Elmerio.Connect.Web
 {
     /// <summary>
-    /// The action and view names the controllers name through T4MVC's <c>MVC</c> class
-    /// (the T4 template's output is not in the repository): only the names they use.
+    /// The action and view names the controllers name through T4MVC's <c>MVC</c> class: only the names they use.
     /// </summary>
     public static class MVC
     {

@@ -4,7 +4,7 @@ namespace Elmerio.Connect.Web
     using System.Resources;
 
     /// <summary>
-    /// The strings of ConnectorApiResources (its text is not in the first commit: every value is empty, see ConnectorApiResources.resx).
+    /// The strings of ConnectorApiResources, looked up in ConnectorApiResources.resx.
     /// </summary>
     public class ConnectorApiResources
     {

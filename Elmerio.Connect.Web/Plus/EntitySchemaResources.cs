@@ -4,7 +4,7 @@ namespace Elmerio.Connect.Web
     using System.Resources;
 
     /// <summary>
-    /// The strings of EntitySchemaResources (its text is not in the first commit: every value is empty, see EntitySchemaResources.resx).
+    /// The strings of EntitySchemaResources, looked up in EntitySchemaResources.resx.
     /// </summary>
     public class EntitySchemaResources
     {

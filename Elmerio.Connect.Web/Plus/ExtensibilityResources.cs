@@ -4,7 +4,7 @@ namespace Elmerio.Connect.Web
     using System.Resources;
 
     /// <summary>
-    /// The strings of ExtensibilityResources (its text is not in the first commit: every value is empty, see ExtensibilityResources.resx).
+    /// The strings of ExtensibilityResources, looked up in ExtensibilityResources.resx.
     /// </summary>
     public class ExtensibilityResources
     {

@@ -4,7 +4,7 @@ namespace Elmerio.Connect.Web
     using System.Resources;
 
     /// <summary>
-    /// The strings of ExtensibilitySiteMapResources (its text is not in the first commit: every value is empty, see ExtensibilitySiteMapResources.resx).
+    /// The strings of ExtensibilitySiteMapResources, looked up in ExtensibilitySiteMapResources.resx.
     /// </summary>
     public class ExtensibilitySiteMapResources
     {

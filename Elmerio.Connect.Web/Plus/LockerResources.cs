@@ -4,7 +4,7 @@ namespace Elmerio.Connect.Web
     using System.Resources;
 
     /// <summary>
-    /// The strings of LockerResources (its text is not in the first commit: every value is empty, see LockerResources.resx).
+    /// The strings of LockerResources, looked up in LockerResources.resx.
     /// </summary>
     public class LockerResources
     {

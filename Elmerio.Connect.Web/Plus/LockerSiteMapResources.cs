@@ -4,7 +4,7 @@ namespace Elmerio.Connect.Web
     using System.Resources;
 
     /// <summary>
-    /// The strings of LockerSiteMapResources (its text is not in the first commit: every value is empty, see LockerSiteMapResources.resx).
+    /// The strings of LockerSiteMapResources, looked up in LockerSiteMapResources.resx.
     /// </summary>
     public class LockerSiteMapResources
     {

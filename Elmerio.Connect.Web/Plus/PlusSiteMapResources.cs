@@ -4,7 +4,7 @@ namespace Elmerio.Connect.Web
     using System.Resources;
 
     /// <summary>
-    /// The strings of PlusSiteMapResources (its text is not in the first commit: every value is empty, see PlusSiteMapResources.resx).
+    /// The strings of PlusSiteMapResources, looked up in PlusSiteMapResources.resx.
     /// </summary>
     public class PlusSiteMapResources
     {

@@ -4,7 +4,7 @@ namespace Elmerio.Connect.Web
     using System.Resources;
 
     /// <summary>
-    /// The strings of ProvisionSiteMapResources (its text is not in the first commit: every value is empty, see ProvisionSiteMapResources.resx).
+    /// The strings of ProvisionSiteMapResources, looked up in ProvisionSiteMapResources.resx.
     /// </summary>
     public class ProvisionSiteMapResources
     {

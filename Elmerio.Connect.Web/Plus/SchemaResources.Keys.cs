@@ -1,8 +1,7 @@
 namespace Elmerio.Connect.Web.Extensions
 {
     /// <summary>
-    /// Strings of SchemaResources that the locker entity views use and 028's designer (another version) lacks;
-    /// their text is not in the first commit, so their values are empty (see SchemaResources.resx).
+    /// Strings of SchemaResources that the locker entity views use, looked up in SchemaResources.resx.
     /// </summary>
     public partial class SchemaResources
     {

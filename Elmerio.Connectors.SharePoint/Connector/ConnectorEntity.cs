@@ -1,6 +1,3 @@
-// The entity model (IEntity, IConnectorEntity, ConnectorEntity, MultiKeyValue, ISaveEntityResults,
-// ISaveKeyedResults, IMultiKey) is the Google project's (Connector/ConnectorEntityModel.cs); what the
-// SharePoint connectors add to it is here.
 namespace Elmerio.Product.IdentityBroker
 {
     using System;

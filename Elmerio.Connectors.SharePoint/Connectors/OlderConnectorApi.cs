@@ -7,12 +7,9 @@ namespace Elmerio.Connectors
     using Elmerio.Product.IdentityBroker;
     using ZenmeDor;
 
-    // The connector API of the older generation (031 Connectors/), which WSS3Connector and its
-    // factory are written against: keys without a key type, and one interface for reading, writing
-    // and deleting.
-
     /// <summary>
-    /// The key of one entity: its key values, equal when the values are equal.
+    /// The key of one entity in the connector API of the older generation, which WSS3Connector and its factory
+    /// are written against: its key values, without a key type, equal when the values are equal.
     /// </summary>
     public class MultiKeyValue : IEquatable<MultiKeyValue>
     {

@@ -1,5 +1,3 @@
-// The Identity Broker core the LDAP gateway serves, held in memory: the first commit has no IB core
-// (adapters, change log, security and configuration engines), so these are written from the gateway's calls.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,6 +1,3 @@
-// The search term factories (028) raise the studio's communication error without importing ZenmeDor.Web.
-global using ElmerioCommunicationException = ZenmeDor.Web.ElmerioCommunicationException;
-
 namespace Elmerio.Connect.Web
 {
     using System;
