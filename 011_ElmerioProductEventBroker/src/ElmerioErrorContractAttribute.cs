@@ -68,12 +68,12 @@ namespace Elmerio.Product.EventBroker
 
         /// <summary>
         /// Uses the same action as ElmerioErrorHandler so the declared fault matches the message
-        /// actually sent. The name comes from the type name, so two detail types with the same name
-        /// in one namespace would clash.
+        /// actually sent. The action and the name come from the type name, so two detail types with
+        /// the same name in one namespace would clash.
         /// </summary>
         private FaultDescription CreateFaultDescription(Type detailType)
         {
-            FaultDescription newFault = new FaultDescription(FaultConstants.DefaultFaultAction);
+            FaultDescription newFault = new FaultDescription(FaultConstants.DefaultFaultAction + "/" + detailType.Name);
             newFault.DetailType = detailType;
             newFault.Name = detailType.Name;
             // Null when Namespace is never set on the attribute.

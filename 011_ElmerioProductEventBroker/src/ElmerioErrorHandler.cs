@@ -96,9 +96,9 @@ namespace Elmerio.Product.EventBroker
                 message, 
                 new FaultReason(faultReason));
             MessageFault messageFault = faultException.CreateMessageFault();
-            // The action must equal the one in each FaultDescription so clients match the typed
-            // fault.
-            fault = Message.CreateMessage(version, messageFault, FaultConstants.DefaultFaultAction);
+            // The action must equal the one in the FaultDescription of T so clients match the typed
+            // fault; each detail type has its own.
+            fault = Message.CreateMessage(version, messageFault, FaultConstants.DefaultFaultAction + "/" + typeof(T).Name);
         }
 
         /// <summary>

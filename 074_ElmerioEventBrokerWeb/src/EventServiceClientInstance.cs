@@ -65,6 +65,8 @@ namespace Elmerio.EventBroker.Web
         public static Product.EventBroker.IEventServiceClient Create()
         {
             var channelFactory = new ChannelFactory<Product.EventBroker.IEventServiceCollector>("ServerNotifications", _EndpointAddress);
+            // Declares the service's typed faults on every operation, so they arrive as FaultException<T>.
+            channelFactory.Endpoint.Contract.Behaviors.Add(new Product.EventBroker.ElmerioErrorContractAttribute());
             var eventServiceChannel = channelFactory.CreateChannel();
 
             Product.EventBroker.IEventServiceClient eventServiceClient = new Product.EventBroker.EventServiceClient(eventServiceChannel);

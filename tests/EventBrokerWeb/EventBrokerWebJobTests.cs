@@ -133,6 +133,19 @@ namespace Security.Tests.EventBrokerWeb
         }
 
         [Fact]
+        public void ServiceFaultsReachTheWebsOwnHandling()
+        {
+            Assert.Equal("Index:" + Elmerio.EventBroker.Web.OperationControllerResources.OperationListDoesNotExist, _Jobs.CreateOperationInUnknownList());
+
+            string agentType = "Elmerio.EventBroker.Agent.SQLServer";
+            string[] form = { "PlugInName", agentType, "EditMode", "false", "Name", NewName("Twice"), "UseStandardView", "true", "UseWindowsAuthentication", "true", "ServerName", "localhost", "DatabaseName", "events" };
+            Assert.Equal("saved", _Jobs.CreateAgent(agentType, form.Concat(new[] { "Id", Guid.NewGuid().ToString() }).ToArray()));
+            // The form comes back with the fault's message, whose resource text is hidden (empty here).
+            Assert.Equal(string.Empty, _Jobs.CreateAgent(agentType, form.Concat(new[] { "Id", Guid.NewGuid().ToString() }).ToArray()));
+            _Jobs.DeleteAgents(agentType);
+        }
+
+        [Fact]
         public void LoggingSettingsAreSaved()
         {
             Assert.Equal(9, _Jobs.SaveLoggingDays(9));

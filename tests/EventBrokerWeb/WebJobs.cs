@@ -292,6 +292,16 @@ namespace Security.Tests.EventBrokerWeb
             });
         }
 
+        public string CreateOperationInUnknownList()
+        {
+            return Guard(() =>
+            {
+                var operation = With(new OperationController());
+                var result = (RedirectToRouteResult)operation.CreateOperation(new PlugInConfigurationInformationViewBase { PlugInName = "Elmerio.EventBroker.PlugIn.ADCommit", OperationListId = Guid.NewGuid() });
+                return result.RouteValues["action"] + ":" + Message(operation);
+            });
+        }
+
         public string[] AgentNames(string agentType)
         {
             return Guard(() =>
