@@ -197,5 +197,23 @@ namespace Security.Tests.EventBroker
                 Assert.NotEqual(operation, copy.Operations.Value.OperationId);
             }
         }
+
+        [Fact]
+        public void MoveUpTakesTheMovedOperationsChildrenAlong()
+        {
+            using (var eventBroker = new EventBrokerBehindLicence().Start())
+            {
+                Guid listId = Guid.NewGuid(), first = Guid.NewGuid(), second = Guid.NewGuid(), child = Guid.NewGuid(), grandchild = Guid.NewGuid();
+                eventBroker.OperationCollector.AddOperationList(OperationList(listId, false,
+                    Operation(first), Operation(second, children: Operation(child, children: Operation(grandchild)))));
+
+                eventBroker.OperationCollector.MoveOperationUp(listId, second);
+
+                var tree = eventBroker.Operations.GetOperationList(listId).Operations;
+                Assert.Equal(new[] { second, child, grandchild, first },
+                    new[] { tree.Value, tree.Child.Value, tree.Child.Child.Value, tree.Next.Value }.Select(operation => operation.OperationId));
+                Assert.False(tree.Next.HasChild);
+            }
+        }
     }
 }

@@ -381,18 +381,14 @@ namespace Elmerio.Product.EventBroker
 				ITree<T> empty = (ITree<T>)this.Clone();
 				empty.Next = next.Next;
 				this.Next.Dispose();
-				bool child = this.HasChild;
-				// The child is replaced only when this node had one. A child that belongs only to
-				// the next sibling is kept by the copy and not moved up.
-				if (child)
+				// This node's own child stays with the copy of its old self; the next sibling's
+				// child moves up with the sibling's value.
+				if (this.HasChild)
 				{
 					this.Child.Dispose();
 				}
 				this.Value = next.Value;
-				if (child)
-				{
-					this.Child = next.Child;
-				}
+				this.Child = next.Child;
 				this.Next = empty;
 
 				result = true;
