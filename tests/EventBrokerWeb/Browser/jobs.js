@@ -95,6 +95,7 @@ module.exports = async (b) => {
   // Schedules
   await b.goto(base + '/Operation/OperationList/' + listId);
   await b.click('#createSchedule');
+  ok('schedule page words', (await b.text('h2')) === 'Create a schedule' && (await b.eval(`document.querySelector('#save').value`)) === 'Create', await b.text('h2'));
   await b.check('#BaseOccurenceType_RecurringTimeSpan');
   await b.fill('#RecurringTimeSpanViewInformation_RecurringTimeSpan', '02:00:00');
   await b.click('#save');
@@ -110,6 +111,26 @@ module.exports = async (b) => {
   // Run now
   await b.click('#executeOperationList');
   ok('run operation list', (await b.text('#message')) !== null, await b.text('#message'));
+
+  } catch (e) { ok("section", false, e.message.slice(0, 300)); }
+  try {
+  // Move up in a tree of three levels (A, B > C > D), and an unknown list id on the operation form
+  await b.goto(base + '/Operation/Create');
+  await b.fill('#Name', 'Tree ' + stamp); await b.click('#save');
+  const treeId = (await b.url()).split('/').pop();
+  const opId = i => b.eval(`new URLSearchParams(document.querySelectorAll('li.operation .editOperation')[${i}].search).get('operationId')`);
+  const addOp = async (parent, type, index) => { await b.goto(base + '/Operation/CreateOperation/Elmerio.EventBroker.PlugIn.ADCommit?operationListId=' + treeId + '&parentOperationId=' + parent + '&operationType=' + type); await b.click('#save'); return opId(index); };
+  const aOp = await addOp('00000000-0000-0000-0000-000000000000', 'Root', 0);
+  const bOp = await addOp(aOp, 'Next', 1);
+  const cOp = await addOp(bOp, 'Child', 2);
+  const dOp = await addOp(cOp, 'Child', 3);
+  await b.eval(`Array.from(document.querySelectorAll('.moveOperationUp')).find(l => l.search.indexOf('${bOp}') >= 0).id = 'moveUpB'`);
+  await b.click('#moveUpB');
+  const order = await b.eval(`Array.from(document.querySelectorAll('li.operation')).map(li => new URLSearchParams(li.querySelector('.editOperation').search).get('operationId') + '@' + li.querySelectorAll('li.operation').length)`);
+  ok('move up keeps children', order.join() === [bOp + '@2', cOp + '@1', dOp + '@0', aOp + '@0'].join(), order);
+  await b.goto(base + '/Operation/CreateOperation/Elmerio.EventBroker.PlugIn.ADCommit?operationListId=' + treeId + '&parentOperationId=' + aOp + '&operationType=Next');
+  await b.fill('#OperationListId', '00000000-0000-0000-0000-000000000001'); await b.click('#save');
+  ok('unknown list id', (await b.text('#message')) === 'The specified operation list does not exist.', [await b.url(), await b.text('#message') || await b.text('#errorMessage')]);
 
   } catch (e) { ok("section", false, e.message.slice(0, 300)); }
   try {
@@ -139,6 +160,11 @@ module.exports = async (b) => {
     const names = await b.all('.agentName');
     ok('create agent ' + link, names.includes(fields['#Name']), (await b.url()) + ' ' + (await b.text('.validation-summary-errors') || await b.text('#message') || ''));
   }
+  await b.goto(base + '/Agents'); await b.click('#createSQLServerAgent');
+  await b.fill('#Name', 'SQL ' + stamp); await b.fill('#ServerName', 'localhost'); await b.fill('#DatabaseName', 'events'); await b.click('#save');
+  // The form comes back with the fault's message, whose resource text is hidden (empty here).
+  ok('agent name taken', (await b.url()).indexOf('/Agents/Create') >= 0 && (await b.text('#message')) === null, [await b.url(), await b.text('#message') || await b.text('#errorMessage')]);
+  await b.goto(base + '/Agents');
   await b.shot(require('os').tmpdir() + '/ebw-agents.png');
   await b.click('.agentName');
   ok('edit agent form', (await b.eval(`document.querySelector('#EditMode').value`)) === 'True', await b.text('h2'));
