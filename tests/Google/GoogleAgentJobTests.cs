@@ -16,6 +16,7 @@ namespace Security.Tests.Google
     using global::Google.Apis.Admin.Directory.directory_v1;
     using global::Google.Apis.Admin.Directory.directory_v1.Data;
     using global::Google.Apis.Auth.OAuth2;
+    using global::Google.Apis.Auth.OAuth2.Responses;
     using global::Google.Apis.Calendar.v3;
     using global::Google.Apis.Groupssettings.v1;
     using global::Google.Apis.Services;
@@ -65,20 +66,21 @@ namespace Security.Tests.Google
         [Fact]
         public void TestConnectionReadsTheDirectory()
         {
-            _Agent.TestConnection();
+            // The job returns nothing: it returns normally when the directory answers its read.
+            Assert.Null(Record.Exception(() => _Agent.TestConnection()));
         }
 
         [Fact]
         public void TestConnectionWithAClientIdTheTokenServerNeverIssuedFails()
         {
-            Assert.ThrowsAny<Exception>(() => CreateAgent("unknown-client-id").TestConnection());
+            Assert.Throws<TokenResponseException>(() => CreateAgent("unknown-client-id").TestConnection());
         }
 
         [Fact]
         public void CreatingAnAgentWithoutItsConfigurationElementFails()
         {
             var factory = new GoogleAgentFactory(new NotificationMessageService(), new IdentityBrokerBranding("Elmerio", "Elmerio Identity Broker"));
-            Assert.ThrowsAny<Exception>(() => factory.CreateComponent(new AgentConfiguration(Guid.NewGuid(), "Google", "No settings", null, new XElement("Extended"))));
+            Assert.Throws<ElmerioConfigurationException>(() => factory.CreateComponent(new AgentConfiguration(Guid.NewGuid(), "Google", "No settings", null, new XElement("Extended"))));
         }
 
         [Fact]

@@ -8,28 +8,21 @@ namespace Security.Tests.SharePoint
     using Xunit;
 
     /// <summary>
-    /// The account name rules every SharePoint profile job rests on (031 adapters): a profile name
-    /// "scheme:DOMAIN\user" or "scheme:user@domain" and its distinguished name.
+    /// The account names the connector tests don't reach (031's AccountNameToDistinguishedNameAdapter, which
+    /// turns the names SharePoint returns into distinguished names): a scheme, a recased domain, "user@domain".
     /// </summary>
     public class SharePointAccountNameTests
     {
-        [Fact]
-        public void AccountNameBecomesUserDomainAndSchemeComponentsWithOnlyTheDomainRecased()
+        [Theory]
+        [InlineData(@"windows:CONTOSO\JSmith", "CommonName=JSmith", "GivenName=contoso")]
+        [InlineData("windows:jsmith@Contoso.Example", "CommonName=jsmith", "GivenName=contoso.example")]
+        public void AccountNameBecomesUserDomainAndSchemeComponentsWithOnlyTheDomainRecased(string accountName, string user, string domain)
         {
-            var distinguishedName = new AccountNameToDistinguishedNameAdapter(CaseChange.Lower).Transform(@"windows:CONTOSO\JSmith");
+            var distinguishedName = new AccountNameToDistinguishedNameAdapter(CaseChange.Lower).Transform(accountName);
 
             // Username, DomainDnsName and SchemaType are the types CommonName, GivenName and Surname, written by those names.
             var components = distinguishedName.Components.Select(component => component.ToString());
-            Assert.Equal(new[] { "CommonName=JSmith", "GivenName=contoso", "Surname=windows" }, components);
-        }
-
-        [Fact]
-        public void InternetStyleProfileNameIsWrittenBackDomainFirst()
-        {
-            var profileName = new StringToUserProfileNameAdapter().Transform("windows:jsmith@contoso.example");
-
-            Assert.Equal("contoso.example", profileName.AccountName.Domain);
-            Assert.Equal(@"windows:contoso.example\jsmith", new UserProfileNameToStringAdapter().Transform(profileName));
+            Assert.Equal(new[] { user, domain, "Surname=windows" }, components);
         }
     }
 }

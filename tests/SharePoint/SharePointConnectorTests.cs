@@ -235,7 +235,7 @@ namespace Security.Tests.SharePoint
                 var connector = (IMultiKeyedReadingConnector)host.CreateConnector("Elmerio.Connectors.SharePoint2010.User", new HostSchema("AccountName", new HostField("AccountName", ValueType.String)), new XElement("extended"), new Dictionary<string, Guid> { { "SharepointWCF", agent } }, Guid.NewGuid());
                 Func<string, MultiKeyValue<GroupedNameValueCollectionKey>> key = name => new MultiKeyValue<GroupedNameValueCollectionKey>(new IValue[] { new StringValue(name) });
 
-                Assert.ThrowsAny<Exception>(() => connector.ModifyAnchor(key(@"CONTOSO\jsmith"), key(@"contoso\JSMITH")));
+                Assert.Throws<Exception>(() => connector.ModifyAnchor(key(@"CONTOSO\jsmith"), key(@"contoso\JSMITH")));
                 connector.ModifyAnchor(key(@"CONTOSO\jsmith"), key(@"CONTOSO\john.smith"));
 
                 Assert.Equal(@"CONTOSO\john.smith", service.Site.Profiles.Single().AccountName);
