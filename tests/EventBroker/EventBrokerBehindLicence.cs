@@ -13,7 +13,7 @@ namespace Security.Tests.EventBroker
 {
     /// <summary>
     /// The Event Broker engines as ElmerioEngine composes them from the shipped engine list and configuration, begun
-    /// behind the licence check: the licensing engine gives the summary LicensingEngine makes when it finds no licence.
+    /// behind the licence check: the licensing engine's refused start leaves it unlicensed (UnlicensedLicensingEngine).
     /// </summary>
     internal sealed class EventBrokerBehindLicence : IDisposable
     {
@@ -38,7 +38,7 @@ namespace Security.Tests.EventBroker
 
             var factories = new ElmerioEnginePlugInGenerator(ServiceDirectory)
                 .Where(factory => hostEndpoint || !(factory.PlugInKey is EventBrokerPlugInKey))
-                .Select(factory => factory.PlugInKey is LicensingEnginePlugInKey ? new RefusedLicensingEnginePlugInFactory() : factory);
+                .Select(factory => factory.PlugInKey is LicensingEnginePlugInKey ? new Security.Tests.EventBrokerWeb.UnlicensedLicensingEnginePlugInFactory(factory) : factory);
             PlugIns = new DependencyPlugInGenerator<IElmerioEnginePlugIn, IElmerioEnginePlugInFactory, IElmerioEnginePlugInFactoryInformation, IElmerioEnginePlugInKey>(
                 factories, new ElmerioEnginePlugInFactoryInformationFactory(scheduler, MessageService, ServiceDirectory)).PlugIns;
         }
@@ -152,44 +152,6 @@ namespace Security.Tests.EventBroker
             }
 
             throw new DirectoryNotFoundException("Elmerio.EventBroker.Service");
-        }
-
-        /// <summary>The licensing engine's refusal: the summary LicensingEngine builds when no licence is found.</summary>
-        private sealed class RefusedLicensingEngine : ILicensingEngine
-        {
-            public EventBrokerLicenseSummary LicenseSummary { get; } = new EventBrokerLicenseSummary(LicenseStatus.InvalidLicense,
-                null, null, null, null, 0, null, null, new Dictionary<string, int>(), new List<string>(), new List<string>());
-
-            public EngineState State { get; private set; } = EngineState.Stopped;
-
-            public Guid ChangeId => Guid.Empty;
-
-            public void SubmitNewLicense(byte[] licenseFileStream) => throw new NotSupportedException();
-
-            public void Notify(IRefreshLicenseNotification message)
-            {
-            }
-
-            public void Initialize()
-            {
-            }
-
-            public void Start() => State = EngineState.Started;
-
-            public void Stop() => State = EngineState.Stopped;
-
-            public void Dispose()
-            {
-            }
-        }
-
-        private sealed class RefusedLicensingEnginePlugInFactory : IElmerioEnginePlugInFactory
-        {
-            public IEnumerable<IElmerioEnginePlugInKey> Dependencies => Enumerable.Empty<IElmerioEnginePlugInKey>();
-
-            public IElmerioEnginePlugInKey PlugInKey => LicensingEnginePlugInKey.Instance;
-
-            public IElmerioEnginePlugIn CreateComponent(IElmerioEnginePlugInFactoryInformation factoryInformation) => new RefusedLicensingEngine();
         }
     }
 }

@@ -8,7 +8,8 @@ module.exports = async (b) => {
   try {
   // Dashboard, scheduler off and on
   await b.goto(base + '/');
-  ok('dashboard alerts', true, await b.all('#alerts li'));
+  const alerts = await b.all('#alerts li'), noAlerts = await b.text('#noAlerts');
+  ok('dashboard alerts', alerts.length ? noAlerts === null && alerts.every(a => /^\w+: \w+Alert\b/.test(a)) : noAlerts === 'No alerts.', alerts);
   const before = await b.text('#schedulerState');
   await b.click('#disableScheduler');
   const off = await b.text('#schedulerState');
