@@ -97,7 +97,7 @@ namespace Security.Tests.EventBroker
             var applicationBase = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "ebhost" + Guid.NewGuid().ToString("N")));
             foreach (var assembly in new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory).GetFiles("*.dll").Where(file =>
                 (file.Name.StartsWith("Elmerio.") && !file.Name.StartsWith("Elmerio.Connect.")) || file.Name.StartsWith("ZenmeDor")
-                || file.Name.StartsWith("xunit.") || file.Name == "System.Management.Automation.dll" || file.Name == Path.GetFileName(typeof(EndpointHost).Assembly.Location)))
+                || file.Name.StartsWith("xunit.") || file.Name == "System.Management.Automation.dll" || file.Name == "ActiveDirectory.Stubs.dll" || file.Name == Path.GetFileName(typeof(EndpointHost).Assembly.Location)))
             {
                 assembly.CopyTo(Path.Combine(applicationBase.FullName, assembly.Name));
             }

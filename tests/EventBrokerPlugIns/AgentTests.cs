@@ -50,7 +50,6 @@ namespace Security.Tests.EventBrokerPlugIns
         }
 
         [Theory]
-        [InlineData("AD", typeof(NotImplementedException))]
         [InlineData("FIM", typeof(NotImplementedException))]
         [InlineData("OpenLDAP", typeof(NotImplementedException))]
         [InlineData("SQLServer", typeof(System.Data.SqlClient.SqlException))]
@@ -59,9 +58,6 @@ namespace Security.Tests.EventBrokerPlugIns
             XElement extended;
             switch (kind)
             {
-                case "AD":
-                    extended = new ADAgentConfigurationToXmlAdapter().Transform(new ADAgentConfiguration { Server = "127.0.0.1:1389", Username = "cn=admin,dc=example,dc=org", Password = "secret", Authentication = System.DirectoryServices.AuthenticationTypes.None });
-                    break;
                 case "FIM":
                     extended = new FIMAgentConfigurationToXmlAdapter().Transform(new FIMAgentConfiguration { ConnectionString = "Data Source=127.0.0.1,1;Connect Timeout=2;Pooling=false", ServerName = "127.0.0.1", UserName = "fim", Password = "secret", SuccessStatuses = new[] { "success" } });
                     break;

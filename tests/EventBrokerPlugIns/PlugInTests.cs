@@ -137,25 +137,13 @@ namespace Security.Tests.EventBrokerPlugIns
         }
 
         [Theory]
-        [InlineData("ADChanges", typeof(MissingMethodException))]
-        [InlineData("ADSyncChanges", typeof(MissingMethodException))]
         [InlineData("OpenLDAPChanges", typeof(NotImplementedException))]
         public void ChecksWhoseHostIsAbsentReachTheirHostCall(string plugIn, Type expected)
         {
             var agentId = Guid.NewGuid();
             var run = new OperationListRun();
-            XElement element;
-            switch (plugIn)
-            {
-                case "OpenLDAPChanges":
-                    run.Agents.Add(agentId, new OpenLDAPAgent("127.0.0.1:1389", "cn=admin,dc=example,dc=org", "secret", System.DirectoryServices.Protocols.AuthType.Basic, null));
-                    element = new XElement(plugIn, new XAttribute("distinguishedName", "dc=example,dc=org"), new XAttribute("ldapFilter", "(objectClass=person)"), new XAttribute("searchScope", "Subtree"));
-                    break;
-                default:
-                    run.Agents.Add(agentId, new ADAgent("127.0.0.1:1389", "cn=admin", "secret", System.DirectoryServices.AuthenticationTypes.None));
-                    element = new XElement(plugIn, new XAttribute("ouName", "ou=people,dc=example,dc=org"), new XElement("Filter", "(objectClass=person)"));
-                    break;
-            }
+            run.Agents.Add(agentId, new OpenLDAPAgent("127.0.0.1:1389", "cn=admin,dc=example,dc=org", "secret", System.DirectoryServices.Protocols.AuthType.Basic, null));
+            var element = new XElement(plugIn, new XAttribute("distinguishedName", "dc=example,dc=org"), new XAttribute("ldapFilter", "(objectClass=person)"), new XAttribute("searchScope", "Subtree"));
 
             run.Run(OperationListRun.Check(plugIn, element, agentId), OperationListRun.Operation("Test", new XElement("TestPlugIn")));
 

@@ -62,7 +62,7 @@ namespace Security.Tests.EventBrokerWeb
             foreach (var assembly in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.dll").Concat(Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.exe")))
             {
                 string name = Path.GetFileName(assembly);
-                if ((name.StartsWith("Elmerio.") && !name.StartsWith("Elmerio.Connect.")) || name.StartsWith("ZenmeDor") || name == "System.Management.Automation.dll" || name.StartsWith("xunit.") || name == Path.GetFileName(typeof(WebDomain).Assembly.Location))
+                if ((name.StartsWith("Elmerio.") && !name.StartsWith("Elmerio.Connect.")) || name.StartsWith("ZenmeDor") || name == "System.Management.Automation.dll" || name == "ActiveDirectory.Stubs.dll" || name.StartsWith("xunit.") || name == Path.GetFileName(typeof(WebDomain).Assembly.Location))
                 {
                     File.Copy(assembly, Path.Combine(applicationBase, name));
                 }
