@@ -27,6 +27,11 @@ namespace Security.Tests.EventBrokerPlugIns
 
         public bool Succeeded { get; private set; }
 
+        /// <summary>
+        /// The ids of the operations that finished in the last run, the check's included.
+        /// </summary>
+        public List<Guid> Finished { get; private set; }
+
         public static XElement Operation(string plugIn, XElement extended, Guid? agentId = null, int retries = 0, string success = "RunChild", params XElement[] children)
         {
             return new XElement("Operation", new XAttribute("id", Guid.NewGuid()), new XAttribute("plugIn", "Elmerio.EventBroker.PlugIn." + plugIn),
@@ -49,9 +54,17 @@ namespace Security.Tests.EventBrokerPlugIns
             var list = new OperationListInformationFactory().CreateComponent(listElement);
             list.Operations = new OperationConfigurationTreeFactory(new OperationConfigurationInformationFactory()).CreateComponent(new OperationInformation(list.Id, listElement));
             Faults = new List<IOperationListFaultedEventArgs>();
+            Finished = new List<Guid>();
             using (var executor = new StandardOperationListExecutor(new NotificationMessageService(), list, Operations.Value, CheckOperations.Value, new DebugLogWriter(), new AgentRepository(Agents), StoredValues))
             {
                 executor.OnFaulted += (sender, e) => Faults.Add(e);
+                executor.OnChanged += (sender, e) =>
+                {
+                    if (e.OperationStatus.State == OperationState.Finished)
+                    {
+                        Finished.Add(e.OperationId);
+                    }
+                };
                 executor.OnFinished += (sender, e) => Succeeded = e.Succeeded;
                 executor.Execute();
             }
