@@ -43,11 +43,11 @@ namespace Security.Tests.EventBrokerPlugIns
                 foreach (var change in new[] { "B", "C", null })
                 {
                     run.Run(check, commit);
-                    Assert.Contains(commitId, run.Started);
+                    Assert.Contains(commitId, run.Finished);
                     Assert.Equal(ModifyTimestamp(connection, "cn=alice," + _Unit), run.StoredValues.GetValueOrDefault<string>(committed));
 
                     run.Run(check, commit);
-                    Assert.DoesNotContain(commitId, run.Started);
+                    Assert.DoesNotContain(commitId, run.Finished);
                     Assert.Empty(run.Faults);
 
                     if (change != null)

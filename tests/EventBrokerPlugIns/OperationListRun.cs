@@ -28,9 +28,9 @@ namespace Security.Tests.EventBrokerPlugIns
         public bool Succeeded { get; private set; }
 
         /// <summary>
-        /// The ids of the operations (the check among them) that started in the last run.
+        /// The ids of the operations that finished in the last run, the check's included.
         /// </summary>
-        public List<Guid> Started { get; private set; }
+        public List<Guid> Finished { get; private set; }
 
         public static XElement Operation(string plugIn, XElement extended, Guid? agentId = null, int retries = 0, string success = "RunChild", params XElement[] children)
         {
@@ -54,12 +54,18 @@ namespace Security.Tests.EventBrokerPlugIns
             var list = new OperationListInformationFactory().CreateComponent(listElement);
             list.Operations = new OperationConfigurationTreeFactory(new OperationConfigurationInformationFactory()).CreateComponent(new OperationInformation(list.Id, listElement));
             Faults = new List<IOperationListFaultedEventArgs>();
-            Started = new List<Guid>();
+            Finished = new List<Guid>();
             using (var executor = new StandardOperationListExecutor(new NotificationMessageService(), list, Operations.Value, CheckOperations.Value, new DebugLogWriter(), new AgentRepository(Agents), StoredValues))
             {
                 executor.OnFaulted += (sender, e) => Faults.Add(e);
+                executor.OnChanged += (sender, e) =>
+                {
+                    if (e.OperationStatus.State == OperationState.Finished)
+                    {
+                        Finished.Add(e.OperationId);
+                    }
+                };
                 executor.OnFinished += (sender, e) => Succeeded = e.Succeeded;
-                executor.OnChanged += (sender, e) => { if (e.OperationStatus.State == OperationState.Running) Started.Add(e.OperationId); };
                 executor.Execute();
             }
         }

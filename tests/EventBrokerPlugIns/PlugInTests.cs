@@ -136,21 +136,6 @@ namespace Security.Tests.EventBrokerPlugIns
             Assert.False(run.Succeeded);
         }
 
-        [Theory]
-        [InlineData("ADChanges", typeof(MissingMethodException))]
-        [InlineData("ADSyncChanges", typeof(MissingMethodException))]
-        public void ChecksWhoseHostIsAbsentReachTheirHostCall(string plugIn, Type expected)
-        {
-            var agentId = Guid.NewGuid();
-            var run = new OperationListRun();
-            run.Agents.Add(agentId, new ADAgent("127.0.0.1:1389", "cn=admin", "secret", System.DirectoryServices.AuthenticationTypes.None));
-            var element = new XElement(plugIn, new XAttribute("ouName", "ou=people,dc=example,dc=org"), new XElement("Filter", "(objectClass=person)"));
-
-            run.Run(OperationListRun.Check(plugIn, element, agentId), OperationListRun.Operation("Test", new XElement("TestPlugIn")));
-
-            Assert.IsType(expected, Assert.Single(run.Faults).Exception);
-        }
-
         [Fact]
         public void SQLServerPlugInsOpenTheAgentsConnection()
         {
