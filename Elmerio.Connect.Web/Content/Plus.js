@@ -41,6 +41,39 @@ function sourceTypeEnumFunc() {
             });
         });
     };
+
+    // The mapping editor of Link/UpdateMappings: the mappings of columnMappingStr ("left<separator>right", joined by ";;"),
+    // each with a Remove button, and a row that adds one (left field, separator, right field); after each change
+    // afterCommit gets the whole string.
+    $.fn.directionMappingStrGenerator = function (options) {
+        var settings = $.extend({ columnMappingStr: "", leftColumnDataArr: [], rightColumnDataArr: [], leftAndRightSeparatorSelectValuesRealArr: [],
+            leftAndRightSeparatorselectValuesDisplayArr: [], leftAndRightSeparatorIndexOfSelectDefaultValue: 0, afterCommit: null }, options);
+        function list(values, texts, index) {
+            var select = $("<select>");
+            $.each(values, function (i, value) { select.append($("<option>").val(value).text(texts[i])); });
+            return select.prop("selectedIndex", index);
+        }
+        return this.each(function () {
+            var container = $(this);
+            var mappings = settings.columnMappingStr ? settings.columnMappingStr.split(";;") : [];
+            function draw() {
+                container.empty();
+                var shown = $("<ul class='mappings'>").appendTo(container);
+                $.each(mappings, function (i, mapping) {
+                    $("<li>").text(mapping.split("::").join(" ") + " ").append($("<button type='button'>Remove</button>").click(function () { mappings.splice(i, 1); draw(); })).appendTo(shown);
+                });
+                var left = list(settings.leftColumnDataArr, settings.leftColumnDataArr, 0);
+                var separator = list(settings.leftAndRightSeparatorSelectValuesRealArr, settings.leftAndRightSeparatorselectValuesDisplayArr, settings.leftAndRightSeparatorIndexOfSelectDefaultValue);
+                var right = list(settings.rightColumnDataArr, settings.rightColumnDataArr, 0);
+                var add = $("<button type='button'>Add</button>").click(function () { mappings.push(left.val() + separator.val() + right.val()); draw(); });
+                $("<div class='add-mapping'>").append(left, separator, right, add).appendTo(container);
+                if (settings.afterCommit) {
+                    settings.afterCommit(null, mappings.join(";;"), mappings.join(";;"));
+                }
+            }
+            draw();
+        });
+    };
 })(window.jQuery);
 
 // Shows each form field's hint (span.form-hint in its block) only while the field has the focus.

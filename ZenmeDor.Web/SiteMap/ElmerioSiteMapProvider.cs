@@ -276,8 +276,8 @@ namespace ZenmeDor.Web
                         node.Description = attribute.Description;
                         node.Controller = controller;
                         node.Action = method.Name;
-                        node.Area = area;
-                        node.Url = VirtualPathUtility.ToAbsolute("~/" + (string.IsNullOrEmpty(area) ? string.Empty : area + "/") + controller + "/" + method.Name);
+                        node.Area = attribute.Area ?? area;
+                        node.Url = VirtualPathUtility.ToAbsolute("~/" + (string.IsNullOrEmpty(node.Area) ? string.Empty : node.Area + "/") + controller + "/" + method.Name);
                         yield return new KeyValuePair<TNode, TAttribute>(node, attribute);
                     }
                 }
