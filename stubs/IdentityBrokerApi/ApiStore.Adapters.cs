@@ -75,11 +75,7 @@ namespace Elmerio.Stubs.IdentityBrokerApi
                 { "Type", name.EndsWith(".multi", StringComparison.Ordinal) ? "MultiFlag" : "None" }
             })));
             On(Adapters, "GetAdapterInhibited", a => new JValue((bool?)Find(Adapters, Id(a, "adapterId"))["Inhibited"] ?? false));
-            On(Adapters, "GetAdapterSchemaConfiguration", a =>
-            {
-                var adapter = Find(Adapters, Id(a, "adapterId"));
-                return Schema(adapter["SchemaConfiguration"], (string)adapter["ObjectClass"]);
-            });
+            On(Adapters, "GetAdapterSchemaConfiguration", a => AdapterSchemaAfterChain(Id(a, "adapterId")));
             On(Adapters, "GetTransformationSchemaContributions", a => SchemaContributions(Id(a, "adapterId")));
             On(Adapters, "GetIllegalFieldNames", a => new JArray(SchemaFields(AdapterSchemaAfterChain(Id(a, "adapterId")), false).Where(name => !IsLdapAttributeName(name))));
             On(Adapters, "GetNonUniqueFieldNames", a => new JArray(SchemaFields(AdapterSchemaAfterChain(Id(a, "adapterId")), false)

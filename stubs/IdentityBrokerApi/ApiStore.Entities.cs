@@ -144,6 +144,7 @@ namespace Elmerio.Stubs.IdentityBrokerApi
             }
 
             _Entities[connectorId] = imported;
+            Find(ConnectorStatisticsTable, connectorId)["CurrentOperationStatistics"]["EntityCount"] = imported.Count;
             foreach (var adapter in Table(Adapters).Values.Where(adapter => (string)adapter["BaseConnectorId"] == connectorId.ToString()))
             {
                 JObject statistics;
@@ -514,7 +515,7 @@ namespace Elmerio.Stubs.IdentityBrokerApi
             });
 
             // The value types of the adapter and connector fields, as the entity tables ask for them.
-            On(Adapters, "GetAdapterSchemaTypes", a => SchemaTypes(Find(Adapters, Id(a, "adapterId"))["SchemaConfiguration"]));
+            On(Adapters, "GetAdapterSchemaTypes", a => SchemaTypes(AdapterSchemaAfterChain(Id(a, "adapterId"))));
             On(Connectors, "GetConnectorSchemaTypes", a => SchemaTypes(Find(Connectors, Id(a, "connectorId"))["SchemaConfiguration"]));
         }
 

@@ -5,6 +5,8 @@ namespace Elmerio.Stubs.IdentityBrokerApi
     using System;
     using System.Collections.Generic;
     using System.Linq;
+    using System.Security.Cryptography;
+    using System.Text;
     using System.Text.RegularExpressions;
     using Newtonsoft.Json.Linq;
 
@@ -363,7 +365,8 @@ namespace Elmerio.Stubs.IdentityBrokerApi
                 return;
             }
 
-            var id = Guid.NewGuid();
+            // The id comes from the name, so each computation of the schema gives the field the same id.
+            var id = new Guid(MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(fieldName)));
             schema["Configurations"][id.ToString()] = new JObject
             {
                 { "Id", id },
