@@ -1,0 +1,86 @@
+// The Connect web UI's path from the dashboard by clicks, each result read back from the page:
+// node --experimental-websocket tests/EventBrokerWeb/Browser/cdp.js tests/ConnectWeb/Browser/jobs.js
+// (site started by Elmerio.Connect.Web/Hosting/run-site.sh; CONNECTWEB gives another address).
+const base = process.env.CONNECTWEB || 'http://127.0.0.1:8081';
+module.exports = async (b) => {
+  const ok = (job, cond, detail) => b.log((cond ? 'PASS ' : 'FAIL ') + job + (detail !== undefined ? ' -> ' + JSON.stringify(detail) : ''));
+  const ready = async () => { await b.sleep(800); for (let i = 0; i < 50 && await b.eval('document.readyState') !== 'complete'; i++) await b.sleep(200); await b.sleep(1500); };
+  // Clicks the first element of a selector (and text) once the page has loaded it.
+  const click = async (sel, text) => {
+    for (let i = 0; i < 40; i++) {
+      if (await b.eval(`(() => { const e = Array.from(document.querySelectorAll(${JSON.stringify(sel)})).find(e => ${JSON.stringify(text || null)} === null || (e.innerText || e.value || '').trim() === ${JSON.stringify(text)}); if (e) e.click(); return !!e; })()`)) return ready();
+      await b.sleep(500);
+    }
+    throw new Error('nothing to click: ' + sel + ' ' + (text || ''));
+  };
+  const main = () => b.eval(`document.querySelector('main').innerText`);
+  const menu = async (sel) => { await click('.OperationButton'); await b.sleep(1500); await click(sel); };
+  const stamp = Date.now().toString().slice(-6);
+  const csv = require('path').join(require('os').tmpdir(), 'connectweb-' + stamp + '.csv');
+  require('fs').writeFileSync(csv, 'EmployeeId,First Name,Surname,Department\n1001,Ada,Lovelace,Engineering\n1002,Grace,Hopper,Research\n1003,Alan,Turing,Research\n');
+
+  await b.goto(base + '/');
+  await click('nav a', 'Data connectors');
+  await click('a', 'Add connector'); await click('input[type=submit]', 'Next');
+  await b.fill('#ConnectorDetails_DisplayName', 'Staff ' + stamp); await b.fill('#FilePath', csv); await b.fill('#ConnectorDetails_DeletionThreshold', '10');
+  await click('input[type=submit]', 'Save');
+  await click('a', 'Apply schema provider');
+  ok('apply schema provider in the layout', await b.eval(`!!document.querySelector('nav a')`));
+  await click('input[type=submit]', 'Next'); await click('input[type=submit]', 'Apply');
+  await click('button', 'Import all');
+  ok('connector imported, statistics count', /Entities\s+3/.test(await main()));
+
+  await click('nav a', 'Directory adapters'); await click('a', 'Add adapter');
+  await b.fill('#AdapterName', 'Staff ' + stamp); await b.fill('#ContainerName', 'Staff' + stamp); await b.fill('#ObjectClass', 'person' + stamp);
+  await b.eval(`(() => { const s = document.querySelector('#BaseConnectorId'); s.value = Array.from(s.options).find(o => o.text === 'Staff ${stamp}').value; })()`);
+  await click('input[type=submit]', 'Next'); await b.fill('#Template', 'CN=[EmployeeId]'); await click('input[type=submit]', 'Save');
+  await click('a', 'Add transformation'); await click('a', 'Move');
+  await b.fill('textarea', 'First Name::GivenName'); await click('input[type=submit]', 'Save');
+  await click('a', 'Add transformation'); await click('a', 'ConstantValue');
+  await b.fill('#Target', 'Company'); await b.fill('#Type', 'String'); await b.fill('#Value', 'Acme'); await click('input[type=submit]', 'Save');
+  await click('ol.transformations li:nth-child(2) form[action*=MoveTransformationUp] button');
+  const order = await b.all('ol.transformations li .name');
+  const schema = await b.all('ul.schema li');
+  ok('two transformations added and reordered', order.join() === 'ConstantValue,Move', order);
+  ok('schema after transformations', schema.includes('GivenName') && schema.includes('Company'), schema);
+  await click('button', 'Enable');
+
+  await click('nav a[href$="/Locker/LockersIndex"]'); await menu('a[href$="/Locker/AddLocker"]');
+  await b.fill('#DisplayName', 'People ' + stamp); await b.fill('#ClassName', 'person'); await click('form input[type=submit]');
+  await click('a[href*=LockerApplySchemaProvider]'); await b.sleep(2000);
+  await b.eval(`(() => { const s = document.querySelector('select[name=AdapterId]'); s.value = Array.from(s.options).find(o => o.text === 'Staff ${stamp}').value; s.dispatchEvent(new Event('change')); })()`);
+  await b.sleep(2000); await click('input[id^=SchemaResultForm][type=submit]');
+  ok('locker schema from the adapter', (await main()).includes('GivenName'));
+
+  await click('nav a', 'Links'); await menu('a[href$="/Link/AddLink"]');
+  await b.fill('#DisplayName', 'Staff to People ' + stamp); await b.check('#IsIncomingProvisionOnSourceCreate');
+  for (const [sel, name] of [['select[name=AdapterId]', 'Staff '], ['select[name=LockerId]', 'People ']]) {
+    await b.eval(`(() => { const s = document.querySelector('${sel}'); s.value = Array.from(s.options).find(o => o.text === '${name + stamp}').value; })()`);
+  }
+  await click('#ConfigureLinkFormSubmit');
+  for (const field of ['EmployeeId', 'Surname']) {
+    await click('a[href*="Link/AddJoin"]');
+    await b.fill('select[name=AdapterField]', field); await b.fill('select[name=LockerField]', field); await click('[id^=AddJoin][id$=Submit]');
+  }
+  await click('a[href*="Link/UpdateMappings"]');
+  for (const field of ['EmployeeId', 'Surname', 'Department']) {
+    await b.eval(`(() => { const s = document.querySelectorAll('.add-mapping select'); s[0].value = '${field}'; s[2].value = '${field}'; document.querySelector('.add-mapping button').click(); })()`);
+  }
+  await click('[id^=LinkMappingUpdateForm][id$=Submit]');
+  ok('joins and mappings', /Surname\s+Surname[\s\S]*Department\s+Modify\s+Department/.test(await main()));
+  await menu('.function-dialog form[action*="Link/Enable"] input[type=submit]');
+  await menu('#LinkDetailsFunctionsBaselineTextButton');
+  let linkPage = '';
+  for (let i = 0; i < 20 && !/\n3\n/.test(linkPage = await main()); i++) await b.sleep(500);
+  ok('link baselined: 3 entities synchronised', /\n3\n/.test(linkPage));
+
+  await click('nav a[href$="/Locker/LockersIndex"]'); await click('a', 'People ' + stamp);
+  await click('main a[href*="Locker/SearchEntities"]');
+  await click('main table tbody tr a'); await b.sleep(2000);
+  const entity = await b.eval(`document.querySelector('main table tbody tr td div').innerText`);
+  ok('locker entity viewed', entity.includes('Surname'), entity.split('\n').slice(0, 4));
+  await b.eval(`Array.from(document.querySelectorAll('main table tbody a')).find(a => a.href.includes("'Surname'")).click()`); await b.sleep(3000);
+  const origin = await b.eval(`document.querySelector('[id*="-Surname-"]').innerText`);
+  ok('value origin viewed', origin.includes('Adapter'), origin.replace(/\s+/g, ' ').slice(0, 200));
+  require('fs').unlinkSync(csv);
+};
