@@ -127,6 +127,31 @@ namespace Security.Tests.ConnectWeb
             Assert.Equal("_Areas_Extensibility_Views_Plus_Index_cshtml", BoC.Web.Mvc.PrecompiledViews.ApplicationPartRegistry.GetViewType("~/Areas/Extensibility/Views/Plus/Index.cshtml").Name);
         }
 
+        [Fact]
+        public void MenuOfTheDashboardLeadsIntoTheAreaOfLinksAndLockers()
+        {
+            // The host gives the application its virtual path (here the root) and the layout runs in a request.
+            var appPath = AppDomain.CurrentDomain.GetData(".appVPath");
+            AppDomain.CurrentDomain.SetData(".appVPath", "/");
+            HttpContext.Current = new HttpContext(new HttpRequest(string.Empty, "http://127.0.0.1/Home/Index", string.Empty), new HttpResponse(TextWriter.Null));
+            try
+            {
+                var siteMap = new IdentityBrokerSiteMapProvider();
+                siteMap.InitializeForAssembly(typeof(MvcApplication).Assembly);
+
+                var menu = siteMap.FindNodeByKey(SiteMapIdentityBrokerKey.HomeIndex).ChildNodes.Cast<SiteMapNode>().ToDictionary(node => node.Key, node => node.Url);
+
+                Assert.Equal("/Extensibility/Link/LinksIndex", menu["LinksIndex"]);
+                Assert.Equal("/Extensibility/Locker/LockersIndex", menu["LockersIndex"]);
+                Assert.Equal("/Connector/Index", menu["ConnectorIndex"]);
+            }
+            finally
+            {
+                HttpContext.Current = null;
+                AppDomain.CurrentDomain.SetData(".appVPath", appPath);
+            }
+        }
+
         private sealed class TestControllerFactory : ElmerioControllerFactory
         {
             public TestControllerFactory(Elmerio.Product.IdentityBroker.IElmerioBranding branding, string serviceAddress)

@@ -146,17 +146,28 @@ namespace Security.Tests.ConnectWeb.IdentityBroker
         }
 
         [Fact]
-        public async Task FullImportShowsInTheImportAllJob()
+        public async Task FullImportShowsInTheImportAllJobAndTheStatistics()
         {
-            var connectorId = await AddConnector("Imported");
-            var connectors = New<ConnectorController>("Connector");
+            var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
+            File.WriteAllText(path, "Id,Name\n1,Ada\n2,Bob\n");
+            try
+            {
+                var connectorId = await new ConnectorClient(_Api.Address).AddCSVConnectorAsync(new CSVConnectorApiInformation { DisplayName = "Imported", Extended = new CSVConnectorExtendedInformation { Local = true, Path = path } });
+                var connectors = New<ConnectorController>("Connector");
 
-            await connectors.ExecuteFullImport(connectorId);
-            var job = (StatisticsJobViewInformationBase)((PartialViewResult)await connectors.ImportAllJob(connectorId)).Model;
-            var jobs = (ConnectorStatisticsViewInformation)((PartialViewResult)await connectors.ConnectorJobs(connectorId)).Model;
+                await connectors.ExecuteFullImport(connectorId);
+                var job = (StatisticsJobViewInformationBase)((PartialViewResult)await connectors.ImportAllJob(connectorId)).Model;
+                var jobs = (ConnectorStatisticsViewInformation)((PartialViewResult)await connectors.ConnectorJobs(connectorId)).Model;
+                var statistics = (ConnectorStatisticsOperationInformation)((PartialViewResult)await connectors.ConnectorStatistics(connectorId)).Model;
 
-            Assert.True(job.LastRunStarted.HasValue);
-            Assert.False(jobs.ConnectorSupportsPolling);
+                Assert.True(job.LastRunStarted.HasValue);
+                Assert.False(jobs.ConnectorSupportsPolling);
+                Assert.Equal(2, statistics.EntityCount);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
         }
     }
 }

@@ -387,6 +387,7 @@ namespace Security.Tests.ConnectWeb.IdentityBroker
             var shown = await Transformations(adapterId);
             Assert.Empty(shown.IllegalAttributes);
             Assert.Equal(new[] { constant, (await Chain(adapterId)).Last().TransformationId }, shown.Contributions.Keys);
+            Assert.Contains("badname", shown.AdapterSchema.Rows.Select(row => row.FieldName.ToString()));
         }
 
         [Fact]
