@@ -133,6 +133,15 @@ namespace Elmerio.Product.IdentityBroker
 				ReportIncrementer.UpdateAdapterReport(opReports, request.Adapter.Configuration.Id, RequestHandlerAdapterReportStatistics.TotalReadFailed, 1);
 				return;
 			}
+			// A field the adapter's configuration marks required must be given, or the add is refused as an
+			// objectClassViolation (RFC 4511 A.2).
+			var missing = request.Adapter.Adapter.GetAdapterSchemaConfiguration().FirstOrDefault(field => field.Value.Required && !request.Entity.Contains(field.Key.ValueName)).Key;
+			if (missing != null)
+			{
+				request.Response = BuildAddResponse(RfcLDAPResultCode.ObjectClassViolation, string.Empty, string.Format(LDAPEngineResources.RequiredAttributeMissingTemplate, missing.ValueName));
+				ReportIncrementer.UpdateAdapterReport(opReports, request.Adapter.Configuration.Id, RequestHandlerAdapterReportStatistics.TotalReadFailed, 1);
+				return;
+			}
 			success = UpdateAndCheckEntityDn(request, request.Adapter);
 			if (!success)
 			{

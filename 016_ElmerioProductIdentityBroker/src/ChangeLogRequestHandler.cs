@@ -80,7 +80,8 @@ namespace Elmerio.Product.IdentityBroker
 		protected override void UpdateReports(IDictionary<IRequestHandlerReportKey, IRequestHandlerReport> reports, ISearchRequestItem item)
 		{
 			var searchItem = item as ChangeLogItemSearchItem;
-			if (searchItem != null)
+			// The fixed entry of a base search carries no change log item, so it counts for no report.
+			if (searchItem != null && searchItem.ChangeLogItem != null)
 			{
 				// The key is rebuilt for each lookup, so the key type must compare by adapter id
 				// or every item would add a new report.

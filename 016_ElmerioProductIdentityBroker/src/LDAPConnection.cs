@@ -180,8 +180,11 @@ namespace Elmerio.Product.IdentityBroker
           else if (ldapResult != null)
           {
             // A false result with a null error means an IO failure already closed the connection,
-            // so nothing is sent.
+            // so nothing is sent. Otherwise the error goes out as a notice of disconnection, after
+            // which the session ends (RFC 4511 4.1.1, 4.4.1): the message framing is lost or the
+            // stream (e.g. a TLS layer the client gave up on) can no longer be read.
             RespondToError(ldapResult);
+            CloseConnection();
           }
         }
       }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Linq.Expressions;
 using System.Threading;
 using System.Threading.Tasks;
 using ZenmeDor;
@@ -143,52 +142,21 @@ namespace Elmerio.Product.IdentityBroker
             var containers = AdapterEngine.AdapterRepository.ContainerMetadata;
             var entities = AdapterEngine.AdapterRepository.GetEntities();
 
-            switch (scope)
+            // Each scope keeps what RFC 4511 (4.5.1.2) names, for containers (the root one included) and entities
+            // alike: the base entry itself, its immediate children, or the base and everything below it. The
+            // part of a name at the base's level is compared with the base ignoring case.
+            Func<DistinguishedName, bool> inScope = dn =>
             {
-                case RfcSearchScope.baseObject:
-                case RfcSearchScope.subtree:
-                    // Base and subtree keep containers equal to the base DN (compared ignoring
-                    // case) or below it; at the root only containers with an empty DN qualify.
-                    containers = (requestedObject == DistinguishedName.RootDN)
-                        ? containers.Where(container => string.IsNullOrWhiteSpace(container.DN))
-                        : containers.Where(
-                            c =>
-                                string.Equals((string)c.DN, (string)requestedObject,
-                                    StringComparison.InvariantCultureIgnoreCase) ||
-                                c.DN.IsDecendentOf(requestedObject));
-                    break;
-                case RfcSearchScope.singleLevel:
-                    // Single level at the root keeps only containers whose DN equals the root;
-                    // elsewhere it keeps every container except the base itself.
-                    containers = (requestedObject == DistinguishedName.RootDN)
-                        ? containers.Where(c => string.Equals((string)c.DN, (string)requestedObject,
-                                    StringComparison.InvariantCultureIgnoreCase))
-                        : containers.Where(c => c.DN != requestedObject);
-                    break;
-            }
+                var depth = dn.Level - requestedObject.Level;
+                return (scope == RfcSearchScope.baseObject ? depth == 0 : scope == RfcSearchScope.singleLevel ? depth == 1 : depth >= 0)
+                    && string.Equals((string)new DistinguishedName(dn.Components.Skip(depth)), (string)requestedObject, StringComparison.InvariantCultureIgnoreCase);
+            };
+            containers = containers.Where(container => inScope(container.DN));
+            entities = entities.Where(entity => inScope(entity.DN));
 
             if (filter != null)
             {
                 containers = ApplyFilterToContainers(containers, filter);
-            }
-
-            // Each remaining container adds a predicate matching entities in that container.
-            var entityColumn = containers.Select<IContainerMetadata, Expression<Func<IAdapterEntity, bool>>>(container => entity => entity.ContainerId == container.ContainerId);
-            
-            switch (scope)
-            {
-                case RfcSearchScope.singleLevel:
-                    // Single level also matches entities with no container id, one such predicate
-                    // for each remaining container.
-                    entityColumn = entityColumn.Concat(containers.Select<IContainerMetadata, Expression<Func<IAdapterEntity, bool>>>(container => entity => string.IsNullOrWhiteSpace(entity.ContainerId)));                        
-                    break;
-            }
-
-            // With no containers left the entity query stays unrestricted, so Aggregate is never
-            // called on an empty sequence.
-            if (entityColumn.Any())
-            {
-                entities = entities.Where(entityColumn.Aggregate((left, right) => left.Concat(right)));
             }
 
             if (filter != null)

@@ -295,7 +295,7 @@ namespace Elmerio.Product.IdentityBroker
     {
         /// <summary>Creates the instance.</summary>
         public HandleSearchRequestNotificationFactory(DistinguishedName dn, string scope, string user, string address)
-            : base("Search " + dn + " " + scope, user, address)
+            : base(string.Format("Search {0} {1}", dn, scope), user, address)
         {
         }
     }

@@ -42,6 +42,8 @@ namespace Elmerio.Product.IdentityBroker.Rfc2251
         public static readonly RfcLDAPResultCode Unavailable = new RfcLDAPResultCode(52);
         /// <summary>unwillingToPerform (53).</summary>
         public static readonly RfcLDAPResultCode UnwillingToPerform = new RfcLDAPResultCode(53);
+        /// <summary>objectClassViolation (65).</summary>
+        public static readonly RfcLDAPResultCode ObjectClassViolation = new RfcLDAPResultCode(65);
         /// <summary>notAllowedOnRDN (67).</summary>
         public static readonly RfcLDAPResultCode NotAllowedOnRDN = new RfcLDAPResultCode(67);
         /// <summary>entryAlreadyExists (68).</summary>

@@ -181,7 +181,7 @@ namespace Security.Tests.Ldap
             }
         }
 
-        private static int FreePort()
+        internal static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
 

@@ -2,6 +2,7 @@ extern alias gateway;
 
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -48,7 +49,10 @@ namespace Security.Tests.LdapGateway
                         new XElement("Field", new XAttribute("name", "cn"), new XAttribute("required", true)),
                         new XElement("Field", new XAttribute("name", "sn")),
                         new XElement("Field", new XAttribute("name", "mail"), new XAttribute("multiValued", true)),
-                        new XElement("Field", new XAttribute("name", "employeeNumber"), new XAttribute("type", "Integer")))),
+                        new XElement("Field", new XAttribute("name", "employeeNumber"), new XAttribute("type", "Integer"))),
+                    new XElement("Adapter", new XAttribute("id", Guid.NewGuid()), new XAttribute("containerName", "Groups"), new XAttribute("objectClass", "groupOfNames"), new XAttribute("dnTemplate", "CN={cn}"),
+                        new XElement("Field", new XAttribute("name", "cn"), new XAttribute("required", true)),
+                        new XElement("Field", new XAttribute("name", "member"), new XAttribute("type", "DistinguishedName"), new XAttribute("multiValued", true)))),
                 new XElement("LDAPEngine",
                     new XElement("ConnectionDetails", new XAttribute("host", "127.0.0.1"), new XAttribute("port", Port)),
                     new XElement("BulkUpdateConfiguration", new XAttribute("maxOperations", 100)))).Save(_ConfigurationPath);
@@ -73,6 +77,12 @@ namespace Security.Tests.LdapGateway
         public int Port { get; private set; }
 
         public IAsyncNotificationMessageService MessageService { get; private set; }
+
+        /// <summary>The number of client connections the gateway holds open.</summary>
+        public int OpenConnections
+        {
+            get { return ((ILDAPEngine)_Engine).GetActiveConnections().Count(); }
+        }
 
         public LdapTestClient Connect(string dn = AdminDN, string password = AdminPassword)
         {
@@ -106,6 +116,11 @@ namespace Security.Tests.LdapGateway
             _Client.Connect(IPAddress.Loopback, port);
             _Client.ReceiveTimeout = 10000;
             _Stream = _Client.GetStream();
+        }
+
+        public Stream Stream
+        {
+            get { return _Stream; }
         }
 
         public static Asn1Sequence Op(int tag, params Asn1Object[] parts)
@@ -220,15 +235,28 @@ namespace Security.Tests.LdapGateway
             return ResultCode(Exchange(Op(8, new Asn1OctetString(dn), Seq(attributes)), 9).Last());
         }
 
+        /// <summary>Sends nothing more; the server still reads the end of the stream.</summary>
+        public void EndSending()
+        {
+            _Client.Client.Shutdown(SocketShutdown.Send);
+        }
+
+        /// <summary>Reads what is left until the server ends the connection; false when it keeps it open past the timeout.</summary>
         public bool IsClosed()
         {
+            var reading = Stopwatch.StartNew();
             try
             {
-                return _Stream.ReadByte() < 0;
-            }
-            catch (IOException)
-            {
+                while (_Stream.ReadByte() >= 0)
+                {
+                    if (reading.ElapsedMilliseconds > _Client.ReceiveTimeout) return false;
+                }
                 return true;
+            }
+            catch (IOException ex)
+            {
+                // A reset is a close with our input unread; a timeout is a connection still open.
+                return (ex.InnerException as SocketException)?.SocketErrorCode == SocketError.ConnectionReset;
             }
         }
 

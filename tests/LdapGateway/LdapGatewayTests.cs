@@ -1,8 +1,16 @@
 extern alias gateway;
 
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
+using System.Net.Security;
+using System.Net.Sockets;
 using System.Text;
+using System.Threading;
+using System.Xml.Linq;
+using Security.Tests.Ldap;
 using Xunit;
 using gateway::Elmerio.Product.IdentityBroker;
 using static Security.Tests.LdapGateway.LdapTestClient;
@@ -14,7 +22,9 @@ namespace Security.Tests.LdapGateway
     /// </summary>
     public class LdapGatewayTests : IClassFixture<GatewayFixture>
     {
-        private const string Users = "OU=Users,DC=IdentityBroker";
+        private const string Root = "DC=IdentityBroker";
+        private const string Users = "OU=Users," + Root;
+        private const string Groups = "OU=Groups," + Root;
         private readonly GatewayFixture _Gateway;
 
         public LdapGatewayTests(GatewayFixture gateway)
@@ -91,6 +101,7 @@ namespace Security.Tests.LdapGateway
             {
                 Assert.Equal(0, AddUser(client, cn));
                 Assert.Equal(68, AddUser(client, cn));
+                Assert.Equal(65, client.Add("CN=" + cn + "x," + Users, Attribute("objectClass", "person"), Attribute("sn", "Smith")));
                 Assert.NotEqual(0, client.Add("CN=other," + Users, Attribute("cn", cn + "x")));
                 var found = client.Search(Users, 2, Filter(3, "cn", cn), "sn");
                 Assert.Equal(new[] { "Smith" }, Values(found.First(), "sn"));
@@ -120,6 +131,37 @@ namespace Security.Tests.LdapGateway
                 var next = Seq(Seq(new Asn1OctetString("1.2.840.113556.1.4.319"), new Asn1OctetString(Encode(Seq(new Asn1Integer(1), new Asn1OctetString(cookie))))));
                 next.Identifier = new Asn1Identifier(Asn1Identifier.Context, true, 0);
                 Assert.Single(client.Exchange(search, 5, next).Where(message => message[1].Identifier.Tag == 4));
+            }
+        }
+
+        [Fact]
+        public void Search_EachScopeReturnsWhatRfc4511Names()
+        {
+            var cn = NewName();
+            var user = ("CN=" + cn + "," + Users).ToLowerInvariant();
+            var group = "CN=" + cn + "g," + Groups;
+            const string users = "ou=users,dc=identitybroker", groups = "ou=groups,dc=identitybroker", root = "dc=identitybroker";
+            using (var client = _Gateway.Connect())
+            {
+                AddUser(client, cn);
+                Assert.Equal(0, client.Add(group, Attribute("objectClass", "groupOfNames"), Attribute("cn", cn + "g")));
+                group = group.ToLowerInvariant();
+                Func<string, int, Asn1Object, string[]> found = (baseDN, scope, filter) => client.Search(baseDN, scope, filter ?? Present("objectClass"))
+                    .Where(message => message[1].Identifier.Tag == 4).Select(entry => entry[1].Children[0].AsString().ToLowerInvariant()).ToArray();
+
+                Assert.Equal(new[] { user }, found(user, 0, null));
+                Assert.Equal(new[] { users }, found(Users, 0, null));
+                Assert.Equal(new[] { root }, found(Root, 0, null));
+                Assert.Empty(found(user, 1, null));
+                Assert.Contains(user, found(Users, 1, null));
+                Assert.DoesNotContain(found(Users, 1, null), name => name == users || name == root || name == group);
+                Assert.Equal(new[] { groups, users }, found(Root, 1, null).OrderBy(name => name));
+                Assert.Equal(new[] { root }, found(string.Empty, 1, null));
+                Assert.Equal(new[] { user }, found(user, 2, null));
+                Assert.Superset(new HashSet<string> { users, user }, new HashSet<string>(found(Users, 2, null)));
+                Assert.DoesNotContain(found(Users, 2, null), name => name == root || name == group);
+                Assert.Superset(new HashSet<string> { root, users, groups, user, group }, new HashSet<string>(found(Root, 2, null)));
+                Assert.Empty(found(Users, 2, Filter(3, "cn", cn + "g")));
             }
         }
 
@@ -157,6 +199,7 @@ namespace Security.Tests.LdapGateway
                 var add = changes.Single(message => message[1].Identifier.Tag == 4 && Values(message, "targetdn").Single().Contains(cn));
                 Assert.Equal(new[] { "add" }, Values(add, "changetype"));
                 Assert.Contains("cn: " + cn, Values(add, "changes").Single());
+                Assert.Equal(0, ResultCode(client.Search("cn=changelog", 0, Present("objectClass")).Last()));
             }
         }
 
@@ -256,6 +299,47 @@ namespace Security.Tests.LdapGateway
                 Assert.Equal(53, ResultCode(client.Exchange(Op(23, Tagged(0, "1.3.6.1.4.1.1466.20037")), 24).Last()));
             }
         }
+        /// <summary>
+        /// The service started the README way with a certificate, in a process of its own: a session whose TLS layer
+        /// breaks would otherwise keep its connection reading (and logging) without end.
+        /// </summary>
+        [Fact]
+        public void StartTLS_ATlsLayerTheClientGivesUpOnEndsTheSession()
+        {
+            var baseDirectory = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            var service = Path.Combine(baseDirectory.FullName, "..", "..", "..", "..", "Elmerio.IdentityBroker.Service", "bin", baseDirectory.Parent.Name, baseDirectory.Name);
+            var directory = Path.Combine(Path.GetTempPath(), "ib-service-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(directory);
+            SlapdFixture.Run("openssl", $"req -x509 -newkey rsa:2048 -nodes -days 1 -subj /CN=127.0.0.1 -keyout {directory}/gw.key -out {directory}/gw.crt");
+            SlapdFixture.Run("openssl", $"pkcs12 -export -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1 -passout pass: -inkey {directory}/gw.key -in {directory}/gw.crt -out {directory}/gateway.pfx");
+            var configuration = XDocument.Load(Path.Combine(service, "IdentityBroker.config.xml"));
+            var port = SlapdFixture.FreePort();
+            configuration.Root.Element("LDAPEngine").Element("ConnectionDetails").SetAttributeValue("port", port);
+            configuration.Save(Path.Combine(directory, "IdentityBroker.config.xml"));
+            var process = Process.Start(new ProcessStartInfo("mono", $"{Path.Combine(service, "Elmerio.IdentityBroker.Service.exe")} {directory}/IdentityBroker.config.xml") { UseShellExecute = false, RedirectStandardOutput = true });
+            try
+            {
+                LdapTestClient client = null;
+                Assert.True(SpinWait.SpinUntil(() => { try { client = new LdapTestClient(port); return true; } catch (SocketException) { return false; } }, 30000));
+                using (client)
+                {
+                    // As ldapsearch -ZZ does with a certificate it does not trust: the handshake completes, then the
+                    // client unbinds in plain text and stops sending.
+                    Assert.Equal(0, ResultCode(client.Exchange(Op(23, Tagged(0, "1.3.6.1.4.1.1466.20037")), 24).Last()));
+                    new SslStream(client.Stream, true, (sender, cert, chain, errors) => true).AuthenticateAsClient("127.0.0.1");
+                    client.Send(Op(2));
+                    client.EndSending();
+                    Assert.True(client.IsClosed());
+                }
+            }
+            finally
+            {
+                process.Kill();
+                process.WaitForExit();
+                Directory.Delete(directory, true);
+            }
+        }
+
         [Fact]
         public void Bind_RefusesOtherVersionsAndSasl()
         {
