@@ -269,9 +269,9 @@ namespace Elmerio.Product.IdentityBroker
 			this._NetworkStream.WriteTimeout = (int) this.Timeout.TotalMilliseconds;
 			this._Stream = this._NetworkStream;
 
-			// The listener is a foreground thread. It runs until the client is no longer
-			// connected.
-			var listener = new Thread(this.ListenForResponses);
+			// The listener runs until the client is no longer connected. It is a background
+			// thread, so a connection left open does not keep the process alive.
+			var listener = new Thread(this.ListenForResponses) { IsBackground = true };
 
 			listener.Start();
 		}

@@ -67,12 +67,14 @@ public class LdapConnectionProxy : IDisposable
                 }
                 catch (OperationCanceledException ex)
                 {
+                    _Connection.Dispose();
                     // A cancelled TLS start is reported as server down, which the sync engine
                     // treats as a retryable connectivity failure.
                     throw new ServerDownException(ex.Message, ex);
                 }
                 catch (LdapOperationException ex)
                 {
+                    _Connection.Dispose();
                     throw new ExtensibleExtensionException(LdapResources.TlsNegotiationFailedError, ex);
                 }
             }
@@ -83,6 +85,8 @@ public class LdapConnectionProxy : IDisposable
             }
             catch (LdapOperationException ex)
             {
+                // A refused start leaves no proxy to dispose, so its connection is closed here.
+                _Connection.Dispose();
                 // Only invalid credentials map to the dedicated credentials exception. Every other
                 // bind failure becomes a generic connection error.
                 if (ex.ResultCode == ResultCode.InvalidCredentials) throw new BadServerCredentialsException(ex.ErrorMessage, ex);

@@ -122,6 +122,24 @@ namespace Microsoft.MetadirectoryServices
         {
             return new SchemaAttribute(name, dataType, true, operation);
         }
+
+        /// <summary>
+        /// Attributes are equal when they have the same name, data type and valuedness, so one attribute that
+        /// several object types share counts once.
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            var other = obj as SchemaAttribute;
+            return other != null && other.Name == Name && other.DataType == DataType && other.IsMultiValued == IsMultiValued;
+        }
+
+        /// <summary>
+        /// Gets a hash code that agrees with <see cref="Equals(object)"/>.
+        /// </summary>
+        public override int GetHashCode()
+        {
+            return (Name ?? string.Empty).GetHashCode() ^ DataType.GetHashCode() ^ IsMultiValued.GetHashCode();
+        }
     }
 
     /// <summary>

@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Security;
+using System.Threading;
 using Elmerio.Product.IdentityBroker;
 using Microsoft.MetadirectoryServices;
 using Security.Tests.Ldap;
@@ -154,11 +157,50 @@ namespace Security.Tests.FimLdapConnector
         }
 
         [Fact]
-        public void ValidateConfigParameters_ReportsRefusedCredentials()
+        public void ValidateConfigParameters_ReportsRefusedCredentialsAndClosesTheConnection()
         {
+            var open = _Gateway.OpenConnections;
             var result = new ElmerioLdapConnector().ValidateConfigParameters(Parameters(_Gateway.Port, GatewayFixture.AdminDN, "wrong"), ConfigParameterPage.Connectivity);
 
             Assert.Equal(ParameterValidationResultCode.Failure, result.Code);
+            // The refused connection is closed, not left to the server.
+            Assert.True(SpinWait.SpinUntil(() => _Gateway.OpenConnections <= open, 5000));
+        }
+
+        [Fact]
+        public void Example_ExitsAfterAnOperationError()
+        {
+            var example = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Elmerio.Product.IdentityBroker.FimLdapConnector.Example.exe");
+            var arguments = $"{example} 127.0.0.1 {_Gateway.Port} {GatewayFixture.AdminDN} {GatewayFixture.AdminPassword} password cn=nobody,{Users} secret";
+            using (var process = Process.Start(new ProcessStartInfo("mono", arguments) { UseShellExecute = false, RedirectStandardOutput = true }))
+            {
+                var exited = process.WaitForExit(30000);
+                if (!exited)
+                {
+                    process.Kill();
+                }
+
+                Assert.True(exited);
+                Assert.Equal(1, process.ExitCode);
+            }
+        }
+
+        [Fact]
+        public void FullImport_TakesObjectTypesThatShareAnAttribute()
+        {
+            var dn = "cn=" + NewName() + "," + Users;
+            Export(Add(dn));
+
+            // The host hands over the schema it stored: each type with attribute objects of its own.
+            var schema = Schema.Create();
+            foreach (var name in new[] { "person", "groupOfNames" })
+            {
+                var type = SchemaType.Create(name, false);
+                type.Attributes.Add(SchemaAttribute.CreateSingleValuedAttribute("cn", AttributeType.String, AttributeOperation.ImportExport));
+                schema.Types.Add(type);
+            }
+
+            Assert.Contains(Import(OperationType.Full, Users, string.Empty, out _, schema), entry => entry.DN == dn);
         }
 
         private ConfigParameterKeyedCollection Gateway()
@@ -248,14 +290,18 @@ namespace Security.Tests.FimLdapConnector
         }
 
         /// <summary>
-        /// Opens an import of the person type in one container, asks for pages of two until the connector has no
+        /// Opens an import of the person type (or of the given types) in one container, asks for pages of two until the connector has no
         /// more, and closes it.
         /// </summary>
-        private IList<CSEntryChange> Import(OperationType type, string container, string watermark, out string newWatermark)
+        private IList<CSEntryChange> Import(OperationType type, string container, string watermark, out string newWatermark, Schema schema = null)
         {
             var connector = new ElmerioLdapConnector();
-            var schema = Schema.Create();
-            schema.Types.Add(connector.GetSchema(Gateway()).Types["person"]);
+            if (schema == null)
+            {
+                schema = Schema.Create();
+                schema.Types.Add(connector.GetSchema(Gateway()).Types["person"]);
+            }
+
             var nodes = new List<HierarchyNode> { HierarchyNode.Create(container, container) };
             connector.OpenImportConnection(Gateway(), schema, new OpenImportConnectionRunStep(type, 2, watermark, nodes, new List<HierarchyNode>()));
             var entries = new List<CSEntryChange>();
