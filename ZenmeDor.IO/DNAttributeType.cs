@@ -38,6 +38,24 @@ namespace ZenmeDor.IO
         /// <summary>userId (RFC 4514).</summary>
         uid,
 
+        /// <summary>surname (RFC 4519), an attribute of the gateway's person entries.</summary>
+        sn,
+
+        /// <summary>mail (RFC 4524), an attribute of the gateway's person entries.</summary>
+        mail,
+
+        /// <summary>employeeNumber (RFC 2798), an attribute of the gateway's person entries.</summary>
+        employeeNumber,
+
+        /// <summary>description (RFC 4519), an attribute of the gateway's entries.</summary>
+        description,
+
+        /// <summary>member (RFC 4519), an attribute of the gateway's groupOfNames entries.</summary>
+        member,
+
+        /// <summary>changeNumber (draft-good-ldap-changelog), the naming attribute of the gateway's change log entries.</summary>
+        changeNumber,
+
         /// <summary>A common name, written out in full.</summary>
         CommonName,
 

@@ -70,8 +70,9 @@ namespace ZenmeDor.IO
                     // move to that state only if the character is on the escapable character or the hex characters lists
                     if (EscapableChars.Contains(currentChar))
                     {
-                        // if it in the escapable list of characters, then move the raw character to the collector
-                        characterCollector.Append(currentChar);
+                        // The escape is kept in the collector: the component parser undoes it, so
+                        // "\\" stays one backslash instead of escaping the character after it.
+                        characterCollector.Append(EscapeCharacter).Append(currentChar);
                         state = ConversionState.Component;
                     }
                     else if (HexChars.Contains(currentChar))
@@ -94,11 +95,9 @@ namespace ZenmeDor.IO
                     {
                         hexCollector.Append(currentChar);
 
-                        // Two hex digits give one char: "\41" gives 'A'. Only a single byte value
-                        // is decoded, so multi-byte UTF-8 sequences become one char per byte.
-                        var hexCharacter = Convert.ToChar(int.Parse(hexCollector.ToString(), NumberStyles.HexNumber));
-
-                        characterCollector.Append(hexCharacter);
+                        // The two hex digits are kept escaped; the component parser decodes them,
+                        // so "\5c" stays a backslash rather than starting another escape.
+                        characterCollector.Append(EscapeCharacter).Append(hexCollector);
 
                         // The hex buffer is cleared so the next escape starts empty.
                         hexCollector = new StringBuilder();

@@ -22,6 +22,26 @@ namespace Security.Tests.Ldap
         }
 
         [Fact]
+        public void Parse_EscapedBackslashes_AreUnescapedOnce()
+        {
+            DistinguishedName escaped = @"cn=back\\slash,ou=Users,dc=IdentityBroker";
+            DistinguishedName hex = @"cn=a\5cb,ou=Users,dc=IdentityBroker";
+
+            Assert.Equal(@"back\slash", ((IDistinguishedNameComponent)escaped.RDN).AttributeValue);
+            Assert.Equal(@"cn=back\\slash,ou=Users,dc=IdentityBroker", escaped.ToString());
+            Assert.Equal(@"a\b", ((IDistinguishedNameComponent)hex.RDN).AttributeValue);
+        }
+
+        [Fact]
+        public void Parse_TheAttributeTypesOfTheGatewaysNamesAndSchema()
+        {
+            foreach (var text in new[] { "sn=x,ou=Users,dc=IdentityBroker", "changeNumber=3,cn=changelog", "cn=Ada+sn=Lovelace,ou=Users,dc=IdentityBroker" })
+            {
+                Assert.Equal(text, ((DistinguishedName)text).ToString());
+            }
+        }
+
+        [Fact]
         public void Descendants_AreToldFromChildrenAndStrangers()
         {
             DistinguishedName entry = "cn=a,ou=people,dc=example,dc=test";
