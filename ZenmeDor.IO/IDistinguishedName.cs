@@ -28,38 +28,4 @@ namespace ZenmeDor.IO
         /// </summary>
         IDistinguishedName GetParent();
     }
-
-    /// <summary>
-    /// One component of a distinguished name, single or multi-part.
-    /// </summary>
-    public interface IDistinguishedNameComponentBase : IComparable<IDistinguishedNameComponentBase>
-    {
-    }
-
-    /// <summary>
-    /// A component of one attribute type and value, such as "cn=Joe".
-    /// </summary>
-    public interface IDistinguishedNameComponent : IDistinguishedNameComponentBase, IEquatable<IDistinguishedNameComponent>, IComparable<IDistinguishedNameComponent>
-    {
-        /// <summary>
-        /// Gets the attribute type.
-        /// </summary>
-        DNAttributeType AttributeType { get; }
-
-        /// <summary>
-        /// Gets the attribute value, unescaped.
-        /// </summary>
-        string AttributeValue { get; }
-    }
-
-    /// <summary>
-    /// A component of several type and value pairs joined by '+', such as "cn=Joe+uid=joe".
-    /// </summary>
-    public interface IDistinguishedNameMultiPartComponent : IDistinguishedNameComponentBase, IEquatable<IDistinguishedNameMultiPartComponent>, IComparable<IDistinguishedNameMultiPartComponent>
-    {
-        /// <summary>
-        /// Gets the parts.
-        /// </summary>
-        IEnumerable<IDistinguishedNameComponent> DistinguishedNameComponents { get; }
-    }
 }

@@ -12,7 +12,7 @@ namespace Elmerio.Connect.Web
     /// The form, display and saving of one connector type: the type's controller supplies its view information,
     /// the configuration its connector adds to the common one, and the add and update calls.
     /// </summary>
-    public abstract partial class ConnectorControllerBase
+    public abstract partial class ConnectorControllerBase : IdentityBrokerController
     {
         /// <summary>
         /// Shows a connector of this controller's type (the part of the connector page the type adds).
@@ -184,32 +184,5 @@ namespace Elmerio.Connect.Web
 
             return (IConnectorViewInformation)Activator.CreateInstance(type);
         }
-    }
-
-    /// <summary>
-    /// Which connector a type-specific connector page shows.
-    /// </summary>
-    public class DisplayConnectorInformation
-    {
-        /// <summary>Gets or sets the connector id.</summary>
-        public Guid ConnectorId { get; set; }
-    }
-
-    /// <summary>
-    /// Which connector a type-specific connector form edits.
-    /// </summary>
-    public class EditConnectorInformation
-    {
-        /// <summary>Gets or sets the connector id.</summary>
-        public Guid Id { get; set; }
-    }
-
-    /// <summary>
-    /// The type of connector a form creates (the factory name the connector list chose).
-    /// </summary>
-    public class CreateConnectorInformation
-    {
-        /// <summary>Gets or sets the connector type.</summary>
-        public string Type { get; set; }
     }
 }

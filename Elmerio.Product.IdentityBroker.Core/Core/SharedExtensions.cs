@@ -56,35 +56,4 @@ namespace Elmerio.Product.IdentityBroker
             return true;
         }
     }
-
-    /// <summary>The configuration cannot be read.</summary>
-    public class ElmerioConfigurationException : Exception
-    {
-        /// <summary>Creates the exception.</summary>
-        public ElmerioConfigurationException(string message)
-            : base(message)
-        {
-        }
-    }
-
-    /// <summary>An engine or one of its plug-ins was given something it cannot work with.</summary>
-    public class ElmerioEngineException : Exception
-    {
-        /// <summary>Creates the exception.</summary>
-        public ElmerioEngineException(string message)
-            : base(message)
-        {
-        }
-    }
-
-    /// <summary>Data read from or written to a connected system is not as expected.</summary>
-    [Serializable]
-    public class ElmerioDataException : Exception
-    {
-        /// <summary>Creates the exception.</summary>
-        public ElmerioDataException(string message)
-            : base(message)
-        {
-        }
-    }
 }

@@ -185,42 +185,4 @@ namespace Elmerio.Connect.Web
             return (IAgentViewInformation)Activator.CreateInstance(type);
         }
     }
-
-    /// <summary>
-    /// The view information a controller has chosen for the view it returns.
-    /// </summary>
-    public interface IControllerInformation
-    {
-        /// <summary>
-        /// Gets the view information.
-        /// </summary>
-        object ViewInformation { get; }
-    }
-
-    /// <summary>
-    /// Which agent a type-specific agent page shows.
-    /// </summary>
-    public class DisplayAgentInformation
-    {
-        /// <summary>Gets or sets the agent id.</summary>
-        public Guid AgentId { get; set; }
-    }
-
-    /// <summary>
-    /// Which agent a type-specific agent form edits.
-    /// </summary>
-    public class EditAgentInformation
-    {
-        /// <summary>Gets or sets the agent id.</summary>
-        public Guid AgentId { get; set; }
-    }
-
-    /// <summary>
-    /// The type of agent a form creates (the factory name the agent list chose).
-    /// </summary>
-    public class CreateAgentInformation
-    {
-        /// <summary>Gets or sets the agent type.</summary>
-        public string Extensibility { get; set; }
-    }
 }

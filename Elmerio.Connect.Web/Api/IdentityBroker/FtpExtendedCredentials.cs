@@ -1,0 +1,20 @@
+namespace Elmerio.Product.IdentityBroker
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Security.Cryptography.X509Certificates;
+    using ZenmeDor.Communicator;
+    using ZenmeDor.Web;
+
+    /// <summary>
+    /// A user name and password an FTP agent gives to its server or proxy.
+    /// </summary>
+    public class FtpExtendedCredentials
+    {
+        /// <summary>Gets or sets the user name.</summary>
+        public string UserName { get; set; }
+
+        /// <summary>Gets or sets the password.</summary>
+        public string Password { get; set; }
+    }
+}

@@ -1,0 +1,22 @@
+namespace Elmerio.Product.Plus
+{
+    using System;
+    using System.Collections.Generic;
+    using Elmerio.Product.IdentityBroker;
+
+    /// <summary>
+    /// The branding of the Connect (Plus) product.
+    /// </summary>
+    public class PlusBranding : IPlusBranding
+    {
+        private static readonly PlusBranding _Instance = new PlusBranding();
+
+        /// <summary>
+        /// Gets the branding instance.
+        /// </summary>
+        public static IPlusBranding Instance
+        {
+            get { return _Instance; }
+        }
+    }
+}

@@ -1,0 +1,21 @@
+namespace Elmerio.Product.Plus
+{
+    using System;
+    using System.Collections.Generic;
+    using Elmerio.Product.IdentityBroker;
+
+    /// <summary>
+    /// The kind of a synchronisation request failure.
+    /// </summary>
+    public enum SyncOpFailureResultType
+    {
+        /// <summary>Information only.</summary>
+        Info,
+
+        /// <summary>The synchronisation is already running.</summary>
+        MultipleRun,
+
+        /// <summary>An error.</summary>
+        Error,
+    }
+}

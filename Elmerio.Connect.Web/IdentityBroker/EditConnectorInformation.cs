@@ -1,0 +1,19 @@
+namespace Elmerio.Connect.Web
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Threading.Tasks;
+    using System.Web.Mvc;
+    using ZenmeDor;
+    using ZenmeDor.Web;
+
+    /// <summary>
+    /// Which connector a type-specific connector form edits.
+    /// </summary>
+    public class EditConnectorInformation
+    {
+        /// <summary>Gets or sets the connector id.</summary>
+        public Guid Id { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+namespace Elmerio.Connect.Web
+{
+    using System;
+    using System.Collections.Generic;
+
+    /// <summary>
+    /// The view information of a type-specific connector editor: the details every connector has.
+    /// </summary>
+    public interface IConnectorViewInformation
+    {
+        /// <summary>
+        /// Gets or sets the details every connector has.
+        /// </summary>
+        ConnectorDetailsViewInformation ConnectorDetails { get; set; }
+    }
+}

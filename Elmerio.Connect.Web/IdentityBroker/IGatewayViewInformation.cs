@@ -1,0 +1,16 @@
+namespace Elmerio.Connect.Web
+{
+    using System;
+    using System.Collections.Generic;
+
+    /// <summary>
+    /// The view information of a type-specific gateway editor: the details every gateway has.
+    /// </summary>
+    public interface IGatewayViewInformation
+    {
+        /// <summary>
+        /// Gets or sets the details every gateway has.
+        /// </summary>
+        GatewayDetailsViewInformation GatewayDetails { get; set; }
+    }
+}

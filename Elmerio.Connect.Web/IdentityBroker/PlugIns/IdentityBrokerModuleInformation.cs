@@ -1,0 +1,15 @@
+namespace Elmerio.Connect.Web
+{
+    using System;
+
+    /// <summary>
+    /// The Identity Broker module of the studio.
+    /// </summary>
+    public static class IdentityBrokerModuleInformation
+    {
+        /// <summary>
+        /// The name of the module.
+        /// </summary>
+        public const string ModuleName = "IdentityBroker";
+    }
+}

@@ -1,0 +1,16 @@
+namespace Elmerio.Connect.Web
+{
+    using System;
+    using System.Globalization;
+    using System.Linq;
+    using System.Xml.Linq;
+    using ZenmeDor;
+    using ValueType = ZenmeDor.ValueType;
+
+    /// <summary>Reads the validator of a text field.</summary>
+    public class StringValidatorConfigurationFactory : IPlugInFactory<MaxLengthSchemaValidatorConfiguration, XElement>
+    {
+        /// <inheritdoc/>
+        public MaxLengthSchemaValidatorConfiguration CreateComponent(XElement factoryInformation) { return ValidatorConfigurationReader.MaxLength(factoryInformation, "string"); }
+    }
+}

@@ -1,0 +1,16 @@
+namespace Elmerio.Product.IdentityBroker
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Collections.ObjectModel;
+    using ZenmeDor;
+
+    /// <summary>
+    /// Identity Broker API data contract: the configuration of a copy transformation.
+    /// </summary>
+    public class CopyTransformationExtendedInformation
+    {
+        /// <summary>Gets or sets the fields copied and where to.</summary>
+        public List<AttributeMappingInformation> AttributeMappings { get; set; }
+    }
+}

@@ -1,0 +1,25 @@
+namespace Elmerio.Connect.Web
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Threading.Tasks;
+    using System.Web.Mvc;
+    using Elmerio.Connect.Web.Client;
+    using Elmerio.Product.IdentityBroker;
+    using ZenmeDor;
+    using ZenmeDor.Web;
+    using ValueType = ZenmeDor.ValueType;
+
+    /// <summary>
+    /// Which transformation a type-specific transformation page shows.
+    /// </summary>
+    public class DisplayTransformationInformation
+    {
+        /// <summary>Gets or sets the adapter id.</summary>
+        public Guid AdapterId { get; set; }
+
+        /// <summary>Gets or sets the transformation id.</summary>
+        public Guid TransformationId { get; set; }
+    }
+}

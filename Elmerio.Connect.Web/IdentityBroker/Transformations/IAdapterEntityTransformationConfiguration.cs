@@ -1,0 +1,23 @@
+namespace Elmerio.Product.IdentityBroker
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Xml.Linq;
+    using ZenmeDor;
+
+    /// <summary>
+    /// The configuration of an adapter's transformation as the service stores it: its type and extended configuration.
+    /// </summary>
+    public interface IAdapterEntityTransformationConfiguration
+    {
+        /// <summary>Gets the transformation id.</summary>
+        Guid Key { get; }
+
+        /// <summary>Gets the transformation type (its factory name).</summary>
+        string TransformationType { get; }
+
+        /// <summary>Gets the type's part of the configuration.</summary>
+        XElement ExtendedConfiguration { get; }
+    }
+}

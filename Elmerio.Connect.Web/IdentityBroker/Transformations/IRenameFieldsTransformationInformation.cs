@@ -1,0 +1,17 @@
+namespace Elmerio.Product.IdentityBroker
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Xml.Linq;
+    using ZenmeDor;
+
+    /// <summary>
+    /// The configuration of a rename (move) transformation.
+    /// </summary>
+    public interface IRenameFieldsTransformationInformation
+    {
+        /// <summary>Gets the fields renamed and their new names.</summary>
+        IEnumerable<AttributeMappingInformation> ColumnMappings { get; }
+    }
+}

@@ -1,0 +1,16 @@
+namespace Elmerio.Product.IdentityBroker
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Collections.ObjectModel;
+    using ZenmeDor;
+
+    /// <summary>
+    /// Identity Broker API data contract: the configuration of a rename (move) transformation.
+    /// </summary>
+    public class RenameTransformationExtendedInformation
+    {
+        /// <summary>Gets or sets the fields renamed and their new names.</summary>
+        public List<AttributeMappingInformation> ColumnMappings { get; set; }
+    }
+}

@@ -1,0 +1,19 @@
+namespace Elmerio.Communicators
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Globalization;
+    using System.Linq;
+    using System.Net;
+    using Elmerio.Communicators.UserProfileChangeService;
+    using Elmerio.Communicators.UserProfileService;
+
+    /// <summary>
+    /// One value of a user profile property.
+    /// </summary>
+    public interface IValueData
+    {
+        /// <summary>Gets or sets the value.</summary>
+        object Value { get; set; }
+    }
+}

@@ -1,0 +1,31 @@
+namespace Elmerio.Communicators
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Net;
+    using System.Security.Cryptography.X509Certificates;
+    using System.Xml.Linq;
+    using Elmerio.Communicators.UserGroupService;
+    using Elmerio.Product.IdentityBroker;
+    using ZenmeDor;
+    using ZenmeDor.Communicator;
+
+    /// <summary>
+    /// The basic profile WSS 3.0 keeps for a user of a web.
+    /// </summary>
+    public interface IWSS3BasicProfile
+    {
+        /// <summary>Gets the display name.</summary>
+        string UserName { get; }
+
+        /// <summary>Gets the login name.</summary>
+        string LoginName { get; }
+
+        /// <summary>Gets the e-mail address.</summary>
+        string Email { get; }
+
+        /// <summary>Gets the notes (about me).</summary>
+        string AboutMe { get; }
+    }
+}

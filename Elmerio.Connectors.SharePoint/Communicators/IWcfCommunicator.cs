@@ -1,0 +1,19 @@
+namespace ZenmeDor.Communicator
+{
+    using System;
+    using System.Net;
+    using System.Security.Principal;
+    using System.ServiceModel;
+    using System.ServiceModel.Description;
+    using System.Xml.Linq;
+
+    /// <summary>
+    /// A WCF client of one service contract: owns the channel factory and closes it when disposed.
+    /// </summary>
+    /// <typeparam name="TService">The service contract.</typeparam>
+    public interface IWcfCommunicator<TService> : IDisposable
+    {
+        /// <summary>Gets the channel factory of the endpoint.</summary>
+        ChannelFactory<TService> ChannelFactory { get; }
+    }
+}

@@ -1,0 +1,19 @@
+namespace Elmerio.Communicators
+{
+    using System;
+    using System.Globalization;
+    using System.Xml.Linq;
+    using ZenmeDor;
+
+    /// <summary>
+    /// Which MOSS 2007 user profile communicator a connector uses.
+    /// </summary>
+    public enum Moss2007CommunicatorType
+    {
+        /// <summary>The user profile web service.</summary>
+        Default,
+
+        /// <summary>The bulk transfer communicator.</summary>
+        BulkTransfer
+    }
+}

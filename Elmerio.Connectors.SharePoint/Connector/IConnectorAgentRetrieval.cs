@@ -1,0 +1,18 @@
+namespace Elmerio.Product.IdentityBroker
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Drawing;
+    using System.Threading;
+    using System.Xml.Linq;
+    using ZenmeDor;
+
+    /// <summary>
+    /// Reads the agents an older connector configuration held inline, for the upgrade to agents.
+    /// </summary>
+    public interface IConnectorAgentRetrieval
+    {
+        /// <summary>The agent configurations, by the name the connector knows them under; empty when there are none.</summary>
+        IDictionary<string, IAgentConfiguration> GetAgents(XElement extendedConfiguration);
+    }
+}

@@ -1,0 +1,18 @@
+namespace Elmerio.Product.IdentityBroker
+{
+    using System;
+    using System.Collections.Generic;
+    using ZenmeDor;
+
+    /// <summary>
+    /// The Identity Broker's connector engine, as plug-ins register with it.
+    /// </summary>
+    public interface IConnectorEngine
+    {
+        /// <summary>Registers a connector factory under its name.</summary>
+        void AddConnectorFactory(IMultiKeyedConnectorFactory connectorFactory);
+
+        /// <summary>The repository of the factory with the name.</summary>
+        IConnectorComponentRepository ComponentRepository(string connectorFactoryName);
+    }
+}

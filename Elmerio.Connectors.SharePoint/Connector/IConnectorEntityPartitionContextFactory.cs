@@ -1,0 +1,14 @@
+namespace Elmerio.Product.IdentityBroker
+{
+    using System;
+    using System.Collections.Generic;
+
+    /// <summary>
+    /// Opens the Identity Broker's store of a connector's entities.
+    /// </summary>
+    public interface IConnectorEntityPartitionContextFactory
+    {
+        /// <summary>A view of the connector's entities.</summary>
+        IConnectorEntityPartitionContext CreateComponent();
+    }
+}

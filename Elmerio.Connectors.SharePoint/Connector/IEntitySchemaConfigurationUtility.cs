@@ -1,0 +1,16 @@
+namespace Elmerio.Product.IdentityBroker
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Xml.Linq;
+
+    /// <summary>
+    /// Builds schema field configurations from value types.
+    /// </summary>
+    public interface IEntitySchemaConfigurationUtility
+    {
+        /// <summary>A field configuration of the type, not key, writable and optional.</summary>
+        IEntitySchemaFieldDefinitionConfiguration GenerateFieldDefinition(ZenmeDor.ValueType valueType, string name);
+    }
+}

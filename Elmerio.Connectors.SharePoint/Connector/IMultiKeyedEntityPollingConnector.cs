@@ -1,0 +1,18 @@
+namespace Elmerio.Product.IdentityBroker
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Drawing;
+    using System.Threading;
+    using System.Xml.Linq;
+    using ZenmeDor;
+
+    /// <summary>
+    /// A connector that reports changed entities.
+    /// </summary>
+    public interface IMultiKeyedEntityPollingConnector : IMultiKeyedConnector
+    {
+        /// <summary>The entities changed since the state was stored.</summary>
+        IEnumerable<IConnectorEntity> PollEntityChanges(IStoredValueCollection changeState, CancellationToken cancellationToken);
+    }
+}

@@ -1,0 +1,16 @@
+namespace Elmerio.Product.IdentityBroker
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Xml.Linq;
+
+    /// <summary>
+    /// A connector as the engine runs it.
+    /// </summary>
+    public interface IOperationalConnector
+    {
+        /// <summary>Gets the connector the factory made, under any decorators.</summary>
+        IMultiKeyedConnector RootConnector { get; }
+    }
+}

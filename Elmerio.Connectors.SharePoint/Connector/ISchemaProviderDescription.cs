@@ -1,0 +1,19 @@
+namespace Elmerio.Product.IdentityBroker
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Xml.Linq;
+
+    /// <summary>
+    /// Names a schema provider.
+    /// </summary>
+    public interface ISchemaProviderDescription
+    {
+        /// <summary>Gets the display name.</summary>
+        string Name { get; }
+
+        /// <summary>Gets the name configuration selects the provider by.</summary>
+        string FactoryName { get; }
+    }
+}

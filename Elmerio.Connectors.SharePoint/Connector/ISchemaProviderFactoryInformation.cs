@@ -1,0 +1,19 @@
+namespace Elmerio.Product.IdentityBroker
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Xml.Linq;
+
+    /// <summary>
+    /// What a schema provider reads the schema with.
+    /// </summary>
+    public interface ISchemaProviderFactoryInformation
+    {
+        /// <summary>Gets the connector.</summary>
+        IOperationalConnector OperationalConnector { get; }
+
+        /// <summary>Gets the schema field builder.</summary>
+        IEntitySchemaConfigurationUtility SchemaConfigurationUtility { get; }
+    }
+}

@@ -1,0 +1,18 @@
+namespace ZenmeDor.StoredValues
+{
+    using System;
+    using System.Collections.Generic;
+    using Elmerio.Product.IdentityBroker;
+
+    /// <summary>
+    /// The key of the stored values engine plug-in.
+    /// </summary>
+    public class StoredValuesEnginePlugInKey : ElmerioEnginePlugInKeyBase<StoredValuesEnginePlugInKey>
+    {
+        /// <inheritdoc />
+        public override string Name
+        {
+            get { return "Stored Values"; }
+        }
+    }
+}

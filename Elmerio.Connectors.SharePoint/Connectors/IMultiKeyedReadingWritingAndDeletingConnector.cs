@@ -1,0 +1,33 @@
+namespace Elmerio.Connectors
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Xml.Linq;
+    using Elmerio.Product.IdentityBroker;
+    using ZenmeDor;
+
+    /// <summary>
+    /// A connector of the older generation that reads by key, writes and deletes.
+    /// </summary>
+    public interface IMultiKeyedReadingWritingAndDeletingConnector : IMultiKeyedConnector
+    {
+        /// <summary>The entity with the key, or null.</summary>
+        IConnectorEntity GetEntity(MultiKeyValue entityId);
+
+        /// <summary>The entities with the keys; keys without an entity are left out.</summary>
+        IEnumerable<IConnectorEntity> GetEntities(IEnumerable<MultiKeyValue> entityIds);
+
+        /// <summary>Saves an entity.</summary>
+        void SaveEntity(IConnectorEntity entity);
+
+        /// <summary>Saves entities.</summary>
+        void SaveEntities(IEnumerable<IConnectorEntity> entities);
+
+        /// <summary>Deletes an entity.</summary>
+        void DeleteEntity(MultiKeyValue entityId);
+
+        /// <summary>Deletes entities.</summary>
+        void DeleteEntities(IEnumerable<MultiKeyValue> entityIds);
+    }
+}

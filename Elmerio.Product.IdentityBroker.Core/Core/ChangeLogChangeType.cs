@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using ZenmeDor;
+using ZenmeDor.IO;
+using Elmerio.IdentityBroker.Entity.Interfaces;
+
+namespace Elmerio.Product.IdentityBroker
+{
+    /// <summary>The kind of a change log item.</summary>
+    public enum ChangeLogChangeType
+    {
+        /// <summary>An entity was added.</summary>
+        Add,
+        /// <summary>An entity was deleted.</summary>
+        Delete,
+        /// <summary>An entity was changed.</summary>
+        Modify,
+        /// <summary>An entity was renamed or moved.</summary>
+        ModifyDN
+    }
+}

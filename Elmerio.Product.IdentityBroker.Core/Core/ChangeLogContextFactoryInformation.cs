@@ -1,0 +1,17 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using ZenmeDor;
+using ZenmeDor.IO;
+using Elmerio.IdentityBroker.Entity.Interfaces;
+
+namespace Elmerio.Product.IdentityBroker
+{
+    /// <summary>What a change log context is made from.</summary>
+    public class ChangeLogContextFactoryInformation
+    {
+        /// <summary>The one instance.</summary>
+        public static readonly ChangeLogContextFactoryInformation Instance = new ChangeLogContextFactoryInformation();
+    }
+}

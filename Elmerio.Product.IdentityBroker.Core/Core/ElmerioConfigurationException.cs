@@ -1,0 +1,17 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Xml.Linq;
+
+namespace Elmerio.Product.IdentityBroker
+{
+    /// <summary>The configuration cannot be read.</summary>
+    public class ElmerioConfigurationException : Exception
+    {
+        /// <summary>Creates the exception.</summary>
+        public ElmerioConfigurationException(string message)
+            : base(message)
+        {
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+using System.Collections.Generic;
+using ZenmeDor;
+
+namespace Elmerio.Product.IdentityBroker
+{
+    /// <summary>Every entity of an adapter was deleted.</summary>
+    public interface IAdapterDeleteAllEntitiesCompletedEvent : INotificationMessage
+    {
+        /// <summary>The adapter.</summary>
+        Guid AdapterId { get; }
+    }
+}

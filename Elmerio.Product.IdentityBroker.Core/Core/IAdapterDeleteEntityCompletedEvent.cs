@@ -1,0 +1,13 @@
+using System;
+using System.Collections.Generic;
+using ZenmeDor;
+
+namespace Elmerio.Product.IdentityBroker
+{
+    /// <summary>An entity of an adapter was deleted.</summary>
+    public interface IAdapterDeleteEntityCompletedEvent : INotificationMessage
+    {
+        /// <summary>The deleted entity.</summary>
+        Guid EntityId { get; }
+    }
+}

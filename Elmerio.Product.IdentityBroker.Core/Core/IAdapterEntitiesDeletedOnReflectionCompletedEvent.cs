@@ -1,0 +1,13 @@
+using System;
+using System.Collections.Generic;
+using ZenmeDor;
+
+namespace Elmerio.Product.IdentityBroker
+{
+    /// <summary>Reflection removed entities of an adapter.</summary>
+    public interface IAdapterEntitiesDeletedOnReflectionCompletedEvent : INotificationMessage
+    {
+        /// <summary>The adapter.</summary>
+        Guid AdapterId { get; }
+    }
+}

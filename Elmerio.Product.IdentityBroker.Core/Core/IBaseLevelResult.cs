@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using ZenmeDor;
+using ZenmeDor.IO;
+using Elmerio.IdentityBroker.Entity.Interfaces;
+
+namespace Elmerio.IdentityBroker.Entity.Interfaces
+{
+    using System.Collections.Generic;
+    using Elmerio.Product.IdentityBroker;
+
+    /// <summary>The containers and entities at one DN.</summary>
+    public interface IBaseLevelResult
+    {
+        /// <summary>Containers at the DN.</summary>
+        IEnumerable<IContainerMetadata> Containers { get; }
+
+        /// <summary>Entities at the DN.</summary>
+        IEnumerable<IAdapterEntity> Entities { get; }
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using ZenmeDor;
+using ZenmeDor.IO;
+using Elmerio.IdentityBroker.Entity.Interfaces;
+
+namespace Elmerio.Product.IdentityBroker
+{
+    /// <summary>A view of the change log.</summary>
+    public interface IChangeLogContext : IDisposable
+    {
+        /// <summary>The changes.</summary>
+        IQueryable<IChangeLogItem> ChangeLogs { get; }
+
+        /// <summary>The number of the last change.</summary>
+        long LastChangeNumber();
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+using System.Collections.Generic;
+using ZenmeDor;
+
+namespace Elmerio.Product.IdentityBroker
+{
+    /// <summary>The counts of a reflection.</summary>
+    public interface IReflectChangesReport
+    {
+        /// <summary>The number of changes made.</summary>
+        int ChangesSum { get; }
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using ZenmeDor;
+using ZenmeDor.IO;
+using Elmerio.IdentityBroker.Entity.Interfaces;
+
+namespace Elmerio.Product.IdentityBroker
+{
+    /// <summary>The outcome of saving entities.</summary>
+    public interface ISaveEntityResultsReport<TEntity, TKey>
+    {
+        /// <summary>The saved entities.</summary>
+        IEnumerable<TEntity> Successful { get; }
+        /// <summary>The entities that failed, with why.</summary>
+        IEnumerable<KeyValuePair<TEntity, Exception>> Failures { get; }
+    }
+}

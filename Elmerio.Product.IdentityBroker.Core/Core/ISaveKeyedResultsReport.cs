@@ -1,0 +1,19 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using ZenmeDor;
+using ZenmeDor.IO;
+using Elmerio.IdentityBroker.Entity.Interfaces;
+
+namespace Elmerio.Product.IdentityBroker
+{
+    /// <summary>The outcome of deleting entities by id.</summary>
+    public interface ISaveKeyedResultsReport<TKey>
+    {
+        /// <summary>The deleted ids.</summary>
+        IEnumerable<TKey> Successful { get; }
+        /// <summary>The ids that failed, with why.</summary>
+        IEnumerable<KeyValuePair<TKey, Exception>> Failures { get; }
+    }
+}

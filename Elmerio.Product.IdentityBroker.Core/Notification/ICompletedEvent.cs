@@ -1,0 +1,10 @@
+using System;
+using Elmerio.Product.IdentityBroker;
+
+namespace ZenmeDor.Notification
+{
+    /// <summary>Sent when a branded task finishes normally.</summary>
+    public interface ICompletedEvent : Elmerio.Notification.ITaskCompletedEvent
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+using Elmerio.Product.IdentityBroker;
+
+namespace ZenmeDor.Notification
+{
+    /// <summary>Sent when a branded task fails.</summary>
+    public interface IErroredEvent : Elmerio.Notification.IErroredEvent, Elmerio.Notification.ITaskEvent
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+using Elmerio.Product.IdentityBroker;
+
+namespace ZenmeDor.Notification
+{
+    /// <summary>Describes a process running in a service while a task runs.</summary>
+    public interface IServiceProcessDetail : Elmerio.Notification.IServiceProcessDetail
+    {
+    }
+}

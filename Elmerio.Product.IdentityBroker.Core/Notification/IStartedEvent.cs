@@ -1,0 +1,10 @@
+using System;
+using Elmerio.Product.IdentityBroker;
+
+namespace ZenmeDor.Notification
+{
+    /// <summary>Sent when a branded task starts.</summary>
+    public interface IStartedEvent : Elmerio.Notification.IStartedEvent
+    {
+    }
+}

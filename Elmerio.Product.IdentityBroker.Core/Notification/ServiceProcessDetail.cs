@@ -1,0 +1,11 @@
+using System;
+using Elmerio.Product.IdentityBroker;
+
+namespace ZenmeDor.Notification
+{
+    /// <summary>Describes a process running in a service while a task runs.</summary>
+    [Serializable]
+    public class ServiceProcessDetail : Elmerio.Notification.ServiceProcessDetail, IServiceProcessDetail
+    {
+    }
+}

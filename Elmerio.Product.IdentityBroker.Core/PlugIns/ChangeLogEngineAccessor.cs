@@ -1,0 +1,22 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Security.Cryptography.X509Certificates;
+using System.Xml.Linq;
+using ZenmeDor;
+
+namespace Elmerio.Product.IdentityBroker
+{
+    /// <summary>The change log engine as registered in the plug-ins.</summary>
+    public class ChangeLogEngineAccessor : EngineAccessorBase<IChangeLogEngine, ChangeLogEnginePlugInKey>, IChangeLogEngine
+    {
+        /// <summary>Creates the accessor.</summary>
+        public ChangeLogEngineAccessor(IDictionary<IElmerioEnginePlugInKey, IElmerioEnginePlugIn> plugIns) : base(plugIns) { }
+
+        /// <inheritdoc />
+        public IChangeLogContext CreateComponent(ChangeLogContextFactoryInformation factoryInformation)
+        {
+            return Engine.CreateComponent(factoryInformation);
+        }
+    }
+}

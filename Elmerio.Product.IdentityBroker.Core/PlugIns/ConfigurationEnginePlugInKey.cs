@@ -1,0 +1,19 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Security.Cryptography.X509Certificates;
+using System.Xml.Linq;
+using ZenmeDor;
+
+namespace Elmerio.Product.IdentityBroker
+{
+    /// <summary>The key of the configuration engine.</summary>
+    public class ConfigurationEnginePlugInKey : ElmerioEnginePlugInKeyBase<ConfigurationEnginePlugInKey>
+    {
+        /// <inheritdoc />
+        public override string Name
+        {
+            get { return "ConfigurationEngine"; }
+        }
+    }
+}

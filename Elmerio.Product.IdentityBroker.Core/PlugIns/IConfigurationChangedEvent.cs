@@ -1,0 +1,19 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Security.Cryptography.X509Certificates;
+using System.Xml.Linq;
+using ZenmeDor;
+
+namespace Elmerio.Product.IdentityBroker
+{
+    /// <summary>A plug-in's configuration changed and is to be saved.</summary>
+    public interface IConfigurationChangedEvent : INotificationMessage
+    {
+        /// <summary>The plug-in.</summary>
+        IElmerioEnginePlugInKey PlugInKey { get; }
+
+        /// <summary>The new document.</summary>
+        XDocument Configuration { get; }
+    }
+}

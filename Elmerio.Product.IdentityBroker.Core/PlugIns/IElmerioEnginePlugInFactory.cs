@@ -1,0 +1,16 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Security.Cryptography.X509Certificates;
+using System.Xml.Linq;
+using ZenmeDor;
+
+namespace Elmerio.Product.IdentityBroker
+{
+    /// <summary>Creates a branded engine plug-in once its dependencies exist.</summary>
+    public interface IElmerioEnginePlugInFactory<in TBranding> : IDependencyPlugInFactory<IElmerioEnginePlugIn, IElmerioEnginePlugInFactoryInformation<TBranding>, IElmerioEnginePlugInKey>
+    {
+        /// <summary>The plug-in's version.</summary>
+        IPlugInVersion PlugInVersion { get; }
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Text;
+
+namespace ZenmeDor.Value
+{
+    /// <summary>An octet value.</summary>
+    public class BinaryValue : ValueBase<byte[]>
+    {
+        /// <summary>Creates the value.</summary>
+        public BinaryValue(byte[] value) : base(value ?? new byte[0], ZenmeDor.ValueType.Binary) { }
+
+        /// <inheritdoc />
+        public override bool Equals(ValueBase<byte[]> other)
+        {
+            return other != null && Value.SequenceEqual(other.Value);
+        }
+
+        /// <inheritdoc />
+        public override int GetHashCode()
+        {
+            return Value.Length;
+        }
+
+        /// <inheritdoc />
+        public override string ToString()
+        {
+            return Convert.ToBase64String(Value);
+        }
+    }
+}

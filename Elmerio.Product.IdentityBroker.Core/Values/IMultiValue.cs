@@ -1,0 +1,16 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Text;
+
+namespace ZenmeDor.Value
+{
+    /// <summary>The members of a multi-value that callers use without its item type.</summary>
+    public interface IMultiValue : IValue
+    {
+        /// <summary>The item values.</summary>
+        IEnumerable<IValue> Values { get; }
+    }
+}

@@ -1,0 +1,13 @@
+namespace Elmerio.Product.IdentityBroker
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+
+    /// <summary>
+    /// A container of adapter entities.
+    /// </summary>
+    public interface IContainer
+    {
+    }
+}

@@ -1,0 +1,31 @@
+namespace Elmerio.Product.IdentityBroker
+{
+    using System;
+    using System.Collections;
+    using System.Collections.Concurrent;
+    using System.Collections.Generic;
+    using System.Collections.ObjectModel;
+    using System.Globalization;
+    using System.Linq;
+
+    using ZenmeDor;
+
+    /// <summary>
+    /// The value a password field holds when a new password is to be made for the account.
+    /// </summary>
+    public class RequestPasswordCredential : ZenmeDor.Value.StringValue
+    {
+        /// <summary>
+        /// The text of a password field that asks for a new password to be made.
+        /// </summary>
+        public const string PasswordRequestedText = "{PasswordRequested}";
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="RequestPasswordCredential"/> class.
+        /// </summary>
+        public RequestPasswordCredential(string value)
+            : base(value)
+        {
+        }
+    }
+}

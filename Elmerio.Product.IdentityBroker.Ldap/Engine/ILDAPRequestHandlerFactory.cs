@@ -1,0 +1,21 @@
+using System;
+using System.Collections.Generic;
+using System.Net.Sockets;
+using System.Threading;
+using System.Threading.Tasks;
+using ZenmeDor;
+using ZenmeDor.IO;
+using Elmerio.Product.IdentityBroker.Rfc2251;
+
+namespace Elmerio.Product.IdentityBroker
+{
+    /// <summary>Creates handlers and their notification factories.</summary>
+    public interface ILDAPRequestHandlerFactory<in TInformation>
+    {
+        /// <summary>Creates the handler.</summary>
+        ILDAPRequestHandler CreateComponent(TInformation factoryInformation);
+
+        /// <summary>Creates the notification factory of one request.</summary>
+        ILDAPEngineNotificationFactory CreateNotificationFactory(IRfcLdapMessage message, TInformation factoryInformation);
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+using System.Collections.Generic;
+using System.Net.Sockets;
+using System.Threading;
+using System.Threading.Tasks;
+using ZenmeDor;
+using ZenmeDor.IO;
+using Elmerio.Product.IdentityBroker.Rfc2251;
+
+namespace Elmerio.Product.IdentityBroker
+{
+    /// <summary>What a handler is made from.</summary>
+    public interface IRequestHandlerFactoryInformation
+    {
+        /// <summary>The message service.</summary>
+        INotificationMessageService MessageService { get; }
+        /// <summary>The branding.</summary>
+        IElmerioBranding Branding { get; }
+        /// <summary>The user of the connection.</summary>
+        string User { get; }
+        /// <summary>The connection.</summary>
+        ILDAPConnection Connection { get; }
+        /// <summary>The adapters.</summary>
+        IAdapterEngine AdapterEngine { get; }
+        /// <summary>The engine.</summary>
+        ILDAPEngine LDAPEngine { get; }
+        /// <summary>The paged searches.</summary>
+        IDictionary<Guid, IStoredSearchResults> CurrentSearchRequests { get; }
+        /// <summary>The change log.</summary>
+        IChangeLogEngine ChangeLogEngine { get; }
+        /// <summary>The connection's bulk transaction.</summary>
+        ILDAPBulkTransaction BulkTransaction { get; }
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+using System.Collections.Generic;
+
+namespace Elmerio.Product.IdentityBroker
+{
+    /// <summary>The key of a handler report.</summary>
+    public interface IRequestHandlerReportKey
+    {
+        /// <summary>The adapter the report is about.</summary>
+        Guid AdapterId { get; }
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+using System.Collections.Generic;
+using System.Net.Sockets;
+using System.Threading;
+using System.Threading.Tasks;
+using ZenmeDor;
+using ZenmeDor.IO;
+using Elmerio.Product.IdentityBroker.Rfc2251;
+
+namespace Elmerio.Product.IdentityBroker
+{
+    /// <summary>A modify that cannot be applied.</summary>
+    public class LDAPModifyException : ElmerioLDAPException
+    {
+        /// <summary>Creates the exception.</summary>
+        public LDAPModifyException(string message, RfcLDAPResultCode resultCode)
+            : base(message, resultCode)
+        {
+        }
+    }
+}

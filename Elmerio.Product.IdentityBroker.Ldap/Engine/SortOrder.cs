@@ -1,0 +1,21 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Linq.Expressions;
+using System.Xml.Linq;
+using ZenmeDor.IO;
+
+namespace ZenmeDor.Linq
+{
+    /// <summary>How a query is ordered before paging.</summary>
+    public enum SortOrder
+    {
+        /// <summary>Already in order.</summary>
+        PreSorted,
+        /// <summary>By text.</summary>
+        Alphabetical,
+        /// <summary>By the given order definitions.</summary>
+        ExternalOrderBy
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using System.Collections.Generic;
+using System.Xml.Linq;
+using ZenmeDor;
+
+namespace Elmerio.Product.IdentityBroker
+{
+    /// <summary>The level of an alert.</summary>
+    public enum AlertLevel
+    {
+        /// <summary>Information.</summary>
+        Information,
+        /// <summary>Warning.</summary>
+        Warning,
+        /// <summary>Error.</summary>
+        Error
+    }
+}

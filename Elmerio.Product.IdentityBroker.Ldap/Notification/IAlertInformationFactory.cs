@@ -1,0 +1,14 @@
+using System;
+using System.Collections.Generic;
+using System.Xml.Linq;
+using ZenmeDor;
+
+namespace Elmerio.Product.IdentityBroker
+{
+    /// <summary>Creates an alert.</summary>
+    public interface IAlertInformationFactory
+    {
+        /// <summary>Creates the alert.</summary>
+        AlertInformation CreateAlertInformation();
+    }
+}

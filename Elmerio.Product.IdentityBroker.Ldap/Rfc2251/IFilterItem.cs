@@ -1,0 +1,21 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Linq.Expressions;
+using System.Text;
+using ZenmeDor;
+using Elmerio.Product.IdentityBroker.Rfc2251;
+
+namespace Elmerio.Product.IdentityBroker.Filters
+{
+    /// <summary>The attribute values of one item under test.</summary>
+    public interface IFilterItem
+    {
+        /// <summary>The values of an attribute; empty when the item has none.</summary>
+        IEnumerable<string> GetValues(string attribute);
+
+        /// <summary>Whether the attribute orders as a number.</summary>
+        bool IsNumeric(string attribute);
+    }
+}

@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using ZenmeDor.IO;
+using Elmerio.Product.IdentityBroker.Rfc2251;
+
+namespace Elmerio.Product.IdentityBroker
+{
+    /// <summary>A request of an LBURP transaction that is queued by sequence number.</summary>
+    public interface IQueuableBulkRequest
+    {
+        /// <summary>The decoded request value.</summary>
+        Rfc4373.IRfcBulkRequestContent Content { get; }
+    }
+}

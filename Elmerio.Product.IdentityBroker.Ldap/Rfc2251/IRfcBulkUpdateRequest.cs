@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using ZenmeDor.IO;
+using Elmerio.Product.IdentityBroker.Rfc2251;
+
+namespace Elmerio.Product.IdentityBroker
+{
+    /// <summary>LBURP update request.</summary>
+    public interface IRfcBulkUpdateRequest : IQueuableBulkRequest
+    {
+        /// <summary>The decoded request value.</summary>
+        new Rfc4373.RfcBulkUpdateRequestContent Content { get; }
+    }
+}

@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using ZenmeDor.IO;
+using Elmerio.Product.IdentityBroker.Rfc2251;
+
+namespace Elmerio.Product.IdentityBroker
+{
+    /// <summary>The failures reported by an LBURP update response.</summary>
+    public interface IRfcBulkUpdateResponseOperationResultList
+    {
+        /// <summary>The number of results.</summary>
+        int Count { get; }
+    }
+}

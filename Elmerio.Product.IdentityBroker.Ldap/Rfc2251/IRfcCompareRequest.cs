@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using ZenmeDor.IO;
+using Elmerio.Product.IdentityBroker.Rfc2251;
+
+namespace Elmerio.Product.IdentityBroker
+{
+    /// <summary>Compare request.</summary>
+    public interface IRfcCompareRequest : IRfcRequest
+    {
+        /// <summary>The assertion to test.</summary>
+        RfcAttributeValueAssertion AttributeValueAssertion { get; }
+    }
+}

@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+using ZenmeDor.IO;
+using Elmerio.Product.IdentityBroker.Rfc2251;
+
+namespace Elmerio.Product.IdentityBroker
+{
+    /// <summary>
+    /// LDAP result code numbers used where a code is built from its number.
+    /// </summary>
+    public static class LDAPServices
+    {
+        /// <summary>insufficientAccessRights (50).</summary>
+        public const int InsufficentAccessRights = 50;
+        /// <summary>unwillingToPerform (53).</summary>
+        public const int UnwillingToPerform = 53;
+    }
+}

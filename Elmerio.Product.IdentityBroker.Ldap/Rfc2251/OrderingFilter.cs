@@ -1,0 +1,36 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Linq.Expressions;
+using System.Text;
+using ZenmeDor;
+using Elmerio.Product.IdentityBroker.Rfc2251;
+
+namespace Elmerio.Product.IdentityBroker.Filters
+{
+    /// <summary>greaterOrEqual [5] and lessOrEqual [6].</summary>
+    public class OrderingFilter : FilterBase
+    {
+        private readonly RfcAttributeValueAssertion _Assertion;
+        private readonly bool _GreaterOrEqual;
+
+        /// <summary>Creates the filter.</summary>
+        public OrderingFilter(RfcAttributeValueAssertion assertion, bool greaterOrEqual)
+        {
+            _Assertion = assertion;
+            _GreaterOrEqual = greaterOrEqual;
+        }
+
+        /// <inheritdoc />
+        public override bool Matches(IFilterItem item)
+        {
+            var expected = _Assertion.AssertionValueString;
+            return item.GetValues(_Assertion.AttributeDescription).Any(value =>
+            {
+                var comparison = Compare(item, _Assertion.AttributeDescription, value, expected);
+                return _GreaterOrEqual ? comparison >= 0 : comparison <= 0;
+            });
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Elmerio.Product.IdentityBroker.Rfc4511;
+
+namespace Elmerio.Product.IdentityBroker.Rfc2251
+{
+    /// <summary>BindResponse [APPLICATION 1].</summary>
+    public class RfcBindResponse : RfcLdapResult
+    {
+        /// <summary>Creates the response.</summary>
+        public RfcBindResponse(RfcLDAPResultCode resultCode, RfcLdapDN matchedDN, RfcLdapString errorMessage, RfcReferral referral = null)
+            : base(1, resultCode, matchedDN, errorMessage, referral)
+        {
+        }
+    }
+}

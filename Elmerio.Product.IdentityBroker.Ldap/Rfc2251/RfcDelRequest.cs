@@ -1,0 +1,20 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using ZenmeDor.IO;
+using Elmerio.Product.IdentityBroker.Filters;
+using Elmerio.Product.IdentityBroker.ModifyRequestOperations;
+
+namespace Elmerio.Product.IdentityBroker.Rfc2251
+{
+    /// <summary>DelRequest [APPLICATION 10].</summary>
+    public class RfcDelRequest : RfcRequestBase, IRfcDelRequest
+    {
+        /// <summary>Creates the request.</summary>
+        public RfcDelRequest(string dn)
+            : base(LogicalRequestType.Delete, dn)
+        {
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using ZenmeDor.IO;
+
+namespace Elmerio.Product.IdentityBroker.Rfc2251
+{
+    /// <summary>LDAPOID ::= OCTET STRING.</summary>
+    public class RfcLdapOID : Asn1OctetString
+    {
+        /// <summary>Creates the OID.</summary>
+        public RfcLdapOID(string value)
+            : base(value ?? string.Empty)
+        {
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Elmerio.Product.IdentityBroker.Rfc4511;
+
+namespace Elmerio.Product.IdentityBroker.Rfc2251
+{
+    /// <summary>SearchResultDone [APPLICATION 5].</summary>
+    public class RfcSearchResultDone : RfcLdapResult
+    {
+        /// <summary>Creates the response.</summary>
+        public RfcSearchResultDone(RfcLDAPResultCode resultCode, RfcLdapDN matchedDN, RfcLdapString errorMessage, RfcReferral referral = null)
+            : base(5, resultCode, matchedDN, errorMessage, referral)
+        {
+        }
+    }
+}

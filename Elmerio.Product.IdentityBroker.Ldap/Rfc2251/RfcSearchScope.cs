@@ -1,0 +1,27 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using ZenmeDor.IO;
+using Elmerio.Product.IdentityBroker.Filters;
+using Elmerio.Product.IdentityBroker.ModifyRequestOperations;
+
+namespace Elmerio.Product.IdentityBroker.Rfc2251
+{
+    /// <summary>The scope of a search.</summary>
+    public enum RfcSearchScope
+    {
+        /// <summary>baseObject (0).</summary>
+        baseObject = 0,
+        /// <summary>baseObject (0).</summary>
+        BaseObject = 0,
+        /// <summary>singleLevel (1).</summary>
+        singleLevel = 1,
+        /// <summary>singleLevel (1).</summary>
+        SingleLevel = 1,
+        /// <summary>wholeSubtree (2).</summary>
+        subtree = 2,
+        /// <summary>wholeSubtree (2).</summary>
+        WholeSubtree = 2
+    }
+}

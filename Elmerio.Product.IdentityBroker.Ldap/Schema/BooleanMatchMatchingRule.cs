@@ -1,0 +1,17 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+
+namespace Elmerio.Product.IdentityBroker.MatchingRuleDefinitions
+{
+    /// <summary>The booleanMatch matching rule (2.5.13.13).</summary>
+    public class BooleanMatchMatchingRule : StandardMatchingRule
+    {
+        /// <summary>Creates the instance.</summary>
+        public BooleanMatchMatchingRule()
+            : base("2.5.13.13", "booleanMatch", 7)
+        {
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+
+namespace Elmerio.Product.IdentityBroker.ObjectClassDescriptions
+{
+    using AttributeTypeDescriptions;
+
+    /// <summary>container (1.2.840.113556.1.3.23).</summary>
+    public class ContainerObjectClass : ObjectClassDescription
+    {
+        /// <summary>Creates the class.</summary>
+        public ContainerObjectClass()
+            : base("1.2.840.113556.1.3.23", new Asn1UTF8String("container"), null, Asn1Boolean.False,
+                new ObjectClassInformation(new[] { new TopObjectClass() }, ObjectClassKind.Structural, null, null))
+        {
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+
+namespace Elmerio.Product.IdentityBroker.MatchingRuleDefinitions
+{
+    /// <summary>The directoryStringFirstComponentMatch matching rule (2.5.13.31).</summary>
+    public class DirectoryStringFirstComponentMatchMatchingRule : StandardMatchingRule
+    {
+        /// <summary>Creates the instance.</summary>
+        public DirectoryStringFirstComponentMatchMatchingRule()
+            : base("2.5.13.31", "directoryStringFirstComponentMatch", 15)
+        {
+        }
+    }
+}

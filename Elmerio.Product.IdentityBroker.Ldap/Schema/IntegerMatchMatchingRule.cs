@@ -1,0 +1,17 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+
+namespace Elmerio.Product.IdentityBroker.MatchingRuleDefinitions
+{
+    /// <summary>The integerMatch matching rule (2.5.13.14).</summary>
+    public class IntegerMatchMatchingRule : StandardMatchingRule
+    {
+        /// <summary>Creates the instance.</summary>
+        public IntegerMatchMatchingRule()
+            : base("2.5.13.14", "integerMatch", 27)
+        {
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+
+namespace Elmerio.Product.IdentityBroker.MatchingRuleDefinitions
+{
+    /// <summary>The wordMatch matching rule (2.5.13.32).</summary>
+    public class WordMatchMatchingRule : StandardMatchingRule
+    {
+        /// <summary>Creates the instance.</summary>
+        public WordMatchMatchingRule()
+            : base("2.5.13.32", "wordMatch", 15)
+        {
+        }
+    }
+}

@@ -1,0 +1,22 @@
+namespace ZenmeDor.IO
+{
+    using System;
+    using System.Collections.Generic;
+    using System.IO;
+
+    /// <summary>
+    /// One attribute line: name and value.
+    /// </summary>
+    public interface ILDIFAttrvalSpec : ILDIFComponent
+    {
+        /// <summary>
+        /// Gets the attribute name.
+        /// </summary>
+        ILdapAttributeDescription Description { get; }
+
+        /// <summary>
+        /// Gets the value.
+        /// </summary>
+        ILDIFValueSpec ValueSpec { get; }
+    }
+}

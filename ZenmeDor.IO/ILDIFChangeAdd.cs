@@ -1,0 +1,17 @@
+namespace ZenmeDor.IO
+{
+    using System;
+    using System.Collections.Generic;
+    using System.IO;
+
+    /// <summary>
+    /// A "changetype: add" record.
+    /// </summary>
+    public interface ILDIFChangeAdd : ILDIFChangeRecord
+    {
+        /// <summary>
+        /// Gets the attribute lines of the new entry.
+        /// </summary>
+        IEnumerable<ILDIFAttrvalSpec> Attributes { get; }
+    }
+}

@@ -1,0 +1,17 @@
+namespace ZenmeDor.IO
+{
+    using System;
+    using System.Collections.Generic;
+    using System.IO;
+
+    /// <summary>
+    /// A change record: a distinguished name and a change type.
+    /// </summary>
+    public interface ILDIFChangeRecord : ILDIFComponent
+    {
+        /// <summary>
+        /// Gets the distinguished name line.
+        /// </summary>
+        ILDIFDNSpec DN { get; }
+    }
+}

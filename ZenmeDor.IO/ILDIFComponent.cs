@@ -1,0 +1,17 @@
+namespace ZenmeDor.IO
+{
+    using System;
+    using System.Collections.Generic;
+    using System.IO;
+
+    /// <summary>
+    /// A piece of an LDIF file (RFC 2849) that writes itself.
+    /// </summary>
+    public interface ILDIFComponent
+    {
+        /// <summary>
+        /// Writes the LDIF text of this piece.
+        /// </summary>
+        void WriteComponent(TextWriter writer);
+    }
+}

@@ -1,0 +1,17 @@
+namespace ZenmeDor.IO
+{
+    using System;
+    using System.Collections.Generic;
+    using System.IO;
+
+    /// <summary>
+    /// The "dn:" line of a record.
+    /// </summary>
+    public interface ILDIFDNSpec : ILDIFComponent
+    {
+        /// <summary>
+        /// Gets the distinguished name written.
+        /// </summary>
+        IDistinguishedName DistinguishedName { get; }
+    }
+}

@@ -1,0 +1,17 @@
+namespace ZenmeDor.IO
+{
+    using System;
+    using System.Collections.Generic;
+    using System.IO;
+
+    /// <summary>
+    /// The attribute name of an attribute line.
+    /// </summary>
+    public interface ILdapAttributeDescription : ILDIFComponent
+    {
+        /// <summary>
+        /// Gets the attribute name.
+        /// </summary>
+        string AttributeName { get; }
+    }
+}

@@ -1,0 +1,21 @@
+namespace ZenmeDor.IO
+{
+    using System;
+    using System.Collections.Generic;
+    using System.IO;
+
+    /// <summary>
+    /// The kind of an attribute change in a modify record.
+    /// </summary>
+    public enum LDIFModSpecType
+    {
+        /// <summary>Adds values.</summary>
+        Add,
+
+        /// <summary>Deletes values, or the attribute.</summary>
+        Delete,
+
+        /// <summary>Replaces the values.</summary>
+        Replace,
+    }
+}

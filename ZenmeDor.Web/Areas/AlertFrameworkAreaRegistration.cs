@@ -1,0 +1,14 @@
+namespace ZenmeDor.Web
+{
+    using System.Web.Mvc;
+
+    /// <summary>The alert area.</summary>
+    public class AlertFrameworkAreaRegistration : FrameworkAreaRegistrationBase
+    {
+        /// <inheritdoc/>
+        public override string AreaName
+        {
+            get { return "Alert"; }
+        }
+    }
+}

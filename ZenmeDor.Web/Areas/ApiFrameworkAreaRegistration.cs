@@ -1,0 +1,14 @@
+namespace ZenmeDor.Web
+{
+    using System.Web.Mvc;
+
+    /// <summary>The API area.</summary>
+    public class ApiFrameworkAreaRegistration : FrameworkAreaRegistrationBase
+    {
+        /// <inheritdoc/>
+        public override string AreaName
+        {
+            get { return "Api"; }
+        }
+    }
+}

@@ -1,0 +1,14 @@
+namespace ZenmeDor.Web
+{
+    using System.Web.Mvc;
+
+    /// <summary>The framework's core area.</summary>
+    public class CoreFrameworkAreaRegistration : FrameworkAreaRegistrationBase
+    {
+        /// <inheritdoc/>
+        public override string AreaName
+        {
+            get { return "Core"; }
+        }
+    }
+}

@@ -1,0 +1,14 @@
+namespace ZenmeDor.Web
+{
+    using System.Web.Mvc;
+
+    /// <summary>The logging area.</summary>
+    public class LoggingFrameworkAreaRegistration : FrameworkAreaRegistrationBase
+    {
+        /// <inheritdoc/>
+        public override string AreaName
+        {
+            get { return "Logging"; }
+        }
+    }
+}

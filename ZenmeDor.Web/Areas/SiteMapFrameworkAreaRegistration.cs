@@ -1,0 +1,14 @@
+namespace ZenmeDor.Web
+{
+    using System.Web.Mvc;
+
+    /// <summary>The site map area.</summary>
+    public class SiteMapFrameworkAreaRegistration : FrameworkAreaRegistrationBase
+    {
+        /// <inheritdoc/>
+        public override string AreaName
+        {
+            get { return "SiteMap"; }
+        }
+    }
+}

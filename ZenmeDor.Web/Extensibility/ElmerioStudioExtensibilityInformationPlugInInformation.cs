@@ -1,0 +1,11 @@
+namespace ZenmeDor.Web
+{
+    using System;
+
+    /// <summary>
+    /// The information handed to studio plug-in information factories.
+    /// </summary>
+    public class ElmerioStudioExtensibilityInformationPlugInInformation : IElmerioStudioExtensibilityInformationPlugInInformation
+    {
+    }
+}

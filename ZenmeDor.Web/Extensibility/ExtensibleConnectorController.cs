@@ -1,0 +1,11 @@
+namespace ZenmeDor.Web
+{
+    using System;
+
+    /// <summary>
+    /// The base of plug-in controllers that edit a connector type.
+    /// </summary>
+    public abstract class ExtensibleConnectorController : ElmerioController
+    {
+    }
+}

@@ -1,0 +1,11 @@
+namespace ZenmeDor.Web
+{
+    using System;
+
+    /// <summary>
+    /// The base of general plug-in controllers.
+    /// </summary>
+    public abstract class ExtensiblePlugInController : ElmerioController
+    {
+    }
+}

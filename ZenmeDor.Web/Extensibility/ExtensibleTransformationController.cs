@@ -1,0 +1,11 @@
+namespace ZenmeDor.Web
+{
+    using System;
+
+    /// <summary>
+    /// The base of plug-in controllers that edit a transformation type.
+    /// </summary>
+    public abstract class ExtensibleTransformationController : ElmerioController
+    {
+    }
+}

@@ -1,0 +1,11 @@
+namespace ZenmeDor.Web
+{
+    using System;
+
+    /// <summary>
+    /// Creates a studio plug-in controller.
+    /// </summary>
+    public interface IElmerioStudioExtensibilityPlugInFactory : IPlugInFactory<ElmerioController, IElmerioStudioExtensibilityPlugInInformation>
+    {
+    }
+}

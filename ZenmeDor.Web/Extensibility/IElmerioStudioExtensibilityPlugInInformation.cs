@@ -1,0 +1,11 @@
+namespace ZenmeDor.Web
+{
+    using System;
+
+    /// <summary>
+    /// Information handed to a studio plug-in controller factory.
+    /// </summary>
+    public interface IElmerioStudioExtensibilityPlugInInformation
+    {
+    }
+}

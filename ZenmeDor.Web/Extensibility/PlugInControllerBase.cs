@@ -1,0 +1,11 @@
+namespace ZenmeDor.Web
+{
+    using System;
+
+    /// <summary>
+    /// The base of plug-in controllers listed on the plug-in page.
+    /// </summary>
+    public abstract class PlugInControllerBase : ElmerioController
+    {
+    }
+}

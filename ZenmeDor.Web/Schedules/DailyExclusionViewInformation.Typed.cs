@@ -1,0 +1,24 @@
+namespace ZenmeDor.Web
+{
+    using System;
+    using System.Globalization;
+    using System.Linq;
+    using System.Web.Mvc;
+
+    public partial class DailyExclusionViewInformation
+    {
+        /// <summary>Gets or sets the start time of the period.</summary>
+        public TimeSpan StartTimeValue
+        {
+            get { return ScheduleText.Time(StartTime); }
+            set { StartTime = ScheduleText.Time(value); }
+        }
+
+        /// <summary>Gets or sets the end time of the period.</summary>
+        public TimeSpan EndTimeValue
+        {
+            get { return ScheduleText.Time(EndTime); }
+            set { EndTime = ScheduleText.Time(value); }
+        }
+    }
+}

@@ -1,0 +1,24 @@
+namespace ZenmeDor.Web
+{
+    using System;
+    using System.Globalization;
+    using System.Linq;
+    using System.Web.Mvc;
+
+    public partial class RecurringTimeSpanViewInformation
+    {
+        /// <summary>Gets or sets the time span between runs.</summary>
+        public TimeSpan RecurringTimeSpanValue
+        {
+            get { return ScheduleText.Time(RecurringTimeSpan); }
+            set { RecurringTimeSpan = ScheduleText.Time(value); }
+        }
+
+        /// <summary>Gets or sets the date and time of the first run.</summary>
+        public DateTime StartFromDateTime
+        {
+            get { return ScheduleText.Date(StartFromDate).Add(ScheduleText.Time(StartFromTime)); }
+            set { StartFromDate = ScheduleText.Date(value); StartFromTime = ScheduleText.Time(value.TimeOfDay); }
+        }
+    }
+}

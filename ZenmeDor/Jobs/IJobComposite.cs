@@ -1,0 +1,12 @@
+namespace ZenmeDor
+{
+    using System;
+    using System.Collections.Generic;
+
+    /// <summary>
+    /// This interface is a collection of jobs run as one job.
+    /// </summary>
+    public interface IJobComposite : IJob, ICollection<IJob>
+    {
+    }
+}

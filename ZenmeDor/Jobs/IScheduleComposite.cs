@@ -1,0 +1,12 @@
+namespace ZenmeDor
+{
+    using System;
+    using System.Collections.Generic;
+
+    /// <summary>
+    /// This interface is a collection of schedules polled as one schedule.
+    /// </summary>
+    public interface IScheduleComposite : ISchedule, IScheduleThreadsafeCollection
+    {
+    }
+}

@@ -1,0 +1,12 @@
+namespace ZenmeDor
+{
+    using System;
+    using System.Collections.Generic;
+
+    /// <summary>
+    /// This interface is a collection of schedules guarded by a lock.
+    /// </summary>
+    public interface IScheduleThreadsafeCollection : IScheduleCollection, IThreadsafeList<ISchedule>
+    {
+    }
+}

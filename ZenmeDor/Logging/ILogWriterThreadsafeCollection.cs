@@ -1,0 +1,11 @@
+namespace ZenmeDor
+{
+    using System.Collections.Generic;
+
+    /// <summary>
+    /// This interface is a thread-safe collection of log writers.
+    /// </summary>
+    public interface ILogWriterThreadsafeCollection : ILogWriterCollection, IThreadsafeCollection<ILogWriter>
+    {
+    }
+}

@@ -1,0 +1,18 @@
+namespace ZenmeDor
+{
+    using System;
+    using System.Collections.Generic;
+
+    /// <summary>
+    /// This interface receives messages of a type.
+    /// </summary>
+    /// <typeparam name="T">The type of the messages.</typeparam>
+    public interface INotificationSink<in T>
+    {
+        /// <summary>
+        /// This method receives a message.
+        /// </summary>
+        /// <param name="message">The message.</param>
+        void Notify(T message);
+    }
+}
