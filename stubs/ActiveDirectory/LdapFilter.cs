@@ -1,21 +1,23 @@
 // Part of the Active Directory stand-in (see StandInDirectory.cs): a DirectorySearcher's filter (RFC 4515: and, or,
-// not, equality, ordering, presence and substrings) evaluated on the stored objects, as Active Directory does it:
-// names and values ignore case, integers compare as numbers, objectCategory=person matches the category's DN.
+// not, equality, ordering, presence and substrings) read into the LDAP gateway's filter nodes, which evaluate it on
+// the stored objects (StandInEntry): names and values ignore case, integers compare as numbers.
 namespace System.DirectoryServices
 {
     using System.Collections.Generic;
-    using System.Globalization;
     using System.Linq;
+    using System.Text;
     using System.Text.RegularExpressions;
+    using Elmerio.Product.IdentityBroker.Filters;
+    using Elmerio.Product.IdentityBroker.Rfc2251;
 
     /// <summary>
-    /// Turns an LDAP filter into a test of a <see cref="StandInEntry"/>.
+    /// Reads an LDAP filter into a test of a <see cref="StandInEntry"/>.
     /// </summary>
     internal static class LdapFilter
     {
         private static readonly Regex Item = new Regex(@"^([A-Za-z0-9][A-Za-z0-9;.-]*)(=|<=|>=|~=)(.*)$", RegexOptions.Singleline);
 
-        public static Func<StandInEntry, bool> Parse(string filter)
+        public static FilterBase Parse(string filter)
         {
             var text = (filter ?? string.Empty).Trim();
             if (!text.StartsWith("("))
@@ -38,26 +40,25 @@ namespace System.DirectoryServices
             throw new ArgumentException("The (" + filter + ") search filter is invalid.");
         }
 
-        private static Func<StandInEntry, bool> ParseFilter(string text, ref int position)
+        private static FilterBase ParseFilter(string text, ref int position)
         {
             if (text[position++] != '(')
             {
                 throw new FormatException();
             }
-            Func<StandInEntry, bool> test;
+            FilterBase test;
             var kind = text[position];
             if (kind == '!' && text[position + 1] != '(')
             {
                 // The AD changes check negates an item without its own parentheses, (!uSNChanged<=100),
                 // which is read as (!(uSNChanged<=100)).
                 position++;
-                var negated = ParseItemTo(text, ref position);
-                test = entry => !negated(entry);
+                test = new NotFilter(ParseItemTo(text, ref position));
             }
             else if (kind == '&' || kind == '|' || kind == '!')
             {
                 position++;
-                var parts = new List<Func<StandInEntry, bool>>();
+                var parts = new List<FilterBase>();
                 while (text[position] == '(')
                 {
                     parts.Add(ParseFilter(text, ref position));
@@ -66,9 +67,7 @@ namespace System.DirectoryServices
                 {
                     throw new FormatException();
                 }
-                test = kind == '&' ? entry => parts.All(part => part(entry))
-                    : kind == '|' ? entry => parts.Any(part => part(entry))
-                    : (Func<StandInEntry, bool>)(entry => !parts[0](entry));
+                test = kind == '&' ? new AndFilter(parts) : kind == '|' ? new OrFilter(parts) : (FilterBase)new NotFilter(parts[0]);
             }
             else
             {
@@ -81,7 +80,7 @@ namespace System.DirectoryServices
             return test;
         }
 
-        private static Func<StandInEntry, bool> ParseItemTo(string text, ref int position)
+        private static FilterBase ParseItemTo(string text, ref int position)
         {
             var end = text.IndexOf(')', position);
             var item = text.Substring(position, end - position);
@@ -89,7 +88,7 @@ namespace System.DirectoryServices
             return ParseItem(item);
         }
 
-        private static Func<StandInEntry, bool> ParseItem(string item)
+        private static FilterBase ParseItem(string item)
         {
             var match = Item.Match(item);
             if (!match.Success)
@@ -101,57 +100,16 @@ namespace System.DirectoryServices
             var value = match.Groups[3].Value;
             if (operation == "=" && value == "*")
             {
-                return entry => entry.Values(attribute).Any();
+                return new PresentFilter(attribute);
             }
             if (operation == "=" && value.Contains("*"))
             {
                 var pieces = value.Split('*').Select(Unescape).ToArray();
-                return entry => entry.Values(attribute).Any(stored => Substrings(stored, pieces));
+                return new SubstringFilter(attribute, pieces[0].Length == 0 ? null : pieces[0], pieces.Skip(1).Take(pieces.Length - 2).ToList(),
+                    pieces[pieces.Length - 1].Length == 0 ? null : pieces[pieces.Length - 1]);
             }
-            var asserted = Unescape(value);
-            switch (operation)
-            {
-                case "<=":
-                    return entry => entry.Values(attribute).Any(stored => Compare(stored, asserted) <= 0);
-                case ">=":
-                    return entry => entry.Values(attribute).Any(stored => Compare(stored, asserted) >= 0);
-                default:
-                    return entry => entry.Values(attribute).Any(stored => Compare(stored, asserted) == 0
-                        || (attribute.Equals("objectCategory", StringComparison.OrdinalIgnoreCase)
-                            && stored.StartsWith("CN=" + asserted + ",", StringComparison.OrdinalIgnoreCase)));
-            }
-        }
-
-        private static bool Substrings(string stored, string[] pieces)
-        {
-            if (!stored.StartsWith(pieces[0], StringComparison.OrdinalIgnoreCase))
-            {
-                return false;
-            }
-            var at = pieces[0].Length;
-            for (var i = 1; i < pieces.Length - 1; i++)
-            {
-                var found = stored.IndexOf(pieces[i], at, StringComparison.OrdinalIgnoreCase);
-                if (found < 0)
-                {
-                    return false;
-                }
-                at = found + pieces[i].Length;
-            }
-            var last = pieces[pieces.Length - 1];
-            return stored.Length - at >= last.Length && stored.EndsWith(last, StringComparison.OrdinalIgnoreCase);
-        }
-
-        private static int Compare(string stored, string asserted)
-        {
-            long storedNumber;
-            long assertedNumber;
-            if (long.TryParse(stored, NumberStyles.Integer, CultureInfo.InvariantCulture, out storedNumber)
-                && long.TryParse(asserted, NumberStyles.Integer, CultureInfo.InvariantCulture, out assertedNumber))
-            {
-                return storedNumber.CompareTo(assertedNumber);
-            }
-            return string.Compare(stored, asserted, StringComparison.OrdinalIgnoreCase);
+            var assertion = new RfcAttributeValueAssertion(attribute, Encoding.UTF8.GetBytes(Unescape(value)));
+            return operation == "<=" || operation == ">=" ? new OrderingFilter(assertion, operation == ">=") : (FilterBase)new EqualityFilter(assertion);
         }
 
         private static string Unescape(string value)

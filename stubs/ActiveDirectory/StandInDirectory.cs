@@ -116,7 +116,7 @@ namespace System.DirectoryServices
             return _Entries.Where(entry => (tombstones || !entry.IsDeleted)
                 && (SameDn(entry.Dn, under) || Normalize(entry.Dn).EndsWith("," + under, StringComparison.OrdinalIgnoreCase))
                 && long.Parse(entry.Values(UsnChanged).First(), CultureInfo.InvariantCulture) > changedAfter
-                && match(entry)).ToList();
+                && match.Matches(entry)).ToList();
         }
 
         private static string Normalize(string dn)

@@ -3,12 +3,15 @@ namespace System.DirectoryServices
 {
     using System.Collections.Generic;
     using System.Linq;
+    using Elmerio.Product.IdentityBroker.Filters;
 
     /// <summary>
     /// An object of a <see cref="StandInDirectory"/>: its distinguished name and its attributes (names ignore case).
     /// </summary>
-    internal sealed class StandInEntry
+    internal sealed class StandInEntry : IFilterItem
     {
+        private const string ObjectCategory = "objectCategory";
+
         public StandInEntry(string dn)
         {
             Dn = dn;
@@ -31,6 +34,27 @@ namespace System.DirectoryServices
         {
             List<string> values;
             return Attributes.TryGetValue(name, out values) ? values : Enumerable.Empty<string>();
+        }
+
+        /// <summary>
+        /// The values a search filter tests: an objectCategory's DN also matches as its class's name, as in
+        /// (objectCategory=person).
+        /// </summary>
+        public IEnumerable<string> GetValues(string attribute)
+        {
+            var values = Values(attribute);
+            return string.Equals(attribute, ObjectCategory, StringComparison.OrdinalIgnoreCase)
+                ? values.Concat(values.Where(value => value.StartsWith("CN=", StringComparison.OrdinalIgnoreCase) && value.Contains(","))
+                    .Select(value => value.Substring(3, value.IndexOf(',') - 3)))
+                : values;
+        }
+
+        /// <summary>
+        /// The directory keeps no schema: any attribute's values compare as numbers where both sides are integers.
+        /// </summary>
+        public bool IsNumeric(string attribute)
+        {
+            return true;
         }
 
         public void Add(string name, string value)
