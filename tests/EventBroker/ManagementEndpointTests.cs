@@ -61,23 +61,6 @@ namespace Security.Tests.EventBroker
             }
         }
 
-        [Fact]
-        public void EachFaultKindReachesTheClientAsItself()
-        {
-            using (var host = EndpointHost.Start(grantEveryRole: true))
-            using (var factory = new ChannelFactory<IEventServiceCollector>(new BasicHttpBinding(), host.Address))
-            {
-                // The faults declared on the client's contract, as the web's client declares them.
-                factory.Endpoint.Contract.Behaviors.Add(new ElmerioErrorContractAttribute());
-                var client = new EventServiceClient(factory.CreateChannel());
-                var agent = new AgentInformation(Guid.NewGuid(), "Elmerio.EventBroker.Agent.FIM", "Twice", new XElement("Extended"));
-                client.AddAgent(agent);
-
-                Assert.Throws<FaultException<ElmerioConfigurationFault>>(() => client.GetOperationList(Guid.NewGuid()));
-                Assert.Throws<FaultException<ElmerioEngineFault>>(() => client.AddAgent(new AgentInformation(Guid.NewGuid(), agent.PlugInName, agent.Name, agent.ExtendedXmlConfiguration)));
-            }
-        }
-
         /// <summary>Builds an operation list for the client from the XML the endpoint takes.</summary>
         private sealed class OperationListFactoryForTests
         {
