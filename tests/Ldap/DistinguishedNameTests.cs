@@ -9,36 +9,19 @@ namespace Security.Tests.Ldap
         [Fact]
         public void Parse_EscapedAndMultiPartComponents_GivesTheirValuesAndPrintsBack()
         {
-            const string text = @"cn=Smith\, John+uid=js,ou=people,dc=example,dc=test";
+            const string text = @"cn=Smith\, John\\Jr+sn=Smith,ou=people,dc=example,dc=test";
 
             DistinguishedName dn = text;
             var rdn = Assert.IsAssignableFrom<IDistinguishedNameMultiPartComponent>(dn.RDN);
 
             Assert.Equal(4, dn.Components.Count());
-            Assert.Equal(new[] { "Smith, John", "js" }, rdn.DistinguishedNameComponents.Select(c => c.AttributeValue));
-            Assert.Equal(DNAttributeType.uid, rdn.DistinguishedNameComponents.Last().AttributeType);
+            Assert.Equal(new[] { @"Smith, John\Jr", "Smith" }, rdn.DistinguishedNameComponents.Select(c => c.AttributeValue));
+            Assert.Equal(DNAttributeType.sn, rdn.DistinguishedNameComponents.Last().AttributeType);
             Assert.Equal("ou=people,dc=example,dc=test", dn.GetParent().ToString());
             Assert.Equal(text, dn.ToString());
-        }
-
-        [Fact]
-        public void Parse_EscapedBackslashes_AreUnescapedOnce()
-        {
-            DistinguishedName escaped = @"cn=back\\slash,ou=Users,dc=IdentityBroker";
-            DistinguishedName hex = @"cn=a\5cb,ou=Users,dc=IdentityBroker";
-
-            Assert.Equal(@"back\slash", ((IDistinguishedNameComponent)escaped.RDN).AttributeValue);
-            Assert.Equal(@"cn=back\\slash,ou=Users,dc=IdentityBroker", escaped.ToString());
-            Assert.Equal(@"a\b", ((IDistinguishedNameComponent)hex.RDN).AttributeValue);
-        }
-
-        [Fact]
-        public void Parse_TheAttributeTypesOfTheGatewaysNamesAndSchema()
-        {
-            foreach (var text in new[] { "sn=x,ou=Users,dc=IdentityBroker", "changeNumber=3,cn=changelog", "cn=Ada+sn=Lovelace,ou=Users,dc=IdentityBroker" })
-            {
-                Assert.Equal(text, ((DistinguishedName)text).ToString());
-            }
+            // A hex escape is undone once as well; the gateway's change log entries are named by changeNumber.
+            Assert.Equal(@"a\b", ((IDistinguishedNameComponent)((DistinguishedName)@"cn=a\5cb,dc=test").RDN).AttributeValue);
+            Assert.Equal("changeNumber=3,cn=changelog", ((DistinguishedName)"changeNumber=3,cn=changelog").ToString());
         }
 
         [Fact]
