@@ -1,18 +1,9 @@
 namespace Elmerio.Connectors.SharePoint.Example
 {
     using System;
-    using System.Collections;
     using System.Collections.Generic;
-    using System.Globalization;
-    using System.Linq;
-    using System.Xml.Linq;
-    using Elmerio.IdentityBroker;
     using Elmerio.Product.IdentityBroker;
     using ZenmeDor;
-    using ZenmeDor.IO;
-    using ZenmeDor.StoredValues;
-    using ZenmeDor.Value;
-    using ValueType = ZenmeDor.ValueType;
 
     /// <summary>Collects what a save reports as failed.</summary>
     public sealed class HostResults : ISaveEntityResults<IConnectorEntity, GroupedNameValueCollectionKey>, ISaveKeyedResults<MultiKeyValue<GroupedNameValueCollectionKey>>

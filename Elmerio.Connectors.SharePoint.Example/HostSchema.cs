@@ -1,18 +1,10 @@
 namespace Elmerio.Connectors.SharePoint.Example
 {
-    using System;
     using System.Collections;
     using System.Collections.Generic;
-    using System.Globalization;
     using System.Linq;
-    using System.Xml.Linq;
-    using Elmerio.IdentityBroker;
     using Elmerio.Product.IdentityBroker;
     using ZenmeDor;
-    using ZenmeDor.IO;
-    using ZenmeDor.StoredValues;
-    using ZenmeDor.Value;
-    using ValueType = ZenmeDor.ValueType;
 
     /// <summary>An entity schema as the Identity Broker's schema engine would give it.</summary>
     public sealed class HostSchema : IEntitySchema

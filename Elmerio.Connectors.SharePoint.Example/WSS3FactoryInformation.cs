@@ -1,18 +1,8 @@
 namespace Elmerio.Connectors.SharePoint.Example
 {
     using System;
-    using System.Collections;
-    using System.Collections.Generic;
-    using System.Globalization;
-    using System.Linq;
     using System.Xml.Linq;
-    using Elmerio.IdentityBroker;
     using Elmerio.Product.IdentityBroker;
-    using ZenmeDor;
-    using ZenmeDor.IO;
-    using ZenmeDor.StoredValues;
-    using ZenmeDor.Value;
-    using ValueType = ZenmeDor.ValueType;
 
     /// <summary>
     /// What the older generation's host gives a connector factory (WSS3 is only in that generation).

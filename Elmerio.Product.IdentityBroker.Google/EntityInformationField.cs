@@ -1,14 +1,8 @@
 namespace Elmerio.Product.IdentityBroker
 {
     using System;
-    using System.Globalization;
-
-    using Google.Apis.Admin.Directory.directory_v1.Data;
 
     using ZenmeDor;
-
-    using Event = Google.Apis.Calendar.v3.Data.Event;
-    using GroupsSettingsData = Google.Apis.Groupssettings.v1.Data;
 
     /// <summary>
     /// A field of an entity whose value is kept as the information the outside system sent.

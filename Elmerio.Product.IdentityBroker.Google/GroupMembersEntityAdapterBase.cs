@@ -9,8 +9,6 @@ namespace Elmerio.Product.IdentityBroker
 
     using ZenmeDor;
 
-    using GroupsSettingsData = Google.Apis.Groupssettings.v1.Data;
-
     /// <summary>
     /// The member entities of the group adapters.
     /// </summary>

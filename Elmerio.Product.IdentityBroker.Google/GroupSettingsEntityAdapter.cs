@@ -1,14 +1,5 @@
 namespace Elmerio.Product.IdentityBroker
 {
-    using System;
-    using System.Collections.Generic;
-    using System.Linq;
-
-    using Google.Apis.Admin.Directory.directory_v1;
-    using Google.Apis.Admin.Directory.directory_v1.Data;
-
-    using ZenmeDor;
-
     using GroupsSettingsData = Google.Apis.Groupssettings.v1.Data;
 
     /// <summary>

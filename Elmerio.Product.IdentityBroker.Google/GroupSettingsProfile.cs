@@ -1,13 +1,6 @@
 namespace Elmerio.Product.IdentityBroker
 {
     using System;
-    using System.Globalization;
-
-    using Google.Apis.Admin.Directory.directory_v1.Data;
-
-    using ZenmeDor;
-
-    using Event = Google.Apis.Calendar.v3.Data.Event;
     using GroupsSettingsData = Google.Apis.Groupssettings.v1.Data;
 
     /// <summary>

@@ -1,15 +1,9 @@
 namespace Elmerio.Product.IdentityBroker
 {
-    using System;
     using System.Collections.Generic;
-    using System.Linq;
 
     using Google.Apis.Admin.Directory.directory_v1;
     using Google.Apis.Admin.Directory.directory_v1.Data;
-
-    using ZenmeDor;
-
-    using GroupsSettingsData = Google.Apis.Groupssettings.v1.Data;
 
     /// <summary>
     /// The reading of a group's members as the agent's group reads use it: the members are read

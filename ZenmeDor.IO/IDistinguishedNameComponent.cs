@@ -1,7 +1,6 @@
 namespace ZenmeDor.IO
 {
     using System;
-    using System.Collections.Generic;
 
     /// <summary>
     /// A component of one attribute type and value, such as "cn=Joe".

@@ -1,7 +1,6 @@
 namespace ZenmeDor.IO
 {
     using System;
-    using System.Collections.Generic;
 
     /// <summary>
     /// One component of a distinguished name, single or multi-part.

@@ -1,8 +1,6 @@
 namespace ZenmeDor.IO
 {
-    using System;
     using System.Collections.Generic;
-    using System.IO;
 
     /// <summary>
     /// A content record: a distinguished name and its attribute lines.

@@ -1,8 +1,6 @@
 namespace ZenmeDor.IO
 {
-    using System;
     using System.Collections.Generic;
-    using System.IO;
 
     /// <summary>
     /// A change record as read from LDIF: its name, change type and attribute lines.

@@ -1,6 +1,5 @@
 namespace ZenmeDor.IO
 {
-    using System;
     using System.Collections.Generic;
     using System.IO;
 

@@ -1,9 +1,5 @@
 namespace ZenmeDor.IO
 {
-    using System;
-    using System.Collections.Generic;
-    using System.IO;
-
     /// <summary>
     /// A value in generalized time.
     /// </summary>

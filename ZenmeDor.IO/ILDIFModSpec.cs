@@ -1,8 +1,6 @@
 namespace ZenmeDor.IO
 {
-    using System;
     using System.Collections.Generic;
-    using System.IO;
 
     /// <summary>
     /// One attribute change of a modify record, ended by a "-" line.

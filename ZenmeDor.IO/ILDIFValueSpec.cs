@@ -1,9 +1,5 @@
 namespace ZenmeDor.IO
 {
-    using System;
-    using System.Collections.Generic;
-    using System.IO;
-
     /// <summary>
     /// The value part of an attribute line, from the separator on.
     /// </summary>

@@ -2,8 +2,6 @@ namespace ZenmeDor.Web
 {
     using System;
     using System.ComponentModel.DataAnnotations;
-    using System.Data.SqlClient;
-    using System.Reflection;
 
     /// <summary>
     /// Requires a value equal to another property's while a (boolean) flag property is true.

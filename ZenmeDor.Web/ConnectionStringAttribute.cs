@@ -3,7 +3,6 @@ namespace ZenmeDor.Web
     using System;
     using System.ComponentModel.DataAnnotations;
     using System.Data.SqlClient;
-    using System.Reflection;
 
     /// <summary>
     /// Accepts only a value that parses as a database connection string.

@@ -1,9 +1,6 @@
 namespace ZenmeDor.Communicator
 {
-    using System;
     using System.ComponentModel.DataAnnotations;
-    using System.Security.Cryptography.X509Certificates;
-    using ZenmeDor.Web;
 
     /// <summary>Credentials of a communicator, as edited in the studio.</summary>
     public class CredentialsCommunicatorViewInformation

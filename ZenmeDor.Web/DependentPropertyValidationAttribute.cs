@@ -2,7 +2,6 @@ namespace ZenmeDor.Web
 {
     using System;
     using System.ComponentModel.DataAnnotations;
-    using System.Data.SqlClient;
     using System.Reflection;
 
     /// <summary>

@@ -1,9 +1,7 @@
 namespace ZenmeDor.Communicator
 {
     using System;
-    using System.ComponentModel.DataAnnotations;
     using System.Security.Cryptography.X509Certificates;
-    using ZenmeDor.Web;
 
     /// <summary>Settings of a plain network communicator, as edited in the studio.</summary>
     public class NetCommunicatorViewInformation : CredentialsCommunicatorViewInformation

@@ -1,8 +1,6 @@
 namespace ZenmeDor.Communicator
 {
-    using System;
     using System.ComponentModel.DataAnnotations;
-    using System.Security.Cryptography.X509Certificates;
     using ZenmeDor.Web;
 
     /// <summary>Proxy settings of a communicator, as edited in the studio.</summary>

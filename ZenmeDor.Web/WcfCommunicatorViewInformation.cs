@@ -1,10 +1,5 @@
 namespace ZenmeDor.Communicator
 {
-    using System;
-    using System.ComponentModel.DataAnnotations;
-    using System.Security.Cryptography.X509Certificates;
-    using ZenmeDor.Web;
-
     /// <summary>Settings of a WCF communicator, as edited in the studio.</summary>
     public class WcfCommunicatorViewInformation
     {

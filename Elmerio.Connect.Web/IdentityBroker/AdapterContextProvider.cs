@@ -1,12 +1,7 @@
 namespace Elmerio.Connect.Web
 {
-    using System;
     using System.Collections.Generic;
-    using System.Linq;
-    using System.Web;
-    using Elmerio.Product.IdentityBroker;
     using ZenmeDor;
-    using ValueType = ZenmeDor.ValueType;
 
     /// <summary>
     /// The entity readers of the search contexts (the standard context reads through the API's entity search).

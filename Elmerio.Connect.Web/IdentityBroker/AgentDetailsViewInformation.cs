@@ -1,7 +1,6 @@
 namespace Elmerio.Connect.Web
 {
     using System;
-    using System.Collections.Generic;
 
     /// <summary>
     /// The details every agent has, as its editor shows them.

@@ -1,12 +1,7 @@
 namespace Elmerio.Connect.Web
 {
-    using System;
     using System.Collections.Generic;
-    using System.Linq;
-    using System.Web;
-    using Elmerio.Product.IdentityBroker;
     using ZenmeDor;
-    using ValueType = ZenmeDor.ValueType;
 
     /// <summary>
     /// The row selection of entity searches embedded in other pages, by the name of that page's view.

@@ -1,8 +1,6 @@
 namespace Elmerio.Connect.Web
 {
     using System;
-    using System.Globalization;
-    using System.Linq;
     using System.Xml.Linq;
     using ZenmeDor;
     using ValueType = ZenmeDor.ValueType;

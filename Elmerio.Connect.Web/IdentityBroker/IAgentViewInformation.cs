@@ -1,8 +1,5 @@
 namespace Elmerio.Connect.Web
 {
-    using System;
-    using System.Collections.Generic;
-
     /// <summary>
     /// The view information of a type-specific agent editor: the details every agent has.
     /// </summary>

@@ -1,8 +1,5 @@
 namespace Elmerio.Connect.Web
 {
-    using System;
-    using System.Collections.Generic;
-
     /// <summary>
     /// The view information of a type-specific connector editor: the details every connector has.
     /// </summary>

@@ -1,11 +1,5 @@
 namespace Elmerio.Connect.Web
 {
-    using System;
-    using System.Collections.Generic;
-    using System.Linq;
-    using System.Web;
-    using Elmerio.Product.IdentityBroker;
-    using ZenmeDor;
     using ValueType = ZenmeDor.ValueType;
 
     /// <summary>

@@ -1,8 +1,5 @@
 namespace Elmerio.Connect.Web
 {
-    using System;
-    using System.Collections.Generic;
-
     /// <summary>
     /// The view information of a type-specific gateway editor: the details every gateway has.
     /// </summary>

@@ -1,13 +1,5 @@
 namespace Elmerio.Connect.Web
 {
-    using System;
-    using System.Collections.Generic;
-    using System.Linq;
-    using System.Web;
-    using Elmerio.Product.IdentityBroker;
-    using ZenmeDor;
-    using ValueType = ZenmeDor.ValueType;
-
     /// <summary>
     /// One search term on a column of an entity search: the column, the kind of term (attribute,
     /// e.g. "Value" or "Is-Null"), the operator and the value.

@@ -1,12 +1,6 @@
 namespace Elmerio.Connect.Web
 {
-    using System;
     using System.Collections.Generic;
-    using System.Linq;
-    using System.Web;
-    using Elmerio.Product.IdentityBroker;
-    using ZenmeDor;
-    using ValueType = ZenmeDor.ValueType;
 
     /// <summary>
     /// The operators a column of one value type can be searched with, by kind of term and operator.

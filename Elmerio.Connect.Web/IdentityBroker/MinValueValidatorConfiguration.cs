@@ -1,8 +1,5 @@
 namespace Elmerio.Connect.Web
 {
-    using System;
-    using ValueType = ZenmeDor.ValueType;
-
     /// <summary>
     /// The least value a ranged validator takes, if set.
     /// </summary>

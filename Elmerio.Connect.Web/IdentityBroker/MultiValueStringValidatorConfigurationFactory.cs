@@ -1,11 +1,7 @@
 namespace Elmerio.Connect.Web
 {
-    using System;
-    using System.Globalization;
-    using System.Linq;
     using System.Xml.Linq;
     using ZenmeDor;
-    using ValueType = ZenmeDor.ValueType;
 
     /// <summary>Reads the validator of a multi-valued text field.</summary>
     public class MultiValueStringValidatorConfigurationFactory : IPlugInFactory<SingularInnerValidatorMultiValuedSchemaValidatorConfiguration<MaxLengthSchemaValidatorConfiguration>, XElement>

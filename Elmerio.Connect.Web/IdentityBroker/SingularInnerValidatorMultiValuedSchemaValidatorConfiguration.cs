@@ -1,6 +1,5 @@
 namespace Elmerio.Connect.Web
 {
-    using System;
     using ValueType = ZenmeDor.ValueType;
 
     /// <summary>

@@ -4,7 +4,6 @@ namespace Elmerio.Connect.Web
     using System.Globalization;
     using System.Linq;
     using System.Xml.Linq;
-    using ZenmeDor;
     using ValueType = ZenmeDor.ValueType;
 
     /// <summary>

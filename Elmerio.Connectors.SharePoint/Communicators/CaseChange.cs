@@ -1,10 +1,5 @@
 namespace Elmerio.Communicators
 {
-    using System;
-    using System.Globalization;
-    using System.Xml.Linq;
-    using ZenmeDor;
-
     /// <summary>
     /// How the domain part of an account name is cased when it becomes a distinguished name.
     /// </summary>

@@ -1,8 +1,5 @@
 namespace ZenmeDor.Communicator
 {
-    using System;
-    using System.Net;
-    using System.Security.Cryptography.X509Certificates;
     using System.Xml.Linq;
 
     /// <summary>

@@ -2,12 +2,7 @@ namespace Elmerio.Communicators
 {
     using System;
     using System.Collections.Generic;
-    using System.Globalization;
-    using System.Linq;
-    using System.Net;
     using System.Xml.Linq;
-    using Elmerio.Communicators.ListsService;
-    using ZenmeDor;
 
     /// <summary>
     /// Reads and writes the items of a MOSS 2007 list.

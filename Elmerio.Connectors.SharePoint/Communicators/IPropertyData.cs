@@ -1,13 +1,5 @@
 namespace Elmerio.Communicators
 {
-    using System;
-    using System.Collections.Generic;
-    using System.Globalization;
-    using System.Linq;
-    using System.Net;
-    using Elmerio.Communicators.UserProfileChangeService;
-    using Elmerio.Communicators.UserProfileService;
-
     /// <summary>
     /// A user profile property with its values.
     /// </summary>

@@ -1,10 +1,5 @@
 namespace Elmerio.Communicators
 {
-    using System;
-    using System.Globalization;
-    using System.Xml.Linq;
-    using ZenmeDor;
-
     /// <summary>
     /// The settings of a SharePoint 2010 organization profile connector.
     /// </summary>

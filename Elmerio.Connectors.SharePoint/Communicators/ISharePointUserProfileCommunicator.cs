@@ -2,9 +2,6 @@ namespace Elmerio.Communicators
 {
     using System;
     using System.Collections.Generic;
-    using System.Globalization;
-    using System.Linq;
-    using System.Net;
     using Elmerio.Communicators.UserProfileChangeService;
     using Elmerio.Communicators.UserProfileService;
 

@@ -1,14 +1,5 @@
 namespace Elmerio.Communicators
 {
-    using System;
-    using System.Collections.Generic;
-    using System.Globalization;
-    using System.Linq;
-    using System.Net;
-    using System.Xml.Linq;
-    using Elmerio.Communicators.ListsService;
-    using ZenmeDor;
-
     /// <summary>One value of a list item field.</summary>
     public class ListValueData : IListValueData
     {

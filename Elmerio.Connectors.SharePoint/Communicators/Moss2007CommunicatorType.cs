@@ -1,10 +1,5 @@
 namespace Elmerio.Communicators
 {
-    using System;
-    using System.Globalization;
-    using System.Xml.Linq;
-    using ZenmeDor;
-
     /// <summary>
     /// Which MOSS 2007 user profile communicator a connector uses.
     /// </summary>

@@ -1,9 +1,6 @@
 namespace Elmerio.Communicators
 {
     using System;
-    using System.Globalization;
-    using System.Xml.Linq;
-    using ZenmeDor;
 
     /// <summary>The settings of a MOSS 2007 list connector.</summary>
     public class Moss2007ListConnectorInformation : IMoss2007ListConnectorInformation

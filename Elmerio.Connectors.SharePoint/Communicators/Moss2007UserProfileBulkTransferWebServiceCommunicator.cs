@@ -1,12 +1,7 @@
 namespace Elmerio.Communicators
 {
     using System;
-    using System.Collections.Generic;
-    using System.Globalization;
-    using System.Linq;
     using System.Net;
-    using Elmerio.Communicators.UserProfileChangeService;
-    using Elmerio.Communicators.UserProfileService;
 
     /// <summary>
     /// The bulk transfer user profile communicator, chosen by the connector's communicatorType; it

@@ -1,7 +1,6 @@
 namespace Elmerio.Communicators
 {
     using System;
-    using System.Globalization;
     using System.Xml.Linq;
     using ZenmeDor;
 

@@ -1,9 +1,6 @@
 namespace Elmerio.Communicators
 {
-    using System;
-    using System.Globalization;
     using System.Xml.Linq;
-    using ZenmeDor;
 
     /// <summary>
     /// The attribute names and defaults of the SharePoint connector configuration.

@@ -1,6 +1,5 @@
 namespace Elmerio.Communicators
 {
-    using System;
     using System.Collections.Generic;
     using ValueType = ZenmeDor.ValueType;
 

@@ -1,14 +1,10 @@
 namespace Elmerio.Communicators
 {
     using System;
-    using System.Collections.Generic;
-    using System.Linq;
     using System.Net;
     using System.Security.Cryptography.X509Certificates;
     using System.Xml.Linq;
-    using Elmerio.Communicators.UserGroupService;
     using Elmerio.Product.IdentityBroker;
-    using ZenmeDor;
     using ZenmeDor.Communicator;
 
     /// <summary>

@@ -2,10 +2,8 @@ namespace ZenmeDor.Communicator
 {
     using System;
     using System.Net;
-    using System.Security.Principal;
     using System.ServiceModel;
     using System.ServiceModel.Description;
-    using System.Xml.Linq;
 
     /// <summary>
     /// Makes WCF communicators of one service contract from communicator information.

@@ -1,10 +1,7 @@
 namespace ZenmeDor.Communicator
 {
     using System;
-    using System.Net;
     using System.Security.Principal;
-    using System.ServiceModel;
-    using System.ServiceModel.Description;
     using System.Xml.Linq;
 
     /// <summary>

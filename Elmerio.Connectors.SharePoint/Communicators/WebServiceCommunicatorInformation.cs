@@ -3,7 +3,6 @@ namespace ZenmeDor.Communicator
     using System;
     using System.Net;
     using System.Security.Cryptography.X509Certificates;
-    using System.Xml.Linq;
 
     /// <summary>
     /// Where and as whom a web service communicator connects.

@@ -1,8 +1,6 @@
 namespace Elmerio.Product.IdentityBroker
 {
     using System;
-    using System.Collections.Generic;
-    using ZenmeDor;
 
     /// <summary>
     /// The version of a plug-in: the version of the assembly that holds its factory.

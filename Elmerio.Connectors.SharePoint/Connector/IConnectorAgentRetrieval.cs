@@ -1,11 +1,7 @@
 namespace Elmerio.Product.IdentityBroker
 {
-    using System;
     using System.Collections.Generic;
-    using System.Drawing;
-    using System.Threading;
     using System.Xml.Linq;
-    using ZenmeDor;
 
     /// <summary>
     /// Reads the agents an older connector configuration held inline, for the upgrade to agents.

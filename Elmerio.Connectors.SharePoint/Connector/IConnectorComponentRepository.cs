@@ -1,9 +1,5 @@
 namespace Elmerio.Product.IdentityBroker
 {
-    using System;
-    using System.Collections.Generic;
-    using ZenmeDor;
-
     /// <summary>
     /// What the connector engine keeps for one connector factory: its schema providers, its agent
     /// retrievals and the schema fields every connector of it has.

@@ -1,9 +1,5 @@
 namespace Elmerio.Product.IdentityBroker
 {
-    using System;
-    using System.Collections.Generic;
-    using ZenmeDor;
-
     /// <summary>
     /// The Identity Broker's connector engine, as plug-ins register with it.
     /// </summary>

@@ -1,8 +1,5 @@
 namespace Elmerio.Product.IdentityBroker
 {
-    using System;
-    using System.Collections.Generic;
-
     /// <summary>
     /// Opens the Identity Broker's store of a connector's entities.
     /// </summary>

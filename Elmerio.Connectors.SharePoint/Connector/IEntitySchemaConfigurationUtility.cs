@@ -1,10 +1,5 @@
 namespace Elmerio.Product.IdentityBroker
 {
-    using System;
-    using System.Collections.Generic;
-    using System.Linq;
-    using System.Xml.Linq;
-
     /// <summary>
     /// Builds schema field configurations from value types.
     /// </summary>

@@ -1,11 +1,6 @@
 namespace Elmerio.Product.IdentityBroker
 {
-    using System;
-    using System.Collections.Generic;
     using System.Drawing;
-    using System.Threading;
-    using System.Xml.Linq;
-    using ZenmeDor;
 
     /// <summary>
     /// Makes connectors of one kind.

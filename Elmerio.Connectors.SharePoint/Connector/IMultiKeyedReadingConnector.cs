@@ -1,10 +1,5 @@
 namespace Elmerio.Product.IdentityBroker
 {
-    using System;
-    using System.Collections.Generic;
-    using System.Drawing;
-    using System.Threading;
-    using System.Xml.Linq;
     using ZenmeDor;
 
     /// <summary>

@@ -2,7 +2,6 @@ namespace ZenmeDor.StoredValues
 {
     using System;
     using System.Collections.Generic;
-    using Elmerio.Product.IdentityBroker;
 
     /// <summary>
     /// The stored value collections of the Identity Broker, as one unit of work.

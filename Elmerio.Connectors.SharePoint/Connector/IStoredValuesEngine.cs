@@ -1,9 +1,5 @@
 namespace ZenmeDor.StoredValues
 {
-    using System;
-    using System.Collections.Generic;
-    using Elmerio.Product.IdentityBroker;
-
     /// <summary>
     /// The stored values engine: keeps state such as change tokens between runs.
     /// </summary>

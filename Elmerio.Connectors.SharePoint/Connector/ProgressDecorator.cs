@@ -1,7 +1,6 @@
 namespace Elmerio.Product.IdentityBroker
 {
     using System;
-    using System.Collections.Generic;
 
     /// <summary>
     /// Reports progress to an inner progress and to an action.

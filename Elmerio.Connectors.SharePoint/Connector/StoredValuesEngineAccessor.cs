@@ -1,6 +1,5 @@
 namespace ZenmeDor.StoredValues
 {
-    using System;
     using System.Collections.Generic;
     using Elmerio.Product.IdentityBroker;
 

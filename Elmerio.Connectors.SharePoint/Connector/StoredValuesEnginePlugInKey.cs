@@ -1,9 +1,5 @@
 namespace ZenmeDor.StoredValues
 {
-    using System;
-    using System.Collections.Generic;
-    using Elmerio.Product.IdentityBroker;
-
     /// <summary>
     /// The key of the stored values engine plug-in.
     /// </summary>

@@ -2,8 +2,6 @@ namespace Elmerio.Connectors
 {
     using System;
     using System.Collections.Generic;
-    using System.Linq;
-    using System.Xml.Linq;
     using Elmerio.Product.IdentityBroker;
     using ZenmeDor;
 

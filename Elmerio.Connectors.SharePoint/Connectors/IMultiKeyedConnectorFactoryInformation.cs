@@ -1,11 +1,8 @@
 namespace Elmerio.Connectors
 {
     using System;
-    using System.Collections.Generic;
-    using System.Linq;
     using System.Xml.Linq;
     using Elmerio.Product.IdentityBroker;
-    using ZenmeDor;
 
     /// <summary>
     /// What an older-generation connector is made from.

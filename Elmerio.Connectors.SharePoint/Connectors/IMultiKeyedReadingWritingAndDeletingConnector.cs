@@ -1,11 +1,7 @@
 namespace Elmerio.Connectors
 {
-    using System;
     using System.Collections.Generic;
-    using System.Linq;
-    using System.Xml.Linq;
     using Elmerio.Product.IdentityBroker;
-    using ZenmeDor;
 
     /// <summary>
     /// A connector of the older generation that reads by key, writes and deletes.

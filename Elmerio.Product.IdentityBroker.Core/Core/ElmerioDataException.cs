@@ -1,7 +1,4 @@
 using System;
-using System.Linq;
-using System.Threading;
-using System.Xml.Linq;
 
 namespace Elmerio.Product.IdentityBroker
 {

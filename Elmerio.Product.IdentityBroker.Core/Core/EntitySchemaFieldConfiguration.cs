@@ -1,13 +1,4 @@
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Globalization;
-using System.Linq;
-using System.Text;
-using System.Text.RegularExpressions;
-using ZenmeDor;
-using ZenmeDor.IO;
-using ZenmeDor.Value;
 using Elmerio.Product.IdentityBroker;
 
 namespace Elmerio.IdentityBroker.Entity.Schema.Interfaces

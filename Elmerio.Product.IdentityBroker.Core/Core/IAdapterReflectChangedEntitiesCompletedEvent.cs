@@ -1,5 +1,3 @@
-using System;
-using System.Collections.Generic;
 using ZenmeDor;
 
 namespace Elmerio.Product.IdentityBroker

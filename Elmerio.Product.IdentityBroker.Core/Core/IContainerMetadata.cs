@@ -1,10 +1,4 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
-using System.Threading.Tasks;
-using ZenmeDor;
 using ZenmeDor.IO;
-using Elmerio.IdentityBroker.Entity.Interfaces;
 
 namespace Elmerio.Product.IdentityBroker
 {

@@ -1,7 +1,3 @@
-using System;
-using System.Collections.Generic;
-using ZenmeDor;
-
 namespace Elmerio.Product.IdentityBroker
 {
     /// <summary>The counts of a reflection.</summary>

@@ -1,6 +1,3 @@
-using System;
-using Elmerio.Product.IdentityBroker;
-
 namespace ZenmeDor.Notification
 {
     /// <summary>Sent when a branded task fails.</summary>

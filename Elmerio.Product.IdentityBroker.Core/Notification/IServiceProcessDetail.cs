@@ -1,6 +1,3 @@
-using System;
-using Elmerio.Product.IdentityBroker;
-
 namespace ZenmeDor.Notification
 {
     /// <summary>Describes a process running in a service while a task runs.</summary>

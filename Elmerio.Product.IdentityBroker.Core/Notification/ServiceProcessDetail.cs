@@ -1,5 +1,4 @@
 using System;
-using Elmerio.Product.IdentityBroker;
 
 namespace ZenmeDor.Notification
 {

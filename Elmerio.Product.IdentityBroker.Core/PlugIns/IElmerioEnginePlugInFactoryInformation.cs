@@ -1,8 +1,3 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
-using System.Security.Cryptography.X509Certificates;
-using System.Xml.Linq;
 using ZenmeDor;
 
 namespace Elmerio.Product.IdentityBroker

@@ -1,7 +1,6 @@
 namespace Elmerio.Product.IdentityBroker
 {
     using System;
-    using System.Collections.Generic;
     using System.Linq;
 
     /// <summary>

@@ -1,9 +1,5 @@
 namespace Elmerio.Product.IdentityBroker
 {
-    using System;
-    using System.Collections.Generic;
-    using System.Linq;
-
     /// <summary>
     /// Opens the entities of an adapter partition.
     /// </summary>

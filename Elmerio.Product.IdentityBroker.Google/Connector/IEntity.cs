@@ -1,12 +1,6 @@
 namespace Elmerio.Product.IdentityBroker
 {
-    using System;
-    using System.Collections;
-    using System.Collections.Concurrent;
     using System.Collections.Generic;
-    using System.Collections.ObjectModel;
-    using System.Globalization;
-    using System.Linq;
 
     using ZenmeDor;
 

@@ -1,14 +1,7 @@
 namespace Elmerio.Product.IdentityBroker
 {
     using System;
-    using System.Collections;
-    using System.Collections.Concurrent;
     using System.Collections.Generic;
-    using System.Collections.ObjectModel;
-    using System.Globalization;
-    using System.Linq;
-
-    using ZenmeDor;
 
     /// <summary>
     /// The outcome of a save by key: the keys that failed, each with its error.

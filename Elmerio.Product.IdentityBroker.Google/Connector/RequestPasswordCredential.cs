@@ -1,15 +1,5 @@
 namespace Elmerio.Product.IdentityBroker
 {
-    using System;
-    using System.Collections;
-    using System.Collections.Concurrent;
-    using System.Collections.Generic;
-    using System.Collections.ObjectModel;
-    using System.Globalization;
-    using System.Linq;
-
-    using ZenmeDor;
-
     /// <summary>
     /// The value a password field holds when a new password is to be made for the account.
     /// </summary>

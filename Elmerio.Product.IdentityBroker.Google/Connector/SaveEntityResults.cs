@@ -1,14 +1,8 @@
 namespace Elmerio.Product.IdentityBroker
 {
     using System;
-    using System.Collections;
     using System.Collections.Concurrent;
     using System.Collections.Generic;
-    using System.Collections.ObjectModel;
-    using System.Globalization;
-    using System.Linq;
-
-    using ZenmeDor;
 
     /// <summary>
     /// The outcome of saving entities, collected in memory.

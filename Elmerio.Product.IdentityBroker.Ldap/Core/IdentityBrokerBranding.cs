@@ -1,17 +1,4 @@
-using System;
-using System.Collections.Generic;
-using System.IO;
-using System.Linq;
-using System.Security.Cryptography;
-using System.Security.Cryptography.X509Certificates;
-using System.Security.Principal;
-using System.Text;
-using System.Threading;
-using System.Xml.Linq;
-using ZenmeDor;
-using ZenmeDor.IO;
 using Elmerio.Product.IdentityBroker;
-using Elmerio.Product.IdentityBroker.Adapters;
 
 namespace Elmerio.IdentityBroker
 {

@@ -9,7 +9,6 @@ using System.Text;
 using System.Threading;
 using System.Xml.Linq;
 using ZenmeDor;
-using ZenmeDor.IO;
 using Elmerio.Product.IdentityBroker;
 using Elmerio.Product.IdentityBroker.Adapters;
 

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.Linq;
-using System.Linq.Expressions;
-using System.Xml.Linq;
 using ZenmeDor.IO;
 
 namespace Elmerio.Product.IdentityBroker

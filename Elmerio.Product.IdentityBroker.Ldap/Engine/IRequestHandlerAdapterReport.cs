@@ -1,6 +1,3 @@
-using System;
-using System.Collections.Generic;
-
 namespace Elmerio.Product.IdentityBroker
 {
     /// <summary>A report about one adapter.</summary>

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Linq.Expressions;
-using System.Xml.Linq;
-using ZenmeDor.IO;
 
 namespace ZenmeDor.Linq
 {

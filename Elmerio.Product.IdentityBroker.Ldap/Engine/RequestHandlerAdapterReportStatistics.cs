@@ -1,6 +1,3 @@
-using System;
-using System.Collections.Generic;
-
 namespace Elmerio.Product.IdentityBroker
 {
     /// <summary>The counters of an adapter report.</summary>

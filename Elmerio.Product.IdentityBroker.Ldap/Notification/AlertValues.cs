@@ -1,7 +1,4 @@
-using System;
-using System.Collections.Generic;
 using System.Xml.Linq;
-using ZenmeDor;
 
 namespace Elmerio.Product.IdentityBroker
 {

@@ -1,6 +1,3 @@
-using System;
-using System.Collections.Generic;
-using ZenmeDor;
 using ZenmeDor.IO;
 using Elmerio.IdentityBroker.LDAP.Engine.Notification;
 

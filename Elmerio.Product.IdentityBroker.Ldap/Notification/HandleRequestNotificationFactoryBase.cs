@@ -1,8 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ZenmeDor;
-using ZenmeDor.IO;
-using Elmerio.IdentityBroker.LDAP.Engine.Notification;
 
 namespace Elmerio.IdentityBroker.LDAP.Engine.Notification
 {

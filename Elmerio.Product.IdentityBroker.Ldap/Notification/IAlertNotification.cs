@@ -1,8 +1,3 @@
-using System;
-using System.Collections.Generic;
-using System.Xml.Linq;
-using ZenmeDor;
-
 namespace Elmerio.Product.IdentityBroker
 {
     /// <summary>A notification that raises or clears alerts.</summary>

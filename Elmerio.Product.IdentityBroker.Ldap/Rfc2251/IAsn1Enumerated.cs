@@ -1,9 +1,3 @@
-using System;
-using System.Collections.Generic;
-using System.IO;
-using System.Linq;
-using System.Text;
-
 namespace Elmerio.Product.IdentityBroker
 {
     /// <summary>The members of an ENUMERATED value that callers read.</summary>

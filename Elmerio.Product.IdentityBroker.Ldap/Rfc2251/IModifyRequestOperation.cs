@@ -1,10 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.Linq;
-using System.Text;
-using ZenmeDor.IO;
-using Elmerio.Product.IdentityBroker.Filters;
-using Elmerio.Product.IdentityBroker.ModifyRequestOperations;
 
 namespace Elmerio.Product.IdentityBroker.ModifyRequestOperations
 {

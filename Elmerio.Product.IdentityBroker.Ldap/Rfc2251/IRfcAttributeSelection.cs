@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ZenmeDor.IO;
 using Elmerio.Product.IdentityBroker.Rfc2251;
 
 namespace Elmerio.Product.IdentityBroker

@@ -1,7 +1,3 @@
-using System.Collections.Generic;
-using ZenmeDor.IO;
-using Elmerio.Product.IdentityBroker.Rfc2251;
-
 namespace Elmerio.Product.IdentityBroker
 {
     /// <summary>Delete response.</summary>

@@ -1,11 +1,3 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
-using System.Text;
-using ZenmeDor.IO;
-using Elmerio.Product.IdentityBroker.Filters;
-using Elmerio.Product.IdentityBroker.ModifyRequestOperations;
-
 namespace Elmerio.Product.IdentityBroker.ModifyRequestOperations
 {
     /// <summary>The operation of a modify change (RFC 4511: add 0, delete 1, replace 2).</summary>

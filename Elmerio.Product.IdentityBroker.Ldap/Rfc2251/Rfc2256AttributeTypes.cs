@@ -1,7 +1,3 @@
-using System.Collections.Generic;
-using ZenmeDor.IO;
-using Elmerio.Product.IdentityBroker.Rfc2251;
-
 namespace Elmerio.Product.IdentityBroker.Rfc2256
 {
     /// <summary>Attribute types of RFC 2256 that the gateway treats specially.</summary>

@@ -1,11 +1,3 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
-using System.Text;
-using ZenmeDor.IO;
-using Elmerio.Product.IdentityBroker.Filters;
-using Elmerio.Product.IdentityBroker.ModifyRequestOperations;
-
 namespace Elmerio.Product.IdentityBroker.Rfc2251
 {
     /// <summary>What the attribute list of a search asks for.</summary>

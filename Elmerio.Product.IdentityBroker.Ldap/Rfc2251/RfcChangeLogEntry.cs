@@ -1,7 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.Linq;
-using Elmerio.Product.IdentityBroker.Rfc4511;
 
 namespace Elmerio.Product.IdentityBroker
 {

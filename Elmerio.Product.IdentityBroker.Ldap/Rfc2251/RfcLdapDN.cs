@@ -1,8 +1,3 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using System.Linq;
 using ZenmeDor.IO;
 
 namespace Elmerio.Product.IdentityBroker.Rfc2251

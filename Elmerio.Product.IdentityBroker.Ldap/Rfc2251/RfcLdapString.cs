@@ -1,10 +1,3 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using System.Linq;
-using ZenmeDor.IO;
-
 namespace Elmerio.Product.IdentityBroker.Rfc2251
 {
     /// <summary>LDAPString ::= OCTET STRING (UTF-8).</summary>

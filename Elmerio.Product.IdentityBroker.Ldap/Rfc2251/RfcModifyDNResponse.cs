@@ -1,8 +1,3 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
-using Elmerio.Product.IdentityBroker.Rfc4511;
-
 namespace Elmerio.Product.IdentityBroker.Rfc2251
 {
     /// <summary>ModifyDNResponse [APPLICATION 13].</summary>

@@ -1,13 +1,7 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
-using Elmerio.Product.IdentityBroker.RequestHandlers;
 using Elmerio.Product.IdentityBroker.Rfc2251;
 
 namespace Elmerio.Product.IdentityBroker
 {
-    using Rfc4373;
-
     /// <summary>EndLBURPResponse (1.3.6.1.1.17.4).</summary>
     public class RfcBulkEndResponse : RfcBulkResponseBase
     {

@@ -1,13 +1,7 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
-using Elmerio.Product.IdentityBroker.RequestHandlers;
 using Elmerio.Product.IdentityBroker.Rfc2251;
 
 namespace Elmerio.Product.IdentityBroker
 {
-    using Rfc4373;
-
     /// <summary>Base of the LBURP extended responses.</summary>
     public abstract class RfcBulkResponseBase : RfcExtendedResponse
     {

@@ -1,8 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.Linq;
-using Elmerio.Product.IdentityBroker.RequestHandlers;
-using Elmerio.Product.IdentityBroker.Rfc2251;
 
 namespace Elmerio.Product.IdentityBroker.Rfc4373
 {

@@ -1,13 +1,8 @@
 using System;
-using System.Collections.Generic;
-using System.Linq;
 using Elmerio.Product.IdentityBroker.RequestHandlers;
-using Elmerio.Product.IdentityBroker.Rfc2251;
 
 namespace Elmerio.Product.IdentityBroker
 {
-    using Rfc4373;
-
     /// <summary>OperationResult ::= SEQUENCE { operationNumber INTEGER, ldapResult LDAPResult }.</summary>
     public class RfcBulkUpdateResponseOperationResult : Asn1Sequence
     {

@@ -1,12 +1,8 @@
 using System;
-using System.Collections.Generic;
-using System.Linq;
 using System.Text;
 
 namespace Elmerio.Product.IdentityBroker
 {
-    using Rfc4517;
-
     /// <summary>
     /// An attribute type (RFC 4512 section 4.1.2).
     /// </summary>

@@ -1,8 +1,3 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
-using System.Text;
-
 namespace Elmerio.Product.IdentityBroker.MatchingRuleDefinitions
 {
     /// <summary>The caseIgnoreIA5Match matching rule (1.3.6.1.4.1.1466.109.114.2).</summary>

@@ -1,12 +1,5 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
-using System.Text;
-
 namespace Elmerio.Product.IdentityBroker.ObjectClassDescriptions
 {
-    using AttributeTypeDescriptions;
-
     /// <summary>container (1.2.840.113556.1.3.23).</summary>
     public class ContainerObjectClass : ObjectClassDescription
     {

@@ -1,11 +1,5 @@
-using System;
 using System.Collections.Generic;
-using System.Globalization;
-using System.Linq;
-using System.Text;
 using ZenmeDor;
-using ZenmeDor.IO;
-using ZenmeDor.Value;
 
 namespace Elmerio.Product.IdentityBroker
 {

@@ -1,12 +1,5 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
-using System.Text;
-
 namespace Elmerio.Product.IdentityBroker
 {
-    using Rfc4517;
-
     /// <summary>
     /// A matching rule (RFC 4512 section 4.1.3): ( numericoid NAME 'name' SYNTAX oid ).
     /// </summary>

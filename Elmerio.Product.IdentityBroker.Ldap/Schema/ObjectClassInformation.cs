@@ -1,12 +1,8 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Text;
 
 namespace Elmerio.Product.IdentityBroker
 {
-    using Rfc4517;
-
     /// <summary>The parts of an object class definition after its name and description.</summary>
     public class ObjectClassInformation
     {

@@ -1,12 +1,8 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Text;
 
 namespace Elmerio.Product.IdentityBroker
 {
-    using Rfc4517;
-
     /// <summary>Builds the quoted parts of schema definitions.</summary>
     internal static class SchemaEncoding
     {

@@ -1,13 +1,5 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
-using System.Text;
-
 namespace Elmerio.Product.IdentityBroker.AttributeTypeDescriptions
 {
-    using LDAPSyntaxDescriptions;
-    using MatchingRuleDefinitions;
-
     /// <summary>Base of the standard attribute types the gateway lists.</summary>
     public abstract class StandardAttributeTypeDescription : AttributeTypeDescription
     {

@@ -1,8 +1,3 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
-using System.Text;
-
 namespace Elmerio.Product.IdentityBroker.MatchingRuleDefinitions
 {
     /// <summary>Base of the RFC 4517 / RFC 4530 matching rules.</summary>

@@ -1,12 +1,5 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
-using System.Text;
-
 namespace Elmerio.Product.IdentityBroker.ObjectClassDescriptions
 {
-    using AttributeTypeDescriptions;
-
     /// <summary>subschema (RFC 4512 4.2).</summary>
     public class SubschemaObjectClass : ObjectClassDescription
     {

@@ -1,12 +1,6 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
-using System.Text;
-
 namespace Elmerio.Product.IdentityBroker.AttributeTypeDescriptions
 {
     using LDAPSyntaxDescriptions;
-    using MatchingRuleDefinitions;
 
     /// <summary>The supportedControl attribute type (1.3.6.1.4.1.1466.101.120.13).</summary>
     public class SupportedControlAttributeTypeDescription : StandardAttributeTypeDescription

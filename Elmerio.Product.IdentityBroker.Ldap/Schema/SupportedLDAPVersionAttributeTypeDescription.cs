@@ -1,12 +1,6 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
-using System.Text;
-
 namespace Elmerio.Product.IdentityBroker.AttributeTypeDescriptions
 {
     using LDAPSyntaxDescriptions;
-    using MatchingRuleDefinitions;
 
     /// <summary>The supportedLDAPVersion attribute type (1.3.6.1.4.1.1466.101.120.15).</summary>
     public class SupportedLDAPVersionAttributeTypeDescription : StandardAttributeTypeDescription

@@ -1,12 +1,3 @@
-using System;
-using System.Collections.Generic;
-using System.Globalization;
-using System.Linq;
-using System.Text;
-using ZenmeDor;
-using ZenmeDor.IO;
-using ZenmeDor.Value;
-
 namespace Elmerio.Product.IdentityBroker.MatchingRuleMappers
 {
     using LDAPSyntaxDescriptions;

@@ -1,8 +1,3 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
-using System.Text;
-
 namespace Elmerio.Product.IdentityBroker.MatchingRuleDefinitions
 {
     /// <summary>The uuidMatch matching rule (1.3.6.1.1.16.2).</summary>

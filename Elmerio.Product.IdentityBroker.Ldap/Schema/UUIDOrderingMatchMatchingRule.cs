@@ -1,8 +1,3 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
-using System.Text;
-
 namespace Elmerio.Product.IdentityBroker.MatchingRuleDefinitions
 {
     /// <summary>The uuidOrderingMatch matching rule (1.3.6.1.1.16.3).</summary>

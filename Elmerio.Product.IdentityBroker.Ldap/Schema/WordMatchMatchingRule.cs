@@ -1,8 +1,3 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
-using System.Text;
-
 namespace Elmerio.Product.IdentityBroker.MatchingRuleDefinitions
 {
     /// <summary>The wordMatch matching rule (2.5.13.32).</summary>

@@ -1,7 +1,5 @@
 namespace ZenmeDor.Web
 {
-    using System.Web.Mvc;
-
     /// <summary>The about area.</summary>
     public class AboutFrameworkAreaRegistration : FrameworkAreaRegistrationBase
     {

@@ -1,7 +1,5 @@
 namespace ZenmeDor.Web
 {
-    using System.Web.Mvc;
-
     /// <summary>The alert area.</summary>
     public class AlertFrameworkAreaRegistration : FrameworkAreaRegistrationBase
     {

@@ -1,7 +1,5 @@
 namespace ZenmeDor.Web
 {
-    using System.Web.Mvc;
-
     /// <summary>The API area.</summary>
     public class ApiFrameworkAreaRegistration : FrameworkAreaRegistrationBase
     {

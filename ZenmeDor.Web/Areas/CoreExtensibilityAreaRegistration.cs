@@ -1,7 +1,5 @@
 namespace ZenmeDor.Web
 {
-    using System.Web.Mvc;
-
     /// <summary>The core extensibility area.</summary>
     public class CoreExtensibilityAreaRegistration : FrameworkAreaRegistrationBase
     {

@@ -1,7 +1,5 @@
 namespace ZenmeDor.Web
 {
-    using System.Web.Mvc;
-
     /// <summary>The framework's core area.</summary>
     public class CoreFrameworkAreaRegistration : FrameworkAreaRegistrationBase
     {

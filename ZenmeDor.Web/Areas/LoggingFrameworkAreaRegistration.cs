@@ -1,7 +1,5 @@
 namespace ZenmeDor.Web
 {
-    using System.Web.Mvc;
-
     /// <summary>The logging area.</summary>
     public class LoggingFrameworkAreaRegistration : FrameworkAreaRegistrationBase
     {

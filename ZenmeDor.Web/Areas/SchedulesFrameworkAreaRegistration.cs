@@ -1,7 +1,5 @@
 namespace ZenmeDor.Web
 {
-    using System.Web.Mvc;
-
     /// <summary>The schedules area (schedule screens).</summary>
     public class SchedulesFrameworkAreaRegistration : FrameworkAreaRegistrationBase
     {

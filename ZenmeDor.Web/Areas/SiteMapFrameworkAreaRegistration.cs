@@ -1,7 +1,5 @@
 namespace ZenmeDor.Web
 {
-    using System.Web.Mvc;
-
     /// <summary>The site map area.</summary>
     public class SiteMapFrameworkAreaRegistration : FrameworkAreaRegistrationBase
     {

@@ -1,12 +1,6 @@
 namespace ZenmeDor.Web
 {
-    using System;
     using System.Collections.Generic;
-    using System.Collections.Specialized;
-    using System.Globalization;
-    using System.Linq;
-    using System.Web;
-    using System.Web.UI.WebControls;
 
     /// <summary>
     /// The paging, columns and sorting of a server-side DataTables request.

@@ -6,7 +6,6 @@ namespace ZenmeDor.Web
     using System.Globalization;
     using System.Linq;
     using System.Web;
-    using System.Web.UI.WebControls;
 
     /// <summary>
     /// Reads a server-side DataTables request (iDisplayStart, iDisplayLength, sColumns or mDataProp_N, and its sorting).

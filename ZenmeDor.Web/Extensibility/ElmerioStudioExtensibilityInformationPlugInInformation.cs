@@ -1,7 +1,5 @@
 namespace ZenmeDor.Web
 {
-    using System;
-
     /// <summary>
     /// The information handed to studio plug-in information factories.
     /// </summary>

@@ -1,7 +1,5 @@
 namespace ZenmeDor.Web
 {
-    using System;
-
     /// <summary>
     /// The base of plug-in controllers that edit a connector type.
     /// </summary>

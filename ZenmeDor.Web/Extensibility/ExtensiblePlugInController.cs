@@ -1,7 +1,5 @@
 namespace ZenmeDor.Web
 {
-    using System;
-
     /// <summary>
     /// The base of general plug-in controllers.
     /// </summary>

@@ -1,7 +1,5 @@
 namespace ZenmeDor.Web
 {
-    using System;
-
     /// <summary>
     /// Information handed to a studio plug-in information factory.
     /// </summary>

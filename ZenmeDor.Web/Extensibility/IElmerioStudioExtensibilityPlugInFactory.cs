@@ -1,7 +1,5 @@
 namespace ZenmeDor.Web
 {
-    using System;
-
     /// <summary>
     /// Creates a studio plug-in controller.
     /// </summary>

@@ -1,7 +1,5 @@
 namespace ZenmeDor.Web
 {
-    using System;
-
     /// <summary>
     /// The base of plug-in controllers listed on the plug-in page.
     /// </summary>

@@ -1,9 +1,6 @@
 namespace BoC.Web.Mvc.PrecompiledViews
 {
     using System;
-    using System.Collections.Generic;
-    using System.Linq;
-    using System.Reflection;
     using System.Web.Mvc;
     using System.Web.WebPages;
 

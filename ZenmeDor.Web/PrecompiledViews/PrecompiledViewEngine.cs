@@ -1,11 +1,6 @@
 namespace BoC.Web.Mvc.PrecompiledViews
 {
-    using System;
-    using System.Collections.Generic;
-    using System.Linq;
-    using System.Reflection;
     using System.Web.Mvc;
-    using System.Web.WebPages;
 
     /// <summary>
     /// A Razor view engine whose views are the registered precompiled classes: it looks views up at

@@ -1,8 +1,5 @@
 namespace ZenmeDor.Web
 {
-    using System;
-    using System.Collections.Generic;
-
     /// <summary>
     /// The base occurrence a schedule form creates.
     /// </summary>

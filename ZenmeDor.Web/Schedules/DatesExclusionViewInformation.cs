@@ -1,8 +1,5 @@
 namespace ZenmeDor.Web
 {
-    using System;
-    using System.Collections.Generic;
-
     /// <summary>
     /// An excluded date range of a schedule form (editor template "DatesExclusion").
     /// </summary>

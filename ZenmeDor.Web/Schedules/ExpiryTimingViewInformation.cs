@@ -1,8 +1,5 @@
 namespace ZenmeDor.Web
 {
-    using System;
-    using System.Collections.Generic;
-
     /// <summary>
     /// The expiry of a schedule form (editor template "Expiry").
     /// </summary>

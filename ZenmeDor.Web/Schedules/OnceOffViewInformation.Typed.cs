@@ -1,9 +1,6 @@
 namespace ZenmeDor.Web
 {
     using System;
-    using System.Globalization;
-    using System.Linq;
-    using System.Web.Mvc;
 
     public partial class OnceOffViewInformation
     {

@@ -1,8 +1,5 @@
 namespace ZenmeDor.Web
 {
-    using System;
-    using System.Collections.Generic;
-
     /// <summary>
     /// The once-off part of a schedule form (editor template "OnceOff").
     /// </summary>

@@ -1,8 +1,5 @@
 namespace ZenmeDor.Web
 {
-    using System;
-    using System.Collections.Generic;
-
     /// <summary>
     /// The recurring time span part of a schedule form (editor template "RecurringTimeSpan").
     /// </summary>

@@ -2,8 +2,6 @@ namespace ZenmeDor.Web
 {
     using System;
     using System.Globalization;
-    using System.Linq;
-    using System.Web.Mvc;
 
     /// <summary>
     /// Reads and writes the text the schedule forms bind as the values a timing is made of.

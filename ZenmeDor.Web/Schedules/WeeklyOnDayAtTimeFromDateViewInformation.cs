@@ -1,7 +1,6 @@
 namespace ZenmeDor.Web
 {
     using System;
-    using System.Collections.Generic;
 
     /// <summary>
     /// The weekly part of a schedule form (editor template "WeeklyOnDayAtTimeFromDate").

@@ -1,8 +1,6 @@
 namespace ZenmeDor
 {
-    using System.Collections.Generic;
     using System.Security.Principal;
-    using System.Xml.Linq;
 
     /// <summary>
     /// This interface is one authorization rule: whom it matches and what it decides.

@@ -2,7 +2,6 @@ namespace ZenmeDor
 {
     using System.Collections.Generic;
     using System.Security.Principal;
-    using System.Xml.Linq;
 
     /// <summary>
     /// This interface is an ordered list of authorization rules.

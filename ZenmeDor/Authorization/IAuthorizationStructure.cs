@@ -1,6 +1,5 @@
 namespace ZenmeDor
 {
-    using System.Collections.Generic;
     using System.Security.Principal;
     using System.Xml.Linq;
 

@@ -1,8 +1,6 @@
 namespace ZenmeDor
 {
     using System.Collections.Generic;
-    using System.Security.Principal;
-    using System.Xml.Linq;
 
     /// <summary>
     /// This interface is a role, with its positions in the role hierarchy and its rules.

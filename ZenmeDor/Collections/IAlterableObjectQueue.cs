@@ -1,7 +1,5 @@
 namespace ZenmeDor
 {
-    using System.Collections.Generic;
-
     /// <summary>
     /// This interface is a queue whose items can also be removed from the middle.
     /// </summary>

@@ -1,7 +1,5 @@
 namespace ZenmeDor
 {
-    using System.Collections.Generic;
-
     /// <summary>
     /// This interface is a difference of value that also reports the differences inside the two values.
     /// </summary>

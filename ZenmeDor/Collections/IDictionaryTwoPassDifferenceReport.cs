@@ -1,7 +1,5 @@
 namespace ZenmeDor
 {
-    using System.Collections.Generic;
-
     /// <summary>
     /// This interface is a report of two-pass differences.
     /// </summary>

@@ -1,7 +1,5 @@
 namespace ZenmeDor
 {
-    using System.Collections.Generic;
-
     /// <summary>
     /// This interface is a key whose value differs between an original and a changed object.
     /// </summary>

@@ -1,7 +1,5 @@
 namespace ZenmeDor
 {
-    using System.Collections.Generic;
-
     /// <summary>
     /// This interface is a general tree of <see cref="IGeneralTreeNode{TKey,TValue}"/> nodes.
     /// </summary>

@@ -1,7 +1,5 @@
 namespace ZenmeDor
 {
-    using System.Collections.Generic;
-
     /// <summary>
     /// This interface is a node of a <see cref="IGeneralTree{TKey,TValue}"/>.
     /// </summary>

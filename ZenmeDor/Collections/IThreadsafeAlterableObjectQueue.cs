@@ -1,7 +1,5 @@
 namespace ZenmeDor
 {
-    using System.Collections.Generic;
-
     /// <summary>
     /// This interface is an alterable queue guarded by a lock.
     /// </summary>

@@ -1,7 +1,6 @@
 namespace ZenmeDor
 {
     using System;
-    using System.Collections.Generic;
 
     /// <summary>
     /// This interface is a schedule polled by a timer between <see cref="Start"/> and <see cref="Stop"/>.

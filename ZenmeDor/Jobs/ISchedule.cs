@@ -1,8 +1,5 @@
 namespace ZenmeDor
 {
-    using System;
-    using System.Collections.Generic;
-
     /// <summary>
     /// This interface is a schedule that runs its work when polled and due.
     /// </summary>

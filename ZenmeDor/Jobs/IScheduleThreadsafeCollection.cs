@@ -1,8 +1,5 @@
 namespace ZenmeDor
 {
-    using System;
-    using System.Collections.Generic;
-
     /// <summary>
     /// This interface is a collection of schedules guarded by a lock.
     /// </summary>

@@ -1,7 +1,6 @@
 namespace ZenmeDor
 {
     using System;
-    using System.Collections.Generic;
 
     /// <summary>
     /// This interface queues messages and hands them to the registered sinks when

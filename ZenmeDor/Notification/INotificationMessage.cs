@@ -1,8 +1,5 @@
 namespace ZenmeDor
 {
-    using System;
-    using System.Collections.Generic;
-
     /// <summary>
     /// This interface marks a message published through a notification message service.
     /// </summary>

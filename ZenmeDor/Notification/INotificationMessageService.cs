@@ -1,8 +1,5 @@
 namespace ZenmeDor
 {
-    using System;
-    using System.Collections.Generic;
-
     /// <summary>
     /// This interface is a publish and subscribe service of messages by type.
     /// </summary>

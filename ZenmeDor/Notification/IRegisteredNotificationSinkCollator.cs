@@ -1,6 +1,5 @@
 namespace ZenmeDor
 {
-    using System;
     using System.Collections.Generic;
 
     /// <summary>

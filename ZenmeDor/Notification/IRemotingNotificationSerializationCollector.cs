@@ -1,7 +1,6 @@
 namespace ZenmeDor
 {
     using System;
-    using System.Collections.Generic;
 
     /// <summary>
     /// This interface gives each remote client the messages collected for it, serialized.

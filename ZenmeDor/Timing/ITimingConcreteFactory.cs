@@ -1,9 +1,5 @@
 namespace ZenmeDor.Extension
 {
-    using System;
-    using System.Collections.Generic;
-    using System.Xml.Linq;
-
     /// <summary>
     /// This interface creates a timing of a fixed kind.
     /// </summary>

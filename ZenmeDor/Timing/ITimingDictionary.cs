@@ -2,7 +2,6 @@ namespace ZenmeDor.Extension
 {
     using System;
     using System.Collections.Generic;
-    using System.Xml.Linq;
 
     /// <summary>
     /// This interface is a dictionary of timings by their keys, that is also a collection of timings.

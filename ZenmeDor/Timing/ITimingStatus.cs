@@ -1,8 +1,6 @@
 namespace ZenmeDor.Extension
 {
     using System;
-    using System.Collections.Generic;
-    using System.Xml.Linq;
 
     /// <summary>
     /// This interface is the status of a timing as shown to a client.

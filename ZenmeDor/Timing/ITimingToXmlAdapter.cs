@@ -1,7 +1,5 @@
 namespace ZenmeDor.Extension
 {
-    using System;
-    using System.Collections.Generic;
     using System.Xml.Linq;
 
     /// <summary>

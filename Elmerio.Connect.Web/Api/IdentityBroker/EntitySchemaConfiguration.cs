@@ -3,7 +3,6 @@ namespace Elmerio.Product.IdentityBroker
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using System.Xml.Linq;
 
     /// <summary>
     /// A schema read from the API (<see cref="RemotingEntitySchemaConfiguration"/>).

@@ -1,11 +1,5 @@
 namespace Elmerio.Product.IdentityBroker
 {
-    using System;
-    using System.Collections.Generic;
-    using System.Security.Cryptography.X509Certificates;
-    using ZenmeDor.Communicator;
-    using ZenmeDor.Web;
-
     /// <summary>
     /// Identity Broker API data contract FtpAgentApiInformation, as the web clients send and receive it.
     /// </summary>

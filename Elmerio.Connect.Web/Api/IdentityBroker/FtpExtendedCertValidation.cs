@@ -1,10 +1,7 @@
 namespace Elmerio.Product.IdentityBroker
 {
-    using System;
-    using System.Collections.Generic;
     using System.Security.Cryptography.X509Certificates;
     using ZenmeDor.Communicator;
-    using ZenmeDor.Web;
 
     /// <summary>
     /// How an FTP agent checks its server's certificate.

@@ -1,11 +1,5 @@
 namespace Elmerio.Product.IdentityBroker
 {
-    using System;
-    using System.Collections.Generic;
-    using System.Security.Cryptography.X509Certificates;
-    using ZenmeDor.Communicator;
-    using ZenmeDor.Web;
-
     /// <summary>
     /// A user name and password an FTP agent gives to its server or proxy.
     /// </summary>

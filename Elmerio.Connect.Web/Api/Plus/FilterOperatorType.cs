@@ -1,9 +1,5 @@
 namespace Elmerio.Product.Plus
 {
-    using System;
-    using System.Collections.Generic;
-    using Elmerio.Product.IdentityBroker;
-
     /// <summary>
     /// How a filter compares an adapter value with its filter value.
     /// </summary>

@@ -1,8 +1,6 @@
 namespace Elmerio.Product.Plus
 {
     using System;
-    using System.Collections.Generic;
-    using Elmerio.Product.IdentityBroker;
 
     /// <summary>
     /// The statistics of one synchronisation job of a link.

@@ -1,9 +1,5 @@
 namespace Elmerio.Product.Plus
 {
-    using System;
-    using System.Collections.Generic;
-    using Elmerio.Product.IdentityBroker;
-
     /// <summary>
     /// The description of a provisioning task factory.
     /// </summary>

@@ -1,14 +1,5 @@
 namespace Elmerio.Connect.Web
 {
-    using System;
-    using System.Linq;
-    using System.Threading.Tasks;
-    using System.Web.Mvc;
-    using Elmerio.Connect.Web.HttpClients;
-    using Elmerio.Product.IdentityBroker;
-    using ZenmeDor;
-    using ZenmeDor.Web;
-
     /// <summary>
     /// The type of agent a form creates (the factory name the agent list chose).
     /// </summary>

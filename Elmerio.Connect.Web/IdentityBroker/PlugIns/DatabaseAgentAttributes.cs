@@ -1,7 +1,5 @@
 namespace Elmerio.Connect.Web
 {
-    using System;
-
     /// <summary>
     /// The agent types a database connector reads through.
     /// </summary>

@@ -1,10 +1,5 @@
 namespace Elmerio.Product.IdentityBroker
 {
-    using System;
-    using System.Globalization;
-    using System.Xml.Linq;
-    using ZenmeDor;
-
     /// <summary>
     /// The table settings of a direct connector.
     /// </summary>

@@ -1,7 +1,6 @@
 namespace Elmerio.Product.IdentityBroker
 {
     using System;
-    using System.Globalization;
     using System.Xml.Linq;
     using ZenmeDor;
 

@@ -1,7 +1,5 @@
 namespace Elmerio.Connect.Web
 {
-    using System;
-
     /// <summary>
     /// Turns the text of an identifier search term into the term.
     /// </summary>

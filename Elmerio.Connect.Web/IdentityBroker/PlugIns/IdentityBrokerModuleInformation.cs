@@ -1,7 +1,5 @@
 namespace Elmerio.Connect.Web
 {
-    using System;
-
     /// <summary>
     /// The Identity Broker module of the studio.
     /// </summary>

@@ -2,7 +2,6 @@ namespace Elmerio.Product.IdentityBroker
 {
     using System;
     using System.Collections.Generic;
-    using System.Collections.ObjectModel;
     using ZenmeDor;
 
     /// <summary>

@@ -1,10 +1,6 @@
 namespace Elmerio.Product.IdentityBroker
 {
-    using System;
     using System.Collections.Generic;
-    using System.Linq;
-    using System.Xml.Linq;
-    using ZenmeDor;
 
     /// <summary>
     /// The configuration of a copy transformation.

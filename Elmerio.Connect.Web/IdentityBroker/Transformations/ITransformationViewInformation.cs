@@ -2,13 +2,8 @@ namespace Elmerio.Connect.Web
 {
     using System;
     using System.Collections.Generic;
-    using System.Linq;
-    using System.Threading.Tasks;
-    using System.Web.Mvc;
-    using Elmerio.Connect.Web.Client;
     using Elmerio.Product.IdentityBroker;
     using ZenmeDor;
-    using ZenmeDor.Web;
     using ValueType = ZenmeDor.ValueType;
 
     /// <summary>

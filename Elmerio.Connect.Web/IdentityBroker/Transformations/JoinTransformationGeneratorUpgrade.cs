@@ -1,10 +1,6 @@
 namespace Elmerio.Product.IdentityBroker
 {
-    using System;
     using System.Collections.Generic;
-    using System.Linq;
-    using System.Xml.Linq;
-    using ZenmeDor;
 
     /// <summary>
     /// The window and selection types of the join transformations stored before they had their own: by the

@@ -1,7 +1,5 @@
 namespace Elmerio.Product.IdentityBroker
 {
-    using System;
-    using System.Collections.Generic;
     using System.Collections.ObjectModel;
     using ZenmeDor;
 

@@ -1,10 +1,7 @@
 namespace Elmerio.Product.IdentityBroker
 {
-    using System;
     using System.Collections.Generic;
     using System.Linq;
-    using System.Xml.Linq;
-    using ZenmeDor;
 
     /// <summary>
     /// The configuration of a rename (move) transformation.

@@ -1,9 +1,6 @@
 namespace Elmerio.Product.IdentityBroker
 {
-    using System;
     using System.Collections.Generic;
-    using System.Collections.ObjectModel;
-    using ZenmeDor;
 
     /// <summary>
     /// Identity Broker API data contract: the configuration of a rename (move) transformation.

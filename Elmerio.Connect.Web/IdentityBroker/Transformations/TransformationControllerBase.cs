@@ -1,15 +1,12 @@
 namespace Elmerio.Connect.Web
 {
     using System;
-    using System.Collections.Generic;
     using System.Linq;
     using System.Threading.Tasks;
     using System.Web.Mvc;
     using Elmerio.Connect.Web.Client;
-    using Elmerio.Product.IdentityBroker;
     using ZenmeDor;
     using ZenmeDor.Web;
-    using ValueType = ZenmeDor.ValueType;
 
     /// <summary>
     /// The create, edit and display actions of one transformation type, and what its forms share: the

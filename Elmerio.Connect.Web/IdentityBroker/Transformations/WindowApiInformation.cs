@@ -1,10 +1,5 @@
 namespace Elmerio.Product.IdentityBroker
 {
-    using System;
-    using System.Collections.Generic;
-    using System.Collections.ObjectModel;
-    using ZenmeDor;
-
     /// <summary>
     /// Identity Broker API data contract: which related entities a relational transformation considers.
     /// </summary>
