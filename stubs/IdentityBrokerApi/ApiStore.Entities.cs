@@ -164,7 +164,7 @@ namespace Elmerio.Stubs.IdentityBrokerApi
 
         /// <summary>
         /// The entities of an adapter: those of its connector, with the values of the adapter's schema fields
-        /// (all values while the schema has none).
+        /// (all values while the schema has none), as its transformation chain moves, copies and sets them.
         /// </summary>
         private List<JObject> AdapterEntities(Guid adapterId)
         {
@@ -177,12 +177,18 @@ namespace Elmerio.Stubs.IdentityBrokerApi
             }
 
             var fields = SchemaFields(adapter["SchemaConfiguration"], false);
+            var chain = Children(TransformationChain, adapterId).OfType<JObject>().ToList();
             return connectorEntities.Values.Select(entity =>
             {
                 var copy = (JObject)entity.DeepClone();
                 if (fields.Any())
                 {
                     copy["Values"] = new JObject(((JObject)entity["Values"]).Properties().Where(p => fields.Contains(p.Name)).Select(p => new JProperty(p.Name, p.Value)));
+                }
+
+                foreach (var transformation in chain)
+                {
+                    ApplyTransformationToValues((JObject)copy["Values"], transformation);
                 }
 
                 return copy;

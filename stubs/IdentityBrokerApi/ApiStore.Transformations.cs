@@ -348,6 +348,37 @@ namespace Elmerio.Stubs.IdentityBrokerApi
             }
         }
 
+        /// <summary>
+        /// The values of an adapter entity after a transformation: a Move renames fields, a Copy copies them and a
+        /// ConstantValue sets its field (the fields <see cref="ApplyTransformation"/> gives the schema for them); the fields
+        /// the other types add get no value here.
+        /// </summary>
+        private static void ApplyTransformationToValues(JObject values, JObject transformation)
+        {
+            var extended = transformation["Extended"] as JObject ?? new JObject();
+            var type = (string)transformation["TransformationType"];
+            if (type == "ConstantValue" && !string.IsNullOrEmpty((string)extended["TargetKey"]))
+            {
+                values[(string)extended["TargetKey"]] = extended["Value"] == null ? JValue.CreateNull() : extended["Value"].DeepClone();
+            }
+
+            var mappings = type == "Move" ? extended["ColumnMappings"] : type == "CopyAttribute" ? extended["AttributeMappings"] : null;
+            foreach (var mapping in Items(mappings))
+            {
+                var source = values.Property((string)mapping["SourceColumn"] ?? string.Empty);
+                var target = (string)mapping["TargetColumn"];
+                if (source != null && !string.IsNullOrEmpty(target))
+                {
+                    if (type == "Move")
+                    {
+                        source.Remove();
+                    }
+
+                    values[target] = source.Value.DeepClone();
+                }
+            }
+        }
+
         private static IEnumerable<JObject> Items(JToken list)
         {
             return list is JArray ? ((JArray)list).OfType<JObject>() : Enumerable.Empty<JObject>();

@@ -70,6 +70,18 @@ namespace Security.Tests.ConnectWeb.IdentityBroker
             return connectorId;
         }
 
+        /// <summary>
+        /// An adapter over the connector, made through the adapter pages.
+        /// </summary>
+        private static async Task<Guid> NewAdapter(AdapterController adapters, Guid connectorId)
+        {
+            var unique = Guid.NewGuid().ToString("N");
+            var form = new AdapterViewInformation { AdapterId = Guid.NewGuid(), AdapterName = "People", ContainerName = "people" + unique, ObjectClass = "person" + unique, BaseConnectorId = connectorId };
+            var setDn = (AdapterViewInformation)((ViewResult)await adapters.ConfigureAdapter(form)).Model;
+            setDn.Template = "cn=[Name]";
+            return (Guid)((RedirectToRouteResult)await adapters.ConfigureAdapterSetDN(setDn)).RouteValues["id"];
+        }
+
         private static async Task<JObject> Data(IdentityBrokerEntitySearchController controller, Guid partitionId)
         {
             return JObject.Parse(await controller.EntityData(partitionId, All, false));
@@ -148,11 +160,7 @@ namespace Security.Tests.ConnectWeb.IdentityBroker
             var connectors = New<ConnectorController>("Connector");
             var connectorId = await ImportedConnector(connectors);
             var adapters = New<AdapterController>("Adapter");
-            var unique = Guid.NewGuid().ToString("N");
-            var form = new AdapterViewInformation { AdapterId = Guid.NewGuid(), AdapterName = "People", ContainerName = "people" + unique, ObjectClass = "person" + unique, BaseConnectorId = connectorId };
-            var setDn = (AdapterViewInformation)((ViewResult)await adapters.ConfigureAdapter(form)).Model;
-            setDn.Template = "cn=[Name]";
-            var adapterId = (Guid)((RedirectToRouteResult)await adapters.ConfigureAdapterSetDN(setDn)).RouteValues["id"];
+            var adapterId = await NewAdapter(adapters, connectorId);
             var entityId = (await new EntityClient(_Api.Address).SearchEntitiesAsync(adapterId, new SearchInformation { FilterInformation = new FilterInformation[0], Take = 1 })).Entities.Single().EntityId;
 
             var origin = (EntityOriginViewInformation)((PartialViewResult)await adapters.EntityOrigin(entityId, adapterId, "Name", 1, adapterId)).Model;
@@ -163,6 +171,24 @@ namespace Security.Tests.ConnectWeb.IdentityBroker
             Assert.Equal(OriginRecordType.Connector, source.RecordType);
             Assert.Equal(connectorId, source.ValueKey.PartitionId);
             Assert.True(source.Initial);
+        }
+
+        [Fact]
+        public async Task AdapterEntityIsViewedWithTheValuesOfItsTransformations()
+        {
+            var connectorId = await ImportedConnector(New<ConnectorController>("Connector"));
+            var adapters = New<AdapterController>("Adapter");
+            var adapterId = await NewAdapter(adapters, connectorId);
+            var client = new AdapterClient(_Api.Address);
+            var rename = await client.AddRenameTransformationAsync(adapterId, Guid.Empty, new RenameTransformationApiInformation { Extended = new RenameTransformationExtendedInformation { ColumnMappings = new List<AttributeMappingInformation> { new AttributeMappingInformation("Name", "FullName") } } });
+            await client.AddConstantTransformationAsync(adapterId, rename, new ConstantTransformationApiInformation { Extended = new ConstantTransformationExtendedInformation { TargetKey = "Company", ValueType = ZenmeDor.ValueType.String, Value = "Acme" } });
+            var ada = (string)(await Data(adapters, adapterId))["aaData"].Single(row => row.Values<string>().Contains("Ada Byron"))[0];
+
+            var view = (EntityViewInformation)((PartialViewResult)await adapters.ViewEntity(adapterId, Guid.Parse(ada), All, 0, adapterId)).Model;
+
+            Assert.Equal("Ada Byron", view.EntityDisplayValues["FullName"]);
+            Assert.Equal("Acme", view.EntityDisplayValues["Company"]);
+            Assert.False(view.EntityDisplayValues.ContainsKey("Name"));
         }
 
         private IEnumerable<Guid> SearchIds(ConnectorController connectors, Guid connectorId)
