@@ -4,6 +4,7 @@ namespace Elmerio.Stubs.IdentityBrokerApi
     using System;
     using System.Linq;
     using Newtonsoft.Json.Linq;
+    using ZenmeDor.IO;
 
     /// <summary>
     /// The adapter configuration body of AddAdapter/UpdateAdapter, and the adapter page operations
@@ -77,11 +78,11 @@ namespace Elmerio.Stubs.IdentityBrokerApi
             On(Adapters, "GetAdapterInhibited", a => new JValue((bool?)Find(Adapters, Id(a, "adapterId"))["Inhibited"] ?? false));
             On(Adapters, "GetAdapterSchemaConfiguration", a => AdapterSchemaAfterChain(Id(a, "adapterId")));
             On(Adapters, "GetTransformationSchemaContributions", a => SchemaContributions(Id(a, "adapterId")));
-            On(Adapters, "GetIllegalFieldNames", a => new JArray(SchemaFields(AdapterSchemaAfterChain(Id(a, "adapterId")), false).Where(name => !IsLdapAttributeName(name))));
+            On(Adapters, "GetIllegalFieldNames", a => new JArray(SchemaFields(AdapterSchemaAfterChain(Id(a, "adapterId")), false).Where(name => string.IsNullOrEmpty(name) || LdapAttributeDescription.IsInvalidLdapAttributeName(name))));
             On(Adapters, "GetNonUniqueFieldNames", a => new JArray(SchemaFields(AdapterSchemaAfterChain(Id(a, "adapterId")), false)
                 .GroupBy(name => name, StringComparer.OrdinalIgnoreCase).Where(names => names.Count() > 1).SelectMany(names => names)));
-            On(Adapters, "AddLdapCompliantMoveTransformation", a => AddRenameTransformation(Id(a, "adapterId"), LdapAttributeName, false));
-            On(Adapters, "AddLegalFieldNameMoveTransformation", a => AddRenameTransformation(Id(a, "adapterId"), LdapAttributeName, false));
+            On(Adapters, "AddLdapCompliantMoveTransformation", a => AddRenameTransformation(Id(a, "adapterId"), LdapAttributeDescription.StripInvalidCharacters, false));
+            On(Adapters, "AddLegalFieldNameMoveTransformation", a => AddRenameTransformation(Id(a, "adapterId"), LdapAttributeDescription.StripInvalidCharacters, false));
             On(Adapters, "AddUniqueFieldNameMoveTransformation", a => AddRenameTransformation(Id(a, "adapterId"), name => name, true));
             On(Adapters, "ClearChanges", a => { AdapterOperationStatistics(Id(a, "adapterId"))["PendingChanges"] = 0; });
             On(Adapters, "SimulateChanges", a =>

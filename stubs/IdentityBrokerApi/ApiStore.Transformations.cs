@@ -7,7 +7,6 @@ namespace Elmerio.Stubs.IdentityBrokerApi
     using System.Linq;
     using System.Security.Cryptography;
     using System.Text;
-    using System.Text.RegularExpressions;
     using Newtonsoft.Json.Linq;
 
     /// <summary>
@@ -230,25 +229,6 @@ namespace Elmerio.Stubs.IdentityBrokerApi
             }
 
             return contributions;
-        }
-
-        /// <summary>
-        /// Whether a field name is a legal LDAP attribute name: a letter, then letters, digits and hyphens
-        /// (ZenmeDor.IO's LdapAttributeDescription.IsInvalidLdapAttributeName).
-        /// </summary>
-        private static bool IsLdapAttributeName(string name)
-        {
-            return name != null && Regex.IsMatch(name, @"\A[A-Za-z][A-Za-z0-9-]*\z");
-        }
-
-        /// <summary>
-        /// A field name made a legal LDAP attribute name as LdapAttributeDescription.StripInvalidCharacters makes it: the
-        /// other characters dropped, and "r" put first where no letter starts what is left.
-        /// </summary>
-        private static string LdapAttributeName(string name)
-        {
-            var legal = Regex.Replace(name, "[^A-Za-z0-9-]", string.Empty);
-            return IsLdapAttributeName(legal) ? legal : "r" + legal;
         }
 
         /// <summary>
