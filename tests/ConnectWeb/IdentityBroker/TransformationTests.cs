@@ -376,7 +376,7 @@ namespace Security.Tests.ConnectWeb.IdentityBroker
         }
 
         [Fact]
-        public async Task IllegalFieldNameIsShownUntilTheLdapCompliantMoveRenamesIt()
+        public async Task IllegalFieldNamesAreShownUntilTheLdapCompliantAndTheLegalNameMovesRenameThem()
         {
             var adapterId = await NewAdapter("LdapNames");
             var constant = await AddConstant(adapterId, "bad name");
@@ -388,18 +388,15 @@ namespace Security.Tests.ConnectWeb.IdentityBroker
             Assert.Empty(shown.IllegalAttributes);
             Assert.Equal(new[] { constant, (await Chain(adapterId)).Last().TransformationId }, shown.Contributions.Keys);
             Assert.Contains("badname", shown.AdapterSchema.Rows.Select(row => row.FieldName.ToString()));
-        }
 
-        [Fact]
-        public async Task IllegalFieldNameIsRenamedByTheLegalNameMove()
-        {
-            var adapterId = await NewAdapter("LegalNames");
             await AddConstant(adapterId, "1st");
             Assert.Equal(new[] { "1st" }, (await Transformations(adapterId)).IllegalAttributes);
 
             SavedTo(adapterId, await New<AdapterController>("Adapter").MakeLegalRenameTransformation(adapterId));
 
-            Assert.Empty((await Transformations(adapterId)).IllegalAttributes);
+            var renamed = await Transformations(adapterId);
+            Assert.Empty(renamed.IllegalAttributes);
+            Assert.Contains("r1st", renamed.AdapterSchema.Rows.Select(row => row.FieldName.ToString()));
         }
 
         [Fact]
