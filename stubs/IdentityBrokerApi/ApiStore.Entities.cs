@@ -144,17 +144,34 @@ namespace Elmerio.Stubs.IdentityBrokerApi
             }
 
             _Entities[connectorId] = imported;
-            Find(ConnectorStatisticsTable, connectorId)["CurrentOperationStatistics"]["EntityCount"] = imported.Count;
+            CountConnectorEntities(connectorId);
+            return imported.Count;
+        }
+
+        /// <summary>
+        /// Removes the entities of a connector, which its statistics and those of its adapters then count.
+        /// </summary>
+        private void ClearConnectorEntities(Guid connectorId)
+        {
+            PartitionEntities(connectorId).Clear();
+            CountConnectorEntities(connectorId);
+        }
+
+        /// <summary>
+        /// Gives the statistics of a connector and of the adapters on it the number of entities it holds.
+        /// </summary>
+        private void CountConnectorEntities(Guid connectorId)
+        {
+            var count = PartitionEntities(connectorId).Count;
+            Find(ConnectorStatisticsTable, connectorId)["CurrentOperationStatistics"]["EntityCount"] = count;
             foreach (var adapter in Table(Adapters).Values.Where(adapter => (string)adapter["BaseConnectorId"] == connectorId.ToString()))
             {
                 JObject statistics;
                 if (Table(AdapterStatisticsTable).TryGetValue((Guid)adapter["AdapterId"], out statistics))
                 {
-                    statistics["CurrentOperationStatistics"]["EntityCount"] = imported.Count;
+                    statistics["CurrentOperationStatistics"]["EntityCount"] = count;
                 }
             }
-
-            return imported.Count;
         }
 
         private static string EntityKey(JObject entity, IEnumerable<string> fields)
@@ -458,7 +475,9 @@ namespace Elmerio.Stubs.IdentityBrokerApi
                     Find(ConnectorStatisticsTable, id)["LastImportAllRun"] = CompletedRun(ImportConnectorEntities(id));
                 }
             });
-            After(Connectors, "ClearConnector", a => PartitionEntities(Id(a, "id")).Clear());
+            After(Connectors, "ClearConnector", a => ClearConnectorEntities(Id(a, "id")));
+            After(Connectors, "ClearConnectors", a => Ids(a, "connectorIds").ToList().ForEach(id => ClearConnectorEntities(Guid.Parse(id))));
+            After(Connectors, "ClearAllConnectors", a => Table(Connectors).Keys.ToList().ForEach(ClearConnectorEntities));
             After(Lockers, "ClearLocker", a =>
             {
                 // A cleared locker holds no entities, so the links connect none of it.

@@ -146,7 +146,7 @@ namespace Security.Tests.ConnectWeb.IdentityBroker
         }
 
         [Fact]
-        public async Task FullImportShowsInTheImportAllJobAndTheStatistics()
+        public async Task FullImportAndClearShowInTheJobsAndTheStatistics()
         {
             var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
             File.WriteAllText(path, "Id,Name\n1,Ada\n2,Bob\n");
@@ -159,10 +159,13 @@ namespace Security.Tests.ConnectWeb.IdentityBroker
                 var job = (StatisticsJobViewInformationBase)((PartialViewResult)await connectors.ImportAllJob(connectorId)).Model;
                 var jobs = (ConnectorStatisticsViewInformation)((PartialViewResult)await connectors.ConnectorJobs(connectorId)).Model;
                 var statistics = (ConnectorStatisticsOperationInformation)((PartialViewResult)await connectors.ConnectorStatistics(connectorId)).Model;
+                await connectors.ExecuteClearConnector(connectorId);
+                var cleared = (ConnectorStatisticsOperationInformation)((PartialViewResult)await connectors.ConnectorStatistics(connectorId)).Model;
 
                 Assert.True(job.LastRunStarted.HasValue);
                 Assert.False(jobs.ConnectorSupportsPolling);
                 Assert.Equal(2, statistics.EntityCount);
+                Assert.Equal(0, cleared.EntityCount);
             }
             finally
             {
