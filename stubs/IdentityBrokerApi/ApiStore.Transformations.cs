@@ -7,7 +7,6 @@ namespace Elmerio.Stubs.IdentityBrokerApi
     using System.Linq;
     using System.Security.Cryptography;
     using System.Text;
-    using System.Text.RegularExpressions;
     using Newtonsoft.Json.Linq;
 
     /// <summary>
@@ -233,25 +232,6 @@ namespace Elmerio.Stubs.IdentityBrokerApi
         }
 
         /// <summary>
-        /// Whether a field name is a legal LDAP attribute name: a letter, then letters, digits and hyphens
-        /// (ZenmeDor.IO's LdapAttributeDescription.IsInvalidLdapAttributeName).
-        /// </summary>
-        private static bool IsLdapAttributeName(string name)
-        {
-            return name != null && Regex.IsMatch(name, @"\A[A-Za-z][A-Za-z0-9-]*\z");
-        }
-
-        /// <summary>
-        /// A field name made a legal LDAP attribute name as LdapAttributeDescription.StripInvalidCharacters makes it: the
-        /// other characters dropped, and "r" put first where no letter starts what is left.
-        /// </summary>
-        private static string LdapAttributeName(string name)
-        {
-            var legal = Regex.Replace(name, "[^A-Za-z0-9-]", string.Empty);
-            return IsLdapAttributeName(legal) ? legal : "r" + legal;
-        }
-
-        /// <summary>
         /// Adds a Move transformation at the end of the adapter's chain that renames each field of the schema after the
         /// chain to <paramref name="rename"/> of its name where that differs (and, when <paramref name="unique"/>, each
         /// field whose name an earlier field has in another case), numbered where the new name is taken.
@@ -345,6 +325,37 @@ namespace Elmerio.Stubs.IdentityBrokerApi
                 case "Relation.Group.Multi":
                     AddField(schema, (string)extended["GroupTarget"], (bool?)extended["GenerateDistinguishedNames"] == true ? "dn.multi" : "string.multi");
                     break;
+            }
+        }
+
+        /// <summary>
+        /// The values of an adapter entity after a transformation: a Move renames fields, a Copy copies them and a
+        /// ConstantValue sets its field (the fields <see cref="ApplyTransformation"/> gives the schema for them); the fields
+        /// the other types add get no value here.
+        /// </summary>
+        private static void ApplyTransformationToValues(JObject values, JObject transformation)
+        {
+            var extended = transformation["Extended"] as JObject ?? new JObject();
+            var type = (string)transformation["TransformationType"];
+            if (type == "ConstantValue" && !string.IsNullOrEmpty((string)extended["TargetKey"]))
+            {
+                values[(string)extended["TargetKey"]] = extended["Value"] == null ? JValue.CreateNull() : extended["Value"].DeepClone();
+            }
+
+            var mappings = type == "Move" ? extended["ColumnMappings"] : type == "CopyAttribute" ? extended["AttributeMappings"] : null;
+            foreach (var mapping in Items(mappings))
+            {
+                var source = values.Property((string)mapping["SourceColumn"] ?? string.Empty);
+                var target = (string)mapping["TargetColumn"];
+                if (source != null && !string.IsNullOrEmpty(target))
+                {
+                    if (type == "Move")
+                    {
+                        source.Remove();
+                    }
+
+                    values[target] = source.Value.DeepClone();
+                }
             }
         }
 
