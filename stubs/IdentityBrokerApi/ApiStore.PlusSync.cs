@@ -235,16 +235,10 @@ namespace Elmerio.Stubs.IdentityBrokerApi
 
             On(Links, "GetPartitionPriority", a =>
             {
+                // Each field of the partition's schema (a locker's fields, an adapter's fields) with its set and unset partitions.
                 var partitionId = Id(a, "partitionId");
-                if (Table(PriorityTable).ContainsKey(partitionId))
-                {
-                    foreach (var field in ((JArray)Table(PriorityTable)[partitionId]["FieldPriorities"]).OfType<JObject>().Select(f => FieldName(f["Field"])).ToList())
-                    {
-                        FieldPriority(partitionId, field);
-                    }
-                }
-
-                return Table(PriorityTable).ContainsKey(partitionId) ? Table(PriorityTable)[partitionId].DeepClone() : new JObject { { "FieldPriorities", new JArray() } };
+                var schema = Table(Lockers).ContainsKey(partitionId) ? Table(Lockers)[partitionId]["SchemaConfiguration"] : Table(Adapters).ContainsKey(partitionId) ? AdapterSchemaAfterChain(partitionId) : null;
+                return new JObject { { "FieldPriorities", new JArray(SchemaFields(schema, false).Select(field => FieldPriority(partitionId, field).DeepClone()).Cast<object>().ToArray()) } };
             });
             On(Links, "GetPartitionFieldPriority", a => FieldPriority(Id(a, "partitionId"), FieldName(a["field"])).DeepClone());
             On(Links, "SetPartitionFieldPriority", a =>

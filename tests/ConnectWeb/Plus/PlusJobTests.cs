@@ -242,6 +242,13 @@ namespace Security.Tests.ConnectWeb.Plus
         public async Task FieldPriorityOfALockerFieldGoesToTheChosenAdapter()
         {
             var link = await NewLink("Priorities");
+            foreach (var partitionId in new[] { link.LockerId, link.AdapterId })
+            {
+                // Before any priority is set, the locker and the adapter answer for each field of their schema.
+                var fields = (await new LinkClient(_Api.Address).GetPartitionPriorityAsync(partitionId)).FieldPriorities;
+                Assert.Equal(new[] { "uid", "mail" }, fields.Select(f => f.Field.ValueName));
+                Assert.Equal(partitionId == link.LockerId ? new[] { link.AdapterId } : new Guid[0], fields[1].UnsetPriorities);
+            }
 
             await NewController<LockerController>("/Extensibility/Locker/AddToSetPriority").AddToSetPriority(link.LockerId, "mail", link.AdapterId, true);
 
