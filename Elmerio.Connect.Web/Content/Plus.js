@@ -74,6 +74,42 @@ function sourceTypeEnumFunc() {
             draw();
         });
     };
+
+    // The priority sequence editor of Locker/EditPrioritySequence: the partitions of columnMappingStrReal (ids joined by
+    // componentSeparatorDefaultValue) under their names of columnMappingStrRealForDisplay (joined by
+    // componentSeparatorRealForDisplayDefaultValue), in order, each with buttons that move it up or down; each drawing,
+    // the first included, gives afterCommit the sequence as names joined by componentSeparatorDisplayDefaultValue, ids and names.
+    $.fn.sequenceStrGenerator = function (options) {
+        var settings = $.extend({ columnMappingStrDisplay: "", columnMappingStrReal: "", columnMappingStrRealForDisplay: "", componentSeparatorDefaultValue: "::",
+            componentSeparatorRealForDisplayDefaultValue: "**", componentSeparatorDisplayDefaultValue: "<br/>", afterCommit: null }, options);
+        return this.each(function () {
+            var container = $(this);
+            var ids = settings.columnMappingStrReal ? settings.columnMappingStrReal.split(settings.componentSeparatorDefaultValue) : [];
+            var names = settings.columnMappingStrRealForDisplay ? settings.columnMappingStrRealForDisplay.split(settings.componentSeparatorRealForDisplayDefaultValue) : [];
+            function move(from, to) {
+                ids.splice(to, 0, ids.splice(from, 1)[0]);
+                names.splice(to, 0, names.splice(from, 1)[0]);
+                draw();
+            }
+            function draw() {
+                container.empty();
+                var shown = $("<ol class='sequence'>").appendTo(container);
+                $.each(ids, function (i) {
+                    var item = $("<li>").append($("<span class='name'>").text(names[i]), " ").appendTo(shown);
+                    if (i > 0) {
+                        item.append($("<button type='button' class='up'>Up</button>").click(function () { move(i, i - 1); }));
+                    }
+                    if (i < ids.length - 1) {
+                        item.append($("<button type='button' class='down'>Down</button>").click(function () { move(i, i + 1); }));
+                    }
+                });
+                if (settings.afterCommit) {
+                    settings.afterCommit(null, names.join(settings.componentSeparatorDisplayDefaultValue), ids.join(settings.componentSeparatorDefaultValue), names.join(settings.componentSeparatorRealForDisplayDefaultValue));
+                }
+            }
+            draw();
+        });
+    };
 })(window.jQuery);
 
 // Shows each form field's hint (span.form-hint in its block) only while the field has the focus.

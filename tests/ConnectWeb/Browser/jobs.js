@@ -5,10 +5,10 @@ const base = process.env.CONNECTWEB || 'http://127.0.0.1:8081';
 module.exports = async (b) => {
   const ok = (job, cond, detail) => b.log((cond ? 'PASS ' : 'FAIL ') + job + (detail !== undefined ? ' -> ' + JSON.stringify(detail) : ''));
   const ready = async () => { await b.sleep(800); for (let i = 0; i < 50 && await b.eval('document.readyState') !== 'complete'; i++) await b.sleep(200); await b.sleep(1500); };
-  // Clicks the first element of a selector (and text) once the page has loaded it.
+  // Clicks the first element of a selector (and text) that the page shows with a size, once the page has loaded it.
   const click = async (sel, text) => {
     for (let i = 0; i < 40; i++) {
-      if (await b.eval(`(() => { const e = Array.from(document.querySelectorAll(${JSON.stringify(sel)})).find(e => ${JSON.stringify(text || null)} === null || (e.innerText || e.value || '').trim() === ${JSON.stringify(text)}); if (e) e.click(); return !!e; })()`)) return ready();
+      if (await b.eval(`(() => { const e = Array.from(document.querySelectorAll(${JSON.stringify(sel)})).find(e => e.getBoundingClientRect().width > 0 && e.getBoundingClientRect().height > 0 && (${JSON.stringify(text || null)} === null || (e.innerText || e.value || '').trim() === ${JSON.stringify(text)})); if (e) e.click(); return !!e; })()`)) return ready();
       await b.sleep(500);
     }
     throw new Error('nothing to click: ' + sel + ' ' + (text || ''));
@@ -82,5 +82,36 @@ module.exports = async (b) => {
   await b.eval(`Array.from(document.querySelectorAll('main table tbody a')).find(a => a.href.includes("'Surname'")).click()`); await b.sleep(3000);
   const origin = await b.eval(`document.querySelector('[id*="-Surname-"]').innerText`);
   ok('value origin viewed', origin.includes('Adapter'), origin.replace(/\s+/g, ' ').slice(0, 200));
+
+  // A second adapter over the connector, linked to the same locker, gives the locker's fields a second partition.
+  await click('nav a', 'Directory adapters'); await click('a', 'Add adapter');
+  await b.fill('#AdapterName', 'Contractors ' + stamp); await b.fill('#ContainerName', 'Contractors' + stamp); await b.fill('#ObjectClass', 'contractor' + stamp);
+  await b.eval(`(() => { const s = document.querySelector('#BaseConnectorId'); s.value = Array.from(s.options).find(o => o.text === 'Staff ${stamp}').value; })()`);
+  await click('input[type=submit]', 'Next'); await b.fill('#Template', 'CN=[EmployeeId]'); await click('input[type=submit]', 'Save');
+  await click('nav a', 'Links'); await menu('a[href$="/Link/AddLink"]');
+  await b.fill('#DisplayName', 'Contractors to People ' + stamp);
+  for (const [sel, name] of [['select[name=AdapterId]', 'Contractors '], ['select[name=LockerId]', 'People ']]) {
+    await b.eval(`(() => { const s = document.querySelector('${sel}'); s.value = Array.from(s.options).find(o => o.text === '${name + stamp}').value; })()`);
+  }
+  await click('#ConfigureLinkFormSubmit');
+  const icons = await b.eval(`Array.from(document.querySelectorAll('main img')).map(i => i.naturalWidth)`);
+  ok('the link page\'s icons are shown', icons.length > 0 && icons.every(w => w === 16), icons);
+
+  // The locker field's priority: both adapters added to its set, the sequence reordered by the widget and saved.
+  await click('nav a[href$="/Locker/LockersIndex"]'); await click('a', 'People ' + stamp);
+  await click('#EditPrioritySurname');
+  const set = () => b.all('.LockerEditPrioritySetPriorityContainer .FaintBorder > div:not(:last-child)');
+  await click('.AddToPriorityForm input[type=submit]'); await click('.AddToPriorityForm input[type=submit]');
+  const before = await set();
+  ok('two partitions in the field\'s set', before.length === 2 && before.every(n => / \d+$/.test(n)), before);
+  await click('a[id^=editSequenceButtonId]');
+  const shown = await b.all('ol.sequence .name');
+  await click('ol.sequence li:first-child button.down');
+  const moved = await b.all('ol.sequence .name');
+  const posted = await b.eval(`document.querySelector('[id^=SequenceStrReal]').value.split('::').length`);
+  ok('sequence widget moves a partition down', shown.join() === before.join() && moved.join() === [before[1], before[0]].join() && posted === 2, { shown, moved });
+  await click('[id^=LockerPrioritySequenceUpdate][id$=Submit]');
+  const after = await set();
+  ok('reordered sequence saved and shown', after.join() === [before[1], before[0]].join(), { before, after });
   require('fs').unlinkSync(csv);
 };
