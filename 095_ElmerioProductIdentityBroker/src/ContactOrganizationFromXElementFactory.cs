@@ -36,6 +36,7 @@ namespace Elmerio.Product.IdentityBroker
             factoryInformation.SetBusinessStringValue(CommunicatorConstants.NameAttributeName, (value) => organization.Name = value);
             factoryInformation.SetBusinessStringValue(CommunicatorConstants.RelAttributeName, (value) => organization.Rel = value);
             factoryInformation.SetBusinessStringValue(CommunicatorConstants.SymbolAttributeName, (value) => organization.Symbol = value);
+            factoryInformation.SetBusinessStringValue(CommunicatorConstants.TitleAttributeName, (value) => organization.Title = value);
 
             // The primary flag must be read before the checks below, since they test or overwrite
             // it.

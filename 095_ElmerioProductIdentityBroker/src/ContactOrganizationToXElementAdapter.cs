@@ -37,8 +37,7 @@ namespace Elmerio.Product.IdentityBroker
 
             result.AddCheckAttribute(CommunicatorConstants.LabelAttributeName, sourceValue.Label);
             result.AddCheckAttribute(CommunicatorConstants.DepartmentAttributeName, sourceValue.Department);
-            // Home, Other and Title are written here, but the factory never reads them back, so
-            // they do not round-trip.
+            // Home and Other are written here, but the factory does not read them back.
             result.AddCheckAttribute(CommunicatorConstants.HomeAttributeName, sourceValue.Home);
             result.AddCheckAttribute(CommunicatorConstants.JobDescriptionAttributeName, sourceValue.JobDescription);
             result.AddCheckAttribute(CommunicatorConstants.LocationAttributeName, sourceValue.Location);
