@@ -65,6 +65,10 @@ namespace Elmerio.Product.IdentityBroker
                     List<Member> held = ReadMembers(directoryService);
                     bool byId = _MembersSaveMethod == GroupMembersSaveMethod.GoogleId;
 
+                    // Every role's removals run before any role's additions, so a member whose
+                    // role changed is freed before it is added under its new role.
+                    var additions = new List<Action>();
+
                     foreach (var roleField in InternalRoleFields)
                     {
                         if (!_Entity.Contains(roleField.Key))
@@ -83,24 +87,21 @@ namespace Elmerio.Product.IdentityBroker
                         string[] wanted = _Entity.GetValue<MultiValue<DistinguishedNameValue>>(roleField.Key).Value
                             .Select(dn => _Agent._SelectRdnValue(dn))
                             .ToArray();
-                        Write(directoryService, held.Where(m => m.Role == roleField.Value && !IsExternal(m)), wanted, roleField.Value, byId);
-                    }
-
-                    if (_ExternalDomainGroup)
-                    {
-                        return;
+                        Write(directoryService, held.Where(m => m.Role == roleField.Value && !IsExternal(m)), wanted, roleField.Value, byId, additions);
                     }
 
                     foreach (var roleField in ExternalRoleFields)
                     {
-                        if (!_Entity.Contains(roleField.Key))
+                        if (_ExternalDomainGroup || !_Entity.Contains(roleField.Key))
                         {
                             continue;
                         }
 
                         string[] wanted = _Entity.GetValue<MultiValue<StringValue>>(roleField.Key).Value.Select(v => v.Value).ToArray();
-                        Write(directoryService, held.Where(m => m.Role == roleField.Value && IsExternal(m)), wanted, roleField.Value, false);
+                        Write(directoryService, held.Where(m => m.Role == roleField.Value && IsExternal(m)), wanted, roleField.Value, false, additions);
                     }
+
+                    additions.ForEach(add => add());
                 }
             }
 
@@ -129,12 +130,13 @@ namespace Elmerio.Product.IdentityBroker
                 return members;
             }
 
-            private void Write(DirectoryService directoryService, IEnumerable<Member> held, string[] wanted, string role, bool byId)
+            private void Write(DirectoryService directoryService, IEnumerable<Member> held, string[] wanted, string role, bool byId, List<Action> additions)
             {
                 Func<Member, string> memberKey = m => byId ? m.Id : m.Email;
                 Member[] heldMembers = held.ToArray();
 
-                // Removals run before additions, so a member whose role changed is freed first.
+                // The removals run now; the additions are left to the caller, to run after every
+                // role's removals.
                 foreach (Member member in heldMembers.Where(m => !wanted.Contains(memberKey(m), StringComparer.OrdinalIgnoreCase)))
                 {
                     _Agent.BackoffRetry(GoogleCommunicatorResources.MembersDeleteExecuteCallName, true, directoryService.Members.Delete(_GroupId, member.Id).Execute, () => { }, out string deleted);
@@ -152,7 +154,7 @@ namespace Elmerio.Product.IdentityBroker
                         member.Email = key;
                     }
 
-                    _Agent.BackoffRetry(GoogleCommunicatorResources.MembersInsertExecuteCallName, true, directoryService.Members.Insert(member, _GroupId).Execute, () => { }, out Member inserted);
+                    additions.Add(() => _Agent.BackoffRetry(GoogleCommunicatorResources.MembersInsertExecuteCallName, true, directoryService.Members.Insert(member, _GroupId).Execute, () => { }, out Member inserted));
                 }
             }
         }
