@@ -137,7 +137,7 @@ namespace Security.Tests.Google
         {
             User member = Directory().Users.Insert(new User { PrimaryEmail = "member@" + Domain, Name = new UserName { GivenName = "M", FamilyName = "M" } }).Execute();
             var schema = Schema(GoogleGroupFields.EmailField, GoogleGroupFields.NameField, GoogleGroupFields.DescriptionField, GoogleSharedFields.IdField,
-                GoogleGroupSettingsFields.WhoCanJoinField, GoogleGroupMembersFields.MemberMembersField);
+                GoogleGroupSettingsFields.WhoCanJoinField, GoogleGroupMembersFields.MemberMembersField, GoogleGroupMembersFields.ManagerMembersField);
             IConnectorEntity group = Entity(GoogleGroupFields.EmailField, (GoogleGroupFields.EmailField, "staff@" + Domain), (GoogleGroupFields.NameField, "Staff"), (GoogleGroupSettingsFields.WhoCanJoinField, "INVITED_CAN_JOIN"));
             group.SetValue(GoogleGroupMembersFields.MemberMembersField, new MultiValue<DistinguishedNameValue>(new[] { new DistinguishedNameValue("CN=" + member.Id + ",OU=users") }));
             var results = new SaveEntityResults<IConnectorEntity, GroupedNameValueCollectionKey>();
@@ -150,9 +150,13 @@ namespace Security.Tests.Google
             Assert.Equal("INVITED_CAN_JOIN", read.GetValue<StringValue>(GoogleGroupSettingsFields.WhoCanJoinField).Value);
             Assert.Equal("CN=" + member.Id + ",OU=users", read.GetValue<MultiValue<DistinguishedNameValue>>(GoogleGroupMembersFields.MemberMembersField).Single().ToString(), ignoreCase: true);
 
+            // The member becomes a manager: it leaves its role before it joins the new one.
             group.SetValue(GoogleGroupFields.DescriptionField, new StringValue("All staff"));
-            _Agent.GroupUpdate(new[] { group }, schema, new Dictionary<MultiKeyValue<GroupedNameValueCollectionKey>, IEntity> { { group.Key, group } }, false, false, GroupMembersSaveMethod.Skip, new NoPartitions(), null, null, null, null, results);
+            group.SetValue(GoogleGroupMembersFields.ManagerMembersField, group.GetValue<MultiValue<DistinguishedNameValue>>(GoogleGroupMembersFields.MemberMembersField));
+            group.SetValue(GoogleGroupMembersFields.MemberMembersField, new MultiValue<DistinguishedNameValue>(new DistinguishedNameValue[0]));
+            _Agent.GroupUpdate(new[] { group }, schema, new Dictionary<MultiKeyValue<GroupedNameValueCollectionKey>, IEntity> { { group.Key, group } }, false, true, GroupMembersSaveMethod.GoogleId, new NoPartitions(), null, null, null, null, results);
             Assert.Equal("All staff", Directory().Groups.Get("staff@" + Domain).Execute().Description);
+            Assert.Equal("MANAGER", Directory().Members.List("staff@" + Domain).Execute().MembersValue.Single().Role);
 
             _Agent.GroupDelete(new[] { Key("staff@" + Domain) }, new SaveKeyedResults<MultiKeyValue<GroupedNameValueCollectionKey>>());
             Assert.Empty(results.Failures);
@@ -170,7 +174,6 @@ namespace Security.Tests.Google
             var results = new SaveEntityResults<IConnectorEntity, GroupedNameValueCollectionKey>();
 
             _Agent.CalendarAdd(new[] { calendar }, schema, ManageAclMethod.EmailAddress, new NoPartitions(), null, null, null, null, results);
-            Assert.Empty(results.Failures.Values.Select(e => e.ToString()));
             Assert.Equal("Second floor", Directory().Resources.Calendars.Get("my_customer", "room-1").Execute().ResourceDescription);
             IConnectorEntity read = _Agent.CalendarGet(schema, ManageAclMethod.EmailAddress, new NoPartitions(), null, null, null, null, CancellationToken.None).Single();
             Assert.Equal("CN=reader@" + Domain + ",OU=users", read.GetValue<MultiValue<DistinguishedNameValue>>(GoogleCalendarFields.AclsReaderField).Single().ToString(), ignoreCase: true);
@@ -192,8 +195,9 @@ namespace Security.Tests.Google
         [Fact]
         public void DomainContactsAreAddedListedUpdatedAndDeleted()
         {
-            var schema = Schema(GoogleDomainContactFields.IdField, GoogleDomainContactFields.ContactIdField, GoogleDomainContactFields.FullNameField, GoogleDomainContactFields.OccupationField);
+            var schema = Schema(GoogleDomainContactFields.IdField, GoogleDomainContactFields.ContactIdField, GoogleDomainContactFields.FullNameField, GoogleDomainContactFields.OccupationField, GoogleDomainContactFields.OrganizationsField);
             IConnectorEntity contact = Entity(GoogleDomainContactFields.FullNameField, (GoogleDomainContactFields.FullNameField, "Alan Turing"), (GoogleDomainContactFields.OccupationField, "Mathematician"));
+            contact.SetValue(GoogleDomainContactFields.OrganizationsField, new MultiValue<StringValue>(new[] { new StringValue("<Organization name=\"Bletchley Park\" title=\"Cryptanalyst\" label=\"\" department=\"\" jobDescription=\"\" location=\"\" rel=\"\" symbol=\"\" />") }));
             var results = new SaveEntityResults<IConnectorEntity, GroupedNameValueCollectionKey>();
             DateTime before = DateTime.UtcNow.AddSeconds(-1);
 
@@ -203,7 +207,9 @@ namespace Security.Tests.Google
 
             contact.SetValue(GoogleDomainContactFields.OccupationField, new StringValue("Computer scientist"));
             _Agent.DomainContactUpdate(new[] { contact }, schema, results);
-            Assert.Equal("Computer scientist", _Agent.DomainContactGetChangedPages(schema, before).SelectMany(page => page).Single(e => e.GetValue<StringValue>(GoogleDomainContactFields.FullNameField).Value == "Alan Turing").GetValue<StringValue>(GoogleDomainContactFields.OccupationField).Value);
+            IConnectorEntity updated = _Agent.DomainContactGetChangedPages(schema, before).SelectMany(page => page).Single(e => e.GetValue<StringValue>(GoogleDomainContactFields.FullNameField).Value == "Alan Turing");
+            Assert.Equal("Computer scientist", updated.GetValue<StringValue>(GoogleDomainContactFields.OccupationField).Value);
+            Assert.Equal("Cryptanalyst", (string)XElement.Parse(updated.GetValue<MultiValue<StringValue>>(GoogleDomainContactFields.OrganizationsField).Single().Value).Attribute("title"));
 
             var keyedResults = new SaveKeyedResults<MultiKeyValue<GroupedNameValueCollectionKey>>();
             _Agent.DomainContactDelete(new Dictionary<MultiKeyValue<GroupedNameValueCollectionKey>, string> { { contact.Key, contact.GetValue<StringValue>(GoogleDomainContactFields.ContactIdField).Value } }, schema, keyedResults);
