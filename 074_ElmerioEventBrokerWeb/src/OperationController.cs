@@ -1237,7 +1237,7 @@ namespace Elmerio.EventBroker.Web
             }
             else
             {
-                this.TempData[TempDataMessageName] = OperationControllerResources.CreateOperationPlugInDoesNotExistMessage;
+                this.TempData[TempDataMessageName] = string.Format(OperationControllerResources.CreateOperationPlugInDoesNotExistMessage, id);
                 actionResult = RedirectToAction(OperationListActionName, "Operation", new { id = operationListId });
             }
             

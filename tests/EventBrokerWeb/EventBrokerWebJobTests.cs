@@ -100,6 +100,7 @@ namespace Security.Tests.EventBrokerWeb
         {
             Guid listId = _Jobs.CreateOperationList(NewName("Edit"));
             Assert.Equal("CreateADSyncCommitPlugInOperation:Elmerio.EventBroker.PlugIn.ADSyncCommit", _Jobs.NewOperationFormPlugIn(listId, "Elmerio.EventBroker.PlugIn.ADSyncCommit"));
+            Assert.Equal("Operation plugin No.Such.PlugIn does not exist.", _Jobs.NewOperationFormPlugIn(listId, "No.Such.PlugIn"));
             Guid operationId = _Jobs.AddOperation(listId, "Elmerio.EventBroker.PlugIn.ADSyncCommit", Guid.Empty, "Root");
             Assert.Equal("CreateADSyncCommitPlugInOperation:True", _Jobs.EditOperationView(listId, operationId));
         }

@@ -87,8 +87,9 @@ namespace Security.Tests.EventBrokerWeb
         {
             return Guard(() =>
             {
-                var result = (ViewResult)With(new OperationController()).CreateOperation(plugInName, operationListId, Guid.Empty, OperationTreeItemType.Root);
-                return result.ViewName + ":" + ((PlugInConfigurationInformationViewBase)result.Model).PlugInName;
+                var operation = With(new OperationController());
+                var result = operation.CreateOperation(plugInName, operationListId, Guid.Empty, OperationTreeItemType.Root) as ViewResult;
+                return result == null ? Message(operation) : result.ViewName + ":" + ((PlugInConfigurationInformationViewBase)result.Model).PlugInName;
             });
         }
 
