@@ -132,6 +132,8 @@ module.exports = async (b) => {
   await b.goto(base + '/Operation/CreateOperation/Elmerio.EventBroker.PlugIn.ADCommit?operationListId=' + treeId + '&parentOperationId=' + aOp + '&operationType=Next');
   await b.fill('#OperationListId', '00000000-0000-0000-0000-000000000001'); await b.click('#save');
   ok('unknown list id', (await b.text('#message')) === 'The specified operation list does not exist.', [await b.url(), await b.text('#message') || await b.text('#errorMessage')]);
+  await b.goto(base + '/Operation/CreateOperation/No.Such.PlugIn?operationListId=' + treeId + '&parentOperationId=' + aOp + '&operationType=Next');
+  ok('unknown plug-in type', (await b.text('#message')) === 'Operation plugin No.Such.PlugIn does not exist.', [await b.url(), await b.text('#message')]);
 
   } catch (e) { ok("section", false, e.message.slice(0, 300)); }
   try {
@@ -188,6 +190,8 @@ module.exports = async (b) => {
     await b.sleep(3000);
     const rows = await b.all('#log tbody tr');
     ok('log viewer', rows.length > 0 && rows[0].indexOf('No data') < 0, rows.slice(0, 3));
+    const [length, total] = await b.eval(`[document.querySelector('#log_length select').value, $('#log').dataTable().fnSettings().fnRecordsDisplay()]`);
+    ok('log viewer page size', length === '20' && rows.length === Math.min(20, total), [length, rows.length, total]);
     await b.shot(require('os').tmpdir() + '/ebw-log.png');
   } else {
     ok('log viewer', false, 'no log days');
