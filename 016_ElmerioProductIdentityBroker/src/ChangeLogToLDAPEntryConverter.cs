@@ -23,9 +23,8 @@ namespace Elmerio.Product.IdentityBroker
         {
 			_SearchRequest = searchRequest;
             _AdapterEngine = adapterEngine;
-            // Keys are matched with the dictionary's default comparer, so a requested attribute
-            // name is found only when its case matches exactly.
-            _AttributeIncludeActions = new Dictionary<string, Action<IChangeLogItem, IDictionary<string, IEnumerable<Asn1OctetString>>>>
+            // Keys are matched ignoring case, as LDAP attribute descriptions are.
+            _AttributeIncludeActions = new Dictionary<string, Action<IChangeLogItem, IDictionary<string, IEnumerable<Asn1OctetString>>>>(StringComparer.OrdinalIgnoreCase)
             {
 				{ "objectClass", ObjectClassAttributeValue },
 				{ "reqDN", ReqDNAttributeValue },
@@ -58,8 +57,8 @@ namespace Elmerio.Product.IdentityBroker
 				if (_AttributeIncludeActions.TryGetValue(attributeDescription, out var addAttributeValueAction)) addAttributeValueAction(sourceValue, partialAttributes);
 			}
 
-			// For "all" selections the 2003-style attributes are added after the named ones. If
-			// the request also names one of them, Add runs twice for the same key and throws.
+			// For "all" selections the 2003-style attributes are added after the named ones; one
+			// the request also names is set again, not added twice.
 			if (attributeSelectionType == Rfc2251.RfcAttributeSelectionChoice.All || attributeSelectionType == Rfc2251.RfcAttributeSelectionChoice.AllOperational)
 			{
 				this.ChangeNumberAttributeValue(sourceValue, partialAttributes);
@@ -135,17 +134,17 @@ namespace Elmerio.Product.IdentityBroker
 		{
 			// Format "D" gives the plain decimal form of the key, or the hyphenated form if the
 			// key is a Guid.
-			partialAttributes.Add("changeNumber", new[] { (Asn1OctetString)sourceValue.ChangeLogKey.ToString("D") });
+			partialAttributes["changeNumber"] = new[] { (Asn1OctetString)sourceValue.ChangeLogKey.ToString("D") };
 		}
 
 		private void TargetDnAttributeValue(IChangeLogItem sourceValue, IDictionary<string, IEnumerable<Asn1OctetString>> partialAttributes)
 		{
-			partialAttributes.Add("targetdn", new[] { (Asn1OctetString)sourceValue.TargetDistinguishedName.ToString() });
+			partialAttributes["targetdn"] = new[] { (Asn1OctetString)sourceValue.TargetDistinguishedName.ToString() };
 		}
 
 		private void ChangeTypeAttributeValue(IChangeLogItem sourceValue, IDictionary<string, IEnumerable<Asn1OctetString>> partialAttributes)
 		{
-			partialAttributes.Add("changetype", new[] { (Asn1OctetString)GetChangeType(sourceValue.ChangeType, false) });
+			partialAttributes["changetype"] = new[] { (Asn1OctetString)GetChangeType(sourceValue.ChangeType, false) };
 		}
 
 		private void ChangesAttributeValue(IChangeLogItem sourceValue, IDictionary<string, IEnumerable<Asn1OctetString>> partialAttributes)
@@ -153,7 +152,7 @@ namespace Elmerio.Product.IdentityBroker
 			if (sourceValue.ChangeType != ChangeLogChangeType.ModifyDN)
 			{
 				var transformer = new ChangesToChangelog2003Format(_AdapterEngine.AdapterRepository.GetAdapter(sourceValue.AdapterId).Adapter);
-				partialAttributes.Add("changes", transformer.Transform(sourceValue));
+				partialAttributes["changes"] = transformer.Transform(sourceValue);
 			}
 		}
 
@@ -161,7 +160,7 @@ namespace Elmerio.Product.IdentityBroker
 		{
 			if (sourceValue.ChangeType == ChangeLogChangeType.ModifyDN)
 			{
-				partialAttributes.Add("newrdn", new[] { (Asn1OctetString)sourceValue.NewDistinguishedName.RDN.ToString() });
+				partialAttributes["newrdn"] = new[] { (Asn1OctetString)sourceValue.NewDistinguishedName.RDN.ToString() };
 			}
 		}
 
@@ -171,7 +170,7 @@ namespace Elmerio.Product.IdentityBroker
 			// the same parent leaves it out.
 			if (sourceValue.ChangeType == ChangeLogChangeType.ModifyDN && !sourceValue.TargetDistinguishedName.GetParent().Equals(sourceValue.NewDistinguishedName.GetParent()))
 			{
-				partialAttributes.Add("newsuperior", new[] { (Asn1OctetString)sourceValue.NewDistinguishedName.GetParent().ToString() });
+				partialAttributes["newsuperior"] = new[] { (Asn1OctetString)sourceValue.NewDistinguishedName.GetParent().ToString() };
 			}
 		}
 
@@ -186,7 +185,7 @@ namespace Elmerio.Product.IdentityBroker
 				var newParent = sourceValue.NewDistinguishedName.GetParent();
 				var oldParent = sourceValue.TargetDistinguishedName.GetParent();
 				if (newParent.Equals(oldParent)) return;
-				partialAttributes.Add("deleteoldrdn", new[] { (Asn1OctetString)true.ToString() });
+				partialAttributes["deleteoldrdn"] = new[] { (Asn1OctetString)true.ToString() };
 			}
 		}
 

@@ -42,8 +42,8 @@ namespace Elmerio.Product.IdentityBroker
         }
 
         /// <summary>
-        /// Builds a single LDIF-style block. All deletes come first, then all adds, and each group
-        /// ends with a "-" line; every line ends in a 0x0A byte.
+        /// Builds a single LDIF-style block. All deletes come first, then all adds, and each
+        /// modification ends with a "-" line; every line ends in a 0x0A byte.
         /// </summary>
         public override IEnumerable<Asn1OctetString> Transform(IChangeLogItem sourceValue)
         {
@@ -60,11 +60,7 @@ namespace Elmerio.Product.IdentityBroker
             // value followed by an add of the new one.
             ConvertFromChangelogItem(sourceValue).Visit(item => actionDict[item.Seperator].Visit(list => list.Add(item)));
             dels.Visit(del => ldifLines.AddRange(FormatDeleteItem(del)));
-            // The "-" terminator is written only when the group has entries, so an empty group
-            // produces no lines at all.
-            if (dels.Any()) ldifLines.Add(ValueToByteArray("-"));
             adds.Visit(add => ldifLines.AddRange(FormatAddItem(add)));
-            if (adds.Any()) ldifLines.Add(ValueToByteArray("-"));
 
             var returnBytes = new List<byte>();
             ldifLines.Visit(line =>
@@ -96,12 +92,14 @@ namespace Elmerio.Product.IdentityBroker
 
             if (delete.Seperator.Equals(":- ") && !string.IsNullOrEmpty(delete.Value))
                 yield return ValueToByteArray(string.Format("{0}: {1}", delete.FieldName, delete.Value)).ToArray();
+            yield return ValueToByteArray("-");
 		}
 
         private IEnumerable<byte[]> FormatAddItem(IChangeFormatConvertionInformation add)
         {
             yield return ValueToByteArray(string.Format("add: {0}", add.FieldName));
             yield return ValueToByteArray(string.Format("{0}: {1}", add.FieldName, add.Value)).ToArray();
+            yield return ValueToByteArray("-");
 		}
 
         /// <summary>

@@ -35,14 +35,25 @@ namespace Elmerio.Product.IdentityBroker
         {
 			var dnRDNComponent = container.DN.RDN as IO.DistinguishedNameComponent;
             var attrs = new Rfc4511.PartialAttributeList();
-            if (dnRDNComponent != null)
+            if (dnRDNComponent != null && IsSelected(Enum.GetName(typeof (IO.DNAttributeType), dnRDNComponent.AttributeType), false))
                 attrs.Add(new Rfc4511.PartialAttribute(Enum.GetName(typeof (IO.DNAttributeType), dnRDNComponent.AttributeType), new Asn1OctetString(dnRDNComponent.AttributeValue)));
-            attrs.Add(new Rfc4511.PartialAttribute(new Rfc4511.AttributeDescription("objectClass"), new[] { new Asn1OctetString("top"), new Asn1OctetString("container") }));
-            attrs.Add(new Rfc4511.PartialAttribute(new Rfc4511.AttributeDescription("subschemaSubentry"), new Asn1OctetString("cn=schema")));
+            if (IsSelected("objectClass", false))
+                attrs.Add(new Rfc4511.PartialAttribute(new Rfc4511.AttributeDescription("objectClass"), new[] { new Asn1OctetString("top"), new Asn1OctetString("container") }));
+            if (IsSelected("subschemaSubentry", true))
+                attrs.Add(new Rfc4511.PartialAttribute(new Rfc4511.AttributeDescription("subschemaSubentry"), new Asn1OctetString("cn=schema")));
 
-            // The selection passed to the constructor is not consulted here, so every entry
-            // carries the same fixed attributes.
             return new Rfc2251.RfcSearchResultEntry((RfcLdapDN)container.DN, attrs);    
+        }
+
+        /// <summary>
+        /// An attribute is selected when named, or by the wildcard of its kind: "*" for user
+        /// attributes, "+" for operational ones (RFC 4511 4.5.1.8).
+        /// </summary>
+        private bool IsSelected(string name, bool operational)
+        {
+            var choice = _Attributes.AttributeSelectionChoice;
+            return _Attributes.AttributeDescriptions.Contains(name) || choice == RfcAttributeSelectionChoice.AllAttributes
+                || choice == (operational ? RfcAttributeSelectionChoice.AllOperationalAttributes : RfcAttributeSelectionChoice.AllUserAttributes);
         }
         #endregion
 

@@ -93,27 +93,16 @@ namespace Elmerio.Product.IdentityBroker
             // attribute; otherwise each one must be named.
             bool includeAll = _AttributeSelection.AttributeSelectionChoice == RfcAttributeSelectionChoice.AllOperationalAttributes || _AttributeSelection.AttributeSelectionChoice == RfcAttributeSelectionChoice.AllAttributes;
 
-            // NoAttributes and AllUserAttributes never return operational attributes, even when
-            // some are named.
-            if (_AttributeSelection.AttributeSelectionChoice != RfcAttributeSelectionChoice.NoAttributes && _AttributeSelection.AttributeSelectionChoice != RfcAttributeSelectionChoice.AllUserAttributes)
+            // NoAttributes never returns operational attributes; beside AllUserAttributes the named
+            // ones are returned (RFC 4511 4.5.1.8). creatorsName and modifiersName are not kept,
+            // so they are left out.
+            if (_AttributeSelection.AttributeSelectionChoice != RfcAttributeSelectionChoice.NoAttributes)
             {
-                // Asking for creatorsName or modifiersName fails the whole entry with
-                // NotImplementedException, though the wildcards skip them.
-                if (_AttributeSelection.AttributeDescriptions.Contains("creatorsName"))
-                {
-                    throw new System.NotImplementedException("creatorName");
-                }   
-                
                 if (includeAll || _AttributeSelection.AttributeDescriptions.Contains("createTimestamp"))
                 {
                     attributes.Add(new PartialAttribute((AttributeDescription)"createTimestamp", (Asn1OctetString)LDAPSyntaxes.ConvertDateTimeToGeneralizedTimeString(entity.CreatedTime)));
                 }
 
-                if (_AttributeSelection.AttributeDescriptions.Contains("modifiersName"))
-                {
-                    throw new System.NotImplementedException("modifiersName");
-                }
-                
                 if (includeAll || _AttributeSelection.AttributeDescriptions.Contains("modifyTimestamp"))
                 {
                     attributes.Add(new PartialAttribute((AttributeDescription)"modifyTimestamp", (Asn1OctetString)LDAPSyntaxes.ConvertDateTimeToGeneralizedTimeString(entity.ModifiedTime)));

@@ -124,9 +124,9 @@ namespace Elmerio.Product.IdentityBroker
     /// </summary>
     private void HandleSingleComponent(string newDnComponent, AdapterEntityValueCollectionKey field)
     {
-      // Only the text between the first and second '=' is used. "cn=a=b" yields "a", and a part
-      // with no '=' yields null.
-      var split = newDnComponent.Split(TypeValueSeperator);
+      // The value is all the text after the first '=': "cn=a=b" yields "a=b", and a part with no
+      // '=' yields null.
+      var split = newDnComponent.Split(new[] { TypeValueSeperator }, 2);
 
       SetEntityValue(field, split.ElementAtOrDefault(1));
     }
@@ -142,7 +142,7 @@ namespace Elmerio.Product.IdentityBroker
                && fieldEnumerator.MoveNext()
                && oldComponentEnumerator.MoveNext())
         {
-          var newValue = newPartEnumerator.Current.Split(TypeValueSeperator).ElementAt(1);
+          var newValue = newPartEnumerator.Current.Split(new[] { TypeValueSeperator }, 2).ElementAt(1);
           var field = fieldEnumerator.Current;
           var oldPart = oldComponentEnumerator.Current;
 

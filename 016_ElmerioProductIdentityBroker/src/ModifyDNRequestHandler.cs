@@ -65,9 +65,9 @@ namespace Elmerio.Product.IdentityBroker
         var failure = saveReport.Failures.Single().Value;
         var errorMessage = string.Format(LDAPEngineResources.LdapServerInternalError, 5, failure);
         coreRequest.Response = BuildModifyDNResponse(RfcLDAPResultCode.Other, string.Empty, errorMessage);
+        // The store kept the entry under its old DN, so the cache is left as it is.
+        return Package(coreRequest.Response as RfcModifyDNResponse, message.MessageId);
       }
-      // The cache is re-keyed even when the save reported a failure, so it holds the entity under
-      // its new DN whether or not the store accepted it.
       _EntityCache[coreRequest.Entity.DN] = new CacheItem<IAdapterEntity>(coreRequest.Entity);
       // Removal comes after the insert; for a rename to the same DN the entry is therefore gone
       // from the cache afterwards.

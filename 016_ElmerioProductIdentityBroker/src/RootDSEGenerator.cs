@@ -254,11 +254,11 @@ namespace Elmerio.Product.IdentityBroker
                                 {
                                     _LastChangeNumberCache = changeLogContext.LastChangeNumber();
                                 }
-                                // Fresh is set only after the new value is stored, so a Stale set
-                                // by Notify during the load can be overwritten here.
+                                // Fresh is set only after the new value is stored, and only while
+                                // still Updating: a Stale set by Notify during the load is kept.
                                 lock (_LastChangeNumberCacheStatusLock)
                                 {
-                                    _LastChangeNumberCacheStatus = CacheStatus.Fresh;
+                                    if (_LastChangeNumberCacheStatus == CacheStatus.Updating) _LastChangeNumberCacheStatus = CacheStatus.Fresh;
                                 }
                             }
                             catch (Exception e)

@@ -12,7 +12,14 @@ using System.Threading;
 using System.Xml.Linq;
 using Security.Tests.Ldap;
 using Xunit;
+using ZenmeDor;
+using ZenmeDor.Collections;
+using ZenmeDor.IO;
+using gateway::Elmerio.IdentityBroker;
 using gateway::Elmerio.Product.IdentityBroker;
+using gateway::Elmerio.Product.IdentityBroker.Adapters;
+using gateway::Elmerio.Product.IdentityBroker.ChangeLog.Entity;
+using gateway::Elmerio.Product.IdentityBroker.Rfc2251;
 using static Security.Tests.LdapGateway.LdapTestClient;
 
 namespace Security.Tests.LdapGateway
@@ -204,6 +211,78 @@ namespace Security.Tests.LdapGateway
         }
 
         [Fact]
+        public void ChangeLog_MatchesNamesInAnyCaseAndEndsEachModSpec()
+        {
+            var cn = NewName();
+            using (var client = _Gateway.Connect())
+            {
+                AddUser(client, cn);
+                var changes = Seq(Seq(new Asn1Enumerated(2), Attribute("sn", "Jones")), Seq(new Asn1Enumerated(0), Attribute("mail", "a@example.org")));
+                Assert.Equal(0, ResultCode(client.Exchange(Op(6, new Asn1OctetString("CN=" + cn + "," + Users), changes), 7).Last()));
+                Func<IList<Asn1Element>, bool> modify = message => message[1].Identifier.Tag == 4 && Values(message, "targetdn").Single().Contains(cn) && Values(message, "changetype").Single() == "modify";
+                Assert.Single(client.Search("cn=changelog", 2, Filter(5, "changeNumber", "1"), "changeType", "targetDN").Where(modify));
+                var entry = client.Search("cn=changelog", 2, Filter(5, "changeNumber", "1"), "*", "changeNumber").Single(modify);
+                Assert.Single(Values(entry, "changeNumber"));
+                // delete: sn, add: sn, add: mail: three mod-specs, each ended by "-" (RFC 2849).
+                Assert.Equal(3, Values(entry, "changes").Single().Split('\n').Count(line => line == "-"));
+            }
+        }
+
+        [Fact]
+        public void Search_GivesTheAttributesTheSelectionNames()
+        {
+            var cn = NewName();
+            using (var client = _Gateway.Connect())
+            {
+                AddUser(client, cn);
+                var entry = client.Search(Users, 2, Filter(3, "cn", cn), "*", "entryUUID", "creatorsName", "modifiersName").First();
+                Assert.Equal(new[] { cn }, Values(entry, "cn"));
+                Assert.Single(Values(entry, "entryUUID"));
+                Assert.Empty(client.Search(Users, 0, Present("objectClass"), "1.1").First()[1].Children[1].Children);
+            }
+        }
+
+        [Fact]
+        public void RootDSE_AChangeDuringTheReloadCountsAtTheNextSearch()
+        {
+            var changeLog = new ChangeLogEngine();
+            var messages = new NotificationMessageService();
+            var engine = NewAdapterEngine(changeLog, messages);
+            var reload = new ChangeLandingInReload(changeLog);
+            Action<string> add = cn => Assert.Equal(0, Handle(new AddRequestHandler(engine, new ThreadsafeDictionary<DistinguishedName, CacheItem<IAdapterEntity>>()), engine, Op(8, new Asn1OctetString("CN=" + cn + "," + Users), Seq(Attribute("cn", cn)))));
+            using (var generator = new RootDSEGenerator(messages, new IdentityBrokerBranding("Elmerio", "Elmerio Identity Broker"), engine, reload))
+            {
+                Func<string> last = () => Values(new[] { null, new LBERDecoder().Decode(new MemoryStream(Encode((Asn1Object)generator.BuildRootDseEntry(new HashSet<string> { "lastChangeNumber" })))) }, "lastChangeNumber").Single();
+                add("a");
+                reload.Landing = () => add("b");
+                Assert.Equal("1", last());
+                Assert.Equal("2", last());
+            }
+        }
+
+        /// <summary>The change log, where a change lands after the reload has read it and before the reload ends.</summary>
+        private class ChangeLandingInReload : IChangeLogEngine
+        {
+            private readonly ChangeLogEngine _ChangeLog;
+
+            public ChangeLandingInReload(ChangeLogEngine changeLog)
+            {
+                _ChangeLog = changeLog;
+            }
+
+            public Action Landing { get; set; }
+
+            public IChangeLogContext CreateComponent(ChangeLogContextFactoryInformation factoryInformation)
+            {
+                var context = _ChangeLog.CreateComponent(factoryInformation);
+                var landing = Landing;
+                Landing = null;
+                landing?.Invoke();
+                return context;
+            }
+        }
+
+        [Fact]
         public void Modify_ReplacesAndAddsValues()
         {
             var cn = NewName();
@@ -228,9 +307,49 @@ namespace Security.Tests.LdapGateway
             using (var client = _Gateway.Connect())
             {
                 AddUser(client, cn);
-                Assert.Equal(0, ResultCode(client.Exchange(Op(12, new Asn1OctetString("CN=" + cn + "," + Users), new Asn1OctetString("CN=" + cn + "r"), Asn1Boolean.True), 13).Last()));
-                Assert.Single(client.Search(Users, 2, Filter(3, "cn", cn + "r")).Where(message => message[1].Identifier.Tag == 4));
+                Assert.Equal(0, ResultCode(client.Exchange(Op(12, new Asn1OctetString("CN=" + cn + "," + Users), new Asn1OctetString("CN=" + cn + "=r"), Asn1Boolean.True), 13).Last()));
+                Assert.Single(client.Search(Users, 2, Filter(3, "cn", cn + "=r")).Where(message => message[1].Identifier.Tag == 4));
             }
+        }
+
+        [Fact]
+        public void ModifyDN_ARefusedRenameLeavesTheCache()
+        {
+            var engine = NewAdapterEngine(new ChangeLogEngine(), new NotificationMessageService());
+            var cache = new ThreadsafeDictionary<DistinguishedName, CacheItem<IAdapterEntity>>();
+            var dn = "CN=b," + Users;
+            Assert.Equal(0, Handle(new AddRequestHandler(engine, cache), engine, Op(8, new Asn1OctetString("CN=a," + Users), Seq(Attribute("cn", "a")))));
+            Assert.Equal(0, Handle(new AddRequestHandler(engine, cache), engine, Op(8, new Asn1OctetString(dn), Seq(Attribute("cn", "b")))));
+            // The template names the entry by cn whatever the new RDN's type, so the store refuses CN=a.
+            Assert.Equal(80, Handle(new ModifyDNRequestHandler(engine, cache), engine, Op(12, new Asn1OctetString(dn), new Asn1OctetString("sn=a"), Asn1Boolean.True)));
+            Assert.Equal((DistinguishedName)dn, cache[(DistinguishedName)dn].CachedItem.DN);
+            Assert.Equal("b", cache[(DistinguishedName)dn].CachedItem.GetValueEntry("cn").ToString());
+        }
+
+        [Fact]
+        public void ModifyDN_RenamesAMultiValuedRdnToAValueWithEquals()
+        {
+            var engine = NewAdapterEngine(new ChangeLogEngine(), new NotificationMessageService(), "CN={cn}+SN={sn}");
+            var cache = new ThreadsafeDictionary<DistinguishedName, CacheItem<IAdapterEntity>>();
+            Assert.Equal(0, Handle(new AddRequestHandler(engine, cache), engine, Op(8, new Asn1OctetString("CN=a+SN=b," + Users), Seq(Attribute("cn", "a"), Attribute("sn", "b")))));
+            Assert.Equal(0, Handle(new ModifyDNRequestHandler(engine, cache), engine, Op(12, new Asn1OctetString("CN=a+SN=b," + Users), new Asn1OctetString("CN=a+SN=b=c"), Asn1Boolean.True)));
+            Assert.Equal("b=c", engine.GetEntities().Single().GetValueEntry("sn").ToString());
+        }
+
+        /// <summary>One Users adapter over the change log, telling its changes through the message service.</summary>
+        private static AdapterEngine NewAdapterEngine(ChangeLogEngine changeLog, INotificationMessageService messages, string template = "CN={cn}")
+        {
+            return new AdapterEngine(new XElement("AdapterEngine", new XElement("Adapter", new XAttribute("id", Guid.NewGuid()), new XAttribute("containerName", "Users"), new XAttribute("objectClass", "person"), new XAttribute("dnTemplate", template),
+                new XElement("Field", new XAttribute("name", "cn"), new XAttribute("required", true)), new XElement("Field", new XAttribute("name", "sn")))), changeLog, messages);
+        }
+
+        /// <summary>Hands a request, as a client encodes it, to the handler as the connection does; gives the result code.</summary>
+        private static int Handle(ILDAPRequestHandler handler, AdapterEngine engine, Asn1Sequence op)
+        {
+            var stream = new MemoryStream(Encode(Seq(new Asn1Integer(1), op)));
+            stream.ReadByte();
+            var message = new RfcLdapMessage(engine, new LBERDecoder(), stream, new Asn1Length(stream).Length);
+            return ResultCode(new LBERDecoder().Decode(new MemoryStream(Encode((Asn1Object)handler.HandleRequest(message, CancellationToken.None).Result.Last()))).Children);
         }
 
         [Fact]
