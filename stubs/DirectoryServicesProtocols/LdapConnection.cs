@@ -126,13 +126,17 @@ namespace System.DirectoryServices.Protocols
         }
 
         /// <summary>
-        /// Closes the connection.
+        /// Closes the connection: sends an unbind, on which the server closes the connection, and waits until the
+        /// library's reader thread has seen the close and shuts the connection down.
         /// </summary>
         public void Dispose()
         {
             if (_Connection.Connected)
             {
-                _Connection.Disconnect();
+                // Not Disconnect: it closes the stream the reader thread reads and then aborts that thread, which
+                // races the thread's own exit (NullReferenceException) or aborts it in a blocked read (a crash).
+                // The reader thread shuts down on its own when the server closes, and answers the unbind then.
+                _Connection.SendRequest(new Novell.Directory.Ldap.LdapUnbindRequest(null), null).getResponse();
             }
         }
     }
