@@ -18,19 +18,18 @@ namespace ZenmeDor.IO
 			var currentLines = currentBlock.Select(item => new { item, pair = GetLDIFLineFromString(item) })
 				.Select(a => a.pair);
 
-			string objectClass = null;
+			var objectClasses = new List<string>();
 			foreach (LDIFLine spec in currentLines)
 			{
 				var key = spec.AttributeDescription;
 				var value = spec.AttributeValue;
 
-				// Only the last objectClass line is kept, and it is held back rather than yielded
-				// where it appears.
+				// objectClass lines are held back rather than yielded where they appear.
 				if (key.Equals(LDIFConstants.ObjectClass))
 				{
-					objectClass = value;
+					objectClasses.Add(value);
 				}
-				else if (spec.Base64Encoded && binaryOverride(objectClass, key))
+				else if (spec.Base64Encoded && binaryOverride(objectClasses.LastOrDefault(), key))
 				{
 					yield return new KeyValuePair<string, string>(key, LDIFBase64ValueToStringAdapter.Transform(value));
 				}
@@ -41,7 +40,7 @@ namespace ZenmeDor.IO
 			}
 
 			// Ensure that objectClass is returned last if it was included
-			if (objectClass != null)
+			foreach (var objectClass in objectClasses)
 			{
 				yield return new KeyValuePair<string, string>(LDIFConstants.ObjectClass, objectClass);
 			}
@@ -51,7 +50,7 @@ namespace ZenmeDor.IO
 		{
 			// Reads to the next blank line; the first remaining line must be the dn, and an empty
 			// block throws IndexOutOfRangeException.
-			var currentBlock = streamReader.ReadLinesToSymbol(string.Empty)
+			var currentBlock = Unfold(streamReader.ReadLinesToSymbol(string.Empty))
 				.Where(line => !string.IsNullOrEmpty(line)).ToArray();
 
 			var dnLine = GetLDIFLineFromString(currentBlock[0]);
@@ -66,7 +65,7 @@ namespace ZenmeDor.IO
 		{
 			// "-" separators are dropped, which leaves operation keys such as "replace" to mark
 			// block boundaries.
-			var currentBlock = streamReader.ReadLinesToSymbol(string.Empty)
+			var currentBlock = Unfold(streamReader.ReadLinesToSymbol(string.Empty))
 				.Where(line => !string.IsNullOrEmpty(line) && !line.Equals(LDIFConstants.HyphenLiteral)).ToArray();
 
 			var dnLine = GetLDIFLineFromString(currentBlock[0]);
@@ -76,6 +75,27 @@ namespace ZenmeDor.IO
 			var ldifPairs = populateLdifPairs(currentBlock.Skip(2), distinguishedName);
 
 			return new LDIFChangeObject(distinguishedName, changeTypeLine.AttributeValue, ldifPairs);
+		}
+
+		/// <summary>
+		/// Joins each folded line, one that begins with a space, to the line before it.
+		/// </summary>
+		private static IEnumerable<string> Unfold(IEnumerable<string> lines)
+		{
+			var unfolded = new List<string>();
+			foreach (var line in lines)
+			{
+				if (line != null && line.StartsWith(WhitespaceCharacter) && unfolded.Count > 0)
+				{
+					unfolded[unfolded.Count - 1] += line.Substring(WhitespaceCharacter.Length);
+				}
+				else
+				{
+					unfolded.Add(line);
+				}
+			}
+
+			return unfolded;
 		}
 
 		/// <summary>

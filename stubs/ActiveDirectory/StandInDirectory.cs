@@ -8,6 +8,7 @@
 // sAMAccountName, DOMAIN\sAMAccountName or userPrincipalName) and one of its userPassword values; LDAP://server
 // alone names the domain object (the one whose DN has only DC= parts). Failures are the COMExceptions ADSI gives
 // (server not operational, no such object, wrong user name or password); a faulty record fails every bind.
+// ZenmeDor.IO's LDIFReaderFunctions reads the log.
 namespace System.DirectoryServices
 {
     using System.Collections.Generic;
@@ -15,8 +16,8 @@ namespace System.DirectoryServices
     using System.IO;
     using System.Linq;
     using System.Runtime.InteropServices;
-    using System.Text;
     using System.Text.RegularExpressions;
+    using ZenmeDor.IO;
 
     /// <summary>
     /// One server's directory, replayed from its change log.
@@ -46,21 +47,22 @@ namespace System.DirectoryServices
                 folder = Path.Combine(Path.GetTempPath(), "ActiveDirectory");
             }
             var directory = new StandInDirectory(Path.Combine(folder, server.ToLowerInvariant() + ".ldif"));
-            string text;
+            StreamReader reader;
             try
             {
-                using (var reader = new StreamReader(new FileStream(directory._File, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete)))
-                {
-                    text = reader.ReadToEnd();
-                }
+                reader = new StreamReader(new FileStream(directory._File, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete));
             }
             catch (IOException)
             {
                 throw Error(0x8007203A, "The server is not operational.");
             }
-            foreach (var record in directory.Records(text.Split('\n')))
+            using (reader)
             {
-                directory.Apply(record);
+                // Each record is read as a DN and its pairs, "changetype" (if any) first and "-" kept as a pair.
+                while (!reader.EndOfStream)
+                {
+                    directory.Apply(LDIFReaderFunctions.GetLDIFFullObjectFromBlock(reader, (lines, dn) => LDIFReaderFunctions.GetLdifPairs(lines, (objectClass, key) => true).ToList()));
+                }
             }
             return directory;
         }
@@ -134,61 +136,10 @@ namespace System.DirectoryServices
             return new InvalidDataException(_File + ": " + message);
         }
 
-        /// <summary>
-        /// The log's records as name/value pairs: folded lines joined, comments and the version line left out,
-        /// base64 values decoded, a "-" line kept as a pair named "-".
-        /// </summary>
-        private IEnumerable<List<KeyValuePair<string, string>>> Records(IEnumerable<string> lines)
+        private void Apply(LDIFFullObject record)
         {
-            var unfolded = new List<string>();
-            foreach (var line in lines.Select(line => line.TrimEnd('\r')))
-            {
-                if (line.StartsWith(" ") && unfolded.Count > 0)
-                {
-                    unfolded[unfolded.Count - 1] += line.Substring(1);
-                }
-                else
-                {
-                    unfolded.Add(line);
-                }
-            }
-            var record = new List<KeyValuePair<string, string>>();
-            foreach (var line in unfolded.Concat(new[] { string.Empty }).Where(line => !line.StartsWith("#")))
-            {
-                var colon = line.IndexOf(':');
-                if (line.Trim().Length == 0)
-                {
-                    if (record.Count > 0)
-                    {
-                        yield return record;
-                    }
-                    record = new List<KeyValuePair<string, string>>();
-                }
-                else if (line == "-")
-                {
-                    record.Add(new KeyValuePair<string, string>(line, null));
-                }
-                else if (colon <= 0)
-                {
-                    throw Invalid("not an LDIF line: " + line);
-                }
-                else if (record.Count > 0 || !line.StartsWith("version:"))
-                {
-                    var value = line.Substring(colon + 1);
-                    value = value.StartsWith(":") ? Encoding.UTF8.GetString(Convert.FromBase64String(value.Substring(1).Trim())) : value.TrimStart(' ');
-                    record.Add(new KeyValuePair<string, string>(line.Substring(0, colon), value));
-                }
-            }
-        }
-
-        private void Apply(List<KeyValuePair<string, string>> record)
-        {
-            if (!record[0].Key.Equals("dn", StringComparison.OrdinalIgnoreCase))
-            {
-                throw Invalid("a record begins with dn: " + record[0].Key);
-            }
-            var dn = record[0].Value;
-            var changes = record.Skip(1).ToList();
+            string dn = record.DN;
+            var changes = record.LDIFPairs.ToList();
             var changeType = "add";
             if (changes.Count > 0 && changes[0].Key.Equals("changetype", StringComparison.OrdinalIgnoreCase))
             {

@@ -42,6 +42,23 @@ namespace Security.Tests.Ldap
             }
         }
 
+        [Fact]
+        public void Blocks_WithFoldedLinesAndSeveralObjectClasses_AreReadWhole()
+        {
+            var text = "dn: cn=alice,ou=peo\n ple,dc=example,dc=test\nchangetype: modify\nreplace: descr\n iption\ndescription: long\n  text\n-\n\n"
+                + "dn: cn=bob,ou=people,dc=example,dc=test\nobjectClass: top\nobjectClass: per\n son\nsn: B\n";
+
+            using (var reader = new StreamReader(new MemoryStream(Encoding.UTF8.GetBytes(text))))
+            {
+                var change = LDIFReaderFunctions.GetLDIFChangeObject(reader, (lines, name) => LDIFReaderFunctions.GetLdifPairs(lines, (objectClass, key) => true).ToList());
+                var content = LDIFReaderFunctions.GetLDIFFullObjectFromBlock(reader, (lines, name) => LDIFReaderFunctions.GetLdifPairs(lines, (objectClass, key) => true).ToList());
+
+                Assert.Equal((DistinguishedName)"cn=alice,ou=people,dc=example,dc=test", change.DN);
+                Assert.Equal(new[] { Pair("replace", "description"), Pair("description", "long text") }, change.LDIFPairs);
+                Assert.Equal(new[] { Pair("sn", "B"), Pair("objectClass", "top"), Pair("objectClass", "person") }, content.LDIFPairs);
+            }
+        }
+
         private static string Base64(string value)
         {
             return System.Convert.ToBase64String(Encoding.UTF8.GetBytes(value));
