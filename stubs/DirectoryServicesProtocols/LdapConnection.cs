@@ -1,7 +1,8 @@
 // Stand-in for System.DirectoryServices.Protocols.LdapConnection, which Mono does not implement (its constructor throws
 // NotImplementedException). It connects, binds and searches through Novell.Directory.Ldap, which Mono ships, so each
 // call goes to the LDAP server. Novell.Directory.Ldap presents no client certificate over SSL: ClientCertificates are
-// kept but not sent.
+// kept but not sent. Dispose ends a connection by an unbind and leaves the close to the library's reader thread, since
+// Novell's Disconnect aborts that thread and races its exit.
 namespace System.DirectoryServices.Protocols
 {
     using System.Collections.Generic;
