@@ -668,7 +668,7 @@ namespace Elmerio.Connect.Web
 #endregion
 
 #region IdentityServiceClientInstance.cs
-#if IDENTITY_SERVICE_WCF // the obsolete WCF client stack (IIdentityServiceClient and its 15 engine clients) is not in the first commit
+#if IDENTITY_SERVICE_WCF // the obsolete WCF client stack (IIdentityServiceClient and its 15 engine clients) is not in the source
 
 namespace Elmerio.Connect.Web
 {
