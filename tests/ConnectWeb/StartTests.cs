@@ -152,6 +152,19 @@ namespace Security.Tests.ConnectWeb
             }
         }
 
+        [Fact]
+        public void AboutOfTheMenuReachesTheAboutController()
+        {
+            var routes = new RouteCollection();
+            new AboutFrameworkAreaRegistration().RegisterArea(new AreaRegistrationContext("About", routes));
+            routes.MapRoute("Default", "{controller}/{action}/{id}", new { controller = "Home", action = "Index", id = UrlParameter.Optional });
+
+            var route = routes.GetRouteData(new EventBrokerWeb.FakeHttpContext(new System.Collections.Specialized.NameValueCollection { { "path", "/About/Index" } }));
+
+            Assert.Equal("About", route.Values["controller"]);
+            Assert.Equal("Index", route.Values["action"]);
+        }
+
         private sealed class TestControllerFactory : ElmerioControllerFactory
         {
             public TestControllerFactory(Elmerio.Product.IdentityBroker.IElmerioBranding branding, string serviceAddress)

@@ -54,6 +54,10 @@ namespace Security.Tests.EventBrokerWeb
             public override NameValueCollection QueryString { get { return _Values; } }
 
             public override Uri UrlReferrer { get { return null; } }
+
+            public override string AppRelativeCurrentExecutionFilePath { get { return "~" + _Values["path"]; } }
+
+            public override string PathInfo { get { return string.Empty; } }
         }
 
         private sealed class FakeResponse : HttpResponseBase
