@@ -1,7 +1,7 @@
 // Stand-in for the Identity Broker service's HTTP API: the entities of connectors, adapters and lockers,
 // kept in memory. Entities come in the way the service gets them: a local CSV connector's import reads its
-// file; an adapter shows the entities of its connector (the stand-in has no transformation engine, so each
-// value is the connector's value of the same field); a link's baseline synchronisation joins or provisions
+// file; an adapter shows the entities of its connector (with the values its transformation chain gives) and
+// the DN its DN template gives; a link's baseline synchronisation joins or provisions
 // the adapter's entities into the locker and maps their values; manual connections join entities by hand.
 // The origin of each value (connector import, adapter, link mapping) is recorded for the change tracking
 // operations.
@@ -13,7 +13,12 @@ namespace Elmerio.Stubs.IdentityBrokerApi
     using System.IO;
     using System.Linq;
     using System.Text;
+    using System.Text.RegularExpressions;
+    using Elmerio.IdentityBroker.Entity;
+    using Elmerio.Product.IdentityBroker;
     using Newtonsoft.Json.Linq;
+    using ZenmeDor.IO;
+    using ZenmeDor.Value;
 
     /// <summary>
     /// The entity store of the stand-in and the operations that search, join and trace its entities.
@@ -29,6 +34,11 @@ namespace Elmerio.Stubs.IdentityBrokerApi
         /// The value each locker value was mapped from: (locker, entity, field) to (adapter, entity, field).
         /// </summary>
         private readonly Dictionary<string, string[]> _ValueSources = new Dictionary<string, string[]>();
+
+        /// <summary>
+        /// A field of an adapter's DN template (<c>CN=[EmployeeId]</c>), which the DN template of the Identity Broker core writes <c>{EmployeeId}</c>.
+        /// </summary>
+        private static readonly Regex TemplateField = new Regex(@"\[([^\]]+)\]");
 
         private Dictionary<Guid, JObject> PartitionEntities(Guid partitionId)
         {
@@ -181,7 +191,8 @@ namespace Elmerio.Stubs.IdentityBrokerApi
 
         /// <summary>
         /// The entities of an adapter: those of its connector, with the values of the adapter's schema fields
-        /// (all values while the schema has none), as its transformation chain moves, copies and sets them.
+        /// (all values while the schema has none), as its transformation chain moves, copies and sets them, and
+        /// the DN the adapter's DN template gives them.
         /// </summary>
         private List<JObject> AdapterEntities(Guid adapterId)
         {
@@ -195,6 +206,8 @@ namespace Elmerio.Stubs.IdentityBrokerApi
 
             var fields = SchemaFields(adapter["SchemaConfiguration"], false);
             var chain = Children(TransformationChain, adapterId).OfType<JObject>().ToList();
+            var template = (string)adapter["DistinguishedNameTemplate"];
+            var distinguishedNameTemplate = string.IsNullOrEmpty(template) ? null : new DistinguishedNameTemplate(TemplateField.Replace(template, "{$1}"), "OU=" + adapter["ContainerName"] + "," + DistinguishedName.RootDN);
             return connectorEntities.Values.Select(entity =>
             {
                 var copy = (JObject)entity.DeepClone();
@@ -206,6 +219,24 @@ namespace Elmerio.Stubs.IdentityBrokerApi
                 foreach (var transformation in chain)
                 {
                     ApplyTransformationToValues((JObject)copy["Values"], transformation);
+                }
+
+                if (distinguishedNameTemplate != null)
+                {
+                    var adapterEntity = new AdapterEntity();
+                    foreach (var field in ((JObject)copy["Values"]).Properties().Select(p => p.Name).Where(field => !string.IsNullOrEmpty(EntityValue(copy, field))))
+                    {
+                        adapterEntity.SetValue(field, new StringValue(EntityValue(copy, field)));
+                    }
+
+                    try
+                    {
+                        copy["DN"] = distinguishedNameTemplate.DistinguishedName(adapterEntity).ToString();
+                    }
+                    catch (ArgumentException)
+                    {
+                        // No DN: a field of the template has no value, or an attribute type of it is not one ZenmeDor.IO's DNs know.
+                    }
                 }
 
                 return copy;

@@ -3,7 +3,11 @@ namespace Elmerio.Stubs.IdentityBrokerApi
 {
     using System;
     using System.Collections.Generic;
+    using System.Data.Common;
+    using System.Globalization;
     using System.Linq;
+    using System.Net.Sockets;
+    using System.Text.RegularExpressions;
     using Newtonsoft.Json.Linq;
 
     /// <summary>
@@ -534,12 +538,14 @@ namespace Elmerio.Stubs.IdentityBrokerApi
                     information["AgentId"] = Id(a, "agentId");
                     Replace(AgentDetails, "AgentId", information);
                     Find(Agents, Id(a, "agentId"))["DisplayName"] = information["DisplayName"];
+                    Find(Agents, Id(a, "agentId"))["Description"] = information["Description"];
                 });
                 On(Agents, "Get" + name + "Agent", a => Find(AgentDetails, Id(a, "agentId")).DeepClone());
             }
 
             On(Agents, "GetAllAgents", a => List(Table(Agents).Values));
             On(Agents, "GetAgent", a => Find(Agents, Id(a, "agentId")).DeepClone());
+            On(Agents, "Test", a => TestAgent(Find(Agents, Id(a, "id")), Find(AgentDetails, Id(a, "id"))));
             On(Agents, "DeleteAgent", a =>
             {
                 Remove(Agents, Id(a, "id"));
@@ -562,6 +568,7 @@ namespace Elmerio.Stubs.IdentityBrokerApi
                     information["GatewayId"] = Id(a, "gatewayId");
                     Replace(GatewayDetails, "GatewayId", information);
                     Find(Gateways, Id(a, "gatewayId"))["DisplayName"] = information["DisplayName"];
+                    Find(Gateways, Id(a, "gatewayId"))["Comment"] = information["Comment"];
                 });
                 On(Gateways, "Get" + name + "Gateway", a => Find(GatewayDetails, Id(a, "gatewayId")).DeepClone());
             }
@@ -608,6 +615,53 @@ namespace Elmerio.Stubs.IdentityBrokerApi
             });
             On("Security", "GetCertificate", a => _Certificate.DeepClone());
             On("Security", "UpdateCertificate", a => { _Certificate = Body(a, "certificate"); });
+        }
+
+        /// <summary>
+        /// Tests an agent by connecting to the server and port it names: an FTP agent's address, or the data source
+        /// of a database agent's connection string (<c>[tcp:]server[\instance][,port]</c> or <c>server[:port][/service]</c>,
+        /// SQL Server's port 1433 and Oracle's 1521 where none is named). The test fails with the reason the server
+        /// could not be reached.
+        /// </summary>
+        private static void TestAgent(JObject agent, JObject details)
+        {
+            var extended = details["Extended"] as JObject ?? new JObject();
+            string server;
+            int? port;
+            if (extended["Uri"] != null)
+            {
+                var address = new Uri((string)extended["Uri"]);
+                server = address.Host;
+                port = address.Port;
+            }
+            else
+            {
+                var connection = new DbConnectionStringBuilder { ConnectionString = (string)extended["ConnectionString"] ?? string.Empty };
+                var source = new[] { "Data Source", "Server", "Address", "Addr", "Network Address" }.Where(connection.ContainsKey).Select(key => (string)connection[key]).FirstOrDefault() ?? string.Empty;
+                var match = Regex.Match(source.Trim(), @"^(?:tcp:)?([^,:/\\]+)(?:\\[^,]*)?(?:[,:](\d+))?");
+                server = match.Groups[1].Value;
+                port = match.Groups[2].Success ? int.Parse(match.Groups[2].Value, CultureInfo.InvariantCulture) : (string)agent["Type"] == "Elmerio.Agent.Sql" ? 1433 : (string)agent["Type"] == "Elmerio.Agent.Oracle" ? 1521 : (int?)null;
+            }
+
+            if (server.Length == 0 || port == null)
+            {
+                throw new ApiStoreException(500, "Agent " + agent["DisplayName"] + " names no server and port to test.");
+            }
+
+            using (var client = new TcpClient())
+            {
+                try
+                {
+                    if (!client.ConnectAsync(server, port.Value).Wait(TimeSpan.FromSeconds(5)))
+                    {
+                        throw new TimeoutException("no answer within 5 seconds");
+                    }
+                }
+                catch (Exception exception)
+                {
+                    throw new ApiStoreException(500, "Agent " + agent["DisplayName"] + " cannot reach " + server + ":" + port + ": " + exception.GetBaseException().Message);
+                }
+            }
         }
     }
 }

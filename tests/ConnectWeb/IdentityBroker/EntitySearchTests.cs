@@ -191,6 +191,19 @@ namespace Security.Tests.ConnectWeb.IdentityBroker
             Assert.False(view.EntityDisplayValues.ContainsKey("Name"));
         }
 
+        [Fact]
+        public async Task AdapterEntitiesShowTheDistinguishedNamesOfTheirTemplate()
+        {
+            var connectorId = await ImportedConnector(New<ConnectorController>("Connector"));
+            var adapters = New<AdapterController>("Adapter");
+            var adapterId = await NewAdapter(adapters, connectorId);
+            var container = (await new AdapterClient(_Api.Address).GetAdapterAsync(adapterId)).ContainerName;
+
+            var names = (await Data(adapters, adapterId))["aaData"].Select(row => (string)row[1]).OrderBy(name => name);
+
+            Assert.Equal(new[] { "Ada Byron", "Alan Kay", "Grace Hopper" }.Select(name => "cn=" + name + ",ou=" + container + ",dc=IdentityBroker"), names);
+        }
+
         private IEnumerable<Guid> SearchIds(ConnectorController connectors, Guid connectorId)
         {
             return ((EntitySearchTermsViewInformation)((PartialViewResult)connectors.RenderCurrentSearchTerms(connectorId, All)).Model).SearchContexts.Keys;

@@ -90,6 +90,26 @@ namespace Security.Tests.ConnectWeb.IdentityBroker
         }
 
         [Fact]
+        public async Task AgentTestReachesTheServerAndPortTheAgentNames()
+        {
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            var agentId = await new AgentClient(_Api.Address).AddFtpAgentAsync(new FtpAgentApiInformation { DisplayName = "Tested files", Extended = new FtpExtendedInformation { Uri = "ftp://127.0.0.1:" + port + "/hr/" } });
+            var listening = New<AgentController>("Agent");
+            var closed = New<AgentController>("Agent");
+
+            await listening.RunTest(agentId);
+            listener.Stop();
+            await closed.RunTest(agentId);
+
+            Assert.NotNull(listening.TempData["message"]);
+            Assert.Null(listening.TempData[ZenmeDor.Web.ElmerioController.ErrorKey]);
+            Assert.Null(closed.TempData["message"]);
+            Assert.NotNull(closed.TempData[ZenmeDor.Web.ElmerioController.ErrorKey]);
+        }
+
+        [Fact]
         public async Task GatewayDetailsShowTheGatewayUntilItIsDeleted()
         {
             var gatewayId = await new GatewayClient(_Api.Address).AddLdapGatewayAsync(new LdapGatewayApiInformation { DisplayName = "Directory", Comment = "port 389" });
@@ -150,12 +170,15 @@ namespace Security.Tests.ConnectWeb.IdentityBroker
             var gatewayId = (Guid)((RedirectToRouteResult)await ldap.CreateOrEdit(form)).RouteValues["id"];
             var edit = (LdapGatewayAgentViewInformation)((ViewResult)await ldap.Edit(new EditGatewayInformation { GatewayId = gatewayId })).Model;
             edit.PortNumber = 3390;
+            edit.GatewayDetails.Comment = "moved to 3390";
             await ldap.CreateOrEdit(edit);
             var stored = await new GatewayClient(_Api.Address).GetLdapGatewayAsync(gatewayId);
+            var details = (GatewayViewInformation)((ViewResult)await New<GatewayController>("Gateway").Details(gatewayId)).Model;
 
             Assert.True(edit.EditMode);
             Assert.Equal("Directory", stored.DisplayName);
             Assert.Equal(3390, stored.Extended.PortNumber);
+            Assert.Equal("moved to 3390", details.Comment);
         }
     }
 }

@@ -125,12 +125,15 @@ namespace Security.Tests.ConnectWeb.IdentityBroker
             var password = (await new AgentClient(_Api.Address).GetFtpAgentAsync(agentId)).Extended.CustomCredentials.Password;
             var edit = Model<FtpAgentViewInformation>(await New<FtpAgentController>("FtpAgent").Edit(new EditAgentInformation { AgentId = agentId }));
             edit.Uri = "ftp://127.0.0.1/payroll/";
+            edit.AgentDetails.Description = "payroll files";
             await New<FtpAgentController>("FtpAgent").CreateOrEdit(edit);
             var shown = Model<FtpAgentViewInformation>(await New<FtpAgentController>("FtpAgent").Display(new DisplayAgentInformation { AgentId = agentId }));
+            var details = (AgentViewInformation)((ViewResult)await New<AgentController>("Agent").Details(agentId)).Model;
 
             Assert.Equal("Files", edit.AgentDetails.DisplayName);
             Assert.Equal(string.Empty, edit.Password);
             Assert.Equal("ftp://127.0.0.1/payroll/", shown.Uri);
+            Assert.Equal("payroll files", details.Description);
             Assert.Equal(TimeSpan.FromSeconds(30), shown.Timeout);
             Assert.Equal("secret", password);
         }
