@@ -640,7 +640,7 @@ namespace Elmerio.Stubs.IdentityBrokerApi
                 var source = new[] { "Data Source", "Server", "Address", "Addr", "Network Address" }.Where(connection.ContainsKey).Select(key => (string)connection[key]).FirstOrDefault() ?? string.Empty;
                 var match = Regex.Match(source.Trim(), @"^(?:tcp:)?([^,:/\\]+)(?:\\[^,]*)?(?:[,:](\d+))?");
                 server = match.Groups[1].Value;
-                port = match.Groups[2].Success ? int.Parse(match.Groups[2].Value, CultureInfo.InvariantCulture) : (string)agent["Type"] == "Elmerio.Agent.Sql" ? 1433 : (string)agent["Type"] == "Elmerio.Agent.Oracle" ? 1521 : (int?)null;
+                port = match.Groups[2].Success ? int.Parse(match.Groups[2].Value, CultureInfo.InvariantCulture) : (string)agent["Type"] == AgentFactoryNames["Sql"].Key ? 1433 : (string)agent["Type"] == AgentFactoryNames["Oracle"].Key ? 1521 : (int?)null;
             }
 
             if (server.Length == 0 || port == null)
