@@ -20,6 +20,9 @@ module.exports = async (b) => {
   require('fs').writeFileSync(csv, 'EmployeeId,First Name,Surname,Department\n1001,Ada,Lovelace,Engineering\n1002,Grace,Hopper,Research\n1003,Alan,Turing,Research\n');
 
   await b.goto(base + '/');
+  await click('nav a', 'About'); ok('about page', (await main()).includes('Plug-ins reported by the service'));
+  await click('nav a', 'Plugins'); await click('ul.plugins a[href$="/Extensibility/Locker/LockersIndex"]');
+  ok('plug-in link leads to its page', (await b.url()).endsWith('/Extensibility/Locker/LockersIndex'));
   await click('nav a', 'Data connectors');
   await click('a', 'Add connector'); await click('input[type=submit]', 'Next');
   await b.fill('#ConnectorDetails_DisplayName', 'Staff ' + stamp); await b.fill('#FilePath', csv); await b.fill('#ConnectorDetails_DeletionThreshold', '10');
