@@ -498,8 +498,8 @@ namespace Elmerio.Stubs.IdentityBrokerApi
             On(Links, "GetInvalidJoins", a => InvalidLinkItems(Id(a, "linkId"), "Join", "AdapterField", "LockerField"));
             On(Links, "GetInvalidFilters", a => new JArray(InvalidLinkItems(Id(a, "linkId"), "IncomingFilter", "Field", null).Concat(InvalidLinkItems(Id(a, "linkId"), "OutgoingFilter", null, "Field"))));
 
-            On(LinkStatisticsTable, "GetAllLinkStatistics", a => List(Table(LinkStatisticsTable).Values));
-            On(LinkStatisticsTable, "GetLinkStatistics", a => Find(LinkStatisticsTable, Id(a, "linkId")).DeepClone());
+            On(LinkStatisticsTable, "GetAllLinkStatistics", a => List(Table(LinkStatisticsTable).Keys.Select(LinkStatistics)));
+            On(LinkStatisticsTable, "GetLinkStatistics", a => LinkStatistics(Id(a, "linkId")).DeepClone());
 
             On(Lockers, "GetLockerConfigurations", a => List(Table(Lockers).Values));
             On(Lockers, "GetLockerConfiguration", a => Find(Lockers, Id(a, "id")).DeepClone());

@@ -22,6 +22,10 @@ namespace Elmerio.Product.Plus
         public LinkStatistics(Guid key)
         {
             Key = key;
+            AdapterToLockerBaselineRun = new LinkJobInformation();
+            AdapterToLockerChangesRun = new LinkJobInformation();
+            LockerToAdapterBaselineRun = new LinkJobInformation();
+            LockerToAdapterChangesRun = new LinkJobInformation();
         }
 
         ILinkJobInformation ILinkStatistics.AdapterToLockerBaselineRun { get { return AdapterToLockerBaselineRun; } }

@@ -173,6 +173,21 @@ namespace Security.Tests.ConnectWeb.Plus
         }
 
         [Fact]
+        public async Task LastRunPanelOfANewLinkOrOfOneTheServiceDoesNotKnowShowsNoRuns()
+        {
+            var link = await NewLink("Never run");
+
+            foreach (var linkId in new[] { link.Key, Guid.NewGuid() })
+            {
+                var shown = ((LinkStatisticsLastRunViewInformation)((PartialViewResult)await NewController<LinkController>("/Extensibility/Link/LinkStatisticsLastRun").LinkStatisticsLastRun(linkId, false)).Model).LinkStatistics;
+                var runs = new[] { shown.AdapterToLockerBaselineRun, shown.LockerToAdapterBaselineRun, shown.AdapterToLockerChangesRun, shown.LockerToAdapterChangesRun };
+
+                // The panel's view reads each run to keep those that ran (a null one answered 500 until another page's call filled it in).
+                Assert.DoesNotContain(runs, run => run.Running || run.Completed.HasValue || run.Errored.HasValue);
+            }
+        }
+
+        [Fact]
         public async Task TestModeIsSwitchedOnFromTheLinksOperations()
         {
             await NewController<LinkController>("/Extensibility/Link/LinkIndexOperations").LinkIndexOperations(new Guid[0], "Enable Test Mode");
