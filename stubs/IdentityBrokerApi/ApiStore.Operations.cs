@@ -528,6 +528,7 @@ namespace Elmerio.Stubs.IdentityBrokerApi
                 On(Agents, "Add" + name + "Agent", a =>
                 {
                     var information = Body(a, "agentInformation");
+                    RefuseTakenAgentName(information, Guid.Empty);
                     var id = Store(AgentDetails, "AgentId", information);
                     Table(Agents)[id] = new JObject { { "AgentId", id }, { "DisplayName", information["DisplayName"] }, { "Description", information["Description"] }, { "Type", "Elmerio.Agent." + name } };
                     return new JValue(id);
@@ -536,6 +537,7 @@ namespace Elmerio.Stubs.IdentityBrokerApi
                 {
                     var information = Body(a, "agentInformation");
                     information["AgentId"] = Id(a, "agentId");
+                    RefuseTakenAgentName(information, Id(a, "agentId"));
                     Replace(AgentDetails, "AgentId", information);
                     Find(Agents, Id(a, "agentId"))["DisplayName"] = information["DisplayName"];
                     Find(Agents, Id(a, "agentId"))["Description"] = information["Description"];
@@ -615,6 +617,18 @@ namespace Elmerio.Stubs.IdentityBrokerApi
             });
             On("Security", "GetCertificate", a => _Certificate.DeepClone());
             On("Security", "UpdateCertificate", a => { _Certificate = Body(a, "certificate"); });
+        }
+
+        /// <summary>
+        /// Refuses an agent the display name of another agent (the service knows its agents by their names, and the
+        /// web's CSV connector form lists its FTP agents by name).
+        /// </summary>
+        private void RefuseTakenAgentName(JObject information, Guid agentId)
+        {
+            if (Table(Agents).Any(agent => agent.Key != agentId && (string)agent.Value["DisplayName"] == (string)information["DisplayName"]))
+            {
+                throw new ApiStoreException(409, "An agent named " + information["DisplayName"] + " already exists.");
+            }
         }
 
         /// <summary>

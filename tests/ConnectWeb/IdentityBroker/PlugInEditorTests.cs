@@ -139,6 +139,25 @@ namespace Security.Tests.ConnectWeb.IdentityBroker
         }
 
         [Fact]
+        public async Task FtpAgentFormRefusesATakenNameAndTheCsvFormListsEachAgentOnce()
+        {
+            var agents = new AgentClient(_Api.Address);
+            var first = await agents.AddFtpAgentAsync(new FtpAgentApiInformation { DisplayName = "Drop one" });
+            var second = await agents.AddFtpAgentAsync(new FtpAgentApiInformation { DisplayName = "Drop two" });
+            var copy = new FtpAgentViewInformation { AgentDetails = new AgentDetailsViewInformation { DisplayName = "Drop one" }, Uri = "ftp://127.0.0.1/" };
+            var rename = new FtpAgentViewInformation { EditMode = true, AgentDetails = new AgentDetailsViewInformation { Id = second, DisplayName = "Drop one" }, Uri = "ftp://127.0.0.1/" };
+
+            var added = await New<FtpAgentController>("FtpAgent").CreateOrEdit(copy);
+            var renamed = await New<FtpAgentController>("FtpAgent").CreateOrEdit(rename);
+            var csv = Model<CSVConnectorViewInformation>(await New<CSVConnectorController>("CSVConnector").Create(new CreateConnectorInformation()));
+
+            Assert.Equal("CreateOrEdit", Assert.IsType<ViewResult>(added).ViewName);
+            Assert.Equal("CreateOrEdit", Assert.IsType<ViewResult>(renamed).ViewName);
+            Assert.Equal(first, csv.AvailableAgents["Drop one"]);
+            Assert.Equal("Drop two", (await agents.GetAgentAsync(second)).DisplayName);
+        }
+
+        [Fact]
         public async Task SqlServerAgentBuildsItsConnectionStringAndHidesThePassword()
         {
             var form = new SqlServerAgentViewInformation
