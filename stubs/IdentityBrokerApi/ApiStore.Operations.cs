@@ -498,8 +498,8 @@ namespace Elmerio.Stubs.IdentityBrokerApi
             On(Links, "GetInvalidJoins", a => InvalidLinkItems(Id(a, "linkId"), "Join", "AdapterField", "LockerField"));
             On(Links, "GetInvalidFilters", a => new JArray(InvalidLinkItems(Id(a, "linkId"), "IncomingFilter", "Field", null).Concat(InvalidLinkItems(Id(a, "linkId"), "OutgoingFilter", null, "Field"))));
 
-            On(LinkStatisticsTable, "GetAllLinkStatistics", a => List(Table(LinkStatisticsTable).Values));
-            On(LinkStatisticsTable, "GetLinkStatistics", a => Find(LinkStatisticsTable, Id(a, "linkId")).DeepClone());
+            On(LinkStatisticsTable, "GetAllLinkStatistics", a => List(Table(LinkStatisticsTable).Keys.Select(LinkStatistics)));
+            On(LinkStatisticsTable, "GetLinkStatistics", a => LinkStatistics(Id(a, "linkId")).DeepClone());
 
             On(Lockers, "GetLockerConfigurations", a => List(Table(Lockers).Values));
             On(Lockers, "GetLockerConfiguration", a => Find(Lockers, Id(a, "id")).DeepClone());
@@ -528,6 +528,7 @@ namespace Elmerio.Stubs.IdentityBrokerApi
                 On(Agents, "Add" + name + "Agent", a =>
                 {
                     var information = Body(a, "agentInformation");
+                    RefuseTakenAgentName(information, Guid.Empty);
                     var id = Store(AgentDetails, "AgentId", information);
                     Table(Agents)[id] = new JObject { { "AgentId", id }, { "DisplayName", information["DisplayName"] }, { "Description", information["Description"] }, { "Type", "Elmerio.Agent." + name } };
                     return new JValue(id);
@@ -536,6 +537,7 @@ namespace Elmerio.Stubs.IdentityBrokerApi
                 {
                     var information = Body(a, "agentInformation");
                     information["AgentId"] = Id(a, "agentId");
+                    RefuseTakenAgentName(information, Id(a, "agentId"));
                     Replace(AgentDetails, "AgentId", information);
                     Find(Agents, Id(a, "agentId"))["DisplayName"] = information["DisplayName"];
                     Find(Agents, Id(a, "agentId"))["Description"] = information["Description"];
@@ -615,6 +617,18 @@ namespace Elmerio.Stubs.IdentityBrokerApi
             });
             On("Security", "GetCertificate", a => _Certificate.DeepClone());
             On("Security", "UpdateCertificate", a => { _Certificate = Body(a, "certificate"); });
+        }
+
+        /// <summary>
+        /// Refuses an agent the display name of another agent (the service knows its agents by their names, and the
+        /// web's CSV connector form lists its FTP agents by name).
+        /// </summary>
+        private void RefuseTakenAgentName(JObject information, Guid agentId)
+        {
+            if (Table(Agents).Any(agent => agent.Key != agentId && (string)agent.Value["DisplayName"] == (string)information["DisplayName"]))
+            {
+                throw new ApiStoreException(409, "An agent named " + information["DisplayName"] + " already exists.");
+            }
         }
 
         /// <summary>
