@@ -83,6 +83,9 @@ namespace Elmerio.Connect.Web
 
             incomingViewInformation.AvailableAgents = availableAgents;
 
+            // A remote connector reads its file through the chosen FTP agent, which Display reads back as "FTPAgent".
+            var agents = incomingViewInformation.Local ? new Dictionary<string, Guid>() : new Dictionary<string, Guid> { { "FTPAgent", incomingViewInformation.AgentId } };
+
             // A failed add yields an empty Guid, which sends the user back to the connector index
             // instead of to a connector page.
             return await ValidatePost(
@@ -94,11 +97,16 @@ namespace Elmerio.Connect.Web
                     Local = incomingViewInformation.Local,
                     Path = incomingViewInformation.FilePath
                 },
-                (Product.IdentityBroker.CSVConnectorApiInformation configuration) => HandleRemoteException(
-                    () => ConnectorClient.AddCSVConnectorAsync(configuration),
-                    default(Guid)),
-                (Guid connectorId, Product.IdentityBroker.CSVConnectorApiInformation configuration) => HandleRemoteException(
-                    () => ConnectorClient.UpdateCSVConnectorAsync(connectorId, configuration)),
+                (Product.IdentityBroker.CSVConnectorApiInformation configuration) =>
+                {
+                    configuration.Agents = agents;
+                    return HandleRemoteException(() => ConnectorClient.AddCSVConnectorAsync(configuration), default(Guid));
+                },
+                (Guid connectorId, Product.IdentityBroker.CSVConnectorApiInformation configuration) =>
+                {
+                    configuration.Agents = agents;
+                    return HandleRemoteException(() => ConnectorClient.UpdateCSVConnectorAsync(connectorId, configuration));
+                },
                 connectorId => connectorId != default(Guid)
                     ? NavigateToConnector(connectorId)
                     : RedirectToAction("Index", "Connector"));

@@ -80,6 +80,19 @@ namespace Security.Tests.ConnectWeb.IdentityBroker
         }
 
         [Fact]
+        public async Task RemoteCsvConnectorKeepsItsFtpAgentWhenCreatedAndEdited()
+        {
+            var agentId = await new AgentClient(_Api.Address).AddFtpAgentAsync(new FtpAgentApiInformation { DisplayName = "Remote staff drop" });
+            var form = new CSVConnectorViewInformation { FilePath = "/hr/staff.csv", AgentId = agentId, ConnectorDetails = new ConnectorDetailsViewInformation { DisplayName = "Remote staff" } };
+
+            form.ConnectorDetails.ConnectorId = (Guid)((RedirectToRouteResult)await New<CSVConnectorController>("CSVConnector").CreateOrEdit(form)).RouteValues["connectorId"];
+            await New<CSVConnectorController>("CSVConnector").CreateOrEdit(form);
+            var shown = (CSVConnectorViewInformation)(await New<CSVConnectorController>("CSVConnector").Display(new DisplayConnectorInformation { ConnectorId = form.ConnectorDetails.ConnectorId })).Model;
+
+            Assert.Equal(agentId, shown.AgentId);
+        }
+
+        [Fact]
         public async Task SchemaRowIsAddedAndSchemaProviderAppliesOnlyTheChosenFields()
         {
             var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
