@@ -49,6 +49,7 @@ namespace Elmerio.Connect.Web
                     Local = config.Extended.Local,
                     FilePath = config.Extended.Path,
                     AvailableAgents = availableAgents,
+                    AgentId = config.Extended.Local ? Guid.Empty : config.Agents["FTPAgent"],
                     EditMode = true,
                     ConnectorDetails = new ConnectorDetailsViewInformation { ConnectorId = editInformation.Id, DisplayName = config.DisplayName, DeletionThreshold = Convert.ToInt32((decimal)config.DeletionThreshold * 100m), QueueOnBlocked = config.QueueMissed }
                 }));

@@ -86,7 +86,8 @@ namespace Security.Tests.ConnectWeb.IdentityBroker
             var form = new CSVConnectorViewInformation { FilePath = "/hr/staff.csv", AgentId = agentId, ConnectorDetails = new ConnectorDetailsViewInformation { DisplayName = "Remote staff" } };
 
             form.ConnectorDetails.ConnectorId = (Guid)((RedirectToRouteResult)await New<CSVConnectorController>("CSVConnector").CreateOrEdit(form)).RouteValues["connectorId"];
-            await New<CSVConnectorController>("CSVConnector").CreateOrEdit(form);
+            var edit = (CSVConnectorViewInformation)((ViewResult)await New<CSVConnectorController>("CSVConnector").Edit(new EditConnectorInformation { Id = form.ConnectorDetails.ConnectorId })).Model;
+            await New<CSVConnectorController>("CSVConnector").CreateOrEdit(edit);
             var shown = (CSVConnectorViewInformation)(await New<CSVConnectorController>("CSVConnector").Display(new DisplayConnectorInformation { ConnectorId = form.ConnectorDetails.ConnectorId })).Model;
 
             Assert.Equal(agentId, shown.AgentId);
