@@ -221,7 +221,7 @@ namespace Elmerio.Product.IdentityBroker
             if (setValue == null) throw new ArgumentNullException("setValue");
 
             // A null result leaves the target's current value untouched.
-            var attributeString = element.AttributeValue(name);
+            var attributeString = element.AttributeValue(name, null);
             if (attributeString != null)
                 setValue(attributeString);
         }

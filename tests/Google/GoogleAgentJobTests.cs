@@ -197,7 +197,7 @@ namespace Security.Tests.Google
         {
             var schema = Schema(GoogleDomainContactFields.IdField, GoogleDomainContactFields.ContactIdField, GoogleDomainContactFields.FullNameField, GoogleDomainContactFields.OccupationField, GoogleDomainContactFields.OrganizationsField);
             IConnectorEntity contact = Entity(GoogleDomainContactFields.FullNameField, (GoogleDomainContactFields.FullNameField, "Alan Turing"), (GoogleDomainContactFields.OccupationField, "Mathematician"));
-            contact.SetValue(GoogleDomainContactFields.OrganizationsField, new MultiValue<StringValue>(new[] { new StringValue("<Organization name=\"Bletchley Park\" title=\"Cryptanalyst\" label=\"\" department=\"\" jobDescription=\"\" location=\"\" rel=\"\" symbol=\"\" />") }));
+            contact.SetValue(GoogleDomainContactFields.OrganizationsField, new MultiValue<StringValue>(new[] { new StringValue("<Organization name=\"Bletchley Park\" title=\"Cryptanalyst\" />") }));
             var results = new SaveEntityResults<IConnectorEntity, GroupedNameValueCollectionKey>();
             DateTime before = DateTime.UtcNow.AddSeconds(-1);
 
