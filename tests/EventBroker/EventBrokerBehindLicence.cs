@@ -70,14 +70,20 @@ namespace Security.Tests.EventBroker
         {
             var logs = new DirectoryInfo(Path.Combine(ServiceDirectory.FullName, "Logs"));
             return (logs.Exists ? logs.GetFiles("*.csv") : new FileInfo[0]).SelectMany(file =>
-                {
-                    using (var reader = new StreamReader(new FileStream(file.FullName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
-                    {
-                        return reader.ReadToEnd().Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
-                    }
-                })
+                    ReadShared(file.FullName).Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries))
                 .Select(line => line.TrimEnd('\r').Split(','))
                 .Where(columns => columns.Length == 7 && columns[3] == module).Select(columns => columns[5]).ToArray();
+        }
+
+        /// <summary>
+        /// Reads a file that the service may write meanwhile, sharing it for writing, so that a save (FileMode.Create) is not refused while it is read.
+        /// </summary>
+        public static string ReadShared(string path)
+        {
+            using (var reader = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+            {
+                return reader.ReadToEnd();
+            }
         }
 
         public void Dispose()

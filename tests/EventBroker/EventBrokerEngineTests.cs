@@ -43,10 +43,10 @@ namespace Security.Tests.EventBroker
                 eventBroker.Engine<IGroupEngine>().AddGroup(new GroupInformation("Written", null, false));
 
                 var extensibility = eventBroker.ServiceDirectory.GetDirectories("Extensibility")[0];
-                Assert.True(Eventually(() => File.ReadAllText(ConfigurationFile(extensibility, "GroupEnginePlugInKey")).Contains("Written")));
+                Assert.True(Eventually(() => ReadShared(ConfigurationFile(extensibility, "GroupEnginePlugInKey")).Contains("Written")));
                 var backup = new DirectoryInfo(Path.Combine(eventBroker.ServiceDirectory.FullName, "Saved"));
                 Assert.True(Eventually(() => Directory.Exists(backup.FullName) && backup.GetFiles("Elmerio.Product.EventBroker.GroupEnginePlugInKey_*").Any(file =>
-                    File.ReadAllText(file.FullName).Contains("Written"))));
+                    ReadShared(file.FullName).Contains("Written"))));
             }
         }
 
@@ -112,7 +112,7 @@ namespace Security.Tests.EventBroker
                 agents.RemoveAgent(agentId);
 
                 Assert.Empty(agents.GetAgents());
-                Assert.True(Eventually(() => !File.ReadAllText(ConfigurationFile(eventBroker.ServiceDirectory.GetDirectories("Extensibility")[0], "AgentEnginePlugInKey")).Contains("Renamed")));
+                Assert.True(Eventually(() => !ReadShared(ConfigurationFile(eventBroker.ServiceDirectory.GetDirectories("Extensibility")[0], "AgentEnginePlugInKey")).Contains("Renamed")));
             }
         }
 
@@ -151,7 +151,7 @@ namespace Security.Tests.EventBroker
                     eventBroker.OperationCollector.RunOperationList(listId);
 
                     Assert.True(Eventually(() => eventLogDirectory.GetFiles("*.log", SearchOption.AllDirectories)
-                        .Any(file => File.ReadAllText(file.FullName).Contains("Finished: " + operation))));
+                        .Any(file => ReadShared(file.FullName).Contains("Finished: " + operation))));
                 }
             }
             finally
