@@ -47,7 +47,7 @@ namespace Elmerio.Product.IdentityBroker
 			_EmailFactory = new MultiValueTypedFactory<EMail>(new ContactEmailFromXElementFactory(_Schema.ContainsKey(GoogleDomainContactFields.PrimaryEmailField), false));
 			_ImAddressFactory = new MultiValueTypedFactory<IMAddress>(new ContactIMAddressFromXElementFactory(_Schema.ContainsKey(GoogleDomainContactFields.PrimaryIMAddressField), false));
 			_PhoneNumberFactory = new MultiValueTypedFactory<PhoneNumber>(new ContactPhoneNumberFromXElementFactory(_Schema.ContainsKey(GoogleDomainContactFields.PrimaryPhonenumberField), false));
-			_OrganizationFactory = new MultiValueTypedFactory<Organization>(new ContactOrganizationFromXElementFactory(_Schema.ContainsKey(GoogleDomainContactFields.OrganizationsField), false));
+			_OrganizationFactory = new MultiValueTypedFactory<Organization>(new ContactOrganizationFromXElementFactory(_Schema.ContainsKey(GoogleDomainContactFields.PrimaryOrganizationField), false));
 			_PostalAddressFactory = new MultiValueTypedFactory<StructuredPostalAddress>(new ContactPostalAddressFromXElementFactory(_Schema.ContainsKey(GoogleDomainContactFields.PrimaryPostalAddressField), false));
 			// These flags are computed once per schema. If none of the keys belongs to a flattened
 			// group, the Process methods return at once.

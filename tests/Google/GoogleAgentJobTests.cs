@@ -219,6 +219,24 @@ namespace Security.Tests.Google
         }
 
         [Fact]
+        public void ADomainContactsPrimaryOrganizationStaysInItsOrganizationsWithoutAPrimaryOrganizationField()
+        {
+            var schema = Schema(GoogleDomainContactFields.IdField, GoogleDomainContactFields.ContactIdField, GoogleDomainContactFields.FullNameField, GoogleDomainContactFields.OrganizationsField);
+            IConnectorEntity contact = Entity(GoogleDomainContactFields.FullNameField, (GoogleDomainContactFields.FullNameField, "Grace Hopper"));
+            contact.SetValue(GoogleDomainContactFields.OrganizationsField, new MultiValue<StringValue>(new[] { new StringValue("<Organization name=\"US Navy\" title=\"Rear Admiral\" primary=\"true\" />") }));
+            var results = new SaveEntityResults<IConnectorEntity, GroupedNameValueCollectionKey>();
+
+            _Agent.DomainContactAdd(new[] { contact }, schema, results);
+            IConnectorEntity read = _Agent.DomainContactGetPages(schema).SelectMany(page => page).Single(e => e.GetValue<StringValue>(GoogleDomainContactFields.FullNameField).Value == "Grace Hopper");
+            XElement organization = XElement.Parse(read.GetValue<MultiValue<StringValue>>(GoogleDomainContactFields.OrganizationsField).Single().Value);
+            _Agent.DomainContactDelete(new Dictionary<MultiKeyValue<GroupedNameValueCollectionKey>, string> { { contact.Key, contact.GetValue<StringValue>(GoogleDomainContactFields.ContactIdField).Value } }, schema, new SaveKeyedResults<MultiKeyValue<GroupedNameValueCollectionKey>>());
+
+            Assert.Empty(results.Failures);
+            Assert.Equal("US Navy", (string)organization.Attribute("name"));
+            Assert.Equal("Rear Admiral", (string)organization.Attribute("title"));
+        }
+
+        [Fact]
         public void MailSettingsAreWrittenAndRead()
         {
             Directory().Users.Insert(new User { PrimaryEmail = "mail@" + Domain, Name = new UserName { GivenName = "M", FamilyName = "M" } }).Execute();
