@@ -120,12 +120,12 @@ namespace Elmerio.Connect.Web
 
         [HttpGet, ElmerioSiteNode("AdapterAdapterDetails", typeof(IdentityBrokerSiteMapResources), "AdapterIndex", DynamicTitle = "AdapterAdapterDetailsDynamic"), DynamicValueMapping("AdapterId", "id", DynamicValueMappingType.AsGuid)]
         [ValidateInput(false)]
-        public async Task<ActionResult> AdapterDetails(Guid id)
+        public async Task<ActionResult> AdapterDetails(Guid? id, Guid? adapterId = null)
         {
             DisableCacheability();
             var viewInfo = await HandleRemoteException(async () =>
             {
-                var adapterConfiguration = await AdapterClient.GetAdapterAsync(id);
+                var adapterConfiguration = await AdapterClient.GetAdapterAsync((id ?? adapterId).Value);
                 var adapterViewInformation = await _AdapterViewInformationAdapter.Value.Transform(adapterConfiguration);
                 return adapterViewInformation;
             }, null);

@@ -127,7 +127,8 @@ namespace Elmerio.Stubs.IdentityBrokerApi
         private JObject FieldPriority(Guid partitionId, string field)
         {
             // The partitions that can give a locker field its value are the adapters of the
-            // locker's links; those without a place in the priority list are unset.
+            // locker's links, and an adapter field's the lockers of the adapter's links; those
+            // without a place in the priority list are unset.
             JObject priority;
             if (!Table(PriorityTable).TryGetValue(partitionId, out priority))
             {
@@ -144,7 +145,8 @@ namespace Elmerio.Stubs.IdentityBrokerApi
             }
 
             var set = entry["Priorities"].Values<string>().ToList();
-            entry["UnsetPriorities"] = new JArray(Table(Links).Values.Where(l => (string)l["LockerId"] == partitionId.ToString()).Select(l => (string)l["AdapterId"]).Distinct().Where(id => !set.Contains(id)).Cast<object>().ToArray());
+            entry["UnsetPriorities"] = new JArray(Table(Links).Values.Where(l => (string)l["LockerId"] == partitionId.ToString()).Select(l => (string)l["AdapterId"])
+                .Concat(Table(Links).Values.Where(l => (string)l["AdapterId"] == partitionId.ToString()).Select(l => (string)l["LockerId"])).Distinct().Where(id => !set.Contains(id)).Cast<object>().ToArray());
             return entry;
         }
 

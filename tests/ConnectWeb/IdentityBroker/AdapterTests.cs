@@ -25,9 +25,9 @@ namespace Security.Tests.ConnectWeb.IdentityBroker
             _Api = api;
         }
 
-        private AdapterController NewAdapterController()
+        private AdapterController NewAdapterController(string query = "")
         {
-            var context = new HttpContext(new HttpRequest(string.Empty, "http://127.0.0.1/Adapter", string.Empty), new HttpResponse(TextWriter.Null));
+            var context = new HttpContext(new HttpRequest(string.Empty, "http://127.0.0.1/Adapter", query), new HttpResponse(TextWriter.Null));
             var routeData = new RouteData();
             routeData.Values["controller"] = "Adapter";
             routeData.Values["action"] = "Index";
@@ -63,6 +63,19 @@ namespace Security.Tests.ConnectWeb.IdentityBroker
             Assert.Equal("cn=[Name]", details.Template);
             Assert.Equal("from People", details.AdapterComment);
             Assert.Contains(list.Adapters, adapter => adapter.AdapterId == adapterId && adapter.ContainerName == "people");
+        }
+
+        [Fact]
+        public async Task AdapterPageIsReachedByTheAdapterIdOfTheLinkAndPriorityPages()
+        {
+            var adapterId = await CreateAdapter(NewAdapterController(), "Scanners", "scanners");
+            var adapters = NewAdapterController("adapterID=" + adapterId);
+            var invoker = new ResultInvoker();
+
+            // As MVC invokes the action for the link page's adapter name (adapterID) or the priority page's back square (AdapterId).
+            await Task.Factory.FromAsync((callback, state) => invoker.BeginInvokeAction(adapters.ControllerContext, "AdapterDetails", callback, state), invoker.EndInvokeAction, null);
+
+            Assert.Equal(adapterId, ((AdapterViewInformation)((ViewResult)invoker.Result).Model).AdapterId);
         }
 
         [Fact]
@@ -137,6 +150,17 @@ namespace Security.Tests.ConnectWeb.IdentityBroker
                 image.Stream.Read(signature, 0, signature.Length);
 
                 Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G', 13, 10, 26, 10 }, signature);
+            }
+        }
+
+        /// <summary>Invokes an action as MVC does and keeps its result rather than executing it.</summary>
+        private sealed class ResultInvoker : System.Web.Mvc.Async.AsyncControllerActionInvoker
+        {
+            public ActionResult Result { get; private set; }
+
+            protected override void InvokeActionResult(ControllerContext controllerContext, ActionResult actionResult)
+            {
+                Result = actionResult;
             }
         }
     }

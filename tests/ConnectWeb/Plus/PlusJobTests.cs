@@ -259,10 +259,10 @@ namespace Security.Tests.ConnectWeb.Plus
             var link = await NewLink("Priorities");
             foreach (var partitionId in new[] { link.LockerId, link.AdapterId })
             {
-                // Before any priority is set, the locker and the adapter answer for each field of their schema.
+                // Before any priority is set, the locker and the adapter answer for each field of their schema, the other end of the link unset.
                 var fields = (await new LinkClient(_Api.Address).GetPartitionPriorityAsync(partitionId)).FieldPriorities;
                 Assert.Equal(new[] { "uid", "mail" }, fields.Select(f => f.Field.ValueName));
-                Assert.Equal(partitionId == link.LockerId ? new[] { link.AdapterId } : new Guid[0], fields[1].UnsetPriorities);
+                Assert.Equal(new[] { partitionId == link.LockerId ? link.AdapterId : link.LockerId }, fields[1].UnsetPriorities);
             }
 
             await NewController<LockerController>("/Extensibility/Locker/AddToSetPriority").AddToSetPriority(link.LockerId, "mail", link.AdapterId, true);
