@@ -116,5 +116,31 @@ module.exports = async (b) => {
   await click('[id^=LockerPrioritySequenceUpdate][id$=Submit]');
   const after = await set();
   ok('reordered sequence saved and shown', after.join() === [before[1], before[0]].join(), { before, after });
+
+  // A second locker linked to the first adapter gives the adapter's fields a second locker.
+  await click('nav a[href$="/Locker/LockersIndex"]'); await menu('a[href$="/Locker/AddLocker"]');
+  await b.fill('#DisplayName', 'Archive ' + stamp); await b.fill('#ClassName', 'person'); await click('form input[type=submit]');
+  await click('nav a', 'Links'); await menu('a[href$="/Link/AddLink"]');
+  await b.fill('#DisplayName', 'Staff to Archive ' + stamp);
+  for (const [sel, name] of [['select[name=AdapterId]', 'Staff '], ['select[name=LockerId]', 'Archive ']]) {
+    await b.eval(`(() => { const s = document.querySelector('${sel}'); s.value = Array.from(s.options).find(o => o.text === '${name + stamp}').value; })()`);
+  }
+  await click('#ConfigureLinkFormSubmit');
+  await click('main a', 'Staff ' + stamp);
+  ok('the link page\'s adapter name leads to the adapter page', await b.text('h2.adapter-name') === 'Staff ' + stamp, await b.url());
+
+  // The adapter field's priority from the adapter page: both lockers added to its set, reordered by the widget and saved.
+  await click('#EditPrioritySurname');
+  await click('.AddToPriorityForm input[type=submit]'); await click('.AddToPriorityForm input[type=submit]');
+  const lockers = await set();
+  ok('two lockers in the adapter field\'s set', lockers.length === 2 && lockers.every(n => / \d+$/.test(n)), lockers);
+  await click('a[id^=editSequenceButtonId]'); await click('ol.sequence li:first-child button.down');
+  await click('[id^=LockerPrioritySequenceUpdate][id$=Submit]');
+  await b.goto(base + await b.url()); await ready();
+  const reloaded = await set();
+  ok('the adapter field\'s reordered sequence stays after a reload', reloaded.join() === [lockers[1], lockers[0]].join(), { lockers, reloaded });
+  await click('a[id^=SavePriorityConfiguration]');
+  const panel = await b.eval(`document.querySelector('#EditPrioritySurname').closest('tr').innerText`);
+  ok('the priority page\'s square leads back to the adapter page', await b.text('h2.adapter-name') === 'Staff ' + stamp && panel.indexOf(lockers[1]) < panel.indexOf(lockers[0]), panel.replace(/\s+/g, ' '));
   require('fs').unlinkSync(csv);
 };
