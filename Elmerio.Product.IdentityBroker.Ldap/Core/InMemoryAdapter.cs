@@ -228,7 +228,7 @@ namespace Elmerio.Product.IdentityBroker.Adapters
         {
             lock (_Lock)
             {
-                var entity = _Entities.FirstOrDefault(item => item.DN == dn);
+                var entity = _Entities.FirstOrDefault(item => string.Equals((string)item.DN, (string)dn, StringComparison.InvariantCultureIgnoreCase));
                 byte[] stored;
                 return entity != null && _Passwords.TryGetValue(entity.EntityId, out stored) && stored.SequenceEqual(Hash(password));
             }
@@ -257,7 +257,7 @@ namespace Elmerio.Product.IdentityBroker.Adapters
         private void AddOne(IAdapterEntity entity)
         {
             var dn = (DistinguishedName)DistinguishedNameTemplate.DistinguishedName(entity);
-            if (_Entities.Any(existing => existing.DN == dn || existing.EntityId == entity.EntityId)) throw new InvalidOperationException(string.Format(CultureInfo.InvariantCulture, "{0} exists.", dn));
+            if (_Entities.Any(existing => string.Equals((string)existing.DN, (string)dn, StringComparison.InvariantCultureIgnoreCase) || existing.EntityId == entity.EntityId)) throw new InvalidOperationException(string.Format(CultureInfo.InvariantCulture, "{0} exists.", dn));
             // The added instance itself is stored, so callers that keep it (the gateway's entity cache)
             // see later updates, which copy into the stored instance.
             var stored = entity as AdapterEntity;
@@ -279,7 +279,7 @@ namespace Elmerio.Product.IdentityBroker.Adapters
             var stored = _Entities.FirstOrDefault(existing => existing.EntityId == entity.EntityId);
             if (stored == null) throw new KeyNotFoundException(entity.EntityId.ToString());
             var newDN = (DistinguishedName)DistinguishedNameTemplate.DistinguishedName(entity);
-            if (newDN != stored.DN && _Entities.Any(existing => existing.DN == newDN)) throw new InvalidOperationException(string.Format(CultureInfo.InvariantCulture, "{0} exists.", newDN));
+            if (_Entities.Any(existing => existing != stored && string.Equals((string)existing.DN, (string)newDN, StringComparison.InvariantCultureIgnoreCase))) throw new InvalidOperationException(string.Format(CultureInfo.InvariantCulture, "{0} exists.", newDN));
             var before = (AdapterEntity)stored.Clone();
             stored.CopyFrom(entity);
             stored.DN = newDN;

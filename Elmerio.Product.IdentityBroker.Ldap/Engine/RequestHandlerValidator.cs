@@ -127,7 +127,8 @@ namespace Elmerio.Product.IdentityBroker
             if (request.Response != null) return false;
             var dn = checkNewDn ? NewDistinguishedName(request) : request.Request.RequestDN;
             var entity = FindEntity(dn, isPrepop && expectAbsent);
-            if (expectAbsent && entity != null)
+            // Names match ignoring case, so a rename to another case of the entry's own DN finds the entry itself.
+            if (expectAbsent && entity != null && !(checkNewDn && entity.EntityId == request.Entity.EntityId && entity.DN != dn))
             {
                 var message = checkNewDn ? LDAPEngineResources.ModDNRequestDestinationTargetAlreadyExistsMessage : LDAPEngineResources.EntryAlreadyExistsMessage;
                 request.Response = _BuildResponse(RfcLDAPResultCode.EntryAlreadyExists, string.Empty, string.Format(message, dn));
@@ -182,8 +183,8 @@ namespace Elmerio.Product.IdentityBroker
             }
             var adapter = _AdapterEngine.AdapterByDn(dn);
             if (adapter == null) return null;
-            var entity = adapter.Adapter.GetContext().GetEntities().FirstOrDefault(item => item.DN == dn);
-            if (entity != null) _EntityCache[dn] = new CacheItem<IAdapterEntity>(entity);
+            var entity = adapter.Adapter.GetContext().GetEntities().FirstOrDefault(item => string.Equals((string)item.DN, (string)dn, StringComparison.InvariantCultureIgnoreCase));
+            if (entity != null) _EntityCache[entity.DN] = new CacheItem<IAdapterEntity>(entity);
             return entity;
         }
 

@@ -379,6 +379,36 @@ namespace Security.Tests.LdapGateway
         }
 
         [Fact]
+        public void Writes_MatchDNsIgnoringCaseAsSearchesDo()
+        {
+            var cn = NewName();
+            var other = NewName();
+            var dn = "CN=" + cn + "," + Users;
+            var upper = new Asn1OctetString("CN=" + cn.ToUpperInvariant() + "," + Users);
+            using (var client = _Gateway.Connect())
+            {
+                AddUser(client, cn);
+                AddUser(client, other);
+                Assert.Equal(68, AddUser(client, cn.ToUpperInvariant()));
+                Assert.Equal(0, ResultCode(client.Exchange(Op(6, upper, Seq(Seq(new Asn1Enumerated(2), Attribute("sn", "Jones")))), 7).Last()));
+                Assert.Equal(6, ResultCode(client.Exchange(Op(14, upper, Seq(new Asn1OctetString("sn"), new Asn1OctetString("Jones"))), 15).Last()));
+                Assert.Equal(68, ResultCode(client.Exchange(Op(12, new Asn1OctetString("CN=" + other + "," + Users), new Asn1OctetString("CN=" + cn.ToUpperInvariant()), Asn1Boolean.True), 13).Last()));
+                Assert.Equal(80, ResultCode(client.Exchange(Op(6, new Asn1OctetString("CN=" + other + "," + Users), Seq(Seq(new Asn1Enumerated(2), Attribute("cn", cn.ToUpperInvariant())))), 7).Last()));
+                Assert.Equal(0, ResultCode(client.Exchange(Op(12, new Asn1OctetString(dn), new Asn1OctetString("CN=" + cn.ToUpperInvariant()), Asn1Boolean.True), 13).Last()));
+                Assert.Equal(0, ResultCode(client.Exchange(Op(23, Tagged(0, "1.3.6.1.4.1.4203.1.11.1"), Tagged(1, Encode(Seq(Tagged(0, dn), Tagged(2, "Pa55word"))))), 24).Last()));
+                // A bulk add is checked against the entries its handler loaded by their exact DNs; the store refuses it.
+                Assert.Equal(0, ResultCode(client.Exchange(Op(23, Tagged(0, "1.3.6.1.1.17.1"), Tagged(1, Encode(Seq(new Asn1OctetString("1.3.6.1.1.17.1"))))), 24).Last()));
+                client.Exchange(Op(23, Tagged(0, "1.3.6.1.1.17.5"), Tagged(1, Encode(Seq(new Asn1Integer(1), Seq(Seq(Op(8, upper, Seq(Attribute("cn", cn.ToUpperInvariant()))))))))), 24);
+                client.Exchange(Op(23, Tagged(0, "1.3.6.1.1.17.3"), Tagged(1, Encode(Seq(new Asn1Integer(2))))), 24);
+                Assert.Single(client.Search(Users, 2, Filter(3, "cn", cn)).Where(message => message[1].Identifier.Tag == 4));
+            }
+            using (var client = new LdapTestClient(_Gateway.Port))
+            {
+                Assert.Equal(0, client.Bind("cn=" + cn.ToUpperInvariant() + "," + Users, "Pa55word"));
+            }
+        }
+
+        [Fact]
         public void BulkUpdate_AppliesTheOperationsOfATransaction()
         {
             var cn = NewName();
