@@ -126,7 +126,7 @@ namespace Elmerio.Product.IdentityBroker
             }
             var dn = RfcRequestBase.TryParse(string.IsNullOrEmpty(userIdentity) ? Thread.CurrentPrincipal.Identity.Name : userIdentity);
             var adapter = dn == null ? null : AdapterEngine.AdapterByDn(dn);
-            var entity = adapter == null ? null : adapter.Adapter.GetContext().GetEntities().FirstOrDefault(item => item.DN == dn);
+            var entity = adapter == null ? null : adapter.Adapter.GetContext().GetEntities().FirstOrDefault(item => string.Equals((string)item.DN, (string)dn, StringComparison.InvariantCultureIgnoreCase));
             if (entity == null)
             {
                 return Package(Result(RfcLDAPResultCode.NoSuchObject, string.Format(LDAPEngineResources.NoSuchObjectMessage, userIdentity)), message.MessageId);

@@ -29,7 +29,7 @@ namespace Elmerio.Product.IdentityBroker.Rfc2251
         private static bool EntryExists(IAdapterEngine adapterEngine, DistinguishedName dn)
         {
             var adapter = RequestHandlers.Handlers.RequestHandlerAdapterEngineExtentions.AdapterByDn(adapterEngine, dn);
-            return adapter != null && adapter.Adapter.GetContext().GetEntities().Any(entity => entity.DN == dn);
+            return adapter != null && adapter.Adapter.GetContext().GetEntities().Any(entity => string.Equals((string)entity.DN, (string)dn, StringComparison.InvariantCultureIgnoreCase));
         }
     }
 }

@@ -395,7 +395,7 @@ namespace Security.Tests.LdapGateway
                 Assert.Equal(68, ResultCode(client.Exchange(Op(12, new Asn1OctetString("CN=" + other + "," + Users), new Asn1OctetString("CN=" + cn.ToUpperInvariant()), Asn1Boolean.True), 13).Last()));
                 Assert.Equal(80, ResultCode(client.Exchange(Op(6, new Asn1OctetString("CN=" + other + "," + Users), Seq(Seq(new Asn1Enumerated(2), Attribute("cn", cn.ToUpperInvariant())))), 7).Last()));
                 Assert.Equal(0, ResultCode(client.Exchange(Op(12, new Asn1OctetString(dn), new Asn1OctetString("CN=" + cn.ToUpperInvariant()), Asn1Boolean.True), 13).Last()));
-                Assert.Equal(0, ResultCode(client.Exchange(Op(23, Tagged(0, "1.3.6.1.4.1.4203.1.11.1"), Tagged(1, Encode(Seq(Tagged(0, dn), Tagged(2, "Pa55word"))))), 24).Last()));
+                Assert.Equal(0, ResultCode(client.Exchange(Op(23, Tagged(0, "1.3.6.1.4.1.4203.1.11.1"), Tagged(1, Encode(Seq(Tagged(0, "CN=" + cn.ToUpperInvariant() + "," + Users), Tagged(2, "Pa55word"))))), 24).Last()));
                 // A bulk add is checked against the entries its handler loaded by their exact DNs; the store refuses it.
                 Assert.Equal(0, ResultCode(client.Exchange(Op(23, Tagged(0, "1.3.6.1.1.17.1"), Tagged(1, Encode(Seq(new Asn1OctetString("1.3.6.1.1.17.1"))))), 24).Last()));
                 client.Exchange(Op(23, Tagged(0, "1.3.6.1.1.17.5"), Tagged(1, Encode(Seq(new Asn1Integer(1), Seq(Seq(Op(8, upper, Seq(Attribute("cn", cn.ToUpperInvariant()))))))))), 24);
