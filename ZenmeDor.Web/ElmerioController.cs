@@ -269,13 +269,16 @@ namespace ZenmeDor.Web
         }
 
         /// <summary>
-        /// The first line of the innermost remote error.
+        /// The first line of the innermost remote error: the API's answer where it gave one (the
+        /// <c>Response</c> an ApiException keeps), else the error's message.
         /// </summary>
         public static string RemoteErrorMessage(Exception exception)
         {
             var aggregate = exception as AggregateException;
             var inner = aggregate != null ? aggregate.GetBaseException() : exception;
-            var message = inner.Message ?? string.Empty;
+            var response = inner.GetType().GetProperty("Response");
+            var answer = response == null ? null : response.GetValue(inner) as string;
+            var message = (string.IsNullOrWhiteSpace(answer) ? inner.Message : answer.Trim()) ?? string.Empty;
             var end = message.IndexOf('\n');
             return end > 0 ? message.Substring(0, end).TrimEnd() : message;
         }

@@ -199,9 +199,12 @@ namespace Elmerio.Stubs.IdentityBrokerApi
             return header;
         }
 
+        /// <summary>
+        /// A text field as the service gives it: the "string" validator, whose settings (it reads only MaxLength) set no limit.
+        /// </summary>
         private static JObject NewStringRow(string fieldName)
         {
-            return new JObject { { "Id", Guid.NewGuid() }, { "FieldName", fieldName }, { "Key", false }, { "ReadOnly", false }, { "Required", false }, { "ValidatorFactoryName", "string" } };
+            return new JObject { { "Id", Guid.NewGuid() }, { "FieldName", fieldName }, { "Key", false }, { "ReadOnly", false }, { "Required", false }, { "ValidatorFactoryName", "string" }, { "ValidatorInformation", new JObject() } };
         }
 
         private JObject ConnectorWithSchema(Guid connectorId)

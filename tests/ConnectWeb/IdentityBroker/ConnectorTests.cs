@@ -122,6 +122,33 @@ namespace Security.Tests.ConnectWeb.IdentityBroker
         }
 
         [Fact]
+        public async Task FieldOfTheSchemaProviderIsEditedIntoTheKey()
+        {
+            var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
+            File.WriteAllText(path, "Isbn,Title\n978-0,Dune\n");
+            try
+            {
+                var connectorId = await new ConnectorClient(_Api.Address).AddCSVConnectorAsync(new CSVConnectorApiInformation { DisplayName = "Books", Extended = new CSVConnectorExtendedInformation { Local = true, Path = path } });
+                var connectors = New<ConnectorController>("Connector");
+                await connectors.ApplySchemaProvider(new SchemaProviderApplicationViewInformation { ConnectorId = connectorId, ProviderName = "CsvHeader", AppliedFields = new[] { "Isbn" } });
+                var row = ((ConnectorEntitySchemaViewInformation)((PartialViewResult)await connectors.ConnectorSchema(connectorId)).Model).Rows.Single();
+
+                var form = (MaxLengthSchemaFieldDefinitionInformation)((ViewResult)await connectors.UpdateConnectorSchemaRow(connectorId, row.Id)).Model;
+                form.ConnectorId = connectorId;
+                form.Key = true;
+                await connectors.MaxLengthEntitySchemaValidator(form);
+                var saved = ((ConnectorEntitySchemaViewInformation)((PartialViewResult)await connectors.ConnectorSchema(connectorId)).Model).Rows.Single();
+
+                Assert.Equal("Isbn", form.FieldName);
+                Assert.True(saved.Key);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
         public async Task UnknownSchemaProviderShowsTheServiceError()
         {
             var connectorId = await AddConnector("No provider");

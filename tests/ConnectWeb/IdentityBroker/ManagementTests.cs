@@ -106,7 +106,7 @@ namespace Security.Tests.ConnectWeb.IdentityBroker
             Assert.NotNull(listening.TempData["message"]);
             Assert.Null(listening.TempData[ZenmeDor.Web.ElmerioController.ErrorKey]);
             Assert.Null(closed.TempData["message"]);
-            Assert.NotNull(closed.TempData[ZenmeDor.Web.ElmerioController.ErrorKey]);
+            Assert.Contains("cannot reach 127.0.0.1:" + port, (string)closed.TempData[ZenmeDor.Web.ElmerioController.ErrorKey]);
         }
 
         [Fact]
