@@ -26,12 +26,28 @@ module.exports = async (b) => {
   await click('nav a', 'Data connectors');
   await click('a', 'Add connector'); await click('input[type=submit]', 'Next');
   await b.fill('#ConnectorDetails_DisplayName', 'Staff ' + stamp); await b.fill('#FilePath', csv); await b.fill('#ConnectorDetails_DeletionThreshold', '10');
+  await b.check('#Local'); // once an FTP agent exists, the form starts on it (a remote file)
   await click('input[type=submit]', 'Save');
   await click('a', 'Apply schema provider');
   ok('apply schema provider in the layout', await b.eval(`!!document.querySelector('nav a')`));
   await click('input[type=submit]', 'Next'); await click('input[type=submit]', 'Apply');
   await click('button', 'Import all');
   ok('connector imported, statistics count', /Entities\s+3/.test(await main()));
+  // A field of the applied schema is edited into the key.
+  const row = `Array.from(document.querySelectorAll('main tr')).find(r => r.innerText.trim().startsWith('EmployeeId'))`;
+  for (let i = 0; i < 20 && !await b.eval(`!!${row}`); i++) await b.sleep(500);
+  await b.eval(`${row}.querySelector('a[href*=UpdateConnectorSchemaRow]').click()`); await ready();
+  await b.check('#Key'); await click('input[type=submit]', 'Save');
+  ok('schema row edited into the key', /EmployeeId\s+string\s+yes/.test(await main()));
+  // A failed remote call shows the API's reason: an agent's Test at a closed port, a second agent with a taken name.
+  const agent = async (port) => {
+    await click('nav a', 'Remote agents'); await click('a', 'New agent'); await click('input[type=submit]', 'Next');
+    await b.fill('#AgentDetails_DisplayName', 'Drop ' + stamp); await b.fill('#Uri', 'ftp://127.0.0.1:' + port + '/in/'); await click('input[type=submit]', 'Save');
+  };
+  await agent(1); await click('main button', 'Test');
+  ok('agent test shows the API\'s reason', (await main()).includes('cannot reach 127.0.0.1:1'), (await main()).split('\n')[0]);
+  await agent(2);
+  ok('taken agent name shows the API\'s reason', (await main()).includes('Drop ' + stamp + ' already exists'), (await main()).split('\n')[0]);
 
   await click('nav a', 'Directory adapters'); await click('a', 'Add adapter');
   await b.fill('#AdapterName', 'Staff ' + stamp); await b.fill('#ContainerName', 'Staff' + stamp); await b.fill('#ObjectClass', 'person' + stamp);
@@ -46,6 +62,10 @@ module.exports = async (b) => {
   const schema = await b.all('ul.schema li');
   ok('two transformations added and reordered', order.join() === 'ConstantValue,Move', order);
   ok('schema after transformations', schema.includes('GivenName') && schema.includes('Company'), schema);
+  await click('a', 'Add transformation'); await click('a', 'Multivalue.GenerateDNs');
+  const input = await b.eval(`document.querySelector('#Input').value`);
+  await click('input[type=submit]', 'Save');
+  ok('DN generator takes the key field and saves', input === 'EmployeeId' && (await b.all('ol.transformations li .name')).includes('Multivalue.GenerateDNs'), input);
   await click('button', 'Enable');
 
   await click('nav a[href$="/Locker/LockersIndex"]'); await menu('a[href$="/Locker/AddLocker"]');
@@ -54,6 +74,9 @@ module.exports = async (b) => {
   await b.eval(`(() => { const s = document.querySelector('select[name=AdapterId]'); s.value = Array.from(s.options).find(o => o.text === 'Staff ${stamp}').value; s.dispatchEvent(new Event('change')); })()`);
   await b.sleep(2000); await click('input[id^=SchemaResultForm][type=submit]');
   ok('locker schema from the adapter', (await main()).includes('GivenName'));
+  await click('nav a[href$="/Locker/LockersIndex"]'); await click('.OperationButton'); await b.sleep(1500);
+  const offScreen = await b.eval(`Array.from(document.querySelectorAll('#LockerFunctionsForm input[type=submit]')).filter(e => { const r = e.getBoundingClientRect(); return r.left < 0 || document.elementFromPoint(r.left + 1, r.top + r.height / 2) !== e; }).map(e => e.id)`);
+  ok('lockers operations buttons on-screen', offScreen.length === 0, offScreen);
 
   await click('nav a', 'Links'); await menu('a[href$="/Link/AddLink"]');
   await b.fill('#DisplayName', 'Staff to People ' + stamp); await b.check('#IsIncomingProvisionOnSourceCreate');
