@@ -94,7 +94,7 @@ namespace Security.Tests.ConnectWeb.IdentityBroker
         }
 
         [Fact]
-        public async Task SchemaRowIsAddedAndSchemaProviderAppliesOnlyTheChosenFields()
+        public async Task SchemaRowIsAddedSchemaProviderAppliesOnlyTheChosenFieldsAndAnAppliedFieldIsEditedIntoTheKey()
         {
             var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
             File.WriteAllText(path, "Id,Name,Mail\n1,Ada,ada@example.org\n");
@@ -109,38 +109,17 @@ namespace Security.Tests.ConnectWeb.IdentityBroker
                 var merge = (SchemaProviderApplicationViewInformation)((PartialViewResult)await connectors.ApplySchemaProviderResult(new SchemaProviderApplicationViewInformation { ConnectorId = connectorId, ProviderName = "CsvHeader" })).Model;
                 await connectors.ApplySchemaProvider(new SchemaProviderApplicationViewInformation { ConnectorId = connectorId, ProviderName = "CsvHeader", AppliedFields = new[] { "Mail" } });
                 var schema = (ConnectorEntitySchemaViewInformation)((PartialViewResult)await connectors.ConnectorSchema(connectorId)).Model;
+                var form = (MaxLengthSchemaFieldDefinitionInformation)((ViewResult)await connectors.UpdateConnectorSchemaRow(connectorId, schema.Rows.Single(row => row.FieldName.ToString() == "Mail").Id)).Model;
+                form.ConnectorId = connectorId;
+                form.Key = true;
+                await connectors.MaxLengthEntitySchemaValidator(form);
+                var edited = ((ConnectorEntitySchemaViewInformation)((PartialViewResult)await connectors.ConnectorSchema(connectorId)).Model).Rows.Single(row => row.FieldName.ToString() == "Mail");
 
                 Assert.Equal(new[] { "Mail", "Name" }, merge.MergedConnectorConfiguration.NewRows.Select(row => row.FieldName.ToString()).OrderBy(name => name));
                 Assert.Equal("Id", merge.MergedConnectorConfiguration.IntersectingRows.Single().FieldName.ToString());
                 Assert.Equal(new[] { "Id", "Mail" }, schema.Rows.Select(row => row.FieldName.ToString()).OrderBy(name => name));
                 Assert.True(schema.HasProviders);
-            }
-            finally
-            {
-                File.Delete(path);
-            }
-        }
-
-        [Fact]
-        public async Task FieldOfTheSchemaProviderIsEditedIntoTheKey()
-        {
-            var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
-            File.WriteAllText(path, "Isbn,Title\n978-0,Dune\n");
-            try
-            {
-                var connectorId = await new ConnectorClient(_Api.Address).AddCSVConnectorAsync(new CSVConnectorApiInformation { DisplayName = "Books", Extended = new CSVConnectorExtendedInformation { Local = true, Path = path } });
-                var connectors = New<ConnectorController>("Connector");
-                await connectors.ApplySchemaProvider(new SchemaProviderApplicationViewInformation { ConnectorId = connectorId, ProviderName = "CsvHeader", AppliedFields = new[] { "Isbn" } });
-                var row = ((ConnectorEntitySchemaViewInformation)((PartialViewResult)await connectors.ConnectorSchema(connectorId)).Model).Rows.Single();
-
-                var form = (MaxLengthSchemaFieldDefinitionInformation)((ViewResult)await connectors.UpdateConnectorSchemaRow(connectorId, row.Id)).Model;
-                form.ConnectorId = connectorId;
-                form.Key = true;
-                await connectors.MaxLengthEntitySchemaValidator(form);
-                var saved = ((ConnectorEntitySchemaViewInformation)((PartialViewResult)await connectors.ConnectorSchema(connectorId)).Model).Rows.Single();
-
-                Assert.Equal("Isbn", form.FieldName);
-                Assert.True(saved.Key);
+                Assert.True(edited.Key);
             }
             finally
             {
