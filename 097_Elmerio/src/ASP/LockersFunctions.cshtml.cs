@@ -61,7 +61,7 @@ WriteLiteral("</a>\r\n</div>\r\n<div>\r\n");
     using (Html.BeginForm("LockerIndexOperations", 
                     "Locker", 
                     FormMethod.Post, 
-                    new { name = "functionsMenuForm", id = "LockerFunctionsForm", style = "margin-left:-15px;" }))
+                    new { @class = "functionsMenuForm", id = "LockerFunctionsForm", style = "margin-left:-15px;" }))
     {
 
 WriteLiteral("        <div class=\"scriptonly\" id=\"");

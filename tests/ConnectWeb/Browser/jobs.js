@@ -99,6 +99,15 @@ module.exports = async (b) => {
   let linkPage = '';
   for (let i = 0; i < 20 && !/\n3\n/.test(linkPage = await main()); i++) await b.sleep(500);
   ok('link baselined: 3 entities synchronised', /\n3\n/.test(linkPage));
+  // The Lockers operations on the ticked locker, which stays ticked through the list's 5-second refresh: Clear (its
+  // confirmation accepted), then Baseline through its link, each one AJAX post and a reload.
+  for (const [operation, count] of [['Clear', 0], ['BaselineSyncLockersText', 3]]) {
+    await click('nav a[href$="/Locker/LockersIndex"]');
+    await b.eval(`window.confirm = () => true; Array.from(document.querySelectorAll('.LockerSelections')).find(c => c.parentNode.innerText.includes('People ${stamp}')).click()`);
+    await b.sleep(6000); await menu('#LockerFunctions' + operation + 'Button'); await b.sleep(3000);
+    const shown = (await main()).split('\n').find(l => l.includes('People ' + stamp));
+    ok('lockers operation ' + operation + ' on the ticked locker', (await b.url()).endsWith('/LockersIndex') && shown.trim().endsWith(' - ' + count), shown);
+  }
 
   await click('nav a[href$="/Locker/LockersIndex"]'); await click('a', 'People ' + stamp);
   await click('main a[href*="Locker/SearchEntities"]');

@@ -173,6 +173,20 @@ namespace Security.Tests.ConnectWeb.Plus
         }
 
         [Fact]
+        public async Task LockersOperationsBaselineTheTickedLockersLinksAndFailInTheRequestWithNothingTicked()
+        {
+            var link = await NewLink("Locker baseline");
+            await NewController<LinkController>("/Extensibility/Link/Enable").Enable(link.Key);
+
+            await NewController<LockerController>("/Extensibility/Locker/LockerIndexOperations").LockerIndexOperations(new[] { link.LockerId }, "Baseline");
+
+            var statistics = await new LinkStatisticsClient(_Api.Address).GetLinkStatisticsAsync(link.Key);
+            Assert.NotNull(statistics.AdapterToLockerBaselineRun.Completed);
+            // The failure reaches the request that MVC waits on (as async void it ended the site's process).
+            await Assert.ThrowsAsync<ArgumentNullException>(() => NewController<LockerController>("/Extensibility/Locker/LockerIndexOperations").LockerIndexOperations(null, "Clear"));
+        }
+
+        [Fact]
         public async Task LastRunPanelOfANewLinkOrOfOneTheServiceDoesNotKnowShowsNoRuns()
         {
             var link = await NewLink("Never run");

@@ -252,7 +252,7 @@ namespace Elmerio.Connect.Web
         /// <param name="lockers">The lockers.</param>
         /// <param name="function">The function.</param>   
         [HttpPost, ElmerioSiteNode("LockerLockerIndexOperations", typeof(LockerSiteMapResources), "LockersIndex")]
-        public async void LockerIndexOperations(IEnumerable<Guid> lockers, string function)
+        public async Task LockerIndexOperations(IEnumerable<Guid> lockers, string function)
         {
             // An unrecognised function does nothing. Each recognised one runs its call for every
             // selected locker, and all the calls run together.
