@@ -14,6 +14,8 @@ module.exports = async (b) => {
     throw new Error('nothing to click: ' + sel + ' ' + (text || ''));
   };
   const main = () => b.eval(`document.querySelector('main').innerText`);
+  // The page's text once it passes the check (the parts of a page load after it, one by one), or after 10 seconds.
+  const mainOnce = async (check) => { let text = ''; for (let i = 0; i < 20 && !check(text = await main()); i++) await b.sleep(500); return text; };
   const menu = async (sel) => { await click('.OperationButton'); await b.sleep(1500); await click(sel); };
   const stamp = Date.now().toString().slice(-6);
   const csv = require('path').join(require('os').tmpdir(), 'connectweb-' + stamp + '.csv');
@@ -32,7 +34,7 @@ module.exports = async (b) => {
   ok('apply schema provider in the layout', await b.eval(`!!document.querySelector('nav a')`));
   await click('input[type=submit]', 'Next'); await click('input[type=submit]', 'Apply');
   await click('button', 'Import all');
-  ok('connector imported, statistics count', /Entities\s+3/.test(await main()));
+  ok('connector imported, statistics count', /Entities\s+3/.test(await mainOnce(text => /Entities\s+3/.test(text))));
   // A field of the applied schema is edited into the key.
   const row = `Array.from(document.querySelectorAll('main tr')).find(r => r.innerText.trim().startsWith('EmployeeId'))`;
   for (let i = 0; i < 20 && !await b.eval(`!!${row}`); i++) await b.sleep(500);
@@ -96,16 +98,14 @@ module.exports = async (b) => {
   ok('joins and mappings', /Surname\s+Surname[\s\S]*Department\s+Modify\s+Department/.test(await main()));
   await menu('.function-dialog form[action*="Link/Enable"] input[type=submit]');
   await menu('#LinkDetailsFunctionsBaselineTextButton');
-  let linkPage = '';
-  for (let i = 0; i < 20 && !/\n3\n/.test(linkPage = await main()); i++) await b.sleep(500);
-  ok('link baselined: 3 entities synchronised', /\n3\n/.test(linkPage));
+  ok('link baselined: 3 entities synchronised', /\n3\n/.test(await mainOnce(text => /\n3\n/.test(text))));
   // The Lockers operations on the ticked locker, which stays ticked through the list's 5-second refresh: Clear (its
   // confirmation accepted), then Baseline through its link, each one AJAX post and a reload.
   for (const [operation, count] of [['Clear', 0], ['BaselineSyncLockersText', 3]]) {
     await click('nav a[href$="/Locker/LockersIndex"]');
     await b.eval(`window.confirm = () => true; Array.from(document.querySelectorAll('.LockerSelections')).find(c => c.parentNode.innerText.includes('People ${stamp}')).click()`);
-    await b.sleep(6000); await menu('#LockerFunctions' + operation + 'Button'); await b.sleep(3000);
-    const shown = (await main()).split('\n').find(l => l.includes('People ' + stamp));
+    await b.sleep(6000); await menu('#LockerFunctions' + operation + 'Button');
+    const shown = (await mainOnce(text => text.includes('People ' + stamp + ' - ' + count))).split('\n').find(l => l.includes('People ' + stamp)) || '';
     ok('lockers operation ' + operation + ' on the ticked locker', (await b.url()).endsWith('/LockersIndex') && shown.trim().endsWith(' - ' + count), shown);
   }
 
