@@ -63,7 +63,7 @@ namespace Elmerio.Product.EventBroker
 
       // No check is made here, so ouName may be missing. Path then ends in a bare "/" because only
       // Server is validated.
-      var ouName = rootElement.AttributeValue(OuNameAttributeName);
+      var ouName = rootElement.AttributeValue(OuNameAttributeName, null);
       
 
       // The Server and AgentId properties are not set from XML by this method.

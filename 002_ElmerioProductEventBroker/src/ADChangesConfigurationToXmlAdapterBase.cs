@@ -60,7 +60,7 @@ namespace Elmerio.Product.EventBroker
       // without entity escaping. If OuName is null, no ouName attribute is written, because
       // XAttribute rejects a null value.
       var rootElement = new XElement(_RootElementName,
-        new XAttribute(OuNameAttributeName, ousValue),
+        ousValue == null ? null : new XAttribute(OuNameAttributeName, ousValue),
         new XElement(FilterElementName, new XCData(filter)));
 
       // Subclass content is added after ouName and Filter, so it follows them in document order.
