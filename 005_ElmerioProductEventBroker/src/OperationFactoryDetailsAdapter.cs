@@ -12,9 +12,9 @@ namespace Elmerio.Product.EventBroker
         public XElement Transform(IOperationFactoryDetails sourceValue)
         {
             return new XElement(OperationFactoryDetailsAttributes.OperationFactoryDetailsElementName,
-                                new XAttribute(OperationFactoryDetailsAttributes.PlugInNameAttribute, sourceValue.PlugInName),
-                                new XAttribute(OperationFactoryDetailsAttributes.FullNameAttribute, sourceValue.FullName),
-                                new XAttribute(OperationFactoryDetailsAttributes.DescriptionAttribute, sourceValue.Description));
+                                new XAttribute(OperationFactoryDetailsAttributes.PlugInNameAttribute, sourceValue.PlugInName ?? string.Empty),
+                                new XAttribute(OperationFactoryDetailsAttributes.FullNameAttribute, sourceValue.FullName ?? string.Empty),
+                                new XAttribute(OperationFactoryDetailsAttributes.DescriptionAttribute, sourceValue.Description ?? string.Empty));
         }
     }
 }
