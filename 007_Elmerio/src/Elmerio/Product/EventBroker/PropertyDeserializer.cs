@@ -31,7 +31,9 @@ namespace Elmerio.Product.EventBroker
 			Type modelType = typeof(T);
 			foreach (var property in modelType.GetProperties())
 			{
-				// Every public property must have a matching child element. A missing one leaves
+				if (!property.CanWrite)
+					continue;
+				// Every writable public property must have a matching child element. A missing one leaves
 				// subElement null.
 				var subElement = factoryInformation.Element(property.Name);
 				String value = subElement.AttributeValue(_ValueName);
