@@ -282,9 +282,12 @@ namespace Elmerio.Product.EventBroker
 
 				if (item.HasChild)
 				{
-					// A deeper result overwrites val, but the loop keeps going, so a later
-					// sibling's subtree can reset it to default.
+					// A deeper result overwrites val, and a found key ends the loop.
 					val = item.Child.InternalPreviousKey(previous, key, keySelector, keyComparer);
+					if (!EqualityComparer<TKey>.Default.Equals(val, default(TKey)))
+					{
+						break;
+					}
 				}
 
 				first = false;
