@@ -32,6 +32,7 @@ namespace ZenmeDor
         /// its loop.
         /// </summary>
         private volatile bool _Started;
+        private Thread _ListenerThread;
 
         #endregion
 
@@ -130,12 +131,20 @@ namespace ZenmeDor
                 return;
             }
 
+            // Wait for a listener from an earlier Start to leave its loop before starting another.
+            Thread previousThread = _ListenerThread;
+            if (previousThread != null && previousThread != Thread.CurrentThread)
+            {
+                previousThread.Join();
+            }
+
             _Started = true;
 
             // The thread is created as a foreground thread, so it keeps the process alive until
             // Stop or Dispose is called.
             var listenerThreadDelegate = new ThreadStart(ListenerThread);
             var thread = new Thread(listenerThreadDelegate);
+            _ListenerThread = thread;
             thread.Start();
         }
 
@@ -178,9 +187,15 @@ namespace ZenmeDor
 
                     foreach (ILogWriter serviceDelegate in serviceDelegates)
                     {
-                        // An exception from one writer is not caught here, so it ends the listener
-                        // thread and the writers after it miss the entry.
-                        serviceDelegate.WriteLogEntry(logEntry);
+                        // An exception from one writer is caught here, so the listener thread keeps
+                        // running and the writers after it still receive the entry.
+                        try
+                        {
+                            serviceDelegate.WriteLogEntry(logEntry);
+                        }
+                        catch (Exception)
+                        {
+                        }
                     }
                 }
 
