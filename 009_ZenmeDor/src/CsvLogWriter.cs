@@ -65,10 +65,9 @@ namespace ZenmeDor
         #region Private Static Arrays
 
         /// <summary>
-        /// Only commas and line breaks make a value get quoted; a value that only contains a quote
-        /// is written as it is.
+        /// Commas, quotes and line breaks make a value get quoted.
         /// </summary>
-        private static readonly char[] QuoteTriggers = new[] { ',', '\n', '\r' };
+        private static readonly char[] QuoteTriggers = new[] { ',', '"', '\n', '\r' };
 
         #endregion
 
