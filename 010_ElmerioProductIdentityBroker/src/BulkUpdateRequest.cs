@@ -108,12 +108,16 @@ namespace Elmerio.Product.IdentityBroker
 
 			// Start the batch.
 			var bulkStart = new BulkStartResponse((ExtendedResponse)(await sendAndReceive(new BulkStartRequest())).Operation);
+			// A failed start aborts the whole batch before any update is sent.
+			if (bulkStart.ResultCode != ResultCode.Success)
+			{
+				throw new LdapOperationException(bulkStart);
+			}
 
 			// Servers might not be able to handle as many bulk requests as we wanted to do.
 			if (bulkStart.MaxOperations < _PageSize)
 			{
-				// Unlike Send, the async path does not check the start result code before reading
-				// MaxOperations.
+				// As in Send, the start result code is checked before MaxOperations is read.
 				_PageSize = bulkStart.MaxOperations;
 			}
 
