@@ -35,11 +35,11 @@ namespace Elmerio.Product.IdentityBroker
         }
 
         /// <summary>
-        /// Booleans are stored as their .NET text, "True" or "False".
+        /// Booleans are stored as LDAP Boolean text, "TRUE" or "FALSE".
         /// </summary>
         public LdapAttribute(string name, IEnumerable<bool> values)
             : base(new Asn1OctetString(name),
-                   new Asn1Set(values.Select(value => new Asn1OctetString(value.ToString()))))
+                   new Asn1Set(values.Select(value => new Asn1OctetString(value ? "TRUE" : "FALSE"))))
         {
             Init();
         }
