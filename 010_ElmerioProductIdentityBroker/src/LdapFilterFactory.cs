@@ -71,11 +71,13 @@ namespace Elmerio.Product.IdentityBroker
 
 		/// <summary>
 		/// A not filter takes exactly one inner filter. The close parenthesis that follows is
-		/// consumed by the caller's loop, which reads it as the end of that list.
+		/// consumed here, so the caller's loop goes on to any further filters in its list.
 		/// </summary>
 		private static ILdapFilter NotFilter(CharEnumerator enumerator)
 		{
-			return new LdapNotFilter(FromEnumerator(enumerator));
+			var inner = FromEnumerator(enumerator);
+			enumerator.MoveNext();
+			return new LdapNotFilter(inner);
 		}
 
 		private static ILdapFilter OrFilter(CharEnumerator enumerator)
