@@ -94,9 +94,9 @@ namespace Elmerio.Product.IdentityBroker
                 var operation = response.Operation;
                 if (operation is SearchResultDone searchResultDone)
                 {
-                    // The collected operations are cast lazily, so each must be a
-                    // SearchResultEntry or enumerating the response throws InvalidCastException.
-                    return new SearchResponse(searchResultDone, responses.Cast<SearchResultEntry>())
+                    // The collected operations are filtered lazily, so only SearchResultEntry
+                    // items reach the response and other operations are skipped.
+                    return new SearchResponse(searchResultDone, responses.OfType<SearchResultEntry>())
                     {
                         Controls = response.Controls.ToList()
                     };
@@ -124,7 +124,7 @@ namespace Elmerio.Product.IdentityBroker
                 // Same termination rule as the synchronous Send.
                 if (operation is SearchResultDone done)
                 {
-                    return new SearchResponse(done, responses.Cast<SearchResultEntry>())
+                    return new SearchResponse(done, responses.OfType<SearchResultEntry>())
                     {
                         Controls = response.Controls.ToList()
                     };
