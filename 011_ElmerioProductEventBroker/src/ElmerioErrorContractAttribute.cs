@@ -15,8 +15,8 @@ namespace Elmerio.Product.EventBroker
     public abstract class ElmerioErrorContractAttributeBase : Attribute, IElmerioErrorContract
     {
         /// <summary>
-        /// Fault detail types declared on every operation of the contract; duplicates are kept and
-        /// would be added twice.
+        /// Fault detail types declared on every operation of the contract; an operation that already
+        /// declares a type is not given it again.
         /// </summary>
         private readonly IList<Type> _ErrorTypes;
 
@@ -49,7 +49,10 @@ namespace Elmerio.Product.EventBroker
                 {
                     // Without this declaration WCF cannot serialize a FaultException of this
                     // detail type, and clients see a generic fault instead.
-                    op.Faults.Add(CreateFaultDescription(errorType));
+                    if (!op.Faults.Any(f => f.DetailType == errorType))
+                    {
+                        op.Faults.Add(CreateFaultDescription(errorType));
+                    }
                 }
             }
         }
