@@ -79,9 +79,9 @@ namespace ZenmeDor
         /// </value>
         public string LogEntryModule
         {
-            // TargetSite is null for an exception that was never thrown, so calling ToString on it
-            // throws in that case.
-            get { return _LogEntryException.TargetSite.ToString(); }
+            // TargetSite is null for an exception that was never thrown, so null is returned
+            // in that case.
+            get { return _LogEntryException.TargetSite != null ? _LogEntryException.TargetSite.ToString() : null; }
         }
 
         /// <summary>
