@@ -80,6 +80,7 @@ namespace Elmerio.Product.IdentityBroker
 			}
 			catch (Exception ex)
 			{
+				_EntityCache.Remove((DistinguishedName)msg.RequestDN);
 				var msg2 = string.Format(LDAPEngineResources.LdapServerInternalError, 1, ex);
 				throw new HandlerOperationFailedException(msg2, ((RfcAddResponse)BuildAddResponse(RfcLDAPResultCode.Other, string.Empty, msg2)).WrapResult(message.MessageId));
 			}
