@@ -11,7 +11,7 @@ using LDAPMessages = Elmerio.Product.IdentityBroker.LDAPEngineResources;
 namespace Elmerio.Product.IdentityBroker
 {
     /// <summary>
-    /// Accepts only an LDAP version 3 bind that uses neither SASL nor simple authentication, and
+    /// Accepts only an LDAP version 3 bind that uses simple authentication, and
     /// answers Success.
     /// </summary>
     public class BindRequestHandler : LDAPRequestHandler
@@ -39,9 +39,9 @@ namespace Elmerio.Product.IdentityBroker
                         string.Format(LDAPMessages.SASLMechanismNotSupported, saslAuthentication.Mechanism),
                         message.MessageId);
 
-            // Simple binds fail as well, so only a bind whose authentication is neither SASL nor
-            // simple reaches the Success response.
-            if (simpleAuthentication != null)
+            // Any other non-simple authentication fails as well, so only a simple bind
+            // reaches the Success response.
+            if (simpleAuthentication == null)
                 throw PrepareException(RfcLDAPResultCode.AuthMethodNotSupported, LDAPMessages.UnknownAuthenticationType, message.MessageId);
 
             var response = new RfcBindResponse(RfcLDAPResultCode.Success, string.Empty, string.Empty, null);
