@@ -61,7 +61,7 @@ namespace Elmerio.Product.IdentityBroker
 
             // Adds the end of the string as the final boundary; for example "a;b" with ";" yields
             // splits 1 and 3 and pieces "a" and "b".
-            if (currentPos != 0 && (splits.Any() == false || splits.Last() != (toSplit.Length)))
+            if (toSplit.Length != 0 && (splits.Any() == false || splits.Last() != (toSplit.Length)))
                 splits.Add(toSplit.Length);
 
             var start = 0;
