@@ -45,7 +45,7 @@ namespace Elmerio.Product.IdentityBroker.RequestHandlers
             // A group is a run of consecutive requests with the same operation and the same parent
             // DN. Any change in either closes the current group before this request starts a new
             // one.
-            if (PrevAndCurrentAreEqual())
+            if (PrevAndCurrentAreEqual() && !_EntityGroup.ContainsKey(coreRequest.Entity.EntityId))
                 AddToEntityGroup(coreRequest);
             else
             {
@@ -109,8 +109,8 @@ namespace Elmerio.Product.IdentityBroker.RequestHandlers
         }
         private void AddToEntityGroup(IHandleRequestCoreRequest coreRequest)
         {
-            // Entries are keyed by EntityId, so the same entity twice in one group makes
-            // Dictionary.Add throw here. This happens outside the per-group catch.
+            // Entries are keyed by EntityId, so a repeated entity closes the current group in
+            // AddForGrouping before it is added here.
             _EntityGroup.Add(coreRequest.Entity.EntityId, coreRequest);
         }
 
