@@ -133,7 +133,8 @@ namespace Elmerio.Product.IdentityBroker
         {
             var attrName = changes.Key;
             AttributeChange changeDelta;
-            // A single-valued attribute must have exactly one modification with exactly one value.
+            // A single-valued attribute must have exactly one modification, with exactly one value
+            // unless it is a delete.
             // Anything else is rethrown with a marker message that points to which step failed.
             if (!_SchemaAttributes[attrName].IsMultiValued)
             {
@@ -150,7 +151,7 @@ namespace Elmerio.Product.IdentityBroker
                 object attributeValue;
                 try 
                 {
-                    attributeValue = ConvertAttributeValue(modification.Attribute, desiredType).Single();
+                    attributeValue = modification.ChangeType == LdapAttributeChangeType.Delete ? null : ConvertAttributeValue(modification.Attribute, desiredType).Single();
                 }
                 catch (Exception ex)
                 {
@@ -167,6 +168,9 @@ namespace Elmerio.Product.IdentityBroker
                 var values = changes.SelectMany(change => ConvertAttributeValue(change.Attribute, desiredType)).ToList();
                 changeDelta = AttributeChange.CreateAttributeAdd(attrName, values);
             }
+            else if (changes.Any(change => change.ChangeType == LdapAttributeChangeType.Replace))
+                // A replace sets the whole value list, so the replace values become one attribute replace.
+                changeDelta = AttributeChange.CreateAttributeReplace(attrName, changes.Where(change => change.ChangeType == LdapAttributeChangeType.Replace).SelectMany(change => ConvertAttributeValue(change.Attribute, desiredType)).ToList());
             else
                 changeDelta = AttributeChange.CreateAttributeUpdate(attrName, changes.Select(change => {
                         object attributeValue;
@@ -337,13 +341,13 @@ namespace Elmerio.Product.IdentityBroker
             while (excludes.Any())
             {
                 includes = includes
-                    .Where(include => excludes.Any(exclude => isDescendent(exclude, include)))
-                    .SelectMany(_LdapConnectionProxy.GetHierarchy)
+                    .SelectMany(include => excludes.Any(exclude => isDescendent(exclude, include)) ? _LdapConnectionProxy.GetHierarchy(include) : (IEnumerable<string>)new[] { include })
                     .ToList();
                     
                 var intersection = includes.Intersect(excludes).ToList();
                 includes = includes.Except(intersection).ToList();
                 excludes = excludes.Except(intersection).ToList();
+                excludes = excludes.Where(exclude => includes.Any(include => isDescendent(exclude, include))).ToList();
             }
             
             return includes;

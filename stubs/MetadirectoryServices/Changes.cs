@@ -145,6 +145,14 @@ namespace Microsoft.MetadirectoryServices
         }
 
         /// <summary>
+        /// Creates the replacement of a multi-valued attribute.
+        /// </summary>
+        public static AttributeChange CreateAttributeReplace(string name, IList<object> values)
+        {
+            return new AttributeChange(name, AttributeModificationType.Replace, true, values.Select(ValueChange.CreateValueAdd).ToList());
+        }
+
+        /// <summary>
         /// Creates a value-level update. One delete and one add is the form a single-valued attribute takes;
         /// any other set of value changes is a multi-valued update.
         /// </summary>
