@@ -32,9 +32,9 @@ public class SchemaEntryToAttributeTypeAdapter
             {
                 throw new KeyNotFoundException(attribute.Syntax);
             }
-            // A read-only directory attribute is still offered for export only. It is never
-            // offered for import.
-            var operation = attribute.Readonly ? AttributeOperation.ExportOnly : AttributeOperation.ImportExport;
+            // A read-only directory attribute is offered for import only. It is never
+            // offered for export.
+            var operation = attribute.Readonly ? AttributeOperation.ImportOnly : AttributeOperation.ImportExport;
             return attribute.SingleValued ? SchemaAttribute.CreateSingleValuedAttribute(name, syntax, operation) : SchemaAttribute.CreateMultiValuedAttribute(name, syntax, operation);
         }
     }

@@ -19,6 +19,7 @@ namespace Microsoft.MetadirectoryServices
     public enum AttributeOperation
     {
         ImportExport,
+        ImportOnly,
         ExportOnly
     }
 
