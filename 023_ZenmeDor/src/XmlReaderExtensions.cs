@@ -32,9 +32,11 @@ namespace ZenmeDor
             var hasNode = reader.Read();
             while (hasNode)
             {
-                // Matching uses the reader's qualified name converted to an XName, so a prefixed
-                // name matches only an identical XName.
-                if (reader.NodeType != XmlNodeType.Element || reader.Name != elementName)
+                // Matching uses the reader's local name and namespace URI, so the prefix used in
+                // the stream does not affect matching.
+                if (reader.NodeType != XmlNodeType.Element
+                    || reader.LocalName != elementName.LocalName
+                    || reader.NamespaceURI != elementName.NamespaceName)
                 {
                     hasNode = reader.Read();
                     continue;
