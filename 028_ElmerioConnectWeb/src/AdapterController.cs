@@ -103,6 +103,7 @@ namespace Elmerio.Connect.Web
         }
 
         [HttpPost, ElmerioSiteNode("AdapterAdapterIndexOperations", typeof(IdentityBrokerSiteMapResources), "AdapterIndex")]
+        [ElmerioAuthorize(ElmerioRoles.UserWithExtraPermissions)]
         public async Task AdapterIndexOperations(IEnumerable<Guid> adapters, string function, Guid? groupId)
         {
             switch(function)
@@ -130,7 +131,7 @@ namespace Elmerio.Connect.Web
                 return adapterViewInformation;
             }, null);
             if (viewInfo == null)
-                return await Index(null);
+                return _RedirectToIndexAction(null);
 
             return View(viewInfo);
         }
