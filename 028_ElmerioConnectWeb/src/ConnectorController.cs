@@ -734,6 +734,7 @@ namespace Elmerio.Connect.Web
 
     [HttpPost]
     [ElmerioSiteNode("ConnectorDefaultEntitySchemaValidator", typeof(IdentityBrokerSiteMapResources), "ConnectorConnectorDetails")]
+    [ElmerioAuthorize(ElmerioRoles.Customer)]
     [DynamicValueMapping(DynamicConnectorIdKey, "connectorId", DynamicValueMappingType.Show)]
     public async Task<ActionResult> DefaultEntitySchemaValidator(DefaultSchemaFieldDefinitionInformation incomingViewInformation)
     {
@@ -746,6 +747,7 @@ namespace Elmerio.Connect.Web
 
     [HttpPost]
     [ElmerioSiteNode("ConnectorCoreEntitySchemaValidator", typeof(IdentityBrokerSiteMapResources), "ConnectorConnectorDetails")]
+    [ElmerioAuthorize(ElmerioRoles.Customer)]
     [DynamicValueMapping(DynamicConnectorIdKey, "connectorId", DynamicValueMappingType.Show)]
     public async Task<ActionResult> CoreEntitySchemaValidator(SchemaFieldDefinitionInformation incomingViewInformation)
     {
@@ -764,6 +766,7 @@ namespace Elmerio.Connect.Web
 
     [HttpPost]
     [ElmerioSiteNode("ConnectorTimeEntitySchemaValidator", typeof(IdentityBrokerSiteMapResources), "ConnectorConnectorDetails")]
+    [ElmerioAuthorize(ElmerioRoles.Customer)]
     [DynamicValueMapping(DynamicConnectorIdKey, "connectorId", DynamicValueMappingType.Show)]
     public async Task<ActionResult> TimeEntitySchemaValidator(TimeSchemaFieldDefinitionInformation incomingViewInformation)
     {
@@ -782,6 +785,7 @@ namespace Elmerio.Connect.Web
 
     [HttpPost]
     [ElmerioSiteNode("ConnectorTimestampEntitySchemaValidator", typeof(IdentityBrokerSiteMapResources), "ConnectorConnectorDetails")]
+    [ElmerioAuthorize(ElmerioRoles.Customer)]
     [DynamicValueMapping(DynamicConnectorIdKey, "connectorId", DynamicValueMappingType.Show)]
     public async Task<ActionResult> TimestampEntitySchemaValidator(TimestampSchemaFieldDefinitionInformation incomingViewInformation)
     {
@@ -799,6 +803,7 @@ namespace Elmerio.Connect.Web
 
     [HttpPost]
     [ElmerioSiteNode("ConnectorDateRangeEntitySchemaValidator", typeof(IdentityBrokerSiteMapResources), "ConnectorConnectorDetails")]
+    [ElmerioAuthorize(ElmerioRoles.Customer)]
     [DynamicValueMapping(DynamicConnectorIdKey, "connectorId", DynamicValueMappingType.Show)]
     public async Task<ActionResult> DateRangeEntitySchemaValidator(DateSchemaFieldDefinitionInformation incomingViewInformation)
     {
@@ -817,6 +822,7 @@ namespace Elmerio.Connect.Web
 
     [HttpPost]
     [ElmerioSiteNode("ConnectorRangeEntitySchemaValidator", typeof(IdentityBrokerSiteMapResources), "ConnectorConnectorDetails")]
+    [ElmerioAuthorize(ElmerioRoles.Customer)]
     [DynamicValueMapping(DynamicConnectorIdKey, "connectorId", DynamicValueMappingType.Show)]
     public async Task<ActionResult> RangeEntitySchemaValidator(RangedSchemaFieldDefinitionInformation incomingViewInformation)
     {
@@ -834,6 +840,7 @@ namespace Elmerio.Connect.Web
 
     [HttpPost]
     [ElmerioSiteNode("ConnectorMaxLengthEntitySchemaValidator", typeof(IdentityBrokerSiteMapResources), "ConnectorConnectorDetails")]
+    [ElmerioAuthorize(ElmerioRoles.Customer)]
     [DynamicValueMapping(DynamicConnectorIdKey, "connectorId", DynamicValueMappingType.Show)]
     public async Task<ActionResult> MaxLengthEntitySchemaValidator(
       MaxLengthSchemaFieldDefinitionInformation incomingViewInformation)
@@ -1269,6 +1276,7 @@ namespace Elmerio.Connect.Web
     [HttpPost]
     [ElmerioSiteNode("ConnectorUpdateSchemaReadonly", typeof(IdentityBrokerSiteMapResources), "ConnectorConnectorDetails")]
     [DynamicValueMapping(DynamicConnectorIdKey, "connectorid", DynamicValueMappingType.Show)]
+    [ElmerioAuthorize(ElmerioRoles.Customer)]
     public async Task<ActionResult> UpdateSchemaReadonly(Guid connectorid, Guid rowId, Boolean readOnly)
     {
       await ConnectorClient.UpdateConnectorSchemaRowReadOnlyAsync(connectorid, rowId, readOnly);
@@ -1725,6 +1733,7 @@ namespace Elmerio.Connect.Web
             break;
 
           case "double":
+          case "double.multi":
             innerValueType = ValueType.Double;
             break;
 
