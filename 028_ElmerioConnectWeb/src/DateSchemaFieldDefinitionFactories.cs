@@ -77,7 +77,7 @@ namespace Elmerio.Connect.Web
         configuration.FactoryName, configuration.MinimumCount, configuration.MaximumCount)
       {
         InnerValidatorConfiguration = new RangedSchemaValidatorConfiguration<DateTime>(
-          configuration.FactoryName,
+          innerValidatorConfiguration.FactoryName,
           _ValueType,
           new MinValueValidatorConfiguration<DateTime>(
             innerValidatorConfiguration.MinimumValue, innerValidatorConfiguration.MinimumValueProvided),

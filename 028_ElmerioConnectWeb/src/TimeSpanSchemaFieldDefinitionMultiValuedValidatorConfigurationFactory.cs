@@ -39,7 +39,7 @@ namespace Elmerio.Connect.Web
                 outerConfiguration.MaximumCount)
             {
                 InnerValidatorConfiguration = new RangedSchemaValidatorConfiguration<TimeSpan>(
-                    outerConfiguration.FactoryName,
+                    innerConfiguration.FactoryName,
                     _ValueType,
                     new MinValueValidatorConfiguration<TimeSpan>(
                         innerConfiguration.MinimumValue,
