@@ -23,11 +23,10 @@ namespace Elmerio.Connect.Web
                 this.Populate,
                 view => 
                     {
-                        // Connectors are keyed by display name, so two connectors sharing a
-                        // display name make ToDictionary throw and the page fails to render.
+                        // Connectors are keyed by display name; a display name shared by several
+                        // connectors also carries the connector id so that each key stays unique.
                         view.Connectors =
-                            this.ConnectorClient.GetAllConnectorsAsync().Result.ToDictionary(
-                                connector => connector.DisplayName, connector => connector.ConnectorId);
+                            ConnectorsByDisplayName(this.ConnectorClient.GetAllConnectorsAsync().Result);
                 }, view => this.View("SelectRelational", view));
 
             return Task.FromResult(result);
@@ -45,8 +44,7 @@ namespace Elmerio.Connect.Web
                     {
                         view.ConnectorId = config.RelationshipConnectorId;
                         view.Connectors =
-                            this.ConnectorClient.GetAllConnectorsAsync().Result.ToDictionary(
-                                connector => connector.DisplayName, connector => connector.ConnectorId);
+                            ConnectorsByDisplayName(this.ConnectorClient.GetAllConnectorsAsync().Result);
                     }, view => this.View("SelectRelational", view));
         }
 
@@ -99,8 +97,7 @@ namespace Elmerio.Connect.Web
                 // On invalid input the connector list is rebuilt, since only the posted fields
                 // come back from the form and the drop-down would otherwise be empty.
                 var connectors = await this.ConnectorClient.GetAllConnectorsAsync();
-                view.Connectors = connectors.ToDictionary(
-                    connector => connector.DisplayName, connector => connector.ConnectorId);
+                view.Connectors = ConnectorsByDisplayName(connectors);
 
                 // The result of Populate and its fallback action are ignored here, so the form is
                 // shown again even when population reports that it could not complete.

@@ -24,9 +24,8 @@ namespace Elmerio.Connect.Web
         {
             return Task.FromResult(createInformation.NavigateToCreate<SelectRelationalConnectorViewInformation>(AdapterClient, Populate, view =>
             {
-                // .Result blocks the request thread while the connector list loads. ToDictionary
-                // keys by DisplayName, so two connectors with the same display name throw.
-                view.Connectors = ConnectorClient.GetAllConnectorsAsync().Result.ToDictionary(connector => connector.DisplayName, connector => connector.ConnectorId);
+                // .Result blocks the request thread while the connector list loads.
+                view.Connectors = ConnectorsByDisplayName(ConnectorClient.GetAllConnectorsAsync().Result);
             }, view => View("SelectRelational", view)));
         }
 
@@ -41,7 +40,7 @@ namespace Elmerio.Connect.Web
                      view.ConnectorId = config.RelationshipConnectorId;
                      // ConnectorId is set from the saved configuration so that the dropdown
                      // preselects the current relationship connector.
-                     view.Connectors = ConnectorClient.GetAllConnectorsAsync().Result.ToDictionary(connector => connector.DisplayName, connector => connector.ConnectorId);
+                     view.Connectors = ConnectorsByDisplayName(ConnectorClient.GetAllConnectorsAsync().Result);
                  },
                  view => View("SelectRelational", view));
         }
@@ -64,7 +63,7 @@ namespace Elmerio.Connect.Web
             if (!ModelState.IsValid) // If the client knows something I don't, and the model is in error, we must reload some values first.
             {
                 var information = incomingViewInformation;
-                information.Connectors = (await ConnectorClient.GetAllConnectorsAsync()).ToDictionary(connector => connector.DisplayName, connector => connector.ConnectorId);
+                information.Connectors = ConnectorsByDisplayName(await ConnectorClient.GetAllConnectorsAsync());
 
                 // Handle the client being uninformed & assist the client by repopulating at this point. 
                 Populate(incomingViewInformation, AdapterClient, out var navigateToAdapter);

@@ -51,10 +51,8 @@ namespace Elmerio.Connect.Web
                     this.Populate,
                     view =>
                     {
-                        // .Result blocks until the connector list arrives. ToDictionary throws if
-                        // two connectors share a display name.
-                        view.Connectors = this.ConnectorClient.GetAllConnectorsAsync()
-                            .Result.ToDictionary(connector => connector.DisplayName, connector => connector.ConnectorId);
+                        // .Result blocks until the connector list arrives.
+                        view.Connectors = ConnectorsByDisplayName(this.ConnectorClient.GetAllConnectorsAsync().Result);
                     },
                     view => this.View("SelectRelational", view)));
         }
@@ -81,8 +79,7 @@ namespace Elmerio.Connect.Web
                     // Editing also starts at the connector step, with the currently stored
                     // connector preselected.
                     view.ConnectorId = config.RelationshipConnectorId;
-                    view.Connectors = this.ConnectorClient.GetAllConnectorsAsync()
-                        .Result.ToDictionary(connector => connector.DisplayName, connector => connector.ConnectorId);
+                    view.Connectors = ConnectorsByDisplayName(this.ConnectorClient.GetAllConnectorsAsync().Result);
                 },
                 view => this.View("SelectRelational", view));
         }
@@ -108,9 +105,7 @@ namespace Elmerio.Connect.Web
 
                 // When the form is invalid, the connector list is rebuilt, because it is not
                 // posted back with the form.
-                view.Connectors = (await this.ConnectorClient.GetAllConnectorsAsync()).ToDictionary(
-                    connector => connector.DisplayName,
-                    connector => connector.ConnectorId);
+                view.Connectors = ConnectorsByDisplayName(await this.ConnectorClient.GetAllConnectorsAsync());
 
 
                 // The result of Populate and its fallback action are ignored here. The selection

@@ -42,9 +42,7 @@ namespace Elmerio.Connect.Web
         view =>
         {
           // Blocks on the async call through Result inside the configuration callback.
-          // ToDictionary throws if two connectors share a display name, because display names
-          // become the keys.
-          view.Connectors = this.ConnectorClient.GetAllConnectorsAsync().Result.ToDictionary(connector => connector.DisplayName, connector => connector.ConnectorId);
+          view.Connectors = ConnectorsByDisplayName(this.ConnectorClient.GetAllConnectorsAsync().Result);
         },
         view => this.View("SelectRelational", view)));      
     }
@@ -62,9 +60,8 @@ namespace Elmerio.Connect.Web
         async client => await MultivalueGroupTransformationController.RetrieveConfiguration(client, editInformation.AdapterId, editInformation.TransformationId),
         (config, view) =>
         {
-          // Display names become dictionary keys, so two connectors with the same name throw. The
-          // saved connector is preselected on the next line.
-          view.Connectors = this.ConnectorClient.GetAllConnectorsAsync().Result.ToDictionary(connector => connector.DisplayName, connector => connector.ConnectorId);
+          // The saved connector is preselected on the next line.
+          view.Connectors = ConnectorsByDisplayName(this.ConnectorClient.GetAllConnectorsAsync().Result);
           view.ConnectorId = config.RelationshipConnectorId;
         },
         view => this.View("SelectRelational", view));      
@@ -114,7 +111,7 @@ namespace Elmerio.Connect.Web
       if (!this.ModelState.IsValid)
       {
         var view = incomingViewInformation;
-        view.Connectors = (await this.ConnectorClient.GetAllConnectorsAsync()).ToDictionary(connector => connector.DisplayName, connector => connector.ConnectorId);
+        view.Connectors = ConnectorsByDisplayName(await this.ConnectorClient.GetAllConnectorsAsync());
         this.Populate(incomingViewInformation, this.AdapterClient, out Func<ActionResult> errorResult);
         return this.View("SelectRelational", incomingViewInformation);
       }

@@ -1,6 +1,7 @@
 namespace Elmerio.Connect.Web
 {
     using System;
+    using System.Collections.Generic;
     using System.Linq;
     using System.Threading.Tasks;
     using System.Web.Mvc;
@@ -87,6 +88,18 @@ namespace Elmerio.Connect.Web
         public ActionResult NavigateToAdapter(Guid adapterId)
         {
             return RedirectToAction("AdapterDetails", "Adapter", new { id = adapterId });
+        }
+
+        /// <summary>
+        /// The connectors of a connector drop-down, keyed by display name; a display name that several
+        /// connectors share also carries the connector id, so that each key stays unique.
+        /// </summary>
+        protected static IDictionary<string, Guid> ConnectorsByDisplayName(IEnumerable<Elmerio.Product.IdentityBroker.BasicConnectorInformation> connectors)
+        {
+            return connectors
+                .GroupBy(connector => connector.DisplayName)
+                .SelectMany(group => group.Select(connector => new { Name = group.Count() > 1 ? connector.DisplayName + " (" + connector.ConnectorId + ")" : connector.DisplayName, connector.ConnectorId }))
+                .ToDictionary(item => item.Name, item => item.ConnectorId);
         }
     }
 }
