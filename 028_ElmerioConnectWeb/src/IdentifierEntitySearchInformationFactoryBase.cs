@@ -35,9 +35,10 @@ namespace Elmerio.Connect.Web
             string attribute = null;
             string value = null;
 
+            // Both indexing lines need at least two unescaped container characters, so fewer is
+            // reported as a missing identifier.
+            if (startIndices.Count < 2) RaiseMissingIdentifierException(factoryInformation);
             int startKeyIndex = startIndices[0];
-            // Both indexing lines assume at least two unescaped container characters. With fewer,
-            // the list indexer throws before any descriptive error is raised.
             int stopKeyIndex = startIndices[1] - 1;
 
             // The identifier container must be the first character; any leading text is rejected.
@@ -68,6 +69,7 @@ namespace Elmerio.Connect.Web
                     if (selectors.Count() > 1)
                     {
                         @operator = selectors[1];
+                        if (selectors.Count == 2) throw new ElmerioCommunicationException(string.Format("A value has not been provided at '{0}' for the operator '{1}'.", factoryInformation, @operator));
                         valueString = string.Join(" ", selectors.Skip(2));
                     }
                 }
