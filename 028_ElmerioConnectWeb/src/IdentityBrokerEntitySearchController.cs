@@ -1081,7 +1081,9 @@ namespace Elmerio.Connect.Web
                 take,
                 orderingInformation,
                 await GetPartitionSchemaContractRetrieval(context).Invoke(partitionId),
-                sessionContainers.Values.Select(Convert).ToArray(),
+                sessionContainers == null
+                    ? new FilterInformation[0]
+                    : sessionContainers.Values.Select(Convert).ToArray(),
                 await GetPartitionSchemaRetrieval(context).Invoke(partitionId),
                 extraInformation,
                 parentViewName
