@@ -451,6 +451,13 @@ namespace Elmerio.Connect.Web
             }
             catch
             {
+                // A connector that is still listed failed for another reason, so the error is
+                // passed on rather than shown as a missing connector.
+                if ((await this.ConnectorClient.GetAllConnectorsAsync()).Any(c => c.ConnectorId == relationshipConnectorId))
+                {
+                    throw;
+                }
+
                 incomingViewInformation.JoinConnectorExists = false;
                 incomingViewInformation.JoinConnectorName = relationshipConnectorId.ToString();
                 // With an empty schema the filters below drop every stored mapping and
