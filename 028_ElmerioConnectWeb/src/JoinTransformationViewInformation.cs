@@ -22,7 +22,7 @@ namespace Elmerio.Connect.Web
     /// Default display text for the separator shown between the left and right sides; the view may
     /// overwrite it through LeftAndRightSeparatorStrDisplay.
     /// </summary>
-    private string _LeftAndRightSeparatorStrDisplayValue = "JoinTransformationViewInformation";
+    private string _LeftAndRightSeparatorStrDisplayValue = String.Empty;
 
     /// <summary>
     /// Initializes a new instance of the <see cref="JoinTransformationViewInformation" /> class.
