@@ -400,7 +400,7 @@ namespace Elmerio.Connect.Web
             var streamImage = await RetrieveImage(
                 context,
                 connectorId => ConnectorClient.GetConnectorImageAsync(connectorId)
-            );
+            ).ConfigureAwait(continueOnCapturedContext: false);
             return streamImage;
         }
 
@@ -409,7 +409,7 @@ namespace Elmerio.Connect.Web
             var streamImage = await RetrieveImage(
                 context,
                 adapterId => AdapterClient.GetAdapterImageAsync(adapterId)
-            );
+            ).ConfigureAwait(continueOnCapturedContext: false);
             return streamImage;
         }
 
