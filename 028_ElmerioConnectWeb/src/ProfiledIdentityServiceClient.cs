@@ -1000,7 +1000,7 @@ namespace Elmerio.Connect.Web
         {
             using (Profiler.Step("RetrieveTransformedAdapterConfigurationXml"))
             { 
-                return _DecoratedClient.RetrieveAdapterConfigurationXml();
+                return _DecoratedClient.RetrieveTransformedAdapterConfigurationXml();
             }
         }
 
