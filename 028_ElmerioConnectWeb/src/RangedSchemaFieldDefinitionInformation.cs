@@ -61,9 +61,8 @@ namespace Elmerio.Connect.Web
         }
 
         /// <summary>
-        /// Only FormatException is caught. A value that is too large for decimal throws
-        /// OverflowException, and a null value throws ArgumentNullException. Either escapes
-        /// Validate instead of becoming a validation result.
+        /// FormatException and OverflowException are caught, and a null value is parsed as empty
+        /// text, so a value too large for decimal or a missing value becomes a validation result.
         /// </summary>
         private bool InnerValidationDecimalValue(string value, IEnumerable<string> memberNames, out IEnumerable<ValidationResult> validationFaults)
         {
@@ -74,12 +73,16 @@ namespace Elmerio.Connect.Web
             {
                 // Parsing uses the current culture, so "1,5" is accepted or rejected depending on
                 // the server's locale.
-                decimal.Parse(value);
+                decimal.Parse(value ?? string.Empty);
                 validationResult = true;
             }
             catch (FormatException)
             {
-                innerValidationFaults = new[] { new ValidationResult(string.Format(SchemaResources.InvalidValueExceptionMessageTemplate, SchemaResources.DecimalValueName), memberNames) };
+                innerValidationFaults = new[] { new ValidationResult(string.Format(SchemaResources.InvalidValueExceptionMessageTemplate, value, SchemaResources.DecimalValueName), memberNames) };
+            }
+            catch (OverflowException)
+            {
+                innerValidationFaults = new[] { new ValidationResult(string.Format(SchemaResources.InvalidValueExceptionMessageTemplate, value, SchemaResources.DecimalValueName), memberNames) };
             }
 
             validationFaults = innerValidationFaults;
@@ -87,8 +90,8 @@ namespace Elmerio.Connect.Web
         }
 
         /// <summary>
-        /// Only FormatException is caught, so "3000000000" throws OverflowException out of
-        /// validation instead of producing an error message.
+        /// FormatException and OverflowException are caught, so "3000000000" produces an error
+        /// message instead of escaping validation.
         /// </summary>
         private bool InnerValidationIntegerValue(string value, IEnumerable<string> memberNames, out IEnumerable<ValidationResult> validationFaults)
         {
@@ -97,12 +100,16 @@ namespace Elmerio.Connect.Web
 
             try
             {
-                int.Parse(value);
+                int.Parse(value ?? string.Empty);
                 validationResult = true;
             }
             catch (FormatException)
             {
-                innerValidationFaults = new[] { new ValidationResult(string.Format(SchemaResources.InvalidValueExceptionMessageTemplate, SchemaResources.IntegerValueName), memberNames) };
+                innerValidationFaults = new[] { new ValidationResult(string.Format(SchemaResources.InvalidValueExceptionMessageTemplate, value, SchemaResources.IntegerValueName), memberNames) };
+            }
+            catch (OverflowException)
+            {
+                innerValidationFaults = new[] { new ValidationResult(string.Format(SchemaResources.InvalidValueExceptionMessageTemplate, value, SchemaResources.IntegerValueName), memberNames) };
             }
 
             validationFaults = innerValidationFaults;
@@ -120,12 +127,16 @@ namespace Elmerio.Connect.Web
 
             try
             {
-                long.Parse(value);
+                long.Parse(value ?? string.Empty);
                 validationResult = true;
             }
             catch (FormatException)
             {
-                innerValidationFaults = new[] { new ValidationResult(string.Format(SchemaResources.InvalidValueExceptionMessageTemplate, SchemaResources.LongValueName), memberNames) };
+                innerValidationFaults = new[] { new ValidationResult(string.Format(SchemaResources.InvalidValueExceptionMessageTemplate, value, SchemaResources.LongValueName), memberNames) };
+            }
+            catch (OverflowException)
+            {
+                innerValidationFaults = new[] { new ValidationResult(string.Format(SchemaResources.InvalidValueExceptionMessageTemplate, value, SchemaResources.LongValueName), memberNames) };
             }
 
             validationFaults = innerValidationFaults;
@@ -143,12 +154,16 @@ namespace Elmerio.Connect.Web
 
             try
             {
-                double.Parse(value);
+                double.Parse(value ?? string.Empty);
                 validationResult = true;
             }
             catch (FormatException)
             {
-                innerValidationFaults = new[] { new ValidationResult(string.Format(SchemaResources.InvalidValueExceptionMessageTemplate, SchemaResources.DoubleValueName), memberNames) };
+                innerValidationFaults = new[] { new ValidationResult(string.Format(SchemaResources.InvalidValueExceptionMessageTemplate, value, SchemaResources.DoubleValueName), memberNames) };
+            }
+            catch (OverflowException)
+            {
+                innerValidationFaults = new[] { new ValidationResult(string.Format(SchemaResources.InvalidValueExceptionMessageTemplate, value, SchemaResources.DoubleValueName), memberNames) };
             }
 
             validationFaults = innerValidationFaults;
@@ -166,12 +181,16 @@ namespace Elmerio.Connect.Web
 
             try
             {
-                float.Parse(value);
+                float.Parse(value ?? string.Empty);
                 validationResult = true;
             }
             catch (FormatException)
             {
-                innerValidationFaults = new[] { new ValidationResult(string.Format(SchemaResources.InvalidValueExceptionMessageTemplate, SchemaResources.FloatValueName), memberNames) };
+                innerValidationFaults = new[] { new ValidationResult(string.Format(SchemaResources.InvalidValueExceptionMessageTemplate, value, SchemaResources.FloatValueName), memberNames) };
+            }
+            catch (OverflowException)
+            {
+                innerValidationFaults = new[] { new ValidationResult(string.Format(SchemaResources.InvalidValueExceptionMessageTemplate, value, SchemaResources.FloatValueName), memberNames) };
             }
 
             validationFaults = innerValidationFaults;
@@ -179,8 +198,8 @@ namespace Elmerio.Connect.Web
         }
 
         /// <summary>
-        /// For short, "40000" is well formed but out of range, so it throws OverflowException
-        /// rather than returning false.
+        /// For short, "40000" is well formed but out of range, so parsing throws OverflowException,
+        /// which is caught and makes the check return false.
         /// </summary>
         private bool InnerValidationShortValue(string value, IEnumerable<string> memberNames, out IEnumerable<ValidationResult> validationFaults)
         {
@@ -189,12 +208,16 @@ namespace Elmerio.Connect.Web
 
             try
             {
-                short.Parse(value);
+                short.Parse(value ?? string.Empty);
                 validationResult = true;
             }
             catch (FormatException)
             {
-                innerValidationFaults = new[] { new ValidationResult(string.Format(SchemaResources.InvalidValueExceptionMessageTemplate, SchemaResources.ShortValueName), memberNames) };
+                innerValidationFaults = new[] { new ValidationResult(string.Format(SchemaResources.InvalidValueExceptionMessageTemplate, value, SchemaResources.ShortValueName), memberNames) };
+            }
+            catch (OverflowException)
+            {
+                innerValidationFaults = new[] { new ValidationResult(string.Format(SchemaResources.InvalidValueExceptionMessageTemplate, value, SchemaResources.ShortValueName), memberNames) };
             }
 
             validationFaults = innerValidationFaults;
