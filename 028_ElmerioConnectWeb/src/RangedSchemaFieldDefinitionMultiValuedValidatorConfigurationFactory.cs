@@ -69,8 +69,8 @@ namespace Elmerio.Connect.Web
             // Count limits are copied unchanged and only the inner bounds become strings. The
             // conversion runs on both bounds even when a Provided flag is false, so it must accept
             // whatever value the inner configuration holds for an absent bound. The inner
-            // configuration is given the outer factory name.
-            return new SingularInnerValidatorMultiValuedSchemaValidatorConfiguration<RangedSchemaValidatorConfiguration<string>>(configuration.FactoryName, configuration.MinimumCount, configuration.MaximumCount) { InnerValidatorConfiguration = new RangedSchemaValidatorConfiguration<string>(configuration.FactoryName, _ValueType, new MinValueValidatorConfiguration<string>(_ConversionMethod(innerConfiguration.MinimumValue), innerConfiguration.MinimumValueProvided), new MaxValueValidatorConfiguration<string>(_ConversionMethod(innerConfiguration.MaximumValue), innerConfiguration.MaximumValueProvided)) };
+            // configuration keeps its own factory name.
+            return new SingularInnerValidatorMultiValuedSchemaValidatorConfiguration<RangedSchemaValidatorConfiguration<string>>(configuration.FactoryName, configuration.MinimumCount, configuration.MaximumCount) { InnerValidatorConfiguration = new RangedSchemaValidatorConfiguration<string>(innerConfiguration.FactoryName, _ValueType, new MinValueValidatorConfiguration<string>(_ConversionMethod(innerConfiguration.MinimumValue), innerConfiguration.MinimumValueProvided), new MaxValueValidatorConfiguration<string>(_ConversionMethod(innerConfiguration.MaximumValue), innerConfiguration.MaximumValueProvided)) };
         }
 
         #endregion
