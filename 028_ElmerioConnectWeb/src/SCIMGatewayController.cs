@@ -86,6 +86,9 @@ namespace Elmerio.Connect.Web
                     var editViewInformation = new SCIMGatewayAgentViewInformation();
                     MapViewInformation(incomingViewInformation, editViewInformation);
                     await PopulateConfiguration(information, editViewInformation);
+                    // The adapters chosen on the selection page replace the stored ones.
+                    editViewInformation.UserAdapterId = incomingViewInformation.UserAdapterId;
+                    editViewInformation.GroupAdapterId = incomingViewInformation.GroupAdapterId;
 
                     return View("CreateOrEdit", editViewInformation);
                 });
