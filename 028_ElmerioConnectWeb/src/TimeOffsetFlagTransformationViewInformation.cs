@@ -43,11 +43,11 @@ namespace Elmerio.Connect.Web
         /// </summary>
         /// <value>The offset.</value>
         [Required]
-        [DisplayFormat(ApplyFormatInEditMode = true, DataFormatString = "{0:hh\\:mm\\:ss}")]
+        [DisplayFormat(ApplyFormatInEditMode = true, DataFormatString = "{0:c}")]
         public TimeSpan Offset
         {
-            // Offset is edited as hh:mm:ss, so spans of a day or more, and negative spans, do not
-            // fit this format.
+            // Offset is edited in the constant format, [-][d.]hh:mm:ss, so negative spans and
+            // spans of a day or more keep their sign and days.
             get;
             set;
         }

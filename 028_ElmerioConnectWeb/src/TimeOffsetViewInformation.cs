@@ -98,7 +98,7 @@ namespace Elmerio.Connect.Web
     /// The offset.
     /// </value>
     [Required]
-    [DisplayFormat(ApplyFormatInEditMode = true, DataFormatString = "{0:hh\\:mm\\:ss}")]
+    [DisplayFormat(ApplyFormatInEditMode = true, DataFormatString = "{0:c}")]
     public TimeSpan Offset
     {
       get;
