@@ -210,9 +210,15 @@ namespace ZenmeDor.IO
         /// <returns>The relative order of the compared components.</returns>
         public int CompareTo(IDistinguishedNameComponentBase other)
         {
-            // A multi-part argument becomes null under this cast, and the typed CompareTo then
-            // dereferences it.
-            return CompareTo(other as IDistinguishedNameComponent);
+            // A multi-part argument is compared with this component as a multi-part component
+            // holding just this one part, the order the multi-part component itself gives.
+            var component = other as IDistinguishedNameComponent;
+            if (component == null && other != null)
+            {
+                return new DistinguishedNameMultiPartComponent(new[] { this }).CompareTo(other);
+            }
+
+            return CompareTo(component);
         }
 
         #endregion
