@@ -180,9 +180,15 @@ namespace ZenmeDor.IO
         /// <returns>The relative order of the compared components.</returns>
         public int CompareTo(IDistinguishedNameComponentBase other)
         {
-            // A plain component becomes null under this cast, and the typed CompareTo then
-            // dereferences it.
-            return CompareTo(other as IDistinguishedNameMultiPartComponent);
+            // A plain component is compared as a multi-part component holding just that one part.
+            var multiPart = other as IDistinguishedNameMultiPartComponent;
+            if (multiPart == null && other is IDistinguishedNameComponent)
+            {
+                multiPart = new DistinguishedNameMultiPartComponent(
+                    new[] { (IDistinguishedNameComponent)other });
+            }
+
+            return CompareTo(multiPart);
         }
         #endregion
 
