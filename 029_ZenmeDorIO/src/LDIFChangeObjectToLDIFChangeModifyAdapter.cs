@@ -23,6 +23,7 @@ namespace ZenmeDor.IO
 			var modSpecList = new List<ILDIFModSpec>();
 			var attrValueList = new List<ILDIFAttrvalSpec>();
 			var lastTarget = string.Empty;
+			var lastAttribute = string.Empty;
 
 			while (pairEnumerator.MoveNext())
 			{
@@ -31,25 +32,24 @@ namespace ZenmeDor.IO
 				// value of the current block.
 				if (LDIFConstants.AttributeModificationAttributeNames.Contains(currentPair.Key))
 				{
-					// A block is emitted only when the next operation key arrives, and only if
-					// values were collected, so the final block of the record is never emitted.
+					// A block is emitted when the next operation key arrives or the record ends,
+					// and only if values were collected.
 					if (attrValueList.Any())
 					{
 						switch (lastTarget)
 						{
 							case LDIFConstants.AddAttributeName:
-								// The attribute name is taken from the incoming pair, not from the
-								// block being closed, and the same attrValueList instance is
-								// shared by every block and never cleared.
-								modSpecList.Add(new LDIFModSpec(LDIFModSpecType.Add, new LdapAttributeDescription(currentPair.Value), attrValueList));
+								// The attribute name is taken from the operation pair that opened
+								// the block being closed, and each block gets its own attrValueList.
+								modSpecList.Add(new LDIFModSpec(LDIFModSpecType.Add, new LdapAttributeDescription(lastAttribute), attrValueList));
 								break;
 
 							case LDIFConstants.DeleteAttributeName:
-								modSpecList.Add(new LDIFModSpec(LDIFModSpecType.Delete, new LdapAttributeDescription(currentPair.Value), attrValueList));
+								modSpecList.Add(new LDIFModSpec(LDIFModSpecType.Delete, new LdapAttributeDescription(lastAttribute), attrValueList));
 								break;
 
 							case LDIFConstants.ReplaceAttributeName:
-								modSpecList.Add(new LDIFModSpec(LDIFModSpecType.Replace, new LdapAttributeDescription(currentPair.Value), attrValueList));
+								modSpecList.Add(new LDIFModSpec(LDIFModSpecType.Replace, new LdapAttributeDescription(lastAttribute), attrValueList));
 								break;
 						}
 					}
@@ -57,10 +57,30 @@ namespace ZenmeDor.IO
 					// Any lastTarget that matches no case, modrdn among them, adds no block when
 					// the next operation key arrives.
 					lastTarget = currentPair.Key;
+					lastAttribute = currentPair.Value;
+					attrValueList = new List<ILDIFAttrvalSpec>();
 				}
 				else
 				{
 					attrValueList.Add(new LDIFAttrvalSpec(new LdapAttributeDescription(currentPair.Key), new LDIFValueSpec(currentPair.Value)));
+				}
+			}
+
+			if (attrValueList.Any())
+			{
+				switch (lastTarget)
+				{
+					case LDIFConstants.AddAttributeName:
+						modSpecList.Add(new LDIFModSpec(LDIFModSpecType.Add, new LdapAttributeDescription(lastAttribute), attrValueList));
+						break;
+
+					case LDIFConstants.DeleteAttributeName:
+						modSpecList.Add(new LDIFModSpec(LDIFModSpecType.Delete, new LdapAttributeDescription(lastAttribute), attrValueList));
+						break;
+
+					case LDIFConstants.ReplaceAttributeName:
+						modSpecList.Add(new LDIFModSpec(LDIFModSpecType.Replace, new LdapAttributeDescription(lastAttribute), attrValueList));
+						break;
 				}
 			}
 
