@@ -155,6 +155,7 @@ namespace Elmerio.Connectors
 			            		UpdateMetadata = true,
 			            		WebLog = true
 			            	};
+			var currentChangeToken = communicator.GetCurrentChangeToken();
 			UserProfileChangeData[] userProfileChangeData = communicator.GetChanges(lastChangeToken, query).Changes;
 
 			// Accounts changed several times collapse into one key through Distinct.
@@ -167,9 +168,9 @@ namespace Elmerio.Connectors
 						.ToList();
 			}
 
-			// The token is stored after the changes are read, so changes made between the two
-			// calls are not polled on the next run.
-			changeState.SetValue(LastChangeTokenName, communicator.GetCurrentChangeToken());
+			// The token is read before the changes, so changes made between the two calls are
+			// polled again on the next run.
+			changeState.SetValue(LastChangeTokenName, currentChangeToken);
 
 			return changes;
 		}

@@ -185,6 +185,7 @@ namespace Elmerio.Product.IdentityBroker
 
 			// Changes since the stored token; every change category is requested so that any edit
 			// to a profile marks it for re-read.
+			var currentChangeToken = communicator.GetCurrentChangeToken();
 			var changeSet = communicator.GetChanges(lastChangeToken, query);
 			var resultantChanges = changeSet.Changes;
 
@@ -195,9 +196,9 @@ namespace Elmerio.Product.IdentityBroker
 				userProfileKeys = resultantChanges.Select(change => new MultiKeyValue<GroupedNameValueCollectionKey>(new[] {(GroupedNameValueCollectionKey) "AccountName"}, new[] {IsAccountNameDn ? (IValue) (DistinguishedNameValue) AccountNameToDistinguishedNameAdapter.Transform(change.UserAccountName) : (StringValue) change.UserAccountName})).Distinct().ToList();
 			}
 
-			// The token is read after fetching the changes, so a change made between the two calls
-			// is not reported by the next poll.
-			changeState.SetValue(LastChangeTokenName, communicator.GetCurrentChangeToken());
+			// The token is read before the changes, so changes made between the two calls are
+			// polled again on the next run.
+			changeState.SetValue(LastChangeTokenName, currentChangeToken);
 
 			return userProfileKeys;
 		}
