@@ -84,12 +84,12 @@ namespace Elmerio.Connectors
         /// <summary>
         /// The keys of the schema that represent the parent organisation profile reference field.
         /// </summary>
-        private static HashSet<GroupedNameValueCollectionKey> IdentityBrokerOnlyKeys;
+        private readonly HashSet<GroupedNameValueCollectionKey> IdentityBrokerOnlyKeys;
 
         /// <summary>
         /// The SharePoint Guid to IdMReference mapping.
         /// </summary>
-        private static IDictionary<long, string> _SharePointRecordIdToIdMRecordIdDictionary;
+        private readonly IDictionary<long, string> _SharePointRecordIdToIdMRecordIdDictionary;
 
         /// <summary>
         /// Gets or sets the communicator information.
@@ -560,8 +560,8 @@ namespace Elmerio.Connectors
                         _IdMProfileReferenceFieldName));
             }
             // Each read records which IdM reference belongs to a SharePoint id. Later profiles use
-            // this map to set their IdM parent reference. The map is static and shared by all
-            // instances. It is replaced whenever a connector is constructed.
+            // this map to set their IdM parent reference. The map belongs to this connector
+            // instance.
             _SharePointRecordIdToIdMRecordIdDictionary[organizationProfileData.OrganizationProfileId] = 
                 organisationProfileReference.Values.First().ToString();
 
