@@ -64,12 +64,12 @@ namespace Elmerio.Connectors
         /// <summary>
         /// The maximum number of items in the object graph
         /// </summary>
-        private static int MaxItemsInObjectGraph;
+        private int MaxItemsInObjectGraph;
 
         /// <summary>
         /// A value indicating whether to replace wide ampersands with ampersands.
         /// </summary>
-        private static bool _ReplaceWideAmpersands;
+        private bool _ReplaceWideAmpersands;
 
         /// <summary>
         /// The schema value names.
@@ -132,8 +132,7 @@ namespace Elmerio.Connectors
             _PageSize = pageSize;
             _IdMProfileReferenceFieldName = idMProfileReferenceFieldName;
             _IdMParentProfileReferenceField = (GroupedNameValueCollectionKey)idMParentProfileReferenceField;
-            // These are static, so the last connector constructed sets the graph limit and the
-            // ampersand setting for every instance.
+            // The graph limit and the ampersand setting are held per connector instance.
             MaxItemsInObjectGraph = maxItemsInObjectGraph;
             _ReplaceWideAmpersands = replaceWideAmpersands;
             IdentityBrokerOnlyKeys = new HashSet<GroupedNameValueCollectionKey> { _IdMParentProfileReferenceField };
@@ -767,7 +766,7 @@ namespace Elmerio.Connectors
         /// <summary>
         /// Creates the channel to the endpoint that the connector communicates with and sets the object graph limitation.
         /// </summary>
-        private static ISharePoint2010OrganisationProfileService CreateChannel(IGenericWCFCommunicator<ISharePoint2010OrganisationProfileService> communicator)
+        private ISharePoint2010OrganisationProfileService CreateChannel(IGenericWCFCommunicator<ISharePoint2010OrganisationProfileService> communicator)
         {
             communicator.ChannelFactory.Endpoint.Contract.Operations.Visit((OperationDescription behaviour) =>
                 {
@@ -785,7 +784,7 @@ namespace Elmerio.Connectors
         /// </summary>
         /// <param name="valueToCheck">The string to check</param>
         /// <returns>String with wide ampersands replaced</returns>
-        private static string ReplaceWideAmpersands(string valueToCheck)
+        private string ReplaceWideAmpersands(string valueToCheck)
         {
             // Replacement happens only when it is turned on in configuration. An empty or null
             // value is returned as an empty string in either case.

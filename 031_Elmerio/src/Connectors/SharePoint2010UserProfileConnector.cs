@@ -94,8 +94,8 @@ namespace Elmerio.Connectors
             this.CommunicatorInformation = communicatorInformation;
             this._EnforceSidHistory = enforceSidHistory;
             this._PageSize = pageSize;
-            // This field is static, so the last connector built sets the limit for every instance
-            // in the process. The same holds for the wide ampersand option.
+            // This field is held per connector instance. The same holds for the wide ampersand
+            // option.
             MaxItemsInObjectGraph = maxItemsInObjectGraph;
             _ReplaceWideAmpersands = replaceWideAmpersands;
             this._ProfileTypes = new Dictionary<string, string>();
@@ -130,9 +130,9 @@ namespace Elmerio.Connectors
         /// <summary>
         /// The max items in object graph.
         /// </summary>
-        private static int MaxItemsInObjectGraph;
+        private int MaxItemsInObjectGraph;
 
-        private static bool _ReplaceWideAmpersands;
+        private bool _ReplaceWideAmpersands;
 
         #endregion
 
@@ -199,7 +199,7 @@ namespace Elmerio.Connectors
         /// <returns>
         /// Returns The elmerio.communicators.user profile manager. i share point 2010 user profile service.
         /// </returns>
-        private static ISharePoint2010UserProfileService CreateChannel(
+        private ISharePoint2010UserProfileService CreateChannel(
             IGenericWCFCommunicator<ISharePoint2010UserProfileService> communicator)
         {
             // Every operation on the contract gets the same limit. Find returns null for an
@@ -626,7 +626,7 @@ namespace Elmerio.Connectors
         /// <returns>
         /// Returns The System.String.
         /// </returns>
-        private static string ReplaceWideAmpersands(string valueToCheck)
+        private string ReplaceWideAmpersands(string valueToCheck)
         {
             // Null or empty input always gives an empty string, whatever the option is set to.
             if (string.IsNullOrEmpty(valueToCheck))
