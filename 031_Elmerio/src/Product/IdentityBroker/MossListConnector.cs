@@ -268,9 +268,9 @@ namespace Elmerio.Product.IdentityBroker
 		private IListValueData[] ConvertAttributeToValues(KeyValuePair<GroupedNameValueCollectionKey, IValue> attribute)
 		{
 			var attributeName = attribute.Key.ToString();
-			// The field type is the simple class name of the schema's value type, matched against
+			// The field type is the lowercase name of the schema's value type, matched against
 			// the lowercase names in the switch.
-			string fieldType = _Schema[attributeName].Validator.ValueType.GetType().Name;
+			string fieldType = _Schema[attributeName].Validator.ValueType.ToString().ToLowerInvariant();
 
 			switch (attribute.Value.ValueType)
 			{
