@@ -138,10 +138,9 @@ namespace Elmerio.Product.IdentityBroker
                                 connectorEntity.SetValue(SchemaKeyName, sharePointEntity.GetValueOrDefault<LongValue>(SchemaKeyName));
                             });
 
-                        // The update is made with the entity built from the portal's data, not the
-                        // incoming entity, so incoming values other than the id are not written by
-                        // this step.
-                        existingEntities.Visit(entity => UpdateEntity(entity, channel, results));
+                        // The update is made with the incoming entity that matches each found
+                        // profile, so the incoming values are written to the existing profile.
+                        existingEntities.Visit(entity => UpdateEntity(entityPage.First(item => item.GetValueOrDefault<StringValue>((GroupedNameValueCollectionKey)_ConnectorInformation.IdMReferenceField) == entity.GetValueOrDefault<StringValue>((GroupedNameValueCollectionKey)_ConnectorInformation.IdMReferenceField)), channel, results));
 
                         var existingIds = existingEntities.Select(entity => entity.GetValueEntry((GroupedNameValueCollectionKey) _ConnectorInformation.IdMReferenceField)).ToArray();
 
@@ -319,31 +318,26 @@ namespace Elmerio.Product.IdentityBroker
                         // token is not saved, so the first full read must set it.
                         if (currentChangeToken != changeToken && changeToken != null)
                         {
-                            // The finally block advances the stored token even when reading
-                            // changes throws, so changes since the old token are not retried on
-                            // the next poll.
-                            try
-                            {
-                                // ToArray forces the remote call inside the try, so a failure
-                                // happens before the finally block runs rather than later during
-                                // enumeration.
-                                var newChangeIds = channel.GetChangedOrganizationProfileIds(changeToken);
+                            // The stored token is advanced only after the changes have been read,
+                            // so a failed read is retried from the old token on the next poll.
+                            // ToArray forces the remote call before the token is advanced,
+                            // rather than later during enumeration.
+                            var newChangeIds = channel.GetChangedOrganizationProfileIds(changeToken);
 
-                                return newChangeIds.Select(
-                                    changeRecord => new MultiKeyValue<GroupedNameValueCollectionKey>(
-                                        new[]
-                                        {
-                                            (GroupedNameValueCollectionKey)OrganizationConstants.OrganizationId.ToString()
-                                        },
-                                        new[]
-                                        {
-                                            (IValue)(LongValue) changeRecord
-                                        })).ToArray();
-                            }
-                            finally
-                            {
-                                changeState.SetValue((GroupedNameValueCollectionKey)LastChangeTokenName, currentChangeToken);
-                            }
+                            var changes = newChangeIds.Select(
+                                changeRecord => new MultiKeyValue<GroupedNameValueCollectionKey>(
+                                    new[]
+                                    {
+                                        (GroupedNameValueCollectionKey)OrganizationConstants.OrganizationId.ToString()
+                                    },
+                                    new[]
+                                    {
+                                        (IValue)(LongValue) changeRecord
+                                    })).ToArray();
+
+                            changeState.SetValue((GroupedNameValueCollectionKey)LastChangeTokenName, currentChangeToken);
+
+                            return changes;
                         }
 
                         return new MultiKeyValue<GroupedNameValueCollectionKey>[0];
