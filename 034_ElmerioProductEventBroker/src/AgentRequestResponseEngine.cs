@@ -86,12 +86,13 @@ namespace Elmerio.Product.EventBroker
 
             if (managementAgentDictionary == null)
                 {
-                // The thread runs unawaited, so this call still builds its response from the value
-                // read above.
+                // The thread runs unawaited, so this call builds its response from an empty
+                // collection.
                 var asyncUpdateParameter = new AgentKeyThreadParameter(managementAgentKey, agent);
                 var asyncUpdateMethod = new ParameterizedThreadStart(UpdateManagementAgents);
                 var asyncEntityFetcher = new Thread(asyncUpdateMethod);
                 asyncEntityFetcher.Start(asyncUpdateParameter);
+                managementAgentDictionary = new Dictionary<string, Guid>();
                 }
 
             var createRequest = new FIMAgentGetManagementAgentsResponse(managementAgentDictionary);
@@ -135,6 +136,7 @@ namespace Elmerio.Product.EventBroker
                 var asyncUpdateMethod = new ParameterizedThreadStart(UpdateAgent);
                 var asyncEntityFetcher = new Thread(asyncUpdateMethod);
                 asyncEntityFetcher.Start(asyncUpdateParameter);
+                return _FIMAgentGetRunProfileForMAResponseAdapter.Transform(new FIMAgentGetRunProfileForMAResponse(new Dictionary<string, Guid>()));
                 }
 
             var request = _FIMAgentGetRunProfileForMARequestFactory.CreateComponent(details);
