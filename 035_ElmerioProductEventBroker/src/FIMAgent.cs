@@ -63,7 +63,7 @@ namespace Elmerio.Product.EventBroker
 		/// <summary>
 		/// Every handler whose predicate matches runs in turn, and the shown handlers all throw, so
 		/// the first match ends the call. With no match the default message is returned and the
-		/// caller's catch swallows the exception.
+		/// caller's catch rethrows the exception.
 		/// </summary>
 		private static string ExceptionHandler<T>(T exception, IEnumerable<KeyValuePair<Func<T, bool>, Action<T>>> exceptionHandlers)
 			where T : Exception
@@ -213,7 +213,7 @@ namespace Elmerio.Product.EventBroker
 							Guid guidString = new Guid((string)managementObject.Properties["Guid"].Value);
 
 							// Add throws on a repeated name; that lands in the general catch and
-							// an unmatched message returns the partial dictionary.
+							// an unmatched message is rethrown.
 							returnDictionary.Add(name, guidString);
 						}
 					}
@@ -223,13 +223,14 @@ namespace Elmerio.Product.EventBroker
 			catch (ManagementException ex)
 			{
 				ExceptionHandler(ex, ManagementExceptionHandlers);
+				throw;
 			}
 			catch (Exception ex)
 			{
 				ExceptionHandler(ex, StandardExceptionHandlers);
+				throw;
 			}
-			// Reached only when an exception was caught and not rethrown, returning whatever was
-			// collected before it.
+			// Not reached, as every caught exception is rethrown.
 			return returnDictionary;
 		}
 
@@ -266,17 +267,19 @@ namespace Elmerio.Product.EventBroker
 				catch (SqlException ex)
 				{
 					ExceptionHandler(ex, SqlExceptionHandlers);
+					throw;
 				}
 				catch (Exception ex)
 				{
 					ExceptionHandler(ex, StandardExceptionHandlers);
+					throw;
 				}
 			}
 			else
 			{
 				throw new ElmerioConfigurationException(string.Format(AgentResources.PendingExportCheckForNonExistentManagementAgentErrorTemplate, managementAgentId));
 			}
-			// False is also returned when a database error was caught and not rethrown.
+			// A database error caught above is rethrown, never returned as false.
 			return isOurValueTrueBecausePendingExists;
 		}
 
@@ -382,7 +385,7 @@ namespace Elmerio.Product.EventBroker
 					foreach (ManagementObject managementObject in managementObjectCollection)
 					{
 						// Each run's details must be well-formed XML; a parse failure is caught
-						// below and, unless matched, yields a partial element.
+						// below and, unless matched, is rethrown.
 						historyElement.Add(XElement.Parse((string)managementObject.InvokeMethod(RunDetailsMethodName,
 							new object[] { })));
 					}
@@ -391,10 +394,12 @@ namespace Elmerio.Product.EventBroker
 			catch (ManagementException ex)
 			{
 				ExceptionHandler(ex, ManagementExceptionHandlers);
+				throw;
 			}
 			catch (Exception ex)
 			{
 				ExceptionHandler(ex, StandardExceptionHandlers);
+				throw;
 			}
 
 			return historyElement;
@@ -583,13 +588,14 @@ namespace Elmerio.Product.EventBroker
 			catch (SqlException ex)
 			{
 				ExceptionHandler(ex, SqlExceptionHandlers);
+				throw;
 			}
 			catch (Exception ex)
 			{
 				ExceptionHandler(ex, StandardExceptionHandlers);
+				throw;
 			}
-			// Reached only after a caught, unrethrown failure, so callers see an empty profile
-			// list.
+			// Not reached, as every caught failure is rethrown.
 			return new Dictionary<string, Guid>();
 		}
 
