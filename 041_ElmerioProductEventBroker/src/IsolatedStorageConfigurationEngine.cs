@@ -13,6 +13,7 @@ namespace Elmerio.Product.EventBroker
     {
         private readonly XDocument _ConfigurationDocument;
         private readonly IsolatedStorageFile _File;
+        private readonly object _DocumentLock = new object();
 
         public IsolatedStorageConfigurationEngine(INotificationMessageService messageService, IScheduleComposite scheduler, IsolatedStorageFile file, FileSystemInfo executingAssemblyPath)
             :base(messageService, scheduler, executingAssemblyPath)
@@ -50,7 +51,10 @@ namespace Elmerio.Product.EventBroker
 
         protected override bool ConfigurationExists(IElmerioEnginePlugInKey engine)
         {
-            return GetMatchingConfigurationElements(engine).Any();
+            lock (_DocumentLock)
+            {
+                return GetMatchingConfigurationElements(engine).Any();
+            }
         }
 
         private XDocument RetrieveConfigurationWithLocks(FileSystemInfo configurationFile, IElmerioEnginePlugInKey engine, Func<XDocument> missingFunction)
@@ -121,10 +125,13 @@ namespace Elmerio.Product.EventBroker
 
         protected override XDocument ReadConfiguration(IElmerioEnginePlugInKey engine)
         {
-            XElement configurationElement = GetMatchingConfigurationElements(engine).First();
-            // Returns a copy of the first child of the stored entry, so callers cannot change the
-            // in-memory store; throws if no entry or no child exists.
-            return new XDocument(new XElement(configurationElement.Elements().First()));
+            lock (_DocumentLock)
+            {
+                XElement configurationElement = GetMatchingConfigurationElements(engine).First();
+                // Returns a copy of the first child of the stored entry, so callers cannot change the
+                // in-memory store; throws if no entry or no child exists.
+                return new XDocument(new XElement(configurationElement.Elements().First()));
+            }
         }
 
         private IEnumerable<XElement> GetMatchingConfigurationElements(IElmerioEnginePlugInKey engine)
@@ -149,20 +156,23 @@ namespace Elmerio.Product.EventBroker
                 throw GetBadConfigurationException(engineKey, MissingRootNodeMessage);
             }
             
-            if (ConfigurationExists(engineKey))
+            lock (_DocumentLock)
             {
-                // Removing first keeps at most one entry per engine name.
-                RemoveConfigurationFromIsolation(engineKey);
-            }
-            // The new entry holds a copy of the given root, so later changes to the caller's
-            // document do not reach the store.
-            _ConfigurationDocument.Root.Add(new XElement(ConfigurationElementName, new XAttribute(EngineAttributeName, GetEngineName(engineKey)), new XAttribute(EngineConfigurationTimeAttributeName, time), new XElement(configuration.Root)));
-            // FileMode.Create truncates, so the whole store is rewritten from the in-memory
-            // document on every save.
-            using (IsolatedStorageFileStream fileStream = new IsolatedStorageFileStream(ConfigsFileName, FileMode.Create, _File))
-            using (StreamWriter writerStream = new StreamWriter(fileStream))
-            {
-                _ConfigurationDocument.Save(writerStream);
+                if (ConfigurationExists(engineKey))
+                {
+                    // Removing first keeps at most one entry per engine name.
+                    RemoveConfigurationFromIsolation(engineKey);
+                }
+                // The new entry holds a copy of the given root, so later changes to the caller's
+                // document do not reach the store.
+                _ConfigurationDocument.Root.Add(new XElement(ConfigurationElementName, new XAttribute(EngineAttributeName, GetEngineName(engineKey)), new XAttribute(EngineConfigurationTimeAttributeName, time), new XElement(configuration.Root)));
+                // FileMode.Create truncates, so the whole store is rewritten from the in-memory
+                // document on every save.
+                using (IsolatedStorageFileStream fileStream = new IsolatedStorageFileStream(ConfigsFileName, FileMode.Create, _File))
+                using (StreamWriter writerStream = new StreamWriter(fileStream))
+                {
+                    _ConfigurationDocument.Save(writerStream);
+                }
             }
         }
 
@@ -177,7 +187,11 @@ namespace Elmerio.Product.EventBroker
 
         private DateTime GetIsolatedStorageDateTime(IElmerioEnginePlugInKey engine)
         {
-            XElement configuration = GetMatchingConfigurationElements(engine).FirstOrDefault();
+            XElement configuration;
+            lock (_DocumentLock)
+            {
+                configuration = GetMatchingConfigurationElements(engine).FirstOrDefault();
+            }
             DateTime dateTime = DateTime.MinValue;
             if (configuration != null)
             {
