@@ -64,12 +64,15 @@ namespace Elmerio.Product.EventBroker
             )
         {
             ReaderWriterLock readerWriterLock;
-            // The lookup and insert are not synchronized, so two threads that see a new key at
-            // once can race on the dictionary.
-            if (!_KeyedLockDictionary.TryGetValue(key, out readerWriterLock))
+            // The lookup and insert run under one lock, so threads that see a new key at
+            // once share a single ReaderWriterLock.
+            lock (_KeyedLockDictionary)
             {
-                readerWriterLock = new ReaderWriterLock();
-                _KeyedLockDictionary.Add(key, readerWriterLock);
+                if (!_KeyedLockDictionary.TryGetValue(key, out readerWriterLock))
+                {
+                    readerWriterLock = new ReaderWriterLock();
+                    _KeyedLockDictionary.Add(key, readerWriterLock);
+                }
             }
 
             // Acquired before the try block: if the timeout throws, nothing is held, so the
