@@ -44,8 +44,7 @@ namespace Elmerio.Product.EventBroker
 			// AttributeGuidValue.
 			XAttribute idAttribute = new XAttribute(IdAttributeName, sourceValue.Key);
 
-			// The base element carries the name and exclusion flag but not the comment, so a
-			// comment does not survive this round trip to XML.
+			// The base element carries the name, exclusion flag and comment.
 			XElement groupElement = _GroupInformationAdapter.Transform(sourceValue);
 			groupElement.Add(idAttribute);
 

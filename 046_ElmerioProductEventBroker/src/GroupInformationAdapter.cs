@@ -14,11 +14,11 @@ namespace Elmerio.Product.EventBroker
 		#region IValueAdapter<IGroupInformation, XElement> Members
 		public XElement Transform(IGroupInformation sourceValue)
 		{
-			// Comment is not written, though GroupInformationFactory reads it from a Comment child
-			// element.
+			// Comment is written as a Comment child element, which GroupInformationFactory reads.
 			return new XElement(GroupElementName,
 								new XAttribute(DisplayNameAttributeName, sourceValue.Name),
-								new XAttribute(ExclusionGroupAttributeName, sourceValue.ExclusionGroup)
+								new XAttribute(ExclusionGroupAttributeName, sourceValue.ExclusionGroup),
+								sourceValue.Comment != null ? new XElement(CommentElementName, sourceValue.Comment) : null
 							   );
 		}
 
