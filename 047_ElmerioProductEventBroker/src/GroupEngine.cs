@@ -23,8 +23,8 @@ namespace Elmerio.Product.EventBroker
         private readonly IConfigurationEngine _ConfigurationEngine;
         private readonly INotificationMessageService _MessageService;
         /// <summary>
-        /// Guards the collection for reads and changes; GetBoundaryGroups and the name checks read
-        /// it without taking it themselves.
+        /// Guards the collection for reads and changes; the name checks read it without taking it
+        /// themselves, as they run inside a change that already holds it.
         /// </summary>
         private readonly Mutex _Mutex;
         private Guid _ChangeId;
@@ -118,7 +118,11 @@ namespace Elmerio.Product.EventBroker
 
         public IEnumerable<Group> GetBoundaryGroups(Boolean exclusionGroup)
         {
-            return _GroupCollection.Where(group => group.ExclusionGroup == exclusionGroup).ToArray();
+            IEnumerable<Group> groupCollection = null;
+
+            _Mutex.WaitOnMutex(() => groupCollection = _GroupCollection.Where(group => group.ExclusionGroup == exclusionGroup).ToArray());
+
+            return groupCollection;
         }
 
         /// <summary>
@@ -191,14 +195,18 @@ namespace Elmerio.Product.EventBroker
 
         /// <summary>
         /// Order matters: the change runs under the mutex, then a new change id is made, then the
-        /// full configuration is rebuilt and sent. If the action throws, none of the later steps
-        /// run.
+        /// full configuration is rebuilt, all still under the mutex, and then sent. If the action
+        /// throws, none of the later steps run.
         /// </summary>
         private void ConfigurationChange(Action action)
         {
-            _Mutex.WaitOnMutex(action);
-            _ChangeId = Guid.NewGuid();
-            var changedConfiguration = GenerateEngineConfiguration();
+            XDocument changedConfiguration = null;
+            _Mutex.WaitOnMutex(() =>
+                {
+                    action();
+                    _ChangeId = Guid.NewGuid();
+                    changedConfiguration = GenerateEngineConfiguration();
+                });
 
             _ConfigurationChangedExecutor.Send(changedConfiguration);
         }
