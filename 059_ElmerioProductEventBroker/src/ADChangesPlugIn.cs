@@ -14,9 +14,9 @@ namespace Elmerio.Product.EventBroker
         /// <summary>
         /// Matches entries of the configured filter whose uSNChanged is greater than the stored
         /// value, written as "not less or equal". For example, with filter "(objectClass=user)" and
-        /// value 100 it gives "(&amp;(objectClass=user)(!uSNChanged&lt;=100))".
+        /// value 100 it gives "(&amp;(objectClass=user)(!(uSNChanged&lt;=100)))".
         /// </summary>
-        private const string FilterTemplate = "(&{0}(!uSNChanged<={1}))";
+        private const string FilterTemplate = "(&{0}(!(uSNChanged<={1})))";
 
         private readonly IStoredValueCollection _StoredValueCollection;
         private readonly string _RootDsePath;

@@ -50,7 +50,7 @@ namespace System.DirectoryServices
             var kind = text[position];
             if (kind == '!' && text[position + 1] != '(')
             {
-                // The AD changes check negates an item without its own parentheses, (!uSNChanged<=100),
+                // Active Directory also takes a negated item without its own parentheses, (!uSNChanged<=100),
                 // which is read as (!(uSNChanged<=100)).
                 position++;
                 test = new NotFilter(ParseItemTo(text, ref position));
