@@ -24,7 +24,16 @@ namespace Elmerio.Product.EventBroker {
 
 		public bool Check() {
 			IChangesAvailableAdapter adapter = GetAdapter();
-			return adapter.ChangesAvailable(_Configuration.AdapterId);
+			ICommunicationObject channel = (ICommunicationObject)adapter;
+			try {
+				return adapter.ChangesAvailable(_Configuration.AdapterId);
+			} finally {
+				if (channel.State == CommunicationState.Faulted) {
+					channel.Abort();
+				} else {
+					channel.Close();
+				}
+			}
 		}
 
 		#endregion ICheckOperation Members
@@ -33,7 +42,9 @@ namespace Elmerio.Product.EventBroker {
 			EndpointAddress endpointAddress = new EndpointAddress(_EndPointAddress);
 			// Binding settings come from the named endpoint configuration, while the address is
 			// supplied separately and used in place of any configured one.
-			_Factory = new ChannelFactory<IChangesAvailableAdapter>(_EndPointConfigurationName, endpointAddress);
+			if (_Factory == null) {
+				_Factory = new ChannelFactory<IChangesAvailableAdapter>(_EndPointConfigurationName, endpointAddress);
+			}
 			return _Factory.CreateChannel();
 		}
 
