@@ -53,10 +53,8 @@ namespace Elmerio.Product.EventBroker
 
             // The agent is looked up under the key "Agent", so the scheduler configuration for
             // this plug-in must supply an entry with that name.
-            using (var fimAgent = factoryInformation.AgentRepository.GetAgent<IFIMAgent>(factoryInformation.Agents["Agent"]))
-            {
-                return new OutgoingPendingPlugIn(fimAgent, config.ManagementAgentId);
-            }
+            var fimAgent = factoryInformation.AgentRepository.GetAgent<IFIMAgent>(factoryInformation.Agents["Agent"]);
+            return new OutgoingPendingPlugIn(fimAgent, config.ManagementAgentId);
         }
     }
 }
