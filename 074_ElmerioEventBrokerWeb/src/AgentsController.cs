@@ -162,6 +162,8 @@ namespace Elmerio.EventBroker.Web
             return RedirectToAction(IndexView);
         }
 
+        [HttpPost]
+        [EventBrokerAuthorize(Roles = "Elmerio.Event.Agents.Delete")]
         public ActionResult Modify(IEnumerable<Guid> ids, string submit)
         {
             if (ids == null)

@@ -369,6 +369,8 @@ namespace Elmerio.EventBroker.Web
         /// <param name="ids">The identifiers of the operation lists to modify.</param>
         /// <param name="submit">The type of modification to perform on the operation lists.</param>
         /// <returns>The operation lists list view.</returns>
+        [EventBrokerAuthorize(Roles = "Elmerio.Event.Operations.Edit")]
+        [HttpPost]
         public ActionResult ModifyOperationLists(IEnumerable<Guid> ids, string submit)
         {
             if (ids == null)
