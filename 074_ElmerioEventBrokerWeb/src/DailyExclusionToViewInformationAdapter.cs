@@ -14,8 +14,9 @@ namespace Elmerio.EventBroker.Web
 
         public ITimingViewInformation Transform(ITiming sourceValue)
         {
-            // A timing of another type becomes null and the typed overload then fails on it.
-            return Transform(sourceValue as DailyExclusionTimingDecorator);
+            // A timing of another type gives no view information.
+            var decorator = sourceValue as DailyExclusionTimingDecorator;
+            return decorator == null ? null : Transform(decorator);
         }
 
         public DailyExclusionViewInformation Transform(DailyExclusionTimingDecorator sourceValue)

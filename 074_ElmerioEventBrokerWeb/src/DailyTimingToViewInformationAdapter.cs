@@ -13,8 +13,9 @@ namespace Elmerio.EventBroker.Web
 
         public ITimingViewInformation Transform(ITiming sourceValue)
         {
-            // Cast with as; a different timing type gives null and fails in the typed overload.
-            return Transform(sourceValue as DailyTiming);
+            // Cast with as; a different timing type gives no view information.
+            var timing = sourceValue as DailyTiming;
+            return timing == null ? null : Transform(timing);
         }
 
         public DailyAtTimeFromDateViewInformation Transform(DailyTiming sourceValue)

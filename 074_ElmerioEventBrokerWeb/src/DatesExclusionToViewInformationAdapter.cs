@@ -14,7 +14,8 @@ namespace Elmerio.EventBroker.Web
 
         public ITimingViewInformation Transform(ITiming sourceValue)
         {
-            return Transform(sourceValue as DatesExclusionTimingDecorator);
+            var decorator = sourceValue as DatesExclusionTimingDecorator;
+            return decorator == null ? null : Transform(decorator);
         }
 
         public DatesExclusionViewInformation Transform(DatesExclusionTimingDecorator sourceValue)

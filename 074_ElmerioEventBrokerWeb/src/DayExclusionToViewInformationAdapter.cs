@@ -14,7 +14,8 @@ namespace Elmerio.EventBroker.Web
         public ITimingViewInformation Transform(ITiming sourceValue)
         {
             // Any other timing type arrives here as null.
-            return Transform(sourceValue as DayExclusionTimingDecorator);
+            var decorator = sourceValue as DayExclusionTimingDecorator;
+            return decorator == null ? null : Transform(decorator);
         }
 
         public DayExclusionViewInformation Transform(DayExclusionTimingDecorator sourceValue)

@@ -13,7 +13,8 @@ namespace Elmerio.EventBroker.Web
 
         public ITimingViewInformation Transform(ITiming sourceValue)
         {
-            return Transform(sourceValue as ExpiryTimingDecorator);
+            var decorator = sourceValue as ExpiryTimingDecorator;
+            return decorator == null ? null : Transform(decorator);
         }
 
         public ExpiryTimingViewInformation Transform(ExpiryTimingDecorator sourceValue)

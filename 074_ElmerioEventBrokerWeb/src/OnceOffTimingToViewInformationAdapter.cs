@@ -13,7 +13,8 @@ namespace Elmerio.EventBroker.Web
 
         public ITimingViewInformation Transform(ITiming sourceValue)
         {
-            return Transform(sourceValue as OnceOffTiming);
+            var timing = sourceValue as OnceOffTiming;
+            return timing == null ? null : Transform(timing);
         }
 
         public OnceOffViewInformation Transform(OnceOffTiming sourceValue)

@@ -13,7 +13,8 @@ namespace Elmerio.EventBroker.Web
 
         public ITimingViewInformation Transform(ITiming sourceValue)
         {
-            return Transform(sourceValue as RecurringTimespanTiming);
+            var timing = sourceValue as RecurringTimespanTiming;
+            return timing == null ? null : Transform(timing);
         }
 
         public RecurringTimeSpanViewInformation Transform(RecurringTimespanTiming sourceValue)

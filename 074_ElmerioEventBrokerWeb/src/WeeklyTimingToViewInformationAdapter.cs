@@ -14,8 +14,9 @@ namespace Elmerio.EventBroker.Web
 
         public ITimingViewInformation Transform(ITiming sourceValue)
         {
-            // Other timing types become null here and fail in the typed overload.
-            return Transform(sourceValue as WeeklyTiming);
+            // Other timing types give no view information.
+            var timing = sourceValue as WeeklyTiming;
+            return timing == null ? null : Transform(timing);
         }
 
         public WeeklyOnDayAtTimeFromDateViewInformation Transform(WeeklyTiming sourceValue)
