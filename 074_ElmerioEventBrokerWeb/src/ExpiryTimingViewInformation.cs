@@ -36,8 +36,9 @@ namespace Elmerio.EventBroker.Web
         /// </summary>
         public ExpiryTimingViewInformation()
         {
-            ExpiryDate = DefaultExpiryDate;
-            ExpiryTime = DefaultExpiryTime;
+            DateTime now = DateTime.Now;
+            ExpiryDate = now.Date.AddMonths(1).ToShortDateString();
+            ExpiryTime = now.ToString("HH:mm:ss", DateTimeFormatInfo.InvariantInfo);
         }
 
         /// <summary>
