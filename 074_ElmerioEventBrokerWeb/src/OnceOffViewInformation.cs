@@ -23,9 +23,9 @@ namespace Elmerio.EventBroker.Web
         /// </summary>
         static OnceOffViewInformation()
         {
-            // Both defaults come from the type's first use. A form opened later in the same
-            // application domain can therefore default to a moment already in the past, which the
-            // once-off validation rejects.
+            // Both static defaults come from the type's first use. Each form therefore takes its
+            // own defaults from the moment it is created, since a stale moment is rejected by the
+            // once-off validation.
             DefaultDate = DateTime.Today.ToShortDateString();
             // The invariant HH:mm:ss format keeps the value parseable by TimeSpan.TryParse
             // regardless of culture.
@@ -37,8 +37,9 @@ namespace Elmerio.EventBroker.Web
         /// </summary>
         public OnceOffViewInformation()
         {
-            Date = DefaultDate;
-            Time = DefaultTime;
+            DateTime now = DateTime.Now;
+            Date = now.Date.ToShortDateString();
+            Time = now.ToString("HH:mm:ss", DateTimeFormatInfo.InvariantInfo);
         }
 
         /// <summary>
