@@ -438,7 +438,7 @@ namespace Elmerio.EventBroker.Web
         /// <returns>An HTML select element of the enum values</returns>
         public static MvcHtmlString FlagsEnumListBox<TModel, TEnum>(this HtmlHelper<TModel> htmlHelper, Expression<Func<TModel, IEnumerable<TEnum>>> expression)
         {
-            return InternalFlagsEnumListBox(htmlHelper, expression, (helper, items) => htmlHelper.ListBoxFor(expression, items));
+            return InternalEnumListBox(htmlHelper, expression, (helper, items) => htmlHelper.ListBoxFor(expression, items));
         }
 
         /// <summary>
@@ -452,7 +452,7 @@ namespace Elmerio.EventBroker.Web
         /// <returns>An HTML select element of the Enum values</returns>
         public static MvcHtmlString FlagsEnumListBox<TModel, TEnum>(this HtmlHelper<TModel> htmlHelper, Expression<Func<TModel, IEnumerable<TEnum>>> expression, object htmlAttributes)
         {
-            return InternalFlagsEnumListBox(htmlHelper, expression, (helper, items) => htmlHelper.ListBoxFor(expression, items, htmlAttributes));
+            return InternalEnumListBox(htmlHelper, expression, (helper, items) => htmlHelper.ListBoxFor(expression, items, htmlAttributes));
         }
 
         /// <summary>
@@ -466,7 +466,7 @@ namespace Elmerio.EventBroker.Web
         /// <returns>An HTML select element of the Enum values</returns>
         public static MvcHtmlString FlagsEnumListBox<TModel, TEnum>(this HtmlHelper<TModel> htmlHelper, Expression<Func<TModel, IEnumerable<TEnum>>> expression, IDictionary<string, object> htmlAttributes)
         {
-            return InternalFlagsEnumListBox(htmlHelper, expression, (helper, items) => htmlHelper.ListBoxFor(expression, items, htmlAttributes));
+            return InternalEnumListBox(htmlHelper, expression, (helper, items) => htmlHelper.ListBoxFor(expression, items, htmlAttributes));
         }
 
         /// <summary>
