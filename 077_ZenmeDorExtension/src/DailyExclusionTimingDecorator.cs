@@ -40,10 +40,10 @@ namespace ZenmeDor.Extension
 
         protected override bool IsInExclusionPeriods(DateTime runToCheck)
         {
-            // If any period lists no days, every period is treated as applying on every day,
-            // including periods that do name days.
+            // If no period lists any days, every period is treated as applying on every day.
+            // Otherwise a period that lists no days applies on every day, and the rest only on their days.
             bool noDatesSpecified = 
-                SortedExclusionPeriods.Any(period => period.DaysExclusionApplies.Count() == 0);
+                SortedExclusionPeriods.All(period => period.DaysExclusionApplies.Count() == 0);
 
             if (noDatesSpecified)
             {
@@ -53,7 +53,8 @@ namespace ZenmeDor.Extension
             }
 
             return SortedExclusionPeriods.Any(
-                    period => period.DaysExclusionApplies.Contains(runToCheck.DayOfWeek) &&
+                    period => (period.DaysExclusionApplies.Count() == 0 ||
+                               period.DaysExclusionApplies.Contains(runToCheck.DayOfWeek)) &&
                               runToCheck.TimeOfDay > period.StartTime &&
                               runToCheck.TimeOfDay < period.FinishTime);
         }
