@@ -22,6 +22,11 @@ namespace ZenmeDor.Extension
                 throw new ArgumentOutOfRangeException("timeOfDay", TimingResources.TimeSpanNotGreaterThanZeroErrorMessage);
             }
 
+            if (numberOfDays < 1)
+            {
+                throw new ArgumentOutOfRangeException("numberOfDays");
+            }
+
             UseLocalTime = useLocalTime;
             _TimeOfDay = timeOfDay;
             _NumberOfDays = numberOfDays;
@@ -51,6 +56,11 @@ namespace ZenmeDor.Extension
             if (timeOfDay <= TimeSpan.Zero)
             {
                 throw new ArgumentOutOfRangeException("timeOfDay", TimingResources.TimeSpanNotGreaterThanZeroErrorMessage);
+            }
+
+            if (numberOfDays < 1)
+            {
+                throw new ArgumentOutOfRangeException("numberOfDays");
             }
 
             UseLocalTime = useLocalTime;
