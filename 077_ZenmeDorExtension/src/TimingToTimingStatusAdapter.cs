@@ -37,9 +37,9 @@ namespace ZenmeDor.Extension
         public KeyValuePair<Guid, ITimingStatus> Transform(ITiming sourceValue)
         {
             var nextRunComponent = sourceValue.NextRun;
-            // This compares with UtcNow whatever the timing's UseLocalTime setting, so a
-            // local-time NextRun is shifted by the machine's UTC offset.
-            var isRunningComponent = (nextRunComponent.Subtract(this._RunningBuffer) < DateTime.UtcNow);
+            // TimeToNextRun is measured on the timing's own clock, local or UTC, so NextRun is
+            // compared with the same clock it was set in.
+            var isRunningComponent = (sourceValue.TimeToNextRun < this._RunningBuffer);
             var timeToNextRun = sourceValue.TimeToNextRun;
             return new KeyValuePair<Guid, ITimingStatus>(sourceValue.Key, new TimingClientStatus(nextRunComponent, isRunningComponent, timeToNextRun));
         }
