@@ -42,9 +42,12 @@ namespace ZenmeDor.Extension
                                   : this.CurrentTime.Date.Add(timeOfDay));
             // With one week the increment is 7 days, with three weeks it is 21 days.
             this._IncrementInDays = WeeklyTiming.DaysInAWeek * this.NumberOfWeeks;
+            if (this._IncrementInDays <= 0)
+            {
+                throw new ArgumentOutOfRangeException("numberOfWeeks");
+            }
 
-            // The loop ends only if the increment is positive; zero or negative numberOfWeeks
-            // would keep it running forever.
+            // The increment is positive, so the loop ends.
             while (this._NextRun < this.CurrentTime)
             {
                 this._NextRun = this._NextRun.AddDays(this._IncrementInDays);
@@ -78,6 +81,10 @@ namespace ZenmeDor.Extension
                                   ? startFromDate.Date.AddDays((((int)this.DayOfWeek - (int)currentDayOfWeek + WeeklyTiming.DaysInAWeek) % WeeklyTiming.DaysInAWeek)).Add(timeOfDay)
                                   : startFromDate.Date.Add(timeOfDay));
             this._IncrementInDays = WeeklyTiming.DaysInAWeek * this.NumberOfWeeks;
+            if (this._IncrementInDays <= 0)
+            {
+                throw new ArgumentOutOfRangeException("numberOfWeeks");
+            }
 
             // A start date in the past is moved forward in steps of the increment, so runs stay on
             // the original cycle.
