@@ -61,9 +61,8 @@ namespace ZenmeDor
 
 
         /// <summary>
-        /// A null collection throws. Items are combined by XOR with their default GetHashCode, not
-        /// the supplied comparer, so equal pairs this comparer has no direct part in; a null item
-        /// throws.
+        /// A null collection throws. Items are combined by XOR with the GetHashCode of the
+        /// supplied comparer.
         /// </summary>
         public int GetHashCode(ICollection<T> obj)
         {
@@ -76,7 +75,7 @@ namespace ZenmeDor
 
             foreach (T item in obj)
             {
-                hashCode = hashCode ^ item.GetHashCode();
+                hashCode = hashCode ^ _Comparer.GetHashCode(item);
             }
 
             return hashCode;
