@@ -22,8 +22,8 @@ namespace ZenmeDor
 
         protected override bool ObjectsEqual(TValue originalValue, TValue changedValue)
         {
-            // A null originalValue throws here.
-            return originalValue.Equals(changedValue);
+            // Null values are compared without calling Equals on them.
+            return object.Equals(originalValue, changedValue);
         }
     }
 }
