@@ -237,7 +237,7 @@ namespace ZenmeDor
                 return node.ObjectValue;
             }
             // Replacing an existing value runs Validate but leaves Count unchanged, since the node
-            // is already counted.
+            // is already counted; a step node that takes its first value is counted here.
             set
             {
                 KeyPathCheck(key);
@@ -247,7 +247,12 @@ namespace ZenmeDor
                     // Check that the new value adheres to the ruleset presented by the
                     // node.
                     Validate(key, value, node.Parent);
+                    bool wasEmpty = node.ObjectValue == null;
                     node.ObjectValue = value;
+                    if (wasEmpty && node.ObjectValue != null)
+                    {
+                        this._Count++;
+                    }
                 }
                 else
                 {
@@ -326,6 +331,11 @@ namespace ZenmeDor
 
         public bool Remove(KeyValuePair<TKey[], TValue> item)
         {
+            TValue stored;
+            if (!TryGetValue(item.Key, out stored) || !EqualityComparer<TValue>.Default.Equals(stored, item.Value))
+            {
+                return false;
+            }
             return Remove(item.Key);
         }
 
