@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Serialization;
@@ -75,7 +76,7 @@ namespace ZenmeDor
 
 			if (other != null)
 			{
-				result = _Key.Equals(other._Key) && _MissingValue.Equals(other._MissingValue);
+				result = EqualityComparer<TKey>.Default.Equals(_Key, other._Key) && EqualityComparer<TValue>.Default.Equals(_MissingValue, other._MissingValue);
 			}
 
 			return result;
@@ -84,7 +85,7 @@ namespace ZenmeDor
 		public override int GetHashCode()
 		{
 			// Equal records share key and value, so they hash alike under XOR.
-			return _Key.GetHashCode() ^ _MissingValue.GetHashCode();
+			return EqualityComparer<TKey>.Default.GetHashCode(_Key) ^ EqualityComparer<TValue>.Default.GetHashCode(_MissingValue);
 		}
 	}
 }
