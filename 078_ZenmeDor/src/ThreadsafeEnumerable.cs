@@ -103,20 +103,27 @@ namespace ZenmeDor
         #endregion
 
         /// <summary>
-        /// Enumeration runs over the wrapped collection with no lock held, so a concurrent write
-        /// can break the enumerator.
+        /// Enumeration runs over a copy of the wrapped collection taken under the reader lock.
         /// </summary>
         public IEnumerator<TValue> GetEnumerator()
         {
-            return this._Collection.GetEnumerator();
+            this.GetReaderLock();
+            try
+            {
+                return new List<TValue>(this._Collection).GetEnumerator();
+            }
+            finally
+            {
+                this.ReleaseReaderLock();
+            }
         }
 
         /// <summary>
-        /// This non-generic form goes through the same collection and likewise takes no lock.
+        /// This non-generic form goes through the same locked copy.
         /// </summary>
         IEnumerator IEnumerable.GetEnumerator()
         {
-            return ((IEnumerable)this._Collection).GetEnumerator();
+            return this.GetEnumerator();
         }
     
         /// <summary>
