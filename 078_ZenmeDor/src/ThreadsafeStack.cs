@@ -176,18 +176,32 @@ namespace ZenmeDor
         #region IEnumerable implementation
 
         /// <summary>
-        /// Enumeration takes no lock, so a concurrent push or pop can break it.
+        /// Enumeration walks a copy taken under the shared lock, so a concurrent push or pop cannot break it.
         /// </summary>
         public IEnumerator GetEnumerator()
         {
-            return this._DecoratedStack.GetEnumerator();
+            return this.Snapshot().GetEnumerator();
+        }
+
+        private List<T> Snapshot()
+        {
+            this._Lock.AcquireReaderLock(_TimeOut);
+
+            try
+            {
+                return new List<T>(this._DecoratedStack);
+            }
+            finally
+            {
+                this._Lock.ReleaseReaderLock();
+            }
         }
 
         #endregion IEnumerable implementation
 
         System.Collections.Generic.IEnumerator<T> System.Collections.Generic.IEnumerable<T>.GetEnumerator()
         {
-            return this._DecoratedStack.GetEnumerator();
+            return this.Snapshot().GetEnumerator();
         }
     }
 }
