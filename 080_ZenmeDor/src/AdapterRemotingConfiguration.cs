@@ -113,10 +113,9 @@ namespace ZenmeDor
             // get the image
             string blob = info.GetString(AdapterImageSerializationName);
             byte[] blobBits = Convert.FromBase64String(blob);
-            using (MemoryStream stream = new MemoryStream(blobBits))
-            {
-                _AdapterImage = Image.FromStream(stream);
-            }
+            // the stream must stay open for the lifetime of the image
+            MemoryStream imageStream = new MemoryStream(blobBits);
+            _AdapterImage = Image.FromStream(imageStream);
 
             // get the schema
             byte[] fsZippedState = Convert.FromBase64String(info.GetString(AdapterSchemaSerializationName));
