@@ -107,7 +107,7 @@ namespace ZenmeDor
             stringBuilder.Append(FormatCSVColumn(logEntry.LogEntryMessage));
             stringBuilder.Append(',');
             stringBuilder.Append(FormatCSVColumn(logEntry.LogEntryLevel.ToString()));
-            // Records end in CRLF, the CSV line break: the reader takes a lone LF into the last field.
+            // Records end in CRLF, the CSV line break.
             stringBuilder.Append("\r\n");
 
             // The file is opened again for every entry and written as UTF-8, one writer at a time.

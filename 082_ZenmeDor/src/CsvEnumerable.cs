@@ -136,8 +136,7 @@ namespace ZenmeDor
                     result = true;
 
                     // Reads fields until a line break or end of input. A record ending in a
-                    // delimiter, such as a, yields only one field because no empty trailing field
-                    // is added.
+                    // delimiter, such as a, yields an empty trailing field.
                     while (nextCharacter != NewLine && nextCharacter != Return && nextCharacter != NoCharactersAvailable)
                     {
                         if (nextCharacter != Quote)
@@ -150,6 +149,17 @@ namespace ZenmeDor
                         }
 
                         nextCharacter = this._Reader.Peek();
+
+                        if (nextCharacter == this._DelimitCharacter)
+                        {
+                            this._Reader.Read();
+                            nextCharacter = this._Reader.Peek();
+
+                            if (nextCharacter == NewLine || nextCharacter == Return || nextCharacter == NoCharactersAvailable)
+                            {
+                                this._Current.Add(string.Empty);
+                            }
+                        }
                     }
 
                     // Eats every CR and LF after a record, so CRLF, LF and blank lines all count
@@ -183,15 +193,15 @@ namespace ZenmeDor
 
                 do
                 {
-                    var nextCharacter = reader.Read();
+                    var nextCharacter = reader.Peek();
 
-                    // The delimiter and line breaks are consumed and dropped. A line break is
-                    // taken from the reader here, so the outer loop will not see it. After a,b\nc
-                    // the "b" read swallows the \n and "c" joins the same record.
+                    // The delimiter and line breaks are left in the reader, so the outer loop
+                    // sees them and ends the field or the record.
                     hasMore = nextCharacter != this._DelimitCharacter && nextCharacter != Return && nextCharacter != NewLine && nextCharacter != NoCharactersAvailable;
 
                     if (hasMore)
                     {
+                        reader.Read();
                         value.Append(Convert.ToChar(nextCharacter));
                     }
                 }
@@ -207,7 +217,7 @@ namespace ZenmeDor
 
                 do
                 {
-                    var nextCharacter = reader.Read();
+                    var nextCharacter = reader.Peek();
                     var isQuote = nextCharacter == Quote;
 
                     if (isQuote)
@@ -222,6 +232,7 @@ namespace ZenmeDor
 
                     if (hasMore)
                     {
+                        reader.Read();
                         value.Append(Convert.ToChar(nextCharacter));
                     }
                 }
