@@ -33,7 +33,7 @@ namespace ZenmeDor
             // file reach the viewer.
             this.ReadFileLines();
 
-            var directory = Path.GetDirectoryName(fileName);
+            var directory = Path.GetDirectoryName(Path.GetFullPath(fileName));
             var filename = Path.GetFileName(fileName);
 
             // The filter limits events to this one file name within its directory.
