@@ -31,11 +31,11 @@ namespace Elmerio.Product.IdentityBroker
             // exists in originalAcls and the indexer below cannot throw.
             changedAddedAcls.Visit(pair => changedAcls.Remove(pair.Key));
 
-            // Despite its name, this keeps the rules whose trees differ, and returns the original
+            // Despite its name, this keeps the rules whose trees differ, and returns the changed
             // version of each.
             var unchangedAcls = changedAcls.Select(changedAcl => new { changedAcl, matchingOriginalAcl = originalAcls[changedAcl.Key] })
                                            .Where(e => !e.changedAcl.Value.UnorderedTreeEquals(e.matchingOriginalAcl))
-                                           .Select(e => e.matchingOriginalAcl)
+                                           .Select(e => e.changedAcl.Value)
                                            .ToArray();
 
             return new AclComparedXml(changedAddedAcls.Select(acl => acl.Value).ToArray(), unchangedAcls, deletedRemovedAcls);
