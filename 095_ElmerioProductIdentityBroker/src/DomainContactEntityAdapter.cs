@@ -26,7 +26,7 @@ namespace Elmerio.Product.IdentityBroker
 		private static readonly IValueAdapter<MultiValue<StringValue>, IEnumerable<ExternalId>> ExternalIdAdapter;
 
 		private readonly IValueAdapter<MultiValue<StringValue>, IEnumerable<IMAddress>> _ImAddressAdapter;
-		private static readonly IValueAdapter<XElement, EMail> PrimaryImAddressAdapter;
+		private static readonly IValueAdapter<XElement, IMAddress> PrimaryImAddressAdapter;
 
 		private static readonly IValueAdapter<MultiValue<StringValue>, IEnumerable<Jot>> JotAdapter;
 
