@@ -659,7 +659,7 @@ public partial class GoogleAgent : IGoogleAgent
 
             // Check for the client timing out or basically any error whatsoever. Give up and try starting again. Keep track
             // of the number of retries for backoff then add some backoff to give Google time to recover.
-            if (!BackoffRetry(GoogleCommunicatorResources.DirectoryAclGetCallName, true, () => {
+            if (!BackoffRetry(GoogleCommunicatorResources.DirectoryAclGetCallName, false, () => {
                     var request = calendarService.Acl.List(calendarId);
                     request.PageToken = nextPageToken; // Cannot be null.
                     return request.Execute();
