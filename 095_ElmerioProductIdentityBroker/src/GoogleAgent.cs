@@ -72,20 +72,19 @@ namespace Elmerio.Product.IdentityBroker
             {
               string id = (string)calendarEntity.GetValue<StringValue>(GoogleSharedFields.IdField);
 
-              // The resource is read first and the mapper writes the entity's values onto it, so
-              // fields not in the schema keep their current values when the whole resource is sent
-              // back by Update.
-              CalendarResource calendarResource = calendarResourceService.Resources.Calendars.Get(_AgentInformation.Customer, id).Execute();
+              // A new resource is built with the entity's id and the mapper writes the entity's
+              // values onto it before it is sent by Insert.
+              CalendarResource calendarResource = new CalendarResource { ResourceId = id };
 
               mapper.MapEntity(calendarResource, calendarEntity);
 
-              var calendarUpdateRequest = calendarResourceService.Resources.Calendars.Update(calendarResource, _AgentInformation.Customer, id);
+              var calendarInsertRequest = calendarResourceService.Resources.Calendars.Insert(calendarResource, _AgentInformation.Customer);
               CalendarResource response;
               // The reconnect action assigns the captured local, so the new connection reaches the
-              // finally block. The update request was already built on the old connection and is
+              // finally block. The insert request was already built on the old connection and is
               // reused on each retry.
-              BackoffRetry((GoogleCommunicatorResources.CalendarResourcesUpdateCallName), true,
-                () => calendarUpdateRequest.Execute(),
+              BackoffRetry((GoogleCommunicatorResources.CalendarResourcesInsertCallName), true,
+                () => calendarInsertRequest.Execute(),
                 () => { calendarResourceService = getCalendarResourceService(); },
                 out response);
 
@@ -93,7 +92,8 @@ namespace Elmerio.Product.IdentityBroker
               // the entity.
               IEntity matchingEntity = new Entity();
 
-              var email = (string)calendarEntity.GetValue<StringValue>(GoogleCalendarFields.EmailField.ValueName);
+              // The ACLs are keyed by the resource email that the directory gave the new resource.
+              var email = response.ResourceEmail;
               switch (manageAclMethod)
               {
                 case ManageAclMethod.LegacyXml:

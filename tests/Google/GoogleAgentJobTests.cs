@@ -166,15 +166,15 @@ namespace Security.Tests.Google
         [Fact]
         public void CalendarResourcesAndTheirAclsAreAddedListedUpdatedAndDeleted()
         {
-            CalendarResource room = Directory().Resources.Calendars.Insert(new CalendarResource { ResourceId = "room-1", ResourceName = "Room 1" }, "my_customer").Execute();
             var schema = Schema(GoogleSharedFields.IdField, GoogleCalendarFields.EmailField, GoogleCalendarFields.CommonNameField, GoogleCalendarFields.DescriptionField,
                 GoogleCalendarFields.AclsReaderField, GoogleCalendarFields.AclsNoneField, GoogleCalendarFields.AclsFreeBusyReaderField, GoogleCalendarFields.AclsWriterField, GoogleCalendarFields.AclsOwnerField);
-            IConnectorEntity calendar = Entity(GoogleSharedFields.IdField, (GoogleSharedFields.IdField, "room-1"), (GoogleCalendarFields.EmailField, room.ResourceEmail), (GoogleCalendarFields.CommonNameField, "Room 1"), (GoogleCalendarFields.DescriptionField, "Second floor"));
+            IConnectorEntity calendar = Entity(GoogleSharedFields.IdField, (GoogleSharedFields.IdField, "room-1"), (GoogleCalendarFields.CommonNameField, "Room 1"), (GoogleCalendarFields.DescriptionField, "Second floor"));
             calendar.SetValue(GoogleCalendarFields.AclsReaderField, new MultiValue<DistinguishedNameValue>(new[] { new DistinguishedNameValue("CN=reader@" + Domain + ",OU=users") }));
             var results = new SaveEntityResults<IConnectorEntity, GroupedNameValueCollectionKey>();
 
             _Agent.CalendarAdd(new[] { calendar }, schema, ManageAclMethod.EmailAddress, new NoPartitions(), null, null, null, null, results);
-            Assert.Equal("Second floor", Directory().Resources.Calendars.Get("my_customer", "room-1").Execute().ResourceDescription);
+            CalendarResource room = Directory().Resources.Calendars.Get("my_customer", "room-1").Execute();
+            Assert.Equal("Second floor", room.ResourceDescription);
             IConnectorEntity read = _Agent.CalendarGet(schema, ManageAclMethod.EmailAddress, new NoPartitions(), null, null, null, null, CancellationToken.None).Single();
             Assert.Equal("CN=reader@" + Domain + ",OU=users", read.GetValue<MultiValue<DistinguishedNameValue>>(GoogleCalendarFields.AclsReaderField).Single().ToString(), ignoreCase: true);
 
