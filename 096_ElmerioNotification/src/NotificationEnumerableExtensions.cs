@@ -37,6 +37,7 @@ namespace Elmerio.Notification
                 .ActionOnException(exception =>
                 {
                     // Errored is raised before Dispose, so disposal skips the completed message.
+                    if (notifier == null) return;
                     notifier.Errored(exception);
                     notifier.Dispose();
                 })
