@@ -281,7 +281,7 @@ WriteLiteralTo(__razor_helper_writer, "<a href=\"javascript:DisplayOrigin");
 WriteLiteralTo(__razor_helper_writer, "(\'");
 
 #line 77 "..\..\Areas\Extensibility\Views\Locker\EntityOrigin.cshtml"
-                                                                                       WriteTo(__razor_helper_writer, ir.ValueKey.Field);
+                                                                                       WriteTo(__razor_helper_writer, Uri.EscapeDataString(HttpUtility.JavaScriptStringEncode(ir.ValueKey.Field ?? String.Empty)));
 
 #line default
 #line hidden
