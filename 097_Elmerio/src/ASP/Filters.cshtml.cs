@@ -517,8 +517,8 @@ WriteLiteral("</div>\r\n<script type=\"text/javascript\">\r\n    $(function () {
             
             #line default
             #line hidden
-WriteLiteral("\").each(function (i, element) {\r\n\r\n            $(element).on('submit', function() {\r" +
-"\n                element.preventDefault();\r\n            });\r\n\r\n            $(elem" +
+WriteLiteral("\").each(function (i, element) {\r\n\r\n            $(element).on('submit', function(e) {\r" +
+"\n                e.preventDefault();\r\n            });\r\n\r\n            $(elem" +
 "ent).jQueryUiDialogGenerator({\r\n                messageHtmlCodeStr: \'<div>");
 
             
