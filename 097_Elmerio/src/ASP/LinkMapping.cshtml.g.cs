@@ -485,8 +485,8 @@ WriteLiteral("        </table>\r\n");
             #line default
             #line hidden
 WriteLiteral("</div>\r\n<script type=\"text/javascript\">\r\n    $(function () {\r\n        $(\".MapRowForm" +
-"\").each(function(i, element) {\r\n\r\n            $(element).on(\'submit\', function() {\r\n             " +
-"   element.preventDefault();\r\n            });\r\n\r\n            $(element).jQueryUiDialogGenerator" +
+"\").each(function(i, element) {\r\n\r\n            $(element).on(\'submit\', function(e) {\r\n             " +
+"   e.preventDefault();\r\n            });\r\n\r\n            $(element).jQueryUiDialogGenerator" +
 "({\r\n                messageHtmlCodeStr: \'<div>");
 
             
