@@ -500,8 +500,8 @@ WriteLiteral("</div>\r\n<script type=\"text/javascript\">\r\n    $(function () {
             
             #line default
             #line hidden
-WriteLiteral("\").each(function (i, element) {\r\n            $(element).on(\'submit\', function ()" +
-" {\r\n                $(element).preventDefault();\r\n            });\r\n\r\n            $(ele" +
+WriteLiteral("\").each(function (i, element) {\r\n            $(element).on(\'submit\', function (e)" +
+" {\r\n                e.preventDefault();\r\n            });\r\n\r\n            $(ele" +
 "ment).jQueryUiDialogGenerator({\r\n                messageHtmlCodeStr: \'<div>");
 
             
