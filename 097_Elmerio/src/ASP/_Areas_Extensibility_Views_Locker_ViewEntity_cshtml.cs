@@ -145,7 +145,7 @@ Write(strippedPartitionId);
 
 WriteLiteral("(\'");
 
-Write(entityValue.Key.ToString());
+Write(HttpUtility.JavaScriptStringEncode(entityValue.Key.ToString()));
 
 WriteLiteral("\', \'");
 
