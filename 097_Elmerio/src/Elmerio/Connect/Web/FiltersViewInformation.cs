@@ -38,7 +38,7 @@ namespace Elmerio.Connect.Web
         /// <summary>
         /// Written as days.hours:minutes:seconds, so 1 day 2 hours is 1.02:00:00.
         /// </summary>
-        [DisplayFormat(ApplyFormatInEditMode = true, DataFormatString = "{0:d.HH:mm:ss}")]
+        [DisplayFormat(ApplyFormatInEditMode = true, DataFormatString = "{0:d\\.hh\\:mm\\:ss}")]
         public TimeSpan TimeSpanValue { get; set; }
 
         public bool BooleanValue { get; set; }
@@ -112,7 +112,7 @@ namespace Elmerio.Connect.Web
         [DisplayFormat(ApplyFormatInEditMode = true, DataFormatString = "{0:yyyy-MM-dd HH:mm:ss}")]
         public DateTime DateTimeValue { get; set; }
 
-        [DisplayFormat(ApplyFormatInEditMode = true, DataFormatString = "{0:d.HH:mm:ss}")]
+        [DisplayFormat(ApplyFormatInEditMode = true, DataFormatString = "{0:d\\.hh\\:mm\\:ss}")]
         public TimeSpan TimeSpanValue { get; set; }
 
         public bool BooleanValue { get; set; }
