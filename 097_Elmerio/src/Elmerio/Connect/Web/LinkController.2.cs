@@ -176,7 +176,7 @@ namespace Elmerio.Connect.Web
         public async Task<ActionResult> DeleteJoins(Guid linkId, IEnumerable<Guid> joinIds)
         {
             // All selected joins go in one call; an empty selection still makes the call.
-            await HandleRemoteException(() => LinkClient.DeleteJoinsAsync(linkId, joinIds.ToArray()));
+            await HandleRemoteException(() => LinkClient.DeleteJoinsAsync(linkId, (joinIds ?? Enumerable.Empty<Guid>()).ToArray()));
             return RedirectToAction("LinkDetails", new { linkId = linkId });
         }
 

@@ -249,8 +249,8 @@ namespace Elmerio.Connect.Web
         public async Task<ActionResult> DeleteMappings(Guid linkId, IEnumerable<Guid> mappingIds)
         {
             // mappingIds is materialised to an array before sending; if no ids are posted the
-            // model binder may supply null, and ToArray would then throw.
-            await HandleRemoteException(() => LinkClient.DeleteMappingsAsync(linkId, mappingIds.ToArray()));
+            // model binder may supply null, which is sent as an empty selection.
+            await HandleRemoteException(() => LinkClient.DeleteMappingsAsync(linkId, (mappingIds ?? Enumerable.Empty<Guid>()).ToArray()));
 
             return RedirectToAction(nameof(LinkController.LinkDetails), new { linkId });
         }

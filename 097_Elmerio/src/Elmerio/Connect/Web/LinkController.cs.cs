@@ -276,8 +276,8 @@ namespace Elmerio.Connect.Web
     public async Task<ActionResult> DeleteIncomingFilters(Guid linkId, IEnumerable<Guid> filterIds)
     {
       // filterIds is enumerated right away; if no ids were posted model binding may leave it null,
-      // and ToArray then throws.
-      await HandleRemoteException(() => LinkClient.DeleteIncomingFiltersAsync(linkId, filterIds.ToArray()));
+      // which is sent as an empty selection.
+      await HandleRemoteException(() => LinkClient.DeleteIncomingFiltersAsync(linkId, (filterIds ?? Enumerable.Empty<Guid>()).ToArray()));
       return RedirectToAction("LinkDetails", new { linkId });
     }
 
@@ -286,7 +286,7 @@ namespace Elmerio.Connect.Web
     [DynamicValueMapping("LinkId", "linkId", DynamicValueMappingType.WhenParentTreeNodesAreGenerated)]
     public async Task<ActionResult> DeleteOutgoingFilters(Guid linkId, IEnumerable<Guid> filterIds)
     {
-      await HandleRemoteException(() => LinkClient.DeleteOutgoingFiltersAsync(linkId, filterIds.ToArray()));
+      await HandleRemoteException(() => LinkClient.DeleteOutgoingFiltersAsync(linkId, (filterIds ?? Enumerable.Empty<Guid>()).ToArray()));
       return RedirectToAction("LinkDetails", new { linkId });
     }
 
