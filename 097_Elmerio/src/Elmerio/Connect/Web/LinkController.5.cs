@@ -219,7 +219,7 @@ namespace Elmerio.Connect.Web
             DateTime val;
             // AssumeUniversal treats a string with no zone as UTC. This matches the UTC kind used
             // by ToDateTimeValue and ToDateValue.
-            if (!string.IsNullOrEmpty(filterValue) && DateTime.TryParse(filterValue, CultureInfo.InvariantCulture, DateTimeStyles.AssumeUniversal, out val))
+            if (!string.IsNullOrEmpty(filterValue) && DateTime.TryParse(filterValue, CultureInfo.InvariantCulture, DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal, out val))
             {
                 assignValue(val);
             }
