@@ -43,11 +43,11 @@ namespace Elmerio.Connect.Web
                 LockerRemotingInformation currentLocker = LockerClient.GetLockerConfigurationAsync(currentAgreement.LockerId).Result;
 
                 // A missing adapter falls back to AdapterMissingText through the null-conditional.
-                // The locker has no such guard, so currentLocker must be non-null, and only a null
-                // DisplayName falls back to LockerMissingText.
+                // The locker is guarded the same way, so a missing locker or a null DisplayName
+                // falls back to LockerMissingText.
                 return string.Format(LinkResources.AddMappingWithInformation,
                     currentAdapter?.AdapterName ?? LinkResources.AdapterMissingText,
-                    currentLocker.DisplayName ?? LinkResources.LockerMissingText);
+                    currentLocker?.DisplayName ?? LinkResources.LockerMissingText);
             });
 
             // The mapping operator dropdown data is computed once per controller instance, with
