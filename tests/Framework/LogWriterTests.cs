@@ -56,5 +56,26 @@ namespace Security.Tests.Framework
             Assert.Contains("Log file completed.", yesterdayLog);
             Assert.Contains("today", File.ReadAllText(writer.CreateFilePath(today)));
         }
+
+        [Fact]
+        public void CsvEntryStartingWithAQuoteReadsBackWhole()
+        {
+            var writer = new CsvLogWriter(_LogDirectory, "app", 2);
+
+            writer.WriteLogEntry(new LogEntry(DateTime.UtcNow, "Tests", "Module", SeverityType.Error, "\"Quoted\" text", LoggingLevel.Normal));
+
+            using (var reader = File.OpenText(Assert.Single(_LogDirectory.GetFiles()).FullName))
+            {
+                Assert.Equal("\"Quoted\" text", new CsvEnumerable(reader).Last()[5]);
+            }
+        }
+
+        [Fact]
+        public void CsvReaderEndsARecordAtALineFeedAndKeepsATrailingEmptyField()
+        {
+            var records = new CsvEnumerable(new StringReader("a,b\nc,\n\"d\"\n")).ToArray();
+
+            Assert.Equal(new[] { new[] { "a", "b" }, new[] { "c", "" }, new[] { "d" } }, records);
+        }
     }
 }

@@ -102,6 +102,19 @@ namespace Security.Tests.Framework
         }
 
         [Fact]
+        public void DailyExclusionLimitedToADayLeavesTheOtherDaysBesideAPeriodOfEveryDay()
+        {
+            var daily = new DailyTiming(Guid.NewGuid(), TimeSpan.FromHours(10), 1, false);
+            var periods = new[]
+            {
+                new DailyExclusionPeriod { StartTime = TimeSpan.FromHours(1), FinishTime = TimeSpan.FromHours(2), DaysExclusionApplies = new DayOfWeek[0] },
+                new DailyExclusionPeriod { StartTime = TimeSpan.FromHours(9), FinishTime = TimeSpan.FromHours(11), DaysExclusionApplies = new[] { daily.NextRun.AddDays(1).DayOfWeek } },
+            };
+
+            Assert.Equal(daily.NextRun, new DailyExclusionTimingDecorator(Guid.NewGuid(), periods, daily, false).NextRun);
+        }
+
+        [Fact]
         public void ExpiredTimingIsNeverDueAgain()
         {
             ITiming timing = Create("<Timing name='Expiry' id='" + Guid.NewGuid() + "' useLocal='false' expires='2020-01-01T00:00:00'>"
