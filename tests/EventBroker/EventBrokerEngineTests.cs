@@ -86,6 +86,23 @@ namespace Security.Tests.EventBroker
         }
 
         [Fact]
+        public void AGroupsCommentIsSavedAndReadBackWhenTheGroupsAreLoadedAgain()
+        {
+            using (var eventBroker = new EventBrokerBehindLicence().Start())
+            {
+                var groups = eventBroker.Engine<IGroupEngine>();
+                var group = groups.AddGroup(new GroupInformation("Nightly", "Runs after the backup", false));
+                var extensibility = eventBroker.ServiceDirectory.GetDirectories("Extensibility")[0];
+                Assert.True(Eventually(() => ReadShared(ConfigurationFile(extensibility, "GroupEnginePlugInKey")).Contains("Nightly")));
+
+                groups.Stop();
+                groups.Start();
+
+                Assert.Equal("Runs after the backup", groups.GetGroup(group).Comment);
+            }
+        }
+
+        [Fact]
         public void AnAgentIsAddedTestedUpdatedAndRemovedWithItsAlert()
         {
             using (var eventBroker = new EventBrokerBehindLicence().Start())

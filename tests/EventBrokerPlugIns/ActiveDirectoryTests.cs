@@ -64,6 +64,21 @@ namespace Security.Tests.EventBrokerPlugIns
         }
 
         [Fact]
+        public void ADChangesCheckFromTheFormWithoutAnOuRunsTheListOnTheWholeDomain()
+        {
+            var agentId = Guid.NewGuid();
+            var run = new OperationListRun();
+            run.Agents.Add(agentId, new ADAgent(Server, "admin", "Secret123", AuthenticationTypes.Secure));
+            var extended = new ADChangesConfigurationToXmlAdapter().Transform(new ADChangesConfiguration { AgentId = agentId });
+            var commitOperation = OperationListRun.Operation("ADCommit", null);
+
+            run.Run(OperationListRun.Check("ADChanges", extended.Element("ADChanges"), agentId), commitOperation);
+
+            Assert.Empty(run.Faults);
+            Assert.Contains((Guid)commitOperation.Attribute("id"), run.Finished);
+        }
+
+        [Fact]
         public void ADAgentTestsItsConnectionWithItsCredentialsAndIsRefusedAWrongPassword()
         {
             Assert.Null(TestConnection("Secret123"));
