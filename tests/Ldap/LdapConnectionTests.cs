@@ -149,6 +149,22 @@ namespace Security.Tests.Ldap
         }
 
         [SlapdFact]
+        public void Search_OverAReferral_ReturnsTheEntriesWithoutTheReference()
+        {
+            var ou = $"ou={NewName("refs")},{SlapdFixture.Suffix}";
+
+            using (var connection = _Slapd.Bind())
+            {
+                connection.SendRequest(new AddRequest(ou, new LdapAttribute("objectClass", "organizationalUnit")));
+                connection.SendRequest(new AddRequest($"ou=elsewhere,{ou}", new LdapAttribute("objectClass", "referral", "extensibleObject"), new LdapAttribute("ref", "ldap://127.0.0.1/ou=elsewhere,dc=example,dc=org")));
+
+                var response = (SearchResponse)connection.SendRequest(new SearchRequest(ou, "(objectClass=*)", SearchScope.WholeSubtree));
+
+                Assert.Equal(new[] { ou }, response.Select(entry => entry.DN));
+            }
+        }
+
+        [SlapdFact]
         public void Delete_RemovesTheEntry()
         {
             var cn = NewName("del");

@@ -17,6 +17,17 @@ namespace Security.Tests.Ldap
         }
 
         [Fact]
+        public void FromString_NotFilterFollowedByAnotherFilter_KeepsBoth()
+        {
+            var filter = LdapFilterFactory.FromString("(&(!(cn=a))(sn=b))");
+
+            // and [0] { not [2] { equalityMatch [3] { "cn", "a" } }, equalityMatch [3] { "sn", "b" } }
+            Assert.Equal(
+                new byte[] { 0xA0, 0x14, 0xA2, 0x09, 0xA3, 0x07, 0x04, 0x02, 0x63, 0x6E, 0x04, 0x01, 0x61, 0xA3, 0x07, 0x04, 0x02, 0x73, 0x6E, 0x04, 0x01, 0x62 },
+                filter.EncodedBytes);
+        }
+
+        [Fact]
         public void PagedResultsControl_ServerCookieWithHighOctets_IsSentBackUnchanged()
         {
             var cookie = new byte[] { 0x84, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
