@@ -203,6 +203,18 @@ namespace Security.Tests.FimLdapConnector
             Assert.Contains(Import(OperationType.Full, Users, string.Empty, out _, schema), entry => entry.DN == dn);
         }
 
+        [Fact]
+        public void FullImport_OpensWithAnExcludedContainerBesideTheIncludedOne()
+        {
+            var dn = "cn=" + NewName() + "," + Users;
+            Export(Add(dn));
+
+            var import = System.Threading.Tasks.Task.Run(() => Import(OperationType.Full, Users, string.Empty, out _, null, "ou=Groups,dc=IdentityBroker"));
+
+            Assert.True(import.Wait(30000));
+            Assert.Contains(import.Result, entry => entry.DN == dn);
+        }
+
         private ConfigParameterKeyedCollection Gateway()
         {
             return Parameters(_Gateway.Port, GatewayFixture.AdminDN, GatewayFixture.AdminPassword);
@@ -293,7 +305,7 @@ namespace Security.Tests.FimLdapConnector
         /// Opens an import of the person type (or of the given types) in one container, asks for pages of two until the connector has no
         /// more, and closes it.
         /// </summary>
-        private IList<CSEntryChange> Import(OperationType type, string container, string watermark, out string newWatermark, Schema schema = null)
+        private IList<CSEntryChange> Import(OperationType type, string container, string watermark, out string newWatermark, Schema schema = null, string excluded = null)
         {
             var connector = new ElmerioLdapConnector();
             if (schema == null)
@@ -303,7 +315,8 @@ namespace Security.Tests.FimLdapConnector
             }
 
             var nodes = new List<HierarchyNode> { HierarchyNode.Create(container, container) };
-            connector.OpenImportConnection(Gateway(), schema, new OpenImportConnectionRunStep(type, 2, watermark, nodes, new List<HierarchyNode>()));
+            var exclusions = excluded == null ? new List<HierarchyNode>() : new List<HierarchyNode> { HierarchyNode.Create(excluded, excluded) };
+            connector.OpenImportConnection(Gateway(), schema, new OpenImportConnectionRunStep(type, 2, watermark, nodes, exclusions));
             var entries = new List<CSEntryChange>();
             GetImportEntriesResults results;
             do
