@@ -424,6 +424,24 @@ namespace Security.Tests.LdapGateway
         }
 
         [Fact]
+        public void BulkUpdate_AppliesTwoModificationsOfOneEntryInOnePage()
+        {
+            var cn = NewName();
+            var dn = new Asn1OctetString("CN=" + cn + "," + Users);
+            using (var client = _Gateway.Connect())
+            {
+                AddUser(client, cn);
+                Assert.Equal(0, ResultCode(client.Exchange(Op(23, Tagged(0, "1.3.6.1.1.17.1"), Tagged(1, Encode(Seq(new Asn1OctetString("1.3.6.1.1.17.1"))))), 24).Last()));
+                var first = Op(6, dn, Seq(Seq(new Asn1Enumerated(2), Attribute("sn", "First"))));
+                var second = Op(6, dn, Seq(Seq(new Asn1Enumerated(2), Attribute("sn", cn))));
+                var update = Encode(Seq(new Asn1Integer(1), Seq(Seq(first), Seq(second))));
+                Assert.Equal(0, ResultCode(client.Exchange(Op(23, Tagged(0, "1.3.6.1.1.17.5"), Tagged(1, update)), 24).Last()));
+                Assert.Equal(0, ResultCode(client.Exchange(Op(23, Tagged(0, "1.3.6.1.1.17.3"), Tagged(1, Encode(Seq(new Asn1Integer(2))))), 24).Last()));
+                Assert.Single(client.Search(Users, 2, Filter(3, "sn", cn)).Where(message => message[1].Identifier.Tag == 4));
+            }
+        }
+
+        [Fact]
         public void PasswordModify_SetsAPasswordTheEntryCanBindWith()
         {
             var cn = NewName();
