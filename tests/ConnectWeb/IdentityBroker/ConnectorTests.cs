@@ -128,6 +128,17 @@ namespace Security.Tests.ConnectWeb.IdentityBroker
         }
 
         [Fact]
+        public void RangeBoundOutOfItsTypeOrLeftEmptyIsAFieldError()
+        {
+            var form = new RangedSchemaFieldDefinitionInformation { InnerValueType = ZenmeDor.ValueType.Integer, EnableMinValueFlag = true, MinValue = "3000000000", EnableMaxValueFlag = true };
+            var metadata = ModelMetadataProviders.Current.GetMetadataForType(() => form, form.GetType());
+
+            var errors = ModelValidatorProviders.Providers.GetValidators(metadata, new ControllerContext()).SelectMany(validator => validator.Validate(null));
+
+            Assert.Equal(new[] { "MinValue", "MaxValue" }, errors.Select(error => error.MemberName));
+        }
+
+        [Fact]
         public async Task UnknownSchemaProviderShowsTheServiceError()
         {
             var connectorId = await AddConnector("No provider");

@@ -276,6 +276,24 @@ namespace Security.Tests.ConnectWeb.IdentityBroker
         }
 
         [Fact]
+        public async Task ScimGatewayEditCarriesTheAdapterChosenInPlaceOfTheStoredOne()
+        {
+            var adapters = new AdapterClient(_Api.Address);
+            await adapters.AddAdapterAsync(new ZenmeDor.AdapterRemotingConfiguration(Guid.NewGuid(), "SCIM leavers", "scimleavers", new Guid[0], "person", Guid.NewGuid(), "cn={0}", true, false));
+            await adapters.AddAdapterAsync(new ZenmeDor.AdapterRemotingConfiguration(Guid.NewGuid(), "SCIM joiners", "scimjoiners", new Guid[0], "person", Guid.NewGuid(), "cn={0}", true, false));
+            var all = await adapters.GetAllAdaptersAsync();
+            var stored = new SCIMGatewayMappingExtendedInformation { AdapterId = all.Single(a => a.AdapterName == "SCIM leavers").AdapterId, Mappings = new Dictionary<string, string> { { "userName", "cn" } } };
+            var gatewayId = await new GatewayClient(_Api.Address).AddSCIMGatewayAsync(new SCIMGatewayApiInformation { DisplayName = "Movers", Extended = new SCIMGatewayExtendedInformation { Address = "http://127.0.0.1:59988/", UsersMappings = stored } });
+
+            var choice = Model<SelectAdapterSCIMGatewayAgentViewInformation>(await New<SCIMGatewayController>("SCIMGateway").Edit(new EditGatewayInformation { GatewayId = gatewayId }));
+            choice.UserAdapterId = all.Single(a => a.AdapterName == "SCIM joiners").AdapterId;
+            var form = Model<SCIMGatewayAgentViewInformation>(await New<SCIMGatewayController>("SCIMGateway").SubmitSelectedAdapter(choice));
+
+            Assert.Equal(choice.UserAdapterId, form.UserAdapterId);
+            Assert.Equal("cn", form.UserMappings["userName"]);
+        }
+
+        [Fact]
         public async Task NewScimGatewayChoosesItsAdapterBeforeItsMappings()
         {
             await new AdapterClient(_Api.Address).AddAdapterAsync(new ZenmeDor.AdapterRemotingConfiguration(Guid.NewGuid(), "SCIM pupils", "scimpupils", new Guid[0], "person", Guid.NewGuid(), "cn={0}", true, false));

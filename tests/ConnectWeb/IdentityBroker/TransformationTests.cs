@@ -323,6 +323,19 @@ namespace Security.Tests.ConnectWeb.IdentityBroker
         }
 
         [Fact]
+        public async Task ConnectorStepListsConnectorsThatShareADisplayName()
+        {
+            var adapterId = await NewAdapter("Twins");
+            var first = await NewConnector("Twin departments", "DeptId:guid:key");
+            var second = await NewConnector("Twin departments", "DeptId:guid:key");
+
+            var step = Form<SelectRelationalConnectorViewInformation>(await New<ForeignMultiValueGroupTransformationController>("ForeignMultiValueGroupTransformation").Create(new CreateTransformationInformation { AdapterId = adapterId, Type = "Relation.Group.Multi" }), "SelectRelational");
+
+            Assert.Contains(first, step.Connectors.Values);
+            Assert.Contains(second, step.Connectors.Values);
+        }
+
+        [Fact]
         public async Task UnknownTransformationTypeShowsTheKnownTypes()
         {
             var adapterId = await NewAdapter("DefaultTransformation");

@@ -117,6 +117,18 @@ namespace Security.Tests.ConnectWeb.Plus
         }
 
         [Fact]
+        public async Task DeletingJoinsOrMappingsWithNoneChosenGoesBackToTheLink()
+        {
+            var link = await NewLink("None chosen");
+
+            var joins = (RedirectToRouteResult)await NewController<LinkController>("/Extensibility/Link/DeleteJoins").DeleteJoins(link.Key, (IEnumerable<Guid>)null);
+            var mappings = (RedirectToRouteResult)await NewController<LinkController>("/Extensibility/Link/DeleteMappings").DeleteMappings(link.Key, null);
+
+            Assert.Equal("LinkDetails", joins.RouteValues["action"]);
+            Assert.Equal("LinkDetails", mappings.RouteValues["action"]);
+        }
+
+        [Fact]
         public async Task MappingFormAddsAMappingWithItsOperator()
         {
             var link = await NewLink("Mappings");
