@@ -65,10 +65,9 @@ namespace ZenmeDor
         #region Private Static Arrays
 
         /// <summary>
-        /// Only commas and line breaks make a value get quoted; a value that only contains a quote
-        /// is written as it is.
+        /// Commas, quotes and line breaks make a value get quoted.
         /// </summary>
-        private static readonly char[] QuoteTriggers = new[] { ',', '\n', '\r' };
+        private static readonly char[] QuoteTriggers = new[] { ',', '"', '\n', '\r' };
 
         #endregion
 
@@ -108,7 +107,7 @@ namespace ZenmeDor
             stringBuilder.Append(FormatCSVColumn(logEntry.LogEntryMessage));
             stringBuilder.Append(',');
             stringBuilder.Append(FormatCSVColumn(logEntry.LogEntryLevel.ToString()));
-            // Records end in CRLF, the CSV line break: the reader takes a lone LF into the last field.
+            // Records end in CRLF, the CSV line break.
             stringBuilder.Append("\r\n");
 
             // The file is opened again for every entry and written as UTF-8, one writer at a time.

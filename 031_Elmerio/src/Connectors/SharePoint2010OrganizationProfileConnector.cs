@@ -64,12 +64,12 @@ namespace Elmerio.Connectors
         /// <summary>
         /// The maximum number of items in the object graph
         /// </summary>
-        private static int MaxItemsInObjectGraph;
+        private int MaxItemsInObjectGraph;
 
         /// <summary>
         /// A value indicating whether to replace wide ampersands with ampersands.
         /// </summary>
-        private static bool _ReplaceWideAmpersands;
+        private bool _ReplaceWideAmpersands;
 
         /// <summary>
         /// The schema value names.
@@ -84,12 +84,12 @@ namespace Elmerio.Connectors
         /// <summary>
         /// The keys of the schema that represent the parent organisation profile reference field.
         /// </summary>
-        private static HashSet<GroupedNameValueCollectionKey> IdentityBrokerOnlyKeys;
+        private readonly HashSet<GroupedNameValueCollectionKey> IdentityBrokerOnlyKeys;
 
         /// <summary>
         /// The SharePoint Guid to IdMReference mapping.
         /// </summary>
-        private static IDictionary<long, string> _SharePointRecordIdToIdMRecordIdDictionary;
+        private readonly IDictionary<long, string> _SharePointRecordIdToIdMRecordIdDictionary;
 
         /// <summary>
         /// Gets or sets the communicator information.
@@ -132,8 +132,7 @@ namespace Elmerio.Connectors
             _PageSize = pageSize;
             _IdMProfileReferenceFieldName = idMProfileReferenceFieldName;
             _IdMParentProfileReferenceField = (GroupedNameValueCollectionKey)idMParentProfileReferenceField;
-            // These are static, so the last connector constructed sets the graph limit and the
-            // ampersand setting for every instance.
+            // The graph limit and the ampersand setting are held per connector instance.
             MaxItemsInObjectGraph = maxItemsInObjectGraph;
             _ReplaceWideAmpersands = replaceWideAmpersands;
             IdentityBrokerOnlyKeys = new HashSet<GroupedNameValueCollectionKey> { _IdMParentProfileReferenceField };
@@ -560,8 +559,8 @@ namespace Elmerio.Connectors
                         _IdMProfileReferenceFieldName));
             }
             // Each read records which IdM reference belongs to a SharePoint id. Later profiles use
-            // this map to set their IdM parent reference. The map is static and shared by all
-            // instances. It is replaced whenever a connector is constructed.
+            // this map to set their IdM parent reference. The map belongs to this connector
+            // instance.
             _SharePointRecordIdToIdMRecordIdDictionary[organizationProfileData.OrganizationProfileId] = 
                 organisationProfileReference.Values.First().ToString();
 
@@ -767,7 +766,7 @@ namespace Elmerio.Connectors
         /// <summary>
         /// Creates the channel to the endpoint that the connector communicates with and sets the object graph limitation.
         /// </summary>
-        private static ISharePoint2010OrganisationProfileService CreateChannel(IGenericWCFCommunicator<ISharePoint2010OrganisationProfileService> communicator)
+        private ISharePoint2010OrganisationProfileService CreateChannel(IGenericWCFCommunicator<ISharePoint2010OrganisationProfileService> communicator)
         {
             communicator.ChannelFactory.Endpoint.Contract.Operations.Visit((OperationDescription behaviour) =>
                 {
@@ -785,7 +784,7 @@ namespace Elmerio.Connectors
         /// </summary>
         /// <param name="valueToCheck">The string to check</param>
         /// <returns>String with wide ampersands replaced</returns>
-        private static string ReplaceWideAmpersands(string valueToCheck)
+        private string ReplaceWideAmpersands(string valueToCheck)
         {
             // Replacement happens only when it is turned on in configuration. An empty or null
             // value is returned as an empty string in either case.
