@@ -12,8 +12,6 @@ FASTCGI_PORT=${FASTCGI_PORT:-9000}
 # The stand-in listens where the site calls it: appSetting apiAddress of Web.config (API_ADDRESS moves the stand-in alone).
 API=${API_ADDRESS:-$(sed -n 's/.*key="apiAddress" value="\([^"]*\)".*/\1/p' "$SITE/Web.config")}
 mkdir -p "$RUN"
-# 097's two plain views ship beside its precompiled ones; the site serves them from its own Areas folder.
-cp "$ROOT"/097_Elmerio/src/Elmerio.Connect.Web/Areas/Extensibility/Views/Locker/*.cshtml "$SITE/Areas/Extensibility/Views/Locker/"
 mono "$ROOT/stubs/IdentityBrokerApi/bin/Debug/net48/IdentityBrokerApi.exe" "$API" > "$RUN/api.log" 2>&1 &
 echo $! > "$RUN/api.pid"
 cd "$SITE"
