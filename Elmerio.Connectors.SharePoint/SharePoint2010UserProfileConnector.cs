@@ -373,7 +373,7 @@ namespace Elmerio.Product.IdentityBroker
 		Int64 GetRecordId(IEnumerable<PropertyDataContract> profile)
 		{
 			var recordId = profile.Single(key => key.Name == "RecordId");
-			var value = (Int64) (Object) ((Object[]) recordId.Values).Single();
+			var value = (Int64) recordId.Values.Single();
 			return value;
 		}
 

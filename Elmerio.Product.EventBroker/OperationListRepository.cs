@@ -1252,14 +1252,14 @@ namespace Elmerio.Product.EventBroker
                                                                   IOperationListServiceStatus status =
                                                                       m_OperationListStatusDictionary[item.Key];
 
-                                                                  int? currentStep = (int?)null;
+                                                                  int? currentStep = null;
                                                                   int currentStepValue;
 
                                                                   if (m_OperationListCurrentStepDictionary.TryGetValue(item.Key, out currentStepValue))
                                                                   {
                                                                       currentStep = currentStepValue;                                                                      
                                                                   }
-                                                                  int? totalSteps = (int?)null;
+                                                                  int? totalSteps = null;
                                                                   int totalStepsValue;
 
                                                                   if (m_OperationListTotalStepsDictionary.TryGetValue(item.Key, out totalStepsValue))

@@ -34,7 +34,7 @@ namespace Elmerio.Product.IdentityBroker
 		{
 			// The request DN is cast to DistinguishedName so the notification records which entry
 			// was targeted.
-			return new HandleAddSetPasswordRequestNotificationFactory((DistinguishedName)message.RequestDN, factoryInformation.User, factoryInformation.Connection.Address);
+			return new HandleAddSetPasswordRequestNotificationFactory(message.RequestDN, factoryInformation.User, factoryInformation.Connection.Address);
 		}
 		#endregion
 	}

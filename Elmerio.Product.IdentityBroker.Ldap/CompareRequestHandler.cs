@@ -49,7 +49,7 @@ namespace Elmerio.Product.IdentityBroker
       if (!CompareRequestValidation(request, out entity, out failureResponse))
         throw new HandlerOperationFailedException(((IRfcResponse)failureResponse).GetErrorMessage().StringValue(), ((RfcCompareResponse)failureResponse).WrapResult(message.MessageId));
 
-      var requestDN = (DistinguishedName)message.RequestDN;
+      var requestDN = message.RequestDN;
 
       Guid adapterId = AdapterEngine.AdapterRepository.GetAdapterId(requestDN.GetContainerName()).GetValueOrDefault();
       var schemaTypes = AdapterEngine.GetAdapterSchemaTypes(adapterId);

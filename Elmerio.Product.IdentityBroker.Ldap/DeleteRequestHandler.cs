@@ -58,7 +58,7 @@ namespace Elmerio.Product.IdentityBroker
             if (handleRequestCoreRequest.Response.GetResultCode().IntValue() != 0)
                 return LDAPRequestHandler.Package((Asn1Sequence)(Rfc2251.RfcDelResponse)handleRequestCoreRequest.Response, message.MessageId);
 
-            var saveKeyedResultsReport = await AdapterEngine.AdapterByDn((DistinguishedName)request.RequestDN)
+            var saveKeyedResultsReport = await AdapterEngine.AdapterByDn(request.RequestDN)
                                                             .Adapter.DeleteEntityAsync(((IKnownEntityBase<AdapterEntityValueCollectionKey, IAdapterEntity>)handleRequestCoreRequest.Entity).EntityId);
             // Only one failure is expected for a single entity id; Single throws if there are
             // several.
@@ -74,7 +74,7 @@ namespace Elmerio.Product.IdentityBroker
             }
             // The cache entry is cleared even when the adapter reported a failure, so the next
             // lookup reloads from the store.
-            _EntityCache[(DistinguishedName)request.RequestDN] = null;
+            _EntityCache[request.RequestDN] = null;
             
             return LDAPRequestHandler.Package((Asn1Sequence)(Rfc2251.RfcDelResponse)handleRequestCoreRequest.Response, message.MessageId);
         }

@@ -56,7 +56,7 @@ namespace Elmerio.Product.IdentityBroker
       if (coreRequest.Response.GetResultCode().IntValue() != 0)
         return Package(coreRequest.Response as RfcModifyDNResponse, message.MessageId);
 
-      var correspondingAdapter = AdapterEngine.AdapterByDn((DistinguishedName)request.RequestDN);
+      var correspondingAdapter = AdapterEngine.AdapterByDn(request.RequestDN);
       var saveReport = await correspondingAdapter.Adapter.UpdateEntityAsync(coreRequest.Entity);
       // Single throws if the save reports more than one failure, so only a lone failure is turned
       // into a result here.
@@ -71,7 +71,7 @@ namespace Elmerio.Product.IdentityBroker
       _EntityCache[coreRequest.Entity.DN] = new CacheItem<IAdapterEntity>(coreRequest.Entity);
       // Removal comes after the insert; for a rename to the same DN the entry is therefore gone
       // from the cache afterwards.
-      _EntityCache.Remove((DistinguishedName)request.RequestDN);
+      _EntityCache.Remove(request.RequestDN);
       return Package(coreRequest.Response as RfcModifyDNResponse, message.MessageId);
 
       #endregion

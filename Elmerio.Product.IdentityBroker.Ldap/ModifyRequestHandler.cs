@@ -54,7 +54,7 @@ namespace Elmerio.Product.IdentityBroker
       // escaping the handler.
       try
       {
-        var correspondingAdapter = AdapterEngine.AdapterByDn((DistinguishedName)request.RequestDN);
+        var correspondingAdapter = AdapterEngine.AdapterByDn(request.RequestDN);
         var saveReport = await correspondingAdapter.Adapter.UpdateEntityAsync(coreRequest.Entity);
         if (saveReport.Failures.Any())
         {

@@ -33,7 +33,7 @@ namespace Elmerio.Product.IdentityBroker
 
 		public ILDAPEngineNotificationFactory CreateNotificationFactory(IRfcLdapMessage message, IRequestHandlerFactoryInformation factoryInformation)
 		{
-			return new HandleModifySetOrChangePasswordRequestNotificationFactory((DistinguishedName)message.RequestDN, factoryInformation.User, factoryInformation.Connection.Address);
+			return new HandleModifySetOrChangePasswordRequestNotificationFactory(message.RequestDN, factoryInformation.User, factoryInformation.Connection.Address);
 		}
 		#endregion
 	}

@@ -50,7 +50,7 @@ namespace Elmerio.Product.IdentityBroker
 			// the last one stopped.
 			if (_CurrentSearchRequests.ContainsKey(_SearchToken))
 			{
-				var results = FinalizeSearchResults(_CurrentSearchRequests[_SearchToken], _SearchToken, (DistinguishedName)message.RequestDN, message.MessageId);
+				var results = FinalizeSearchResults(_CurrentSearchRequests[_SearchToken], _SearchToken, message.RequestDN, message.MessageId);
 				return Task.FromResult(results);
 			}
 
@@ -64,7 +64,7 @@ namespace Elmerio.Product.IdentityBroker
 			var sr = new StoredSearchResults(PerformSearch(message, token).GetEnumerator(), message.GetRequest());
 			_SearchToken = Guid.NewGuid();
 			_CurrentSearchRequests.Add(_SearchToken, sr);
-			var results1 = FinalizeSearchResults(sr, _SearchToken, (DistinguishedName)message.RequestDN, message.MessageId);
+			var results1 = FinalizeSearchResults(sr, _SearchToken, message.RequestDN, message.MessageId);
 			return Task.FromResult(results1);
 		}
 
