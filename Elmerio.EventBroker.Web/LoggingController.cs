@@ -95,11 +95,11 @@ namespace Elmerio.EventBroker.Web
             string dataTablesRequestId = HttpContext.Request["sEcho"];
             string logEntriesSkipParamString = HttpContext.Request["iDisplayStart"];
             string logEntriesTakeParamString = HttpContext.Request["iDisplayLength"];
-            bool isSearch = false;
+            bool searchUnreadable = false;
             string searchString = null;
 
             try { searchString = HttpContext.Request["sSearch"]; }
-            catch { isSearch = true; }
+            catch { searchUnreadable = true; }
 
             int.TryParse(dataTablesRequestId, out int requestId);
 
@@ -112,7 +112,7 @@ namespace Elmerio.EventBroker.Web
             var result = Enumerable.Empty<ILogEntry>();
             var totalCount = EventServiceClient.GetLogCount(logDate);
             var entryCount = totalCount;
-            if (isSearch == false)
+            if (searchUnreadable == false)
             {
                 if (string.IsNullOrEmpty(searchString))
                 {
