@@ -59,8 +59,7 @@ namespace Elmerio.Connect.Web
         // This key must match DynamicGroupIdName as mapped by the DynamicValueMapping attributes
         // on the connector group actions.
         var id = values[DynamicGroupIdName].ToString();
-        var result = ConnectorGroupClient.GetConnectorGroupAsync(Guid.Parse(id)).Result.Name;
-        return result;
+        return ConnectorGroupClient.GetConnectorGroupAsync(Guid.Parse(id)).Result.Name;
       });
     }
     #endregion
