@@ -31,7 +31,7 @@ namespace Elmerio.Product.IdentityBroker
 			this._Hostname = hostname;
 			this._Port = port;
 			this._Client = new TcpClient();
-			this._Timeout = TimeSpan.FromSeconds(3);
+			this._Timeout = TimeSpan.FromSeconds(DefaultConnectionTimeout);
 			// Replies are keyed by message id, and each id keeps a queue because one request, such
 			// as a search, can get several replies.
 			this._Inbox = new ConcurrentDictionary<int, ConcurrentQueue<LdapMessage>>();
