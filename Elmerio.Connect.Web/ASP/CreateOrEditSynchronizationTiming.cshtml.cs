@@ -727,7 +727,7 @@ WriteLiteral("            </div>\r\n\r\n        </fieldset>\r\n\r\n    </div>\r\
                 var safeRegexReplaceCandidateBrackets =
                     string.Format(@"/\[{0}\]/g", nextDates);
 
-                var DatesExclusionViewInformationatesExclusionhtmlForTemplate =
+                var datesExclusionHtmlForTemplate =
                     Html.Raw(
                         HttpUtility.JavaScriptStringEncode(Html.EditorFor(model => Model.EachDatesExclusionViewInformation[nextDates],
                             "DatesExclusion", new { area = "Framework" }).ToHtmlString()));
@@ -743,7 +743,7 @@ WriteLiteral("            </div>\r\n\r\n        </fieldset>\r\n\r\n    </div>\r\
                 var safeRegexReplaceCandidateBracketsDaily =
                     string.Format(@"/\[{0}\]/g", nextDaily);
 
-                var DailyExclusionViewInformationatesExclusionhtmlForTemplate =
+                var dailyExclusionHtmlForTemplate =
                     Html.Raw(
                         HttpUtility.JavaScriptStringEncode(Html.EditorFor(model => Model.EachDailyExclusionViewInformation[nextDaily],
                             "DailyExclusion", new { area = "Framework" }).ToHtmlString()));
@@ -784,7 +784,7 @@ WriteLiteral("\r\n        ).prepareCollection(function(currentCount) {\r\n      
 
             
             #line 266 "..\..\Areas/Extensibility/Views/Link/CreateOrEditSynchronizationTiming.cshtml"
-            Write(DatesExclusionViewInformationatesExclusionhtmlForTemplate);
+            Write(datesExclusionHtmlForTemplate);
 
             
             #line default
@@ -838,7 +838,7 @@ WriteLiteral("\r\n        ).prepareCollection(function(currentCount) {\r\n      
 
             
             #line 277 "..\..\Areas/Extensibility/Views/Link/CreateOrEditSynchronizationTiming.cshtml"
-            Write(DailyExclusionViewInformationatesExclusionhtmlForTemplate);
+            Write(dailyExclusionHtmlForTemplate);
 
             
             #line default
