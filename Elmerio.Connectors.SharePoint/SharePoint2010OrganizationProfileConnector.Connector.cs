@@ -702,7 +702,7 @@ namespace Elmerio.Product.IdentityBroker
 
                         if(parentEntity!=null)
                         {
-                            entity.SetValue(ParentOrganizationId, (LongValue)parentEntity.GetValue<LongValue>(SchemaKeyName));
+                            entity.SetValue(ParentOrganizationId, parentEntity.GetValue<LongValue>(SchemaKeyName));
                         }
                     }
                 });

@@ -802,23 +802,23 @@ public partial class GoogleAgent : IGoogleAgent
         var nextLevelException = e.InnerException as Google.GData.Client.GDataRequestException ?? e;
         if (nextLevelException.InnerException is WebException)
         {
-            var la = nextLevelException.InnerException as WebException;
-            if (la is { Status: WebExceptionStatus.ProtocolError })
+            var webException = nextLevelException.InnerException as WebException;
+            if (webException is { Status: WebExceptionStatus.ProtocolError })
             {
                 // An unauthorised response usually means the token has lapsed, so a new client is
                 // requested instead of a plain retry.
-                if (la.Response is HttpWebResponse { StatusCode: HttpStatusCode.Unauthorized })
+                if (webException.Response is HttpWebResponse { StatusCode: HttpStatusCode.Unauthorized })
                 {
                     reasonMessage = GoogleCommunicatorResources.GoogleUnauthorisedMessage;
                     return RetryType.NewClient;
                 }
-                if (la.Response is HttpWebResponse { StatusCode: HttpStatusCode.ServiceUnavailable })
+                if (webException.Response is HttpWebResponse { StatusCode: HttpStatusCode.ServiceUnavailable })
                 {
                     reasonMessage = "serviceUnavailable";
                     return RetryType.Regular;
                 }
             }
-            else if (la is { Status: WebExceptionStatus.Timeout })
+            else if (webException is { Status: WebExceptionStatus.Timeout })
             {
                 reasonMessage = GoogleCommunicatorResources.GoogleTimeoutMessage;
                 return RetryType.Regular;

@@ -58,7 +58,7 @@ namespace Elmerio.Product.IdentityBroker
 			{
 				// The transformation may already have cached the entity, so the cache entry is
 				// removed before the exception is rethrown.
-				_EntityCache.Remove((DistinguishedName)msg.RequestDN);
+				_EntityCache.Remove(msg.RequestDN);
 				throw;
 			}
 
@@ -66,7 +66,7 @@ namespace Elmerio.Product.IdentityBroker
 			// did not succeed. The wrapped response goes back to the client as the error.
 			if (requestWrapper.Response.GetResultCode().IntValue() != 0)
 			{
-				_EntityCache.Remove((DistinguishedName)msg.RequestDN);
+				_EntityCache.Remove(msg.RequestDN);
 				throw new HandlerOperationFailedException(requestWrapper.Response.GetErrorMessage().StringValue(), ((RfcAddResponse)requestWrapper.Response).WrapResult(message.MessageId));
 			}
 
@@ -80,14 +80,14 @@ namespace Elmerio.Product.IdentityBroker
 			}
 			catch (Exception ex)
 			{
-				_EntityCache.Remove((DistinguishedName)msg.RequestDN);
+				_EntityCache.Remove(msg.RequestDN);
 				var msg2 = string.Format(LDAPEngineResources.LdapServerInternalError, 1, ex);
 				throw new HandlerOperationFailedException(msg2, ((RfcAddResponse)BuildAddResponse(RfcLDAPResultCode.Other, string.Empty, msg2)).WrapResult(message.MessageId));
 			}
 
 			if (results.Failures.Any())
 			{
-				_EntityCache.Remove((DistinguishedName)msg.RequestDN);
+				_EntityCache.Remove(msg.RequestDN);
 
 				// Single assumes that a single-entity add reports at most one failure; more than
 				// one would throw here.
@@ -178,7 +178,7 @@ namespace Elmerio.Product.IdentityBroker
 			// The adapter's template decides the DN. An add is refused unless the requested DN is
 			// exactly the one the adapter would generate for these attributes.
 			request.Entity.DN = (DistinguishedName)adapter.Adapter.DistinguishedNameTemplate.DistinguishedName(request.Entity);
-			if (request.Entity.DN != (DistinguishedName)request.Request.RequestDN)
+			if (request.Entity.DN != request.Request.RequestDN)
 			{
 				request.Response = BuildAddResponse(RfcLDAPResultCode.Other, string.Empty, string.Format(LDAPEngineResources.AddRequestFailDNDoesntMatch, request.Entity.DN, request.Request.RequestDN));
 				return false;

@@ -117,7 +117,7 @@ namespace Elmerio.Product.IdentityBroker
                 {
                     // The subschema entry is always the fixed "cn=schema" value, whatever the
                     // entity.
-                    attributes.Add(new PartialAttribute((AttributeDescription)"subschemaSubentry", (Asn1OctetString)(string)$"cn=schema"));
+                    attributes.Add(new PartialAttribute((AttributeDescription)"subschemaSubentry", (Asn1OctetString)"cn=schema"));
                 }
 
                 if (includeAll || _AttributeSelection.AttributeDescriptions.Contains("distinguishedName"))
