@@ -334,7 +334,7 @@ WriteLiteral("                            <td>\r\n                              
 
             
             #line 92 "..\..\Areas\Extensibility\Views\Link\LinkJoin.cshtml"
-                               using (Html.BeginForm("DeleteJoin", "Link", new { linkItemId = Model.LinkId, joinId = map.Key }, FormMethod.Post, new { @class = linkJoinRowForm + " IconForm", id = deleteJoinItemFormId }))
+                               using (Html.BeginForm("DeleteJoin", "Link", new { linkId = Model.LinkId, joinId = map.Key }, FormMethod.Post, new { @class = linkJoinRowForm + " IconForm", id = deleteJoinItemFormId }))
                                 { 
 
 #line default

@@ -86,7 +86,7 @@ module.exports = async (b) => {
     await b.eval(`(() => { const s = document.querySelector('${sel}'); s.value = Array.from(s.options).find(o => o.text === '${name + stamp}').value; })()`);
   }
   await click('#ConfigureLinkFormSubmit');
-  for (const field of ['EmployeeId', 'Surname']) {
+  for (const field of ['EmployeeId', 'Surname', 'Department']) {
     await click('a[href*="Link/AddJoin"]');
     await b.fill('select[name=AdapterField]', field); await b.fill('select[name=LockerField]', field); await click('[id^=AddJoin][id$=Submit]');
   }
@@ -96,6 +96,10 @@ module.exports = async (b) => {
   }
   await click('[id^=LinkMappingUpdateForm][id$=Submit]');
   ok('joins and mappings', /Surname\s+Surname[\s\S]*Department\s+Modify\s+Department/.test(await main()));
+  // A join's delete button on the disabled link asks first; accepted, the join goes.
+  const joinForms = `Array.from(document.querySelectorAll('form[action*="Link/DeleteJoin"]'))`;
+  await b.eval(`window.confirm = () => true; ${joinForms}.find(f => f.closest('tr').innerText.includes('Department')).querySelector('input[type=submit]').click()`); await ready();
+  ok('join deleted after its confirmation', (await b.url()).includes('/LinkDetails') && await b.eval(`${joinForms}.length`) === 2, await b.url());
   await menu('.function-dialog form[action*="Link/Enable"] input[type=submit]');
   await menu('#LinkDetailsFunctionsBaselineTextButton');
   ok('link baselined: 3 entities synchronised', /\n3\n/.test(await mainOnce(text => /\n3\n/.test(text))));
