@@ -362,7 +362,7 @@ WriteLiteral("                            <td>\r\n                              
 
             
             #line 88 "..\..\Areas\Extensibility\Views\Link\Filters.cshtml"
-                                     using (Html.BeginForm(deleteFormType, "Link", new { linkId = Model.LinkId, fieldId = fv.Key }, FormMethod.Post, new { @class = "IconForm " + filterRowFormClassName, id = deleteFormId }))
+                                     using (Html.BeginForm(deleteFormType, "Link", new { linkId = Model.LinkId, filterId = fv.Key }, FormMethod.Post, new { @class = "IconForm " + filterRowFormClassName, id = deleteFormId }))
                                     {
                                         
             

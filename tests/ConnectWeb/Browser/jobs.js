@@ -40,7 +40,7 @@ module.exports = async (b) => {
   for (let i = 0; i < 20 && !await b.eval(`!!${row}`); i++) await b.sleep(500);
   await b.eval(`${row}.querySelector('a[href*=UpdateConnectorSchemaRow]').click()`); await ready();
   await b.check('#Key'); await click('input[type=submit]', 'Save');
-  ok('schema row edited into the key', /EmployeeId\s+string\s+yes/.test(await main()));
+  ok('schema row edited into the key', /EmployeeId\s+string\s+yes/.test(await mainOnce(text => /EmployeeId\s+string\s+yes/.test(text))));
   // A failed remote call shows the API's reason: an agent's Test at a closed port, a second agent with a taken name.
   const agent = async (port) => {
     await click('nav a', 'Remote agents'); await click('a', 'New agent'); await click('input[type=submit]', 'Next');
@@ -96,10 +96,15 @@ module.exports = async (b) => {
   }
   await click('[id^=LinkMappingUpdateForm][id$=Submit]');
   ok('joins and mappings', /Surname\s+Surname[\s\S]*Department\s+Modify\s+Department/.test(await main()));
-  // A join's delete button on the disabled link asks first; accepted, the join goes.
-  const joinForms = `Array.from(document.querySelectorAll('form[action*="Link/DeleteJoin"]'))`;
-  await b.eval(`window.confirm = () => true; ${joinForms}.find(f => f.closest('tr').innerText.includes('Department')).querySelector('input[type=submit]').click()`); await ready();
-  ok('join deleted after its confirmation', (await b.url()).includes('/LinkDetails') && await b.eval(`${joinForms}.length`) === 2, await b.url());
+  // The delete buttons of a join and of an incoming filter on the disabled link ask first; accepted, the item goes.
+  const deleteForms = (action) => `Array.from(document.querySelectorAll('form[action*="Link/${action}"]'))`;
+  await b.eval(`window.confirm = () => true; ${deleteForms('DeleteJoin')}.find(f => f.closest('tr').innerText.includes('Department')).querySelector('input[type=submit]').click()`); await ready();
+  ok('join deleted after its confirmation', (await b.url()).includes('/LinkDetails') && await b.eval(`${deleteForms('DeleteJoin')}.length`) === 2, await b.url());
+  await click('[id^=LinkFiltersAddIncomingFilterButton]');
+  await b.fill('select[name=OperatorType]', 'Equal'); await b.fill('#FilterValue', '1001'); await click('[id^=AddIncomingFilterForm][id$=Submit]');
+  const filtersAdded = await b.eval(`${deleteForms('DeleteIncomingFilter')}.length`);
+  await b.eval(`window.confirm = () => true; ${deleteForms('DeleteIncomingFilter')}[0].querySelector('input[type=submit]').click()`); await ready();
+  ok('incoming filter added, then deleted after its confirmation', filtersAdded === 1 && (await b.url()).includes('/LinkDetails') && await b.eval(`${deleteForms('DeleteIncomingFilter')}.length`) === 0, await b.url());
   await menu('.function-dialog form[action*="Link/Enable"] input[type=submit]');
   await menu('#LinkDetailsFunctionsBaselineTextButton');
   ok('link baselined: 3 entities synchronised', /\n3\n/.test(await mainOnce(text => /\n3\n/.test(text))));
