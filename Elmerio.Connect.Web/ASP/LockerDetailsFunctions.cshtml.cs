@@ -68,7 +68,7 @@ namespace ASP
             
             
             #line 19 "..\..\Areas\Extensibility\Views\Locker\LockerDetailsFunctions.cshtml"
- using (Html.BeginForm("Delete", "Locker", new { lockerId = Model.LockerId }, FormMethod.Post, new { @class = "IconForm", @id = "DeleteFormId_" + Model.LockerId }))
+ using (Html.BeginForm("Delete", "Locker", new { id = Model.LockerId }, FormMethod.Post, new { @class = "IconForm", @id = "DeleteFormId_" + Model.LockerId }))
 
 {
 
@@ -148,7 +148,7 @@ namespace ASP
             
             
             #line 31 "..\..\Areas\Extensibility\Views\Locker\LockerDetailsFunctions.cshtml"
- using (Html.BeginForm("Baseline", "Locker", new { lockerId = Model.LockerId }, FormMethod.Post, new { @class = "IconForm" }))
+ using (Html.BeginForm("Baseline", "Locker", new { id = Model.LockerId }, FormMethod.Post, new { @class = "IconForm" }))
 {
 
     // Data retrieval

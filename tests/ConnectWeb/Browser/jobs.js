@@ -183,5 +183,9 @@ module.exports = async (b) => {
   await click('a[id^=SavePriorityConfiguration]');
   const panel = await b.eval(`document.querySelector('#EditPrioritySurname').closest('tr').innerText`);
   ok('the priority page\'s square leads back to the adapter page', await b.text('h2.adapter-name') === 'Staff ' + stamp && panel.indexOf(lockers[1]) < panel.indexOf(lockers[0]), panel.replace(/\s+/g, ' '));
+  // A locker deleted from its own page's operations, after its confirmation.
+  await click('nav a[href$="/Locker/LockersIndex"]'); await click('a', 'Archive ' + stamp);
+  await b.eval(`window.confirm = () => true; true`); await menu('#LockerDetailsFunctionsDeleteButton');
+  ok('locker deleted from its page', (await b.url()).endsWith('/LockersIndex') && !(await mainOnce(text => !text.includes('Archive ' + stamp))).includes('Archive ' + stamp), await b.url());
   require('fs').unlinkSync(csv);
 };
