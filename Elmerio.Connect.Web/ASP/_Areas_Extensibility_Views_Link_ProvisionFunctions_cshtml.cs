@@ -72,7 +72,7 @@ namespace ASP
             WriteLiteral("\"/>\r\n                    ");
             this.Write( ProvisionResources.AddProvisionHereAltText);
             WriteLiteral("\r\n                </a>\r\n            </div>\r\n            <div>\r\n");
-            using (Html.BeginForm("MoveProvisionUp", "Link", new { LinkId = Model.LinkId, IsIncoming = Model.IsInComing, ProvisioingStep = Model.ProvisioningStep, ProvisionId = Model.ProvisionId }, FormMethod.Post, new { @class = "IconForm" }))
+            using (Html.BeginForm("MoveProvisionUp", "Link", new { LinkId = Model.LinkId, IsIncoming = Model.IsInComing, ProvisioningStep = Model.ProvisioningStep, ProvisionId = Model.ProvisionId }, FormMethod.Post, new { @class = "IconForm" }))
             {
             WriteLiteral("                    <input type=\"image\" src=\"");
             this.Write( UpIcon);
@@ -86,7 +86,7 @@ WriteLiteral("                    <input type=\"submit\" value=\"");
             WriteLiteral("\" class=\"SubmitImageText\" />\r\n");
             }
             WriteLiteral("            </div>\r\n            <div>\r\n");
-            using (Html.BeginForm("MoveProvisionDown", "Link", new { LinkId = Model.LinkId, IsIncoming = Model.IsInComing, ProvisioingStep = Model.ProvisioningStep, ProvisionId = Model.ProvisionId }, FormMethod.Post, new { @class = "IconForm" }))
+            using (Html.BeginForm("MoveProvisionDown", "Link", new { LinkId = Model.LinkId, IsIncoming = Model.IsInComing, ProvisioningStep = Model.ProvisioningStep, ProvisionId = Model.ProvisionId }, FormMethod.Post, new { @class = "IconForm" }))
             {
             WriteLiteral("                    <input type=\"image\" src=\"");
             this.Write( DownIcon);
@@ -100,7 +100,7 @@ WriteLiteral("                    <input type=\"submit\" value=\"");
             WriteLiteral("\" class=\"SubmitImageText\" />\r\n");
             }
             WriteLiteral("            </div>\r\n            <div>\r\n");
-            using (Html.BeginForm("DeleteProvision", "Link", new { LinkId = Model.LinkId, IsIncoming = Model.IsInComing, ProvisioingStep = Model.ProvisioningStep, ProvisionId = Model.ProvisionId }, FormMethod.Post, new { @id=DeleteFormId, @class="IconForm" }))
+            using (Html.BeginForm("DeleteProvision", "Link", new { LinkId = Model.LinkId, IsIncoming = Model.IsInComing, ProvisioningStep = Model.ProvisioningStep, ProvisionId = Model.ProvisionId }, FormMethod.Post, new { @id=DeleteFormId, @class="IconForm" }))
             {
             WriteLiteral("                    <input type=\"image\" src=\"");
             this.Write( DelteIcon);
