@@ -167,6 +167,10 @@ namespace Elmerio.Stubs.IdentityBrokerApi
             catch (HttpListenerException)
             {
             }
+            catch (ObjectDisposedException)
+            {
+                // The listener has already answered and closed this response itself, e.g. 411 to a POST without a length.
+            }
         }
     }
 }
