@@ -18,7 +18,8 @@ namespace ZenmeDor.IO
 				throw new Exception(string.Format("Cannot convert a change object that is not of change type {0}", LDIFConstants.ModifyObjectChangeTypeValue));
 			}
 
-			var pairEnumerator = sourceValue.LDIFPairs.GetEnumerator();
+			// A closing modrdn pair ends the record's last block the way the next operation key ends a block.
+			var pairEnumerator = sourceValue.LDIFPairs.Concat(new[] { new KeyValuePair<string, string>(LDIFConstants.ModRdnAttributeName, string.Empty) }).GetEnumerator();
 
 			var modSpecList = new List<ILDIFModSpec>();
 			var attrValueList = new List<ILDIFAttrvalSpec>();
@@ -63,24 +64,6 @@ namespace ZenmeDor.IO
 				else
 				{
 					attrValueList.Add(new LDIFAttrvalSpec(new LdapAttributeDescription(currentPair.Key), new LDIFValueSpec(currentPair.Value)));
-				}
-			}
-
-			if (attrValueList.Any())
-			{
-				switch (lastTarget)
-				{
-					case LDIFConstants.AddAttributeName:
-						modSpecList.Add(new LDIFModSpec(LDIFModSpecType.Add, new LdapAttributeDescription(lastAttribute), attrValueList));
-						break;
-
-					case LDIFConstants.DeleteAttributeName:
-						modSpecList.Add(new LDIFModSpec(LDIFModSpecType.Delete, new LdapAttributeDescription(lastAttribute), attrValueList));
-						break;
-
-					case LDIFConstants.ReplaceAttributeName:
-						modSpecList.Add(new LDIFModSpec(LDIFModSpecType.Replace, new LdapAttributeDescription(lastAttribute), attrValueList));
-						break;
 				}
 			}
 
