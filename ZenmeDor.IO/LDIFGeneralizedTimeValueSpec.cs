@@ -28,13 +28,12 @@ namespace ZenmeDor.IO
 		{
 			var utcOffsetString = ZuluSpecification;
 			var dateTime = _SourceDateTime;
-			// Local times are converted to UTC but get the local offset suffix instead of "Z"; Utc
+			// Local times keep their clock time and get the local offset suffix instead of "Z"; Utc
 			// and Unspecified times are written unchanged with "Z".
 			if (dateTime.Kind == DateTimeKind.Local)
 			{
 				var utcOffset = TimeZoneInfo.Local.GetUtcOffset(dateTime);
 				utcOffsetString = _TimeSpanToUtcOffsetStringAdapter.Transform(utcOffset);
-				dateTime = dateTime.ToUniversalTime();
 			}
 			
 			// ToString uses the current culture, which can affect the digits or the separator in

@@ -59,6 +59,26 @@ namespace Security.Tests.Ldap
             }
         }
 
+        [Fact]
+        public void GeneralizedTime_OfALocalTime_KeepsItsClockTimeBeforeItsOffset()
+        {
+            var zone = System.Environment.GetEnvironmentVariable("TZ");
+            System.Environment.SetEnvironmentVariable("TZ", "Australia/Melbourne");
+            System.TimeZoneInfo.ClearCachedData();
+
+            try
+            {
+                var local = new System.DateTime(2024, 1, 1, 12, 30, 0, System.DateTimeKind.Local);
+
+                Assert.Equal("20240101123000.000+1100", new LDIFGeneralizedTimeValueSpec(local).Value);
+            }
+            finally
+            {
+                System.Environment.SetEnvironmentVariable("TZ", zone);
+                System.TimeZoneInfo.ClearCachedData();
+            }
+        }
+
         private static string Base64(string value)
         {
             return System.Convert.ToBase64String(Encoding.UTF8.GetBytes(value));
