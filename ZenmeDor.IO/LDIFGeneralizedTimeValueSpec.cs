@@ -1,6 +1,7 @@
 namespace ZenmeDor.IO
 {
 	using System;
+	using System.Globalization;
 	using System.IO;
 
 	/// <summary>
@@ -36,9 +37,9 @@ namespace ZenmeDor.IO
 				utcOffsetString = _TimeSpanToUtcOffsetStringAdapter.Transform(utcOffset);
 			}
 			
-			// ToString uses the current culture, which can affect the digits or the separator in
-			// the output.
-			return string.Format("{0}{1}", dateTime.ToString(DateTimeFormat), utcOffsetString);
+			// ToString uses the invariant culture, so a culture with another calendar (e.g. th-TH's
+			// Buddhist years) does not change the year written.
+			return string.Format("{0}{1}", dateTime.ToString(DateTimeFormat, CultureInfo.InvariantCulture), utcOffsetString);
 		}
 
 		public void WriteComponent(TextWriter writer)

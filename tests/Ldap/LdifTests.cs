@@ -79,6 +79,24 @@ namespace Security.Tests.Ldap
             }
         }
 
+        [Fact]
+        public void GeneralizedTime_UnderACultureWithAnotherCalendar_IsWrittenInGregorianYears()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("th-TH");
+
+            try
+            {
+                var utc = new System.DateTime(2024, 1, 1, 12, 30, 0, System.DateTimeKind.Utc);
+
+                Assert.Equal("20240101123000.000Z", new LDIFGeneralizedTimeValueSpec(utc).Value);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
         private static string Base64(string value)
         {
             return System.Convert.ToBase64String(Encoding.UTF8.GetBytes(value));
