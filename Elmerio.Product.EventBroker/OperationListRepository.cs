@@ -897,7 +897,7 @@ namespace Elmerio.Product.EventBroker
                                 operationListInformation.TriggerGroups.Add(groupId);
                                 changed = true;
                             }
-                            else
+                            else if (asTrigger == false)
                             {
                                 changed |= operationListInformation.TriggerGroups.Remove(groupId);
                             }

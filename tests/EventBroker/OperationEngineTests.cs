@@ -215,5 +215,21 @@ namespace Security.Tests.EventBroker
                 Assert.False(tree.Next.HasChild);
             }
         }
+
+        [Fact]
+        public void SettingATriggerGroupAgainKeepsIt()
+        {
+            using (var eventBroker = new EventBrokerBehindLicence().Start())
+            {
+                var listId = Guid.NewGuid();
+                eventBroker.OperationCollector.AddOperationList(OperationList(listId, false));
+                var group = eventBroker.Engine<IGroupEngine>().AddGroup(new GroupInformation("Trigger", null, false));
+
+                eventBroker.Operations.SetTriggerGroupOnOperationList(listId, group);
+                eventBroker.Operations.SetTriggerGroupOnOperationList(listId, group);
+
+                Assert.Contains(group, eventBroker.Operations.GetOperationList(listId).TriggerGroups);
+            }
+        }
     }
 }
