@@ -115,9 +115,13 @@ namespace Elmerio.Product.EventBroker
                 result.Add(commentElement);
             }
 
+            // The Extended element is copied, as the factory copies it, so the result does not take
+            // the information's own element.
+            if (sourceValue.XmlConfiguration != null)
+            {
+                result.Add(new XElement(sourceValue.XmlConfiguration));
+            }
 
-            // XmlConfiguration is not written, so the Extended element read by the factory is
-            // dropped on this round trip.
             return result;
         }
 

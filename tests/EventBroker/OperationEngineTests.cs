@@ -217,6 +217,22 @@ namespace Security.Tests.EventBroker
         }
 
         [Fact]
+        public void AListsExtendedConfigurationIsSavedWithTheEngineConfiguration()
+        {
+            using (var eventBroker = new EventBrokerBehindLicence().Start())
+            {
+                var listId = Guid.NewGuid();
+                var list = OperationList(listId, false);
+                list.Add(new XElement("Extended", new XElement("Kept")));
+                eventBroker.OperationCollector.AddOperationList(list);
+
+                var file = Path.Combine(eventBroker.ServiceDirectory.FullName, "Extensibility", "Elmerio.Product.EventBroker.OperationEnginePlugInKey.extensibility.config.xml");
+                Assert.True(Eventually(() => ReadShared(file).Contains(listId.ToString())));
+                Assert.Contains("<Kept />", ReadShared(file));
+            }
+        }
+
+        [Fact]
         public void SettingATriggerGroupAgainKeepsIt()
         {
             using (var eventBroker = new EventBrokerBehindLicence().Start())
