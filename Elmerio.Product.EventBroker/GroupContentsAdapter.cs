@@ -21,8 +21,6 @@ namespace Elmerio.Product.EventBroker
 		#region IValueAdapter<IGroupContents, XElement> Members
 		public XElement Transform(IGroupContents sourceValue)
 		{
-			// Trigger operation lists are not written here, so they are lost when this XML is read
-			// back by GroupContentsFactory.
 			XElement groupElement = _GroupAdapter.Transform(sourceValue);
 
 			XElement operationListsElement = new XElement(OperationListsElementName);
@@ -32,6 +30,13 @@ namespace Elmerio.Product.EventBroker
 			Visitor.Visit(operationListElements, operationListsElement.Add);
 
 			groupElement.Add(operationListsElement);
+
+			// The trigger map may be null (GroupContents allows it); GroupContentsFactory reads a
+			// missing TriggerOperationLists element as an empty map.
+			if (sourceValue.TriggerOperationLists != null)
+			{
+				groupElement.Add(new XElement(TriggerOperationListsElementName, _OperationListGroupAdapter.Transform(sourceValue.TriggerOperationLists)));
+			}
 			return groupElement;
 		}
 		#endregion IValueAdapter<IGroupContents, XElement> Members

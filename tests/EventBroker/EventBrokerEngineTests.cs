@@ -103,6 +103,18 @@ namespace Security.Tests.EventBroker
         }
 
         [Fact]
+        public void AGroupsTriggerOperationListsAreReadBackFromItsContentsXml()
+        {
+            var listId = Guid.NewGuid();
+            var contents = new GroupContents(Guid.NewGuid(), "Nightly", null, false, new System.Collections.Generic.Dictionary<Guid, string>(),
+                new System.Collections.Generic.Dictionary<Guid, string> { { listId, "Trigger" } });
+
+            var read = new GroupContentsFactory().CreateComponent(new GroupContentsAdapter().Transform(contents));
+
+            Assert.Equal("Trigger", read.TriggerOperationLists[listId]);
+        }
+
+        [Fact]
         public void AnAgentIsAddedTestedUpdatedAndRemovedWithItsAlert()
         {
             using (var eventBroker = new EventBrokerBehindLicence().Start())
