@@ -112,11 +112,11 @@ namespace Elmerio.Product.EventBroker
 			}
 			else
 			{
-				// The old sibling chain is cloned before it is disposed, then hung after the last
-				// node of the inserted chain. The item therefore sits directly after this node and
-				// the old siblings follow it.
+				// The old sibling chain is cloned and unlinked (not disposed: the clone shares its
+				// values), then hung after the last node of the inserted chain. The item therefore
+				// sits directly after this node and the old siblings follow it.
 				ITree<T> next = (ITree<T>)this.Next.Clone();
-				this.Next.Dispose();
+				this.Next = null;
 				item.Last().Add(next);
 				Add(item);
 			}
@@ -137,7 +137,7 @@ namespace Elmerio.Product.EventBroker
 				// This works like Insert but on the child chain: the item becomes the first child
 				// and the old children follow after its last node.
 				ITree<T> child = (ITree<T>)this.Child.Clone();
-				this.Child.Dispose();
+				this.Child = null;
 				item.Last().Add(child);
 				AddChild(item);
 			}
@@ -380,12 +380,12 @@ namespace Elmerio.Product.EventBroker
 				ITree<T> next = (ITree<T>)this.Next.Clone();
 				ITree<T> empty = (ITree<T>)this.Clone();
 				empty.Next = next.Next;
-				this.Next.Dispose();
+				this.Next = null;
 				// This node's own child stays with the copy of its old self; the next sibling's
 				// child moves up with the sibling's value.
 				if (this.HasChild)
 				{
-					this.Child.Dispose();
+					this.Child = null;
 				}
 				this.Value = next.Value;
 				this.Child = next.Child;
@@ -401,10 +401,12 @@ namespace Elmerio.Product.EventBroker
 		{
 			if (this.HasNext)
 			{
-				// The next sibling is cloned before Dispose clears this node. This node then takes
-				// on the sibling's contents, so a reference to it now points at the following
-				// node. This node's own child subtree is disposed along with it.
+				// The next sibling is cloned and unlinked before Dispose clears this node, so the
+				// values the clone shares are not disposed. This node then takes on the sibling's
+				// contents, so a reference to it now points at the following node. This node's own
+				// child subtree is disposed along with it.
 				ITree<T> next = (ITree<T>)this.Next.Clone();
+				this.Next = null;
 				this.Dispose();
 				this.Value = next.Value;
 				if (next.HasNext)

@@ -247,5 +247,20 @@ namespace Security.Tests.EventBroker
                 Assert.Contains(group, eventBroker.Operations.GetOperationList(listId).TriggerGroups);
             }
         }
+
+        [Fact]
+        public void TreeMovesKeepTheValuesTheyRelink()
+        {
+            var kept = new[] { new MemoryStream(), new MemoryStream(), new MemoryStream() };
+            var tree = new Tree<MemoryStream>(kept[0]);
+            tree.Add(kept[1]);
+            tree.Insert(new MemoryStream());
+            tree.AddChild(kept[2]);
+            tree.InsertChild(new MemoryStream());
+            tree.MoveNext();
+            tree.RemoveNode();
+
+            Assert.All(kept, stream => Assert.True(stream.CanRead));
+        }
     }
 }
