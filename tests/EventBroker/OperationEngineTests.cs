@@ -215,5 +215,52 @@ namespace Security.Tests.EventBroker
                 Assert.False(tree.Next.HasChild);
             }
         }
+
+        [Fact]
+        public void AListsExtendedConfigurationIsSavedWithTheEngineConfiguration()
+        {
+            using (var eventBroker = new EventBrokerBehindLicence().Start())
+            {
+                var listId = Guid.NewGuid();
+                var list = OperationList(listId, false);
+                list.Add(new XElement("Extended", new XElement("Kept")));
+                eventBroker.OperationCollector.AddOperationList(list);
+
+                var file = Path.Combine(eventBroker.ServiceDirectory.FullName, "Extensibility", "Elmerio.Product.EventBroker.OperationEnginePlugInKey.extensibility.config.xml");
+                Assert.True(Eventually(() => ReadShared(file).Contains(listId.ToString())));
+                Assert.Contains("<Kept />", ReadShared(file));
+            }
+        }
+
+        [Fact]
+        public void SettingATriggerGroupAgainKeepsIt()
+        {
+            using (var eventBroker = new EventBrokerBehindLicence().Start())
+            {
+                var listId = Guid.NewGuid();
+                eventBroker.OperationCollector.AddOperationList(OperationList(listId, false));
+                var group = eventBroker.Engine<IGroupEngine>().AddGroup(new GroupInformation("Trigger", null, false));
+
+                eventBroker.Operations.SetTriggerGroupOnOperationList(listId, group);
+                eventBroker.Operations.SetTriggerGroupOnOperationList(listId, group);
+
+                Assert.Contains(group, eventBroker.Operations.GetOperationList(listId).TriggerGroups);
+            }
+        }
+
+        [Fact]
+        public void TreeMovesKeepTheValuesTheyRelink()
+        {
+            var kept = new[] { new MemoryStream(), new MemoryStream(), new MemoryStream() };
+            var tree = new Tree<MemoryStream>(kept[0]);
+            tree.Add(kept[1]);
+            tree.Insert(new MemoryStream());
+            tree.AddChild(kept[2]);
+            tree.InsertChild(new MemoryStream());
+            tree.MoveNext();
+            tree.RemoveNode();
+
+            Assert.All(kept, stream => Assert.True(stream.CanRead));
+        }
     }
 }
