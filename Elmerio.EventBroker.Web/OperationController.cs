@@ -1256,6 +1256,11 @@ namespace Elmerio.EventBroker.Web
         {
             ActionResult actionResult = null;
 
+            if (!this.User.IsInRole(operation.EditMode ? "Elmerio.Event.Operations.Edit" : "Elmerio.Event.Operations.Create"))
+            {
+                return this.RedirectToAction("Unauthorized", "Error");
+            }
+
             try
             {
                 this.EventServiceClient.GetOperationList(operation.OperationListId);

@@ -106,6 +106,17 @@ namespace Security.Tests.EventBrokerWeb
         }
 
         [Fact]
+        public void OperationIsAddedOrEditedOnlyWithItsRole()
+        {
+            Guid listId = _Jobs.CreateOperationList(NewName("Roles"));
+            Assert.Equal("Unauthorized:", _Jobs.PostOperation(listId, Guid.NewGuid(), false, 1, "Elmerio.Event.Operations.Read"));
+
+            Guid operationId = _Jobs.AddOperation(listId, "Elmerio.EventBroker.PlugIn.ADCommit", Guid.Empty, "Root");
+            Assert.Equal("Unauthorized:1", _Jobs.PostOperation(listId, operationId, true, 3, "Elmerio.Event.Operations.Read", "Elmerio.Event.Operations.Create"));
+            Assert.Equal("OperationList:3", _Jobs.PostOperation(listId, operationId, true, 3, "Elmerio.Event.Operations.Read", "Elmerio.Event.Operations.Edit"));
+        }
+
+        [Fact]
         public void ScheduleIsAddedAndDeleted()
         {
             Guid listId = _Jobs.CreateOperationList(NewName("Schedule"));

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Specialized;
 using System.IO;
+using System.Security.Principal;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.Routing;
@@ -9,7 +10,7 @@ using System.Web.Routing;
 namespace Security.Tests.EventBrokerWeb
 {
     /// <summary>
-    /// The request a controller action reads: form or query values and the response headers.
+    /// The request a controller action reads: form or query values posted by a user, and the response headers.
     /// </summary>
     internal sealed class FakeHttpContext : HttpContextBase
     {
@@ -17,10 +18,13 @@ namespace Security.Tests.EventBrokerWeb
         private readonly FakeResponse _Response = new FakeResponse();
         private readonly IDictionary _Items = new Hashtable();
 
-        public FakeHttpContext(NameValueCollection values)
+        public FakeHttpContext(NameValueCollection values, IPrincipal user = null)
         {
             _Request = new FakeRequest(values);
+            User = user;
         }
+
+        public override IPrincipal User { get; set; }
 
         public override HttpRequestBase Request { get { return _Request; } }
 
@@ -29,12 +33,12 @@ namespace Security.Tests.EventBrokerWeb
         public override IDictionary Items { get { return _Items; } }
 
         /// <summary>
-        /// Gives the controller a context over <paramref name="values"/>, which also feed model binding.
+        /// Gives the controller a context over <paramref name="values"/>, which also feed model binding, posted by <paramref name="user"/>.
         /// </summary>
-        public static void Attach(Controller controller, NameValueCollection values)
+        public static void Attach(Controller controller, NameValueCollection values, IPrincipal user)
         {
             values = values ?? new NameValueCollection();
-            controller.ControllerContext = new ControllerContext(new FakeHttpContext(values), new RouteData(), controller);
+            controller.ControllerContext = new ControllerContext(new FakeHttpContext(values, user), new RouteData(), controller);
             controller.ValueProvider = new NameValueCollectionValueProvider(values, System.Globalization.CultureInfo.InvariantCulture);
         }
 

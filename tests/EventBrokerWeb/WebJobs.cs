@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;
+using System.Security.Principal;
 using System.Web.Mvc;
 using Elmerio.EventBroker.Web;
 using Elmerio.Product.EventBroker;
@@ -19,10 +20,23 @@ namespace Security.Tests.EventBrokerWeb
             get { return EventServiceClientInstance.Create(); }
         }
 
-        private static T With<T>(T controller, NameValueCollection values = null) where T : Controller
+        /// <summary>
+        /// The site's user: in every role of the service, as the endpoint grants them to the anonymous caller.
+        /// </summary>
+        private static readonly IPrincipal SiteUser = new GenericPrincipal(new GenericIdentity("user"), typeof(EventServiceSecurityRoles).GetFields().Select(field => (string)field.GetValue(null)).ToArray());
+
+        private static T With<T>(T controller, NameValueCollection values = null, IPrincipal user = null) where T : Controller
         {
-            FakeHttpContext.Attach(controller, values);
+            FakeHttpContext.Attach(controller, values, user ?? SiteUser);
             return controller;
+        }
+
+        /// <summary>
+        /// A user in <paramref name="roles"/> only; none given, the site's user.
+        /// </summary>
+        private static IPrincipal UserIn(string[] roles)
+        {
+            return roles.Length == 0 ? null : new GenericPrincipal(new GenericIdentity("user"), roles);
         }
 
         private static NameValueCollection Form(params string[] pairs)
@@ -201,6 +215,24 @@ namespace Security.Tests.EventBrokerWeb
                     throw new InvalidOperationException("Operation not added: " + Message(operation) + " " + string.Join("; ", operation.ModelState.Values.SelectMany(v => v.Errors).Select(e => e.ErrorMessage + e.Exception)));
                 }
                 return operationId;
+            });
+        }
+
+        /// <summary>
+        /// Posts an AD commit operation at the root of the list as a user in <paramref name="roles"/>; gives the action
+        /// it was sent on to and the retries of the list's operations.
+        /// </summary>
+        public string PostOperation(Guid operationListId, Guid operationId, bool editMode, int retries, params string[] roles)
+        {
+            return Guard(() =>
+            {
+                var operation = With(new OperationController(), Form(
+                    "PlugInName", "Elmerio.EventBroker.PlugIn.ADCommit", "OperationListId", operationListId.ToString(), "OperationId", operationId.ToString(),
+                    "ParentOperationId", Guid.Empty.ToString(), "OperationTreeItemType", "Root", "EditMode", editMode.ToString(),
+                    "Retries", retries.ToString(), "RetryWait", "00:00:05", "SuccessAction", "RunNext", "FailureAction", "Stop"), UserIn(roles));
+                var result = (RedirectToRouteResult)operation.CreateOperation(new PlugInConfigurationInformationViewBase { PlugInName = "Elmerio.EventBroker.PlugIn.ADCommit", OperationListId = operationListId, EditMode = editMode });
+                var operations = Client.GetOperationList(operationListId).Operations;
+                return result.RouteValues["action"] + ":" + string.Join(",", operations == null || !operations.HasValue ? new int[0] : operations.Flatten().Select(op => op.Retries));
             });
         }
 
