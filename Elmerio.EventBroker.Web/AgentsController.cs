@@ -94,6 +94,9 @@ namespace Elmerio.EventBroker.Web
         {
             ActionResult actionResult;
 
+            if (agent.EditMode && !User.IsInRole("Elmerio.Event.Agents.Edit"))
+                return RedirectToAction("Unauthorized", "Error");
+
             if (!string.IsNullOrWhiteSpace(agent.PlugInName)
                 && _CreateOrEditAgentResultDictionary.ContainsKey(agent.PlugInName))
             {

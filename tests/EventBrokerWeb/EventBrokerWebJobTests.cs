@@ -145,6 +145,22 @@ namespace Security.Tests.EventBrokerWeb
         }
 
         [Fact]
+        public void AgentIsEditedOnlyWithTheEditRole()
+        {
+            string agentType = "Elmerio.EventBroker.Agent.SQLServer";
+            string name = NewName("Kept");
+            string[] form = { "PlugInName", agentType, "Id", Guid.NewGuid().ToString(), "UseStandardView", "true", "UseWindowsAuthentication", "true", "ServerName", "localhost", "DatabaseName", "events" };
+            Assert.Equal("saved", _Jobs.CreateAgent(agentType, form.Concat(new[] { "EditMode", "false", "Name", name }).ToArray()));
+
+            string[] edit = form.Concat(new[] { "EditMode", "true", "Name", name + " renamed" }).ToArray();
+            Assert.Equal("Unauthorized", _Jobs.CreateAgent(agentType, edit, "Elmerio.Event.Agents.Read", "Elmerio.Event.Agents.Create"));
+            Assert.Contains(name, _Jobs.AgentNames(agentType));
+            Assert.Equal("saved", _Jobs.CreateAgent(agentType, edit, "Elmerio.Event.Agents.Read", "Elmerio.Event.Agents.Create", "Elmerio.Event.Agents.Edit"));
+            Assert.Contains(name + " renamed", _Jobs.AgentNames(agentType));
+            _Jobs.DeleteAgents(agentType);
+        }
+
+        [Fact]
         public void ServiceFaultsReachTheWebsOwnHandling()
         {
             Assert.Equal("Index:" + Elmerio.EventBroker.Web.OperationControllerResources.OperationListDoesNotExist, _Jobs.CreateOperationInUnknownList());

@@ -313,14 +313,15 @@ namespace Security.Tests.EventBrokerWeb
             });
         }
 
-        public string CreateAgent(string agentType, string[] fields)
+        public string CreateAgent(string agentType, string[] fields, params string[] roles)
         {
             return Guard(() =>
             {
-                var agents = With(new AgentsController(), Form(fields));
-                var result = agents.Create(new AgentViewInformationBase { PlugInName = agentType });
+                var form = Form(fields);
+                var agents = With(new AgentsController(), form, UserIn(roles));
+                var result = agents.Create(new AgentViewInformationBase { PlugInName = agentType, EditMode = form["EditMode"] == "true" });
                 return result is RedirectToRouteResult
-                           ? "saved"
+                           ? ((RedirectToRouteResult)result).RouteValues["controller"] == null ? "saved" : (string)((RedirectToRouteResult)result).RouteValues["action"]
                            : Message(agents) + string.Join("; ", agents.ModelState.Values.SelectMany(v => v.Errors).Select(e => e.ErrorMessage));
             });
         }
