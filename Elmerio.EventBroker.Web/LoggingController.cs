@@ -46,7 +46,7 @@ namespace Elmerio.EventBroker.Web
             return View(configurationViewInformation);
         }
 
-        [EventBrokerAuthorize(Roles = "Elmerio.Event.Logging.Read")]
+        [EventBrokerAuthorize(Roles = "Elmerio.Event.Service.Read")]
         [HttpPost]
         public ActionResult Settings(LoggingEngineConfigurationViewInformation configurationInformation)
         {

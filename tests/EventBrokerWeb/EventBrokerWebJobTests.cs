@@ -180,6 +180,14 @@ namespace Security.Tests.EventBrokerWeb
         }
 
         [Fact]
+        public void LoggingSettingsAreSavedOnlyWithTheServiceRole()
+        {
+            _Jobs.SaveLoggingDays(7);
+            Assert.Equal("Unauthorized:7", _Jobs.SaveLoggingDaysAs(8, "Elmerio.Event.Logging.Read"));
+            Assert.Equal("Index:8", _Jobs.SaveLoggingDaysAs(8, "Elmerio.Event.Logging.Read", "Elmerio.Event.Service.Read"));
+        }
+
+        [Fact]
         public void LogViewerGetsAPageOfEntries()
         {
             string json = _Jobs.LogPage();

@@ -62,6 +62,10 @@ namespace Security.Tests.EventBrokerWeb
             public override string AppRelativeCurrentExecutionFilePath { get { return "~" + _Values["path"]; } }
 
             public override string PathInfo { get { return string.Empty; } }
+
+            public override string HttpMethod { get { return "POST"; } }
+
+            public override NameValueCollection Headers { get { return new NameValueCollection(); } }
         }
 
         private sealed class FakeResponse : HttpResponseBase
@@ -74,6 +78,22 @@ namespace Security.Tests.EventBrokerWeb
             }
 
             public override NameValueCollection Headers { get { return _Headers; } }
+
+            public override HttpCachePolicyBase Cache { get { return new FakeCachePolicy(); } }
+        }
+
+        /// <summary>
+        /// What an authorization filter sets on the response once the user passes it.
+        /// </summary>
+        private sealed class FakeCachePolicy : HttpCachePolicyBase
+        {
+            public override void SetProxyMaxAge(TimeSpan delta)
+            {
+            }
+
+            public override void AddValidationCallback(HttpCacheValidateHandler handler, object data)
+            {
+            }
         }
     }
 }

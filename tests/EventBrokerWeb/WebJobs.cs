@@ -365,6 +365,22 @@ namespace Security.Tests.EventBrokerWeb
             });
         }
 
+        /// <summary>
+        /// Posts the settings form as MVC does, through the action's filters, as a user in <paramref name="roles"/>; gives
+        /// the action it was sent on to and the days kept after it.
+        /// </summary>
+        public string SaveLoggingDaysAs(int days, params string[] roles)
+        {
+            return Guard(() =>
+            {
+                var logging = With(new LoggingController(), Form("DaysKeepBuiltinLogs", days.ToString(), "BuiltinLogsFilePrefix", Client.GetLoggingEngineConfiguration().BuiltinLogsFilePrefix), UserIn(roles));
+                logging.ValidateRequest = false;
+                var invoker = new ResultInvoker();
+                invoker.InvokeAction(logging.ControllerContext, "Settings");
+                return ((RedirectToRouteResult)invoker.Result).RouteValues["action"] + ":" + Client.GetLoggingEngineConfiguration().DaysKeepBuiltinLogs;
+            });
+        }
+
         public string LogPage()
         {
             return Guard(() =>
@@ -416,6 +432,17 @@ namespace Security.Tests.EventBrokerWeb
             catch (Exception exception)
             {
                 return exception.GetType().FullName;
+            }
+        }
+
+        /// <summary>Invokes an action as MVC does and keeps its result rather than executing it.</summary>
+        private sealed class ResultInvoker : ControllerActionInvoker
+        {
+            public ActionResult Result { get; private set; }
+
+            protected override void InvokeActionResult(ControllerContext controllerContext, ActionResult actionResult)
+            {
+                Result = actionResult;
             }
         }
 
