@@ -106,6 +106,17 @@ namespace Security.Tests.EventBrokerWeb
         }
 
         [Fact]
+        public void OperationIsAddedOrEditedOnlyWithItsRole()
+        {
+            Guid listId = _Jobs.CreateOperationList(NewName("Roles"));
+            Assert.Equal("Unauthorized:", _Jobs.PostOperation(listId, Guid.NewGuid(), false, 1, "Elmerio.Event.Operations.Read"));
+
+            Guid operationId = _Jobs.AddOperation(listId, "Elmerio.EventBroker.PlugIn.ADCommit", Guid.Empty, "Root");
+            Assert.Equal("Unauthorized:1", _Jobs.PostOperation(listId, operationId, true, 3, "Elmerio.Event.Operations.Read", "Elmerio.Event.Operations.Create"));
+            Assert.Equal("OperationList:3", _Jobs.PostOperation(listId, operationId, true, 3, "Elmerio.Event.Operations.Read", "Elmerio.Event.Operations.Edit"));
+        }
+
+        [Fact]
         public void ScheduleIsAddedAndDeleted()
         {
             Guid listId = _Jobs.CreateOperationList(NewName("Schedule"));
@@ -134,6 +145,22 @@ namespace Security.Tests.EventBrokerWeb
         }
 
         [Fact]
+        public void AgentIsEditedOnlyWithTheEditRole()
+        {
+            string agentType = "Elmerio.EventBroker.Agent.SQLServer";
+            string name = NewName("Kept");
+            string[] form = { "PlugInName", agentType, "Id", Guid.NewGuid().ToString(), "UseStandardView", "true", "UseWindowsAuthentication", "true", "ServerName", "localhost", "DatabaseName", "events" };
+            Assert.Equal("saved", _Jobs.CreateAgent(agentType, form.Concat(new[] { "EditMode", "false", "Name", name }).ToArray()));
+
+            string[] edit = form.Concat(new[] { "EditMode", "true", "Name", name + " renamed" }).ToArray();
+            Assert.Equal("Unauthorized", _Jobs.CreateAgent(agentType, edit, "Elmerio.Event.Agents.Read", "Elmerio.Event.Agents.Create"));
+            Assert.Contains(name, _Jobs.AgentNames(agentType));
+            Assert.Equal("saved", _Jobs.CreateAgent(agentType, edit, "Elmerio.Event.Agents.Read", "Elmerio.Event.Agents.Create", "Elmerio.Event.Agents.Edit"));
+            Assert.Contains(name + " renamed", _Jobs.AgentNames(agentType));
+            _Jobs.DeleteAgents(agentType);
+        }
+
+        [Fact]
         public void ServiceFaultsReachTheWebsOwnHandling()
         {
             Assert.Equal("Index:" + Elmerio.EventBroker.Web.OperationControllerResources.OperationListDoesNotExist, _Jobs.CreateOperationInUnknownList());
@@ -150,6 +177,14 @@ namespace Security.Tests.EventBrokerWeb
         public void LoggingSettingsAreSaved()
         {
             Assert.Equal(9, _Jobs.SaveLoggingDays(9));
+        }
+
+        [Fact]
+        public void LoggingSettingsAreSavedOnlyWithTheServiceRole()
+        {
+            _Jobs.SaveLoggingDays(7);
+            Assert.Equal("Unauthorized:7", _Jobs.SaveLoggingDaysAs(8, "Elmerio.Event.Logging.Read"));
+            Assert.Equal("Index:8", _Jobs.SaveLoggingDaysAs(8, "Elmerio.Event.Logging.Read", "Elmerio.Event.Service.Read"));
         }
 
         [Fact]

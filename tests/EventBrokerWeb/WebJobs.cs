@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;
+using System.Security.Principal;
 using System.Web.Mvc;
 using Elmerio.EventBroker.Web;
 using Elmerio.Product.EventBroker;
@@ -19,10 +20,23 @@ namespace Security.Tests.EventBrokerWeb
             get { return EventServiceClientInstance.Create(); }
         }
 
-        private static T With<T>(T controller, NameValueCollection values = null) where T : Controller
+        /// <summary>
+        /// The site's user: in every role of the service, as the endpoint grants them to the anonymous caller.
+        /// </summary>
+        private static readonly IPrincipal SiteUser = new GenericPrincipal(new GenericIdentity("user"), typeof(EventServiceSecurityRoles).GetFields().Select(field => (string)field.GetValue(null)).ToArray());
+
+        private static T With<T>(T controller, NameValueCollection values = null, IPrincipal user = null) where T : Controller
         {
-            FakeHttpContext.Attach(controller, values);
+            FakeHttpContext.Attach(controller, values, user ?? SiteUser);
             return controller;
+        }
+
+        /// <summary>
+        /// A user in <paramref name="roles"/> only; none given, the site's user.
+        /// </summary>
+        private static IPrincipal UserIn(string[] roles)
+        {
+            return roles.Length == 0 ? null : new GenericPrincipal(new GenericIdentity("user"), roles);
         }
 
         private static NameValueCollection Form(params string[] pairs)
@@ -204,6 +218,24 @@ namespace Security.Tests.EventBrokerWeb
             });
         }
 
+        /// <summary>
+        /// Posts an AD commit operation at the root of the list as a user in <paramref name="roles"/>; gives the action
+        /// it was sent on to and the retries of the list's operations.
+        /// </summary>
+        public string PostOperation(Guid operationListId, Guid operationId, bool editMode, int retries, params string[] roles)
+        {
+            return Guard(() =>
+            {
+                var operation = With(new OperationController(), Form(
+                    "PlugInName", "Elmerio.EventBroker.PlugIn.ADCommit", "OperationListId", operationListId.ToString(), "OperationId", operationId.ToString(),
+                    "ParentOperationId", Guid.Empty.ToString(), "OperationTreeItemType", "Root", "EditMode", editMode.ToString(),
+                    "Retries", retries.ToString(), "RetryWait", "00:00:05", "SuccessAction", "RunNext", "FailureAction", "Stop"), UserIn(roles));
+                var result = (RedirectToRouteResult)operation.CreateOperation(new PlugInConfigurationInformationViewBase { PlugInName = "Elmerio.EventBroker.PlugIn.ADCommit", OperationListId = operationListId, EditMode = editMode });
+                var operations = Client.GetOperationList(operationListId).Operations;
+                return result.RouteValues["action"] + ":" + string.Join(",", operations == null || !operations.HasValue ? new int[0] : operations.Flatten().Select(op => op.Retries));
+            });
+        }
+
         public Guid[] OperationIds(Guid operationListId)
         {
             return Guard(() =>
@@ -281,14 +313,15 @@ namespace Security.Tests.EventBrokerWeb
             });
         }
 
-        public string CreateAgent(string agentType, string[] fields)
+        public string CreateAgent(string agentType, string[] fields, params string[] roles)
         {
             return Guard(() =>
             {
-                var agents = With(new AgentsController(), Form(fields));
-                var result = agents.Create(new AgentViewInformationBase { PlugInName = agentType });
+                var form = Form(fields);
+                var agents = With(new AgentsController(), form, UserIn(roles));
+                var result = agents.Create(new AgentViewInformationBase { PlugInName = agentType, EditMode = form["EditMode"] == "true" });
                 return result is RedirectToRouteResult
-                           ? "saved"
+                           ? ((RedirectToRouteResult)result).RouteValues["controller"] == null ? "saved" : (string)((RedirectToRouteResult)result).RouteValues["action"]
                            : Message(agents) + string.Join("; ", agents.ModelState.Values.SelectMany(v => v.Errors).Select(e => e.ErrorMessage));
             });
         }
@@ -329,6 +362,22 @@ namespace Security.Tests.EventBrokerWeb
                 settings.DaysKeepBuiltinLogs = days;
                 logging.Settings(settings);
                 return Client.GetLoggingEngineConfiguration().DaysKeepBuiltinLogs;
+            });
+        }
+
+        /// <summary>
+        /// Posts the settings form as MVC does, through the action's filters, as a user in <paramref name="roles"/>; gives
+        /// the action it was sent on to and the days kept after it.
+        /// </summary>
+        public string SaveLoggingDaysAs(int days, params string[] roles)
+        {
+            return Guard(() =>
+            {
+                var logging = With(new LoggingController(), Form("DaysKeepBuiltinLogs", days.ToString(), "BuiltinLogsFilePrefix", Client.GetLoggingEngineConfiguration().BuiltinLogsFilePrefix), UserIn(roles));
+                logging.ValidateRequest = false;
+                var invoker = new ResultInvoker();
+                invoker.InvokeAction(logging.ControllerContext, "Settings");
+                return ((RedirectToRouteResult)invoker.Result).RouteValues["action"] + ":" + Client.GetLoggingEngineConfiguration().DaysKeepBuiltinLogs;
             });
         }
 
@@ -383,6 +432,17 @@ namespace Security.Tests.EventBrokerWeb
             catch (Exception exception)
             {
                 return exception.GetType().FullName;
+            }
+        }
+
+        /// <summary>Invokes an action as MVC does and keeps its result rather than executing it.</summary>
+        private sealed class ResultInvoker : ControllerActionInvoker
+        {
+            public ActionResult Result { get; private set; }
+
+            protected override void InvokeActionResult(ControllerContext controllerContext, ActionResult actionResult)
+            {
+                Result = actionResult;
             }
         }
 
