@@ -89,6 +89,12 @@ namespace Elmerio.Connect.Web
                 return true;
             });
 
+            if (model.Id.HasValue)
+            {
+                // The edit form shows the stored password obscured: left as shown, the stored password is kept.
+                model.Extended.ConnectionString = await KeepStoredPassword(model.Extended.ConnectionString, async () => (await this.AgentClient.GetOracleAgentAsync(model.Id.Value)).Extended.ConnectionString);
+            }
+
             var viewResult = await this.CreateOrEditViaJsonAsync(model, (client, transportInformation) =>
             {
                 Uri agentBaseUrl;

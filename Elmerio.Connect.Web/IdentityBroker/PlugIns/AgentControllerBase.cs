@@ -1,9 +1,11 @@
 namespace Elmerio.Connect.Web
 {
     using System;
+    using System.Data.Common;
     using System.Linq;
     using System.Threading.Tasks;
     using System.Web.Mvc;
+    using Elmerio.Connect.Web.Extensions;
     using Elmerio.Connect.Web.HttpClients;
     using Elmerio.Product.IdentityBroker;
     using ZenmeDor;
@@ -137,6 +139,30 @@ namespace Elmerio.Connect.Web
                 ReportRemoteException(exception);
                 return errorView(errorFromException(exception));
             }
+        }
+
+        /// <summary>
+        /// The posted connection string of a database agent, with the stored password in place of the obscured text
+        /// (<see cref="AgentResources.ObscuredPasswordText"/>) the edit form shows for it, when that comes back as shown.
+        /// </summary>
+        [NonAction]
+        protected static async Task<string> KeepStoredPassword(string connectionString, Func<Task<string>> storedConnectionString)
+        {
+            var builder = new DbConnectionStringBuilder { ConnectionString = connectionString };
+            object password;
+            builder.TryGetValue("Password", out password);
+            if (Convert.ToString(password) != AgentResources.ObscuredPasswordText)
+            {
+                return connectionString;
+            }
+
+            builder.Remove("Password");
+            if (new DbConnectionStringBuilder { ConnectionString = await storedConnectionString() }.TryGetValue("Password", out password) && !string.IsNullOrEmpty(Convert.ToString(password)))
+            {
+                builder["Password"] = password;
+            }
+
+            return builder.ConnectionString;
         }
 
         /// <summary>

@@ -224,6 +224,33 @@ namespace Security.Tests.ConnectWeb.IdentityBroker
         }
 
         [Fact]
+        public async Task OleDbAgentKeepsItsPasswordWhenSavedAsTheEditFormShowsIt()
+        {
+            var form = new OleDbAgentViewInformation { AgentDetails = new AgentDetailsViewInformation { DisplayName = "Staff file" }, ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=/tmp/staff.mdb;User ID=hr;Password=secret" };
+            var agentId = (Guid)((RedirectToRouteResult)await New<OleDbAgentController>("OleDbAgent").CreateOrEdit(form)).RouteValues["id"];
+            var edit = new OleDbAgentViewInformation { AgentDetails = new AgentDetailsViewInformation { Id = agentId, DisplayName = "Staff file" }, EditMode = true, ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=/tmp/staff.mdb;User ID=hr;Password=" + Elmerio.Connect.Web.Extensions.AgentResources.ObscuredPasswordText };
+
+            await New<OleDbAgentController>("OleDbAgent").CreateOrEdit(edit);
+
+            Assert.Contains("Password=secret", (await new AgentClient(_Api.Address).GetOleAgentAsync(agentId)).Extended.ConnectionString);
+        }
+
+        [Fact]
+        public async Task OracleAndSqlServerAgentsKeepTheirPasswordsWhenTheirEditFormsAreSavedAsShown()
+        {
+            var oracle = new OracleDbAgentViewInformation { AgentDetails = new AgentDetailsViewInformation { DisplayName = "Ledger" }, ConnectionString = "Data Source=orcl;User ID=hr;Password=secret" };
+            var oracleId = (Guid)((RedirectToRouteResult)await New<OracleDbAgentController>("OracleDbAgent").CreateOrEdit(oracle)).RouteValues["id"];
+            var sql = new SqlServerAgentViewInformation { AgentDetails = new AgentDetailsViewInformation { DisplayName = "Ledger server" }, UseStandardView = true, ServerName = "db2", DatabaseName = "ledger", UseSQLAuthentication = true, Username = "hr", Password = "secret" };
+            var sqlId = (Guid)((RedirectToRouteResult)await New<SqlServerAgentController>("SqlServerAgent").CreateOrEdit(sql)).RouteValues["id"];
+
+            await New<OracleDbAgentController>("OracleDbAgent").CreateOrEdit(Model<OracleDbAgentViewInformation>(await New<OracleDbAgentController>("OracleDbAgent").Edit(new EditAgentInformation { AgentId = oracleId })));
+            await New<SqlServerAgentController>("SqlServerAgent").CreateOrEdit(Model<SqlServerAgentViewInformation>(await New<SqlServerAgentController>("SqlServerAgent").Edit(new EditAgentInformation { AgentId = sqlId })));
+
+            Assert.Contains("Password=secret", (await new AgentClient(_Api.Address).GetOracleAgentAsync(oracleId)).Extended.ConnectionString);
+            Assert.Contains("Password=secret", (await new AgentClient(_Api.Address).GetSqlAgentAsync(sqlId)).Extended.ConnectionString);
+        }
+
+        [Fact]
         public async Task DefaultAgentListsTheAgentTypes()
         {
             var shown = (DefaultAgentViewInformation)(await New<DefaultAgentController>("DefaultAgent").Display(new DisplayAgentInformation())).Model;
