@@ -51,7 +51,7 @@ namespace Elmerio.Connect.Web
         [HttpPost]
         [ElmerioSiteNode("ConstantTransformationCreateOrEdit", typeof(IdentityBrokerSiteMapResources), "AdapterAdapterDetails")]
         [DynamicValueMapping("AdapterId", "CoreDetails.AdapterId", DynamicValueMappingType.RouteOrQuery)]
-        [ElmerioAuthorize(ElmerioRoles.Editor)]
+        [ElmerioAuthorize(ElmerioRoles.Administrator)]
         public async Task<ActionResult> CreateOrEdit(ConstantTransformationViewInformation incomingViewInformation)
         {
             // Lookup data such as adapters and schemas is not posted back, so an invalid form must

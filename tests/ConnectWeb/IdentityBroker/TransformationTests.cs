@@ -188,6 +188,30 @@ namespace Security.Tests.ConnectWeb.IdentityBroker
         }
 
         [Fact]
+        public void ConstantTransformationIsNotSavedForAUserHoldingOnlyTheEditorRole()
+        {
+            var controller = New<ConstantTransformationController>("ConstantTransformation");
+            controller.ControllerContext.HttpContext.User = new System.Security.Principal.GenericPrincipal(new System.Security.Principal.GenericIdentity("editor", "Windows"), new[] { "Editor" });
+            var action = new ReflectedActionDescriptor(typeof(ConstantTransformationController).GetMethod("CreateOrEdit"), "CreateOrEdit", new ReflectedControllerDescriptor(typeof(ConstantTransformationController)));
+            var context = new AuthorizationContext(controller.ControllerContext, action);
+
+            System.Configuration.ConfigurationManager.AppSettings[ElmerioAuthorizeSettings.AuthorizeSettingName] = "Windows";
+            try
+            {
+                foreach (var filter in action.GetCustomAttributes(typeof(ElmerioAuthorizeAttribute), true).Cast<ElmerioAuthorizeAttribute>())
+                {
+                    filter.OnAuthorization(context);
+                }
+            }
+            finally
+            {
+                System.Configuration.ConfigurationManager.AppSettings.Remove(ElmerioAuthorizeSettings.AuthorizeSettingName);
+            }
+
+            Assert.IsType<HttpUnauthorizedResult>(context.Result);
+        }
+
+        [Fact]
         public async Task RenameTransformationIsCreatedEditedAndShown()
         {
             var shown = await Job<RenameTransformationController, RenameTransformationViewInformation>("RenameTransformation", "Move",
