@@ -244,7 +244,7 @@ WriteLiteralTo(__razor_helper_writer, "    </div>\r\n");
     var actionUrl = Url.Action("AddEntityColumnSearch", "Locker", new { partitionId = Model.PartitionId, column = column, extraInformation = Model.ExtraInformation, parentViewName = Model.ParentViewName, parentViewController = Model.ParentViewController, fromAdapter = Model.FromAdapter });
     var dialogDiv = Html.AjaxFunctionDialog("AddEntityColumnSearch", causeActionButtonId, actionUrl);
     ViewData.AddListItem("AddEntityColumnSearch", dialogDiv);
-    var icon = MvcHtmlString.Create(@"<a href=""" + "javascript:;" + @""" style=""color:#000""><img src=""" + addSearchTermForRowImageUrl + @""" title=""" + LinkResources.AppendSearchTermsAltText + @""" alt=""" + LinkResources.AppendSearchTermsAltText + @""" class=""OperationButton"" id=""" + causeActionButtonId + @""" /></a>&nbsp;");
+    var icon = MvcHtmlString.Create(@"<a href=""" + "javascript:;" + @""" style=""color:#000""><img src=""" + addSearchTermForRowImageUrl + @""" title=""" + LinkResources.AppendSearchTermsAltText + @""" alt=""" + LinkResources.AppendSearchTermsAltText + @""" class=""OperationButton"" id=""" + HttpUtility.HtmlEncode(causeActionButtonId) + @""" /></a>&nbsp;");
 
 #line default
 #line hidden

@@ -369,6 +369,21 @@ namespace Security.Tests.ConnectWeb.Plus
         }
 
         [Fact]
+        public void LockerSearchButtonOfAColumnWithQuotesAndMarkupInItsNameKeepsThemInItsId()
+        {
+            var controller = NewController<LockerController>("/Extensibility/Locker/SearchEntities");
+            var page = new ASP._Areas_Extensibility_Views_Locker_SearchEntities_cshtml();
+            var viewData = new ViewDataDictionary<SearchEntitiesViewInformation>(new SearchEntitiesViewInformation(null, null, Guid.Empty, 0, 10, 0, null, "Staff"));
+            page.ViewContext = new ViewContext(controller.ControllerContext, new RazorView(controller.ControllerContext, "~/SearchEntities.cshtml", null, false, null), viewData, new TempDataDictionary(), TextWriter.Null);
+            page.ViewData = viewData;
+            page.InitHelpers();
+
+            var html = page.RenderColumnAddSearchTerm("Nick\"name<b>", "search.png", "one").ToHtmlString();
+
+            Assert.Contains("id=\"addSearchTerms_one_Nick&quot;name&lt;b&gt;00000000-0000-0000-0000-000000000000\"", html);
+        }
+
+        [Fact]
         public async Task LinkAndLockerImagesAreServedAsPng()
         {
             var link = await NewLink("Images");
