@@ -17,10 +17,9 @@ namespace Elmerio.Connectors
 		private const string Zero = "0";
 		private const string ChangesKeyValue = "changeTimestamp";
 		/// <summary>
-		/// The "hh" is a 12-hour field with no AM/PM marker, so 14:05 and 02:05 produce the same
-		/// text, e.g. "2010-03-01T02:05:00Z".
+		/// The "HH" is the 24-hour field, so 14:05 is written as such, e.g. "2010-03-01T14:05:00Z".
 		/// </summary>
-		private const string TimestampFormat = @"yyyy-MM-ddThh:mm:ssZ";
+		private const string TimestampFormat = @"yyyy-MM-ddTHH:mm:ssZ";
 
 		private readonly IMoss2007ListCommunicatorFactoryInformation _CommunicatorFactoryInformation;
 		private readonly IConnectorGroup _ConnectorGroup;
