@@ -83,7 +83,7 @@ namespace Elmerio.Connectors
 			var listItems = communicator.GetChangedListItems(lastChangesTime);
 			var convertedCollection = listItems.Select(ConvertCsEntryFromPropertyData).ToArray();
 
-			var newTimestamp = DateTime.MinValue;
+			var newTimestamp = lastChangesTime == null ? DateTime.MinValue : changeState.GetValue<DateTime>(_ChangesKey);
 			foreach (IConnectorEntity entity in convertedCollection)
 			{
 				// Unlike GetAllEntities, this requires every changed item to carry a Modified
@@ -98,8 +98,8 @@ namespace Elmerio.Connectors
 			}
 
 			// Runs only after the caller has enumerated every yielded key; stopping early leaves
-			// the stored change point unchanged. With no changed items the stored point becomes
-			// DateTime.MinValue.
+			// the stored change point unchanged. With no changed items the stored point stays as it
+			// was.
 			changeState.SetValue(_ChangesKey, newTimestamp);
 		}
 
