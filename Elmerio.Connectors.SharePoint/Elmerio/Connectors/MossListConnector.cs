@@ -17,10 +17,9 @@ namespace Elmerio.Connectors
 		private const string Zero = "0";
 		private const string ChangesKeyValue = "changeTimestamp";
 		/// <summary>
-		/// The "hh" is a 12-hour field with no AM/PM marker, so 14:05 and 02:05 produce the same
-		/// text, e.g. "2010-03-01T02:05:00Z".
+		/// The "HH" is the 24-hour field, so 14:05 is written as such, e.g. "2010-03-01T14:05:00Z".
 		/// </summary>
-		private const string TimestampFormat = @"yyyy-MM-ddThh:mm:ssZ";
+		private const string TimestampFormat = @"yyyy-MM-ddTHH:mm:ssZ";
 
 		private readonly IMoss2007ListCommunicatorFactoryInformation _CommunicatorFactoryInformation;
 		private readonly IConnectorGroup _ConnectorGroup;
@@ -84,7 +83,7 @@ namespace Elmerio.Connectors
 			var listItems = communicator.GetChangedListItems(lastChangesTime);
 			var convertedCollection = listItems.Select(ConvertCsEntryFromPropertyData).ToArray();
 
-			var newTimestamp = DateTime.MinValue;
+			var newTimestamp = lastChangesTime == null ? DateTime.MinValue : changeState.GetValue<DateTime>(_ChangesKey);
 			foreach (IConnectorEntity entity in convertedCollection)
 			{
 				// Unlike GetAllEntities, this requires every changed item to carry a Modified
@@ -99,8 +98,8 @@ namespace Elmerio.Connectors
 			}
 
 			// Runs only after the caller has enumerated every yielded key; stopping early leaves
-			// the stored change point unchanged. With no changed items the stored point becomes
-			// DateTime.MinValue.
+			// the stored change point unchanged. With no changed items the stored point stays as it
+			// was.
 			changeState.SetValue(_ChangesKey, newTimestamp);
 		}
 
