@@ -39,7 +39,17 @@ namespace Security.Tests.EventBrokerWeb
         [Fact]
         public void DashboardShowsTheServiceAlerts()
         {
-            Assert.Equal(_Jobs.ServiceAlerts(), _Jobs.DashboardAlerts());
+            // Other tests' agents raise alerts from background connection checks, so the dashboard
+            // is compared with the service only when the service's alerts held still around its read.
+            string[] before, dashboard, after;
+            do
+            {
+                before = _Jobs.ServiceAlerts();
+                dashboard = _Jobs.DashboardAlerts();
+                after = _Jobs.ServiceAlerts();
+            }
+            while (!before.SequenceEqual(after));
+            Assert.Equal(before, dashboard);
         }
 
         [Fact]
