@@ -120,7 +120,7 @@ namespace Elmerio.Product.IdentityBroker
 
             _Mutex = new Mutex();
             _CurrentConnections = new ThreadsafeList<ILDAPConnection>();
-            _CurrentSearchRequests = new Dictionary<Guid, IStoredSearchResults>();
+            _CurrentSearchRequests = new ConcurrentDictionary<Guid, IStoredSearchResults>();
 
             SupportedSearchControls = new HashSet<ObjectIdentifier>
             {

@@ -142,6 +142,40 @@ namespace Security.Tests.LdapGateway
         }
 
         [Fact]
+        public void Search_PagesOnSeveralConnectionsAtOnce()
+        {
+            var sn = NewName();
+            using (var client = _Gateway.Connect())
+            {
+                AddUser(client, NewName(), sn);
+                AddUser(client, NewName(), sn);
+            }
+            Func<byte[], Asn1Sequence> paged = cookie =>
+            {
+                var controls = Seq(Seq(new Asn1OctetString("1.2.840.113556.1.4.319"), new Asn1OctetString(Encode(Seq(new Asn1Integer(1), new Asn1OctetString(cookie))))));
+                controls.Identifier = new Asn1Identifier(Asn1Identifier.Context, true, 0);
+                return controls;
+            };
+            var search = Op(3, new Asn1OctetString(Users), new Asn1Enumerated(2), new Asn1Enumerated(0), new Asn1Integer(0), new Asn1Integer(0), Asn1Boolean.False, Filter(3, "sn", sn), Seq());
+            // Each connection stores its pages' searches in the engine's one dictionary, from its own thread; the
+            // requests are sent ahead of their answers, so the connections store them at the same time.
+            System.Threading.Tasks.Task.WaitAll(Enumerable.Range(0, 8).Select(_ => System.Threading.Tasks.Task.Run(() =>
+            {
+                using (var client = _Gateway.Connect())
+                {
+                    Func<List<byte[]>, List<IList<Asn1Element>>> pages = cookies =>
+                    {
+                        cookies.ForEach(cookie => client.Send(search, paged(cookie)));
+                        return cookies.Select(cookie => { IList<Asn1Element> message; while ((message = client.Read())[1].Identifier.Tag != 5) { } return message; }).ToList();
+                    };
+                    var firsts = pages(Enumerable.Repeat(new byte[0], 200).ToList());
+                    var nexts = pages(firsts.Select(first => new LBERDecoder().DecodeAll(first[2].Children[0].Children.Last().Content).Single().Children[1].Content).ToList());
+                    Assert.All(nexts, next => Assert.Equal(0, ResultCode(next)));
+                }
+            })).ToArray());
+        }
+
+        [Fact]
         public void Search_EachScopeReturnsWhatRfc4511Names()
         {
             var cn = NewName();
