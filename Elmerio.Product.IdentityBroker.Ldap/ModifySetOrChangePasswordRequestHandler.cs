@@ -39,14 +39,15 @@ namespace Elmerio.Product.IdentityBroker
             // throws unless each has exactly one value.
             var operationLookup = operations.ToDictionary(op => op.GetOperation(), op => System.Text.Encoding.UTF8.GetString(op.GetValues().Single()));
             string currentPassword;
-            // Replace takes precedence as the current password; Delete is used only when no
-            // Replace is present. Both absent leaves it null.
-            if (!operationLookup.TryGetValue(LDAPModifyOperation.Replace, out currentPassword))
-                operationLookup.TryGetValue(LDAPModifyOperation.Delete, out currentPassword);
+            // Delete carries the current password of a change; a reset has none, so it stays null
+            // and the password is set.
+            operationLookup.TryGetValue(LDAPModifyOperation.Delete, out currentPassword);
 
             string newPassword;
-            // A missing Add leaves the new password null; it is passed to the adapter unchanged.
-            operationLookup.TryGetValue(LDAPModifyOperation.Add, out newPassword);
+            // Add carries the new password of a change, Replace that of a reset. Both absent
+            // leaves it null; it is passed to the adapter unchanged.
+            if (!operationLookup.TryGetValue(LDAPModifyOperation.Add, out newPassword))
+                operationLookup.TryGetValue(LDAPModifyOperation.Replace, out newPassword);
 
             IOperationalAdapter adapter;
             IAdapterEntity entity;
@@ -59,9 +60,12 @@ namespace Elmerio.Product.IdentityBroker
 
             try
             {
-                await
-                    adapter.Adapter.ChangePasswordAsync(entity.EntityId, currentPassword,
-                        newPassword);
+                if (currentPassword == null)
+                    await adapter.Adapter.SetPasswordAsync(entity.EntityId, newPassword);
+                else
+                    await
+                        adapter.Adapter.ChangePasswordAsync(entity.EntityId, currentPassword,
+                            newPassword);
             }
             catch (NotSupportedException)
             {

@@ -493,6 +493,23 @@ namespace Security.Tests.LdapGateway
         }
 
         [Fact]
+        public void ModifyPassword_AReplaceSetsThePassword()
+        {
+            var cn = NewName();
+            var dn = "CN=" + cn + "," + Users;
+            using (var client = _Gateway.Connect())
+            {
+                AddUser(client, cn);
+                var reset = Seq(Seq(new Asn1Enumerated(2), Attribute("userPassword", "Pa55word")));
+                Assert.Equal(0, ResultCode(client.Exchange(Op(6, new Asn1OctetString(dn), reset), 7).Last()));
+            }
+            using (var client = new LdapTestClient(_Gateway.Port))
+            {
+                Assert.Equal(0, client.Bind(dn, "Pa55word"));
+            }
+        }
+
+        [Fact]
         public void StartTLS_WithoutACertificateIsRefused()
         {
             using (var client = new LdapTestClient(_Gateway.Port))
