@@ -31,6 +31,7 @@ namespace Elmerio.Product.IdentityBroker
     private readonly ILDAPEngine _LDAPEngine;
     private readonly IAsyncNotificationMessageService _MessageService;
     private readonly TcpClient _TcpClient;
+    private readonly object _WriteLock = new object();
     private bool _IsConfirmedClosed;
 
     /// <summary>
@@ -199,9 +200,12 @@ namespace Elmerio.Product.IdentityBroker
     /// <param name="message">The message to be sent.</param>
     internal void PostResponse(IRfcLdapMessage message)
     {
-      // Concurrent handlers call this on one shared stream with no lock.
+      // Concurrent handlers call this on one shared stream, so each write is made under the lock.
       byte[] bytes = SupportClass.ToByteArray(message.GetEncoding(new LBEREncoder()));
-      Stream.Write(bytes, 0, bytes.Length);
+      lock (_WriteLock)
+      {
+        Stream.Write(bytes, 0, bytes.Length);
+      }
     }
 
     /// <summary>
