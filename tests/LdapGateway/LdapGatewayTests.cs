@@ -49,6 +49,18 @@ namespace Security.Tests.LdapGateway
             return client.Add("CN=" + cn + "," + Users, Attribute("objectClass", "person"), Attribute("cn", cn), Attribute("sn", sn), Attribute("employeeNumber", "7"));
         }
 
+        private static Asn1Sequence PagedControl(byte[] cookie)
+        {
+            var controls = Seq(Seq(new Asn1OctetString("1.2.840.113556.1.4.319"), new Asn1OctetString(Encode(Seq(new Asn1Integer(1), new Asn1OctetString(cookie))))));
+            controls.Identifier = new Asn1Identifier(Asn1Identifier.Context, true, 0);
+            return controls;
+        }
+
+        private static byte[] PagedCookie(IList<Asn1Element> done)
+        {
+            return new LBERDecoder().DecodeAll(done[2].Children[0].Children.Last().Content).Single().Children[1].Content;
+        }
+
         [Fact]
         public void Bind_ChecksCredentialsAndAnonymousHasNoReadAccess()
         {
@@ -128,16 +140,12 @@ namespace Security.Tests.LdapGateway
                 substring.Add(Seq(Tagged(0, sn.Substring(0, 6)), Tagged(2, sn.Substring(6))));
                 Assert.Equal(2, client.Search("DC=IdentityBroker", 2, substring, "cn").Count(message => message[1].Identifier.Tag == 4));
 
-                var paged = Seq(Seq(new Asn1OctetString("1.2.840.113556.1.4.319"), new Asn1OctetString(Encode(Seq(new Asn1Integer(1), new Asn1OctetString(string.Empty))))));
-                paged.Identifier = new Asn1Identifier(Asn1Identifier.Context, true, 0);
                 var search = Op(3, new Asn1OctetString(Users), new Asn1Enumerated(2), new Asn1Enumerated(0), new Asn1Integer(0), new Asn1Integer(0), Asn1Boolean.False, Filter(3, "sn", sn), Seq());
-                var first = client.Exchange(search, 5, paged);
+                var first = client.Exchange(search, 5, PagedControl(new byte[0]));
                 Assert.Single(first.Where(message => message[1].Identifier.Tag == 4));
-                var cookie = new LBERDecoder().DecodeAll(first.Last()[2].Children[0].Children.Last().Content).Single().Children[1].Content;
+                var cookie = PagedCookie(first.Last());
                 Assert.NotEmpty(cookie);
-                var next = Seq(Seq(new Asn1OctetString("1.2.840.113556.1.4.319"), new Asn1OctetString(Encode(Seq(new Asn1Integer(1), new Asn1OctetString(cookie))))));
-                next.Identifier = new Asn1Identifier(Asn1Identifier.Context, true, 0);
-                Assert.Single(client.Exchange(search, 5, next).Where(message => message[1].Identifier.Tag == 4));
+                Assert.Single(client.Exchange(search, 5, PagedControl(cookie)).Where(message => message[1].Identifier.Tag == 4));
             }
         }
 
@@ -150,12 +158,6 @@ namespace Security.Tests.LdapGateway
                 AddUser(client, NewName(), sn);
                 AddUser(client, NewName(), sn);
             }
-            Func<byte[], Asn1Sequence> paged = cookie =>
-            {
-                var controls = Seq(Seq(new Asn1OctetString("1.2.840.113556.1.4.319"), new Asn1OctetString(Encode(Seq(new Asn1Integer(1), new Asn1OctetString(cookie))))));
-                controls.Identifier = new Asn1Identifier(Asn1Identifier.Context, true, 0);
-                return controls;
-            };
             var search = Op(3, new Asn1OctetString(Users), new Asn1Enumerated(2), new Asn1Enumerated(0), new Asn1Integer(0), new Asn1Integer(0), Asn1Boolean.False, Filter(3, "sn", sn), Seq());
             // Each connection stores its pages' searches in the engine's one dictionary, from its own thread; the
             // requests are sent ahead of their answers, so the connections store them at the same time.
@@ -165,11 +167,11 @@ namespace Security.Tests.LdapGateway
                 {
                     Func<List<byte[]>, List<IList<Asn1Element>>> pages = cookies =>
                     {
-                        cookies.ForEach(cookie => client.Send(search, paged(cookie)));
+                        cookies.ForEach(cookie => client.Send(search, PagedControl(cookie)));
                         return cookies.Select(cookie => { IList<Asn1Element> message; while ((message = client.Read())[1].Identifier.Tag != 5) { } return message; }).ToList();
                     };
                     var firsts = pages(Enumerable.Repeat(new byte[0], 200).ToList());
-                    var nexts = pages(firsts.Select(first => new LBERDecoder().DecodeAll(first[2].Children[0].Children.Last().Content).Single().Children[1].Content).ToList());
+                    var nexts = pages(firsts.Select(PagedCookie).ToList());
                     Assert.All(nexts, next => Assert.Equal(0, ResultCode(next)));
                 }
             })).ToArray());
