@@ -136,7 +136,10 @@ namespace Elmerio.Product.IdentityBroker
 		{
 			// A phonetic value is written only when its name part is non-empty after mapping. With
 			// no given name, for example, the given-name phonetic field is left untouched, even if
-			// the entity asks to clear it.
+			// the entity asks to clear it; with no Name at all, none is written.
+			if (contact.Name == null)
+				return;
+
 			if (!string.IsNullOrEmpty(contact.Name.AdditionalName)) _Schema.CheckSetValue<StringValue>(entity, GoogleDomainContactFields.AdditionalNamePhoneticsField, (value => SetNameComponent(contact, () => contact.Name.AdditionalNamePhonetics = (string)value)), (() => SetNameComponent(contact, () => contact.Name.AdditionalNamePhonetics = null)));
 			if (!string.IsNullOrEmpty(contact.Name.FamilyName)) _Schema.CheckSetValue<StringValue>(entity, GoogleDomainContactFields.FamilyNamePhoneticsField, (value => SetNameComponent(contact, () => contact.Name.FamilyNamePhonetics = (string)value)), (() => SetNameComponent(contact, () => contact.Name.FamilyNamePhonetics = null)));
 			if (!string.IsNullOrEmpty(contact.Name.GivenName)) _Schema.CheckSetValue<StringValue>(entity, GoogleDomainContactFields.GivenNamePhoneticsField, (value => SetNameComponent(contact, () => contact.Name.GivenNamePhonetics = (string)value)), (() => SetNameComponent(contact, () => contact.Name.GivenNamePhonetics = null)));

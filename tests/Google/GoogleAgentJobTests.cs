@@ -237,6 +237,25 @@ namespace Security.Tests.Google
         }
 
         [Fact]
+        public void ADomainContactAddedWithoutANameFieldIsNamedLater()
+        {
+            var schema = Schema(GoogleDomainContactFields.IdField, GoogleDomainContactFields.ContactIdField, GoogleDomainContactFields.OccupationField);
+            var namedSchema = Schema(GoogleDomainContactFields.IdField, GoogleDomainContactFields.ContactIdField, GoogleDomainContactFields.OccupationField, GoogleDomainContactFields.FullNameField);
+            IConnectorEntity contact = Entity(GoogleDomainContactFields.OccupationField, (GoogleDomainContactFields.OccupationField, "Astronomer"));
+            var results = new SaveEntityResults<IConnectorEntity, GroupedNameValueCollectionKey>();
+
+            _Agent.DomainContactAdd(new[] { contact }, schema, results);
+            Assert.Empty(results.Failures);
+            contact.SetValue(GoogleDomainContactFields.FullNameField, new StringValue("Caroline Herschel"));
+            _Agent.DomainContactUpdate(new[] { contact }, namedSchema, results);
+            IConnectorEntity read = _Agent.DomainContactGetPages(namedSchema).SelectMany(page => page).Single(e => e.GetValue<StringValue>(GoogleDomainContactFields.FullNameField).Value == "Caroline Herschel");
+            _Agent.DomainContactDelete(new Dictionary<MultiKeyValue<GroupedNameValueCollectionKey>, string> { { contact.Key, contact.GetValue<StringValue>(GoogleDomainContactFields.ContactIdField).Value } }, schema, new SaveKeyedResults<MultiKeyValue<GroupedNameValueCollectionKey>>());
+
+            Assert.Empty(results.Failures);
+            Assert.Equal("Astronomer", read.GetValue<StringValue>(GoogleDomainContactFields.OccupationField).Value);
+        }
+
+        [Fact]
         public void MailSettingsAreWrittenAndRead()
         {
             Directory().Users.Insert(new User { PrimaryEmail = "mail@" + Domain, Name = new UserName { GivenName = "M", FamilyName = "M" } }).Execute();
