@@ -600,6 +600,9 @@ namespace Elmerio.Product.IdentityBroker
           orgUnit.ParentOrgUnitPath = newPath;
           entity.SetValue<StringValue>(schema, GoogleOrgUnitFields.ParentOrgUnitPathField, true, () => (StringValue)newPath);
         }
+
+        // The changed org unit is sent back under its old path, which renames or moves it.
+        directoryService.Orgunits.Update(orgUnit, _AgentInformation.Customer, new Repeatable<string>(new[] { OrgUnitPathFixer.Transform(oldValueKey) })).Execute();
       }
     }
 

@@ -133,6 +133,23 @@ namespace Security.Tests.Google
         }
 
         [Fact]
+        public void AnOrgUnitsAnchorChangeRenamesItInTheDirectory()
+        {
+            var schema = Schema(GoogleOrgUnitFields.OrgUnitPathField, GoogleOrgUnitFields.NameField, GoogleOrgUnitFields.ParentOrgUnitPathField);
+            IConnectorEntity unit = Entity(GoogleOrgUnitFields.OrgUnitPathField, (GoogleOrgUnitFields.OrgUnitPathField, "/Archive"), (GoogleOrgUnitFields.NameField, "Archive"), (GoogleOrgUnitFields.ParentOrgUnitPathField, "/"));
+            var results = new SaveEntityResults<IConnectorEntity, GroupedNameValueCollectionKey>();
+            _Agent.OrgUnitAdd(new[] { unit }, schema, results);
+
+            _Agent.OrgUnitModifyAnchor(schema, unit, Key("/Archive"), Key("/Records"));
+            OrgUnit renamed = Directory().Orgunits.Get("my_customer", "Records").Execute();
+            _Agent.OrgUnitDelete(new[] { Key("Records") }, new SaveKeyedResults<MultiKeyValue<GroupedNameValueCollectionKey>>());
+
+            Assert.Empty(results.Failures);
+            Assert.Equal("/Records", renamed.OrgUnitPath);
+            Assert.Equal("Records", unit.GetValue<StringValue>(GoogleOrgUnitFields.NameField).Value);
+        }
+
+        [Fact]
         public void GroupsAreAddedWithSettingsAndMembersUpdatedAndDeleted()
         {
             User member = Directory().Users.Insert(new User { PrimaryEmail = "member@" + Domain, Name = new UserName { GivenName = "M", FamilyName = "M" } }).Execute();
