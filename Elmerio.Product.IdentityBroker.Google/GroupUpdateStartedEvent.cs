@@ -46,12 +46,12 @@ namespace Elmerio.Product.IdentityBroker
     #region Overrides of LogEntryBase
     protected override string GetLogEntryMessage()
     {
-      // The matching count is passed alongside the entity count only when it is known; otherwise
-      // the async template receives just the entity count.
+      // The matching count is passed alongside the entity count; when it is not known the async
+      // template is used, and its matching total is left empty.
       if(_MatchingEntities.HasValue)
         return string.Format(GoogleCommunicatorNotificationResources.GroupUpdateStartedEventTemplate, _Entities.Length, _MatchingEntities);
 
-      return string.Format(GoogleCommunicatorNotificationResources.GroupUpdateStartedAsyncEventTemplate, _Entities.Length);
+      return string.Format(GoogleCommunicatorNotificationResources.GroupUpdateStartedAsyncEventTemplate, _Entities.Length, _MatchingEntities);
     }
 
     protected override string GetLogEntrySource()

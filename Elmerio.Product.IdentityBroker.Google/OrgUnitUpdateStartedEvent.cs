@@ -14,7 +14,7 @@ namespace Elmerio.Product.IdentityBroker
     private readonly IConnectorEntity[] _Entities;
     private readonly IEntitySchema _Schema;
     /// <summary>
-    /// Decides only how many arguments the started template receives.
+    /// Decides which started template is used, and is the second argument of both.
     /// </summary>
     private readonly int? _MatchingEntities;
 
@@ -33,15 +33,13 @@ namespace Elmerio.Product.IdentityBroker
     /// <returns>The log entry message.</returns>
     protected override string GetLogEntryMessage()
     {
-      // Both branches use the same template; with a matching count it receives two arguments, the
-      // entity count and the matching total.
+      // Both templates receive two arguments, the entity count and the matching total.
       if (_MatchingEntities != null)
         return string.Format(GoogleCommunicatorNotificationResources.OrgUnitUpdateStartedEventTemplate,
                              _Entities.Length, _MatchingEntities);
 
-      // With no matching count only the entity count is passed, so the template must not refer to
-      // a second placeholder in this case.
-      return string.Format(GoogleCommunicatorNotificationResources.OrgUnitUpdateStartedEventTemplate, _Entities.Length);
+      // With no matching count the async template is used, and its matching total is left empty.
+      return string.Format(GoogleCommunicatorNotificationResources.OrgUnitUpdateStartedAsyncEventTemplate, _Entities.Length, _MatchingEntities);
     }
 
     /// <summary>

@@ -33,12 +33,13 @@ namespace Elmerio.Product.IdentityBroker
 
         protected override string GetLogEntryMessage()
         {
-            // With no count, only the number of entities is logged. With a count, it is logged
-            // beside the entity number.
+            // With a count, it is logged beside the entity number. With no count, the async
+            // template is used, and its count is left empty.
             return _Count == null
                 ? string.Format(
                     GoogleCommunicatorNotificationResources.UserUpdateStartedAsyncEventTemplate,
-                    _Entities.Length)
+                    _Entities.Length,
+                    _Count)
                 : string.Format(
                     GoogleCommunicatorNotificationResources.UserUpdateStartedEventTemplate, 
                     _Entities.Length,

@@ -23,6 +23,7 @@ namespace Security.Tests.Google
     using global::Google.Stubs;
     using Xunit;
     using ZenmeDor;
+    using ZenmeDor.Notification;
     using ZenmeDor.Value;
     using IdentityBrokerBranding = gateway::Elmerio.IdentityBroker.IdentityBrokerBranding;
 
@@ -147,6 +148,20 @@ namespace Security.Tests.Google
             Assert.Empty(results.Failures);
             Assert.Equal("/Records", renamed.OrgUnitPath);
             Assert.Equal("Records", unit.GetValue<StringValue>(GoogleOrgUnitFields.NameField).Value);
+        }
+
+        [Fact]
+        public void UpdateStartedMessagesWithoutAMatchingCountAreWritten()
+        {
+            var schema = Schema(GoogleOrgUnitFields.OrgUnitPathField);
+            IConnectorEntity[] entities = { Entity(GoogleOrgUnitFields.OrgUnitPathField, (GoogleOrgUnitFields.OrgUnitPathField, "/Research")) };
+            var branding = new IdentityBrokerBranding("Elmerio", "Elmerio Identity Broker");
+            ITaskNotificationFactory[] factories = { new OrgUnitUpdateNotificationFactory(entities, schema), new GroupUpdateNotificationFactory(entities, schema), new UserUpdateNotificationFactory(entities, schema) };
+
+            foreach (ITaskNotificationFactory factory in factories)
+            {
+                Assert.Contains("started asynchronously", factory.GetStartedMessage(branding, Guid.NewGuid()).GetLogEntry().LogEntryMessage);
+            }
         }
 
         [Fact]
