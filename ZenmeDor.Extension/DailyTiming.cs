@@ -16,8 +16,8 @@ namespace ZenmeDor.Extension
         public DailyTiming(Guid id, TimeSpan timeOfDay, int numberOfDays, bool useLocalTime) 
             : base(id)
         {
-            // Zero is rejected too, so a timing at exactly midnight cannot be built here.
-            if (timeOfDay <= TimeSpan.Zero)
+            // Zero is a timing at midnight.
+            if (timeOfDay < TimeSpan.Zero)
             {
                 throw new ArgumentOutOfRangeException("timeOfDay", TimingResources.TimeSpanNotGreaterThanZeroErrorMessage);
             }
@@ -53,7 +53,7 @@ namespace ZenmeDor.Extension
         public DailyTiming(Guid id, TimeSpan timeOfDay, int numberOfDays, bool useLocalTime, DateTime startFromDate)
             : base(id)
         {
-            if (timeOfDay <= TimeSpan.Zero)
+            if (timeOfDay < TimeSpan.Zero)
             {
                 throw new ArgumentOutOfRangeException("timeOfDay", TimingResources.TimeSpanNotGreaterThanZeroErrorMessage);
             }

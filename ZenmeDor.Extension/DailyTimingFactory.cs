@@ -40,8 +40,7 @@ namespace ZenmeDor.Extension
                 throw new ElmerioConfigurationException(String.Format(TimingResources.TimingOffsetNotValidTimeSpan, timeOfDayString, DailyTimingName));
             }
 
-            // Zero passes this check but is then rejected by the DailyTiming constructor with an
-            // exception.
+            // Zero passes this check, as does the DailyTiming constructor: a run at midnight.
             if (timeOfDay < TimeSpan.Zero)
             {
                 throw new ElmerioConfigurationException(String.Format(TimingResources.OffsetMustBeNonNegativeErrorMessageTemplate, timeOfDayString, DailyTimingName));

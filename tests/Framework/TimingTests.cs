@@ -30,6 +30,15 @@ namespace Security.Tests.Framework
         }
 
         [Fact]
+        public void DailyAtMidnightRunsAtTheStartOfADay()
+        {
+            ITiming timing = Create("<Timing name='Daily' id='" + Guid.NewGuid() + "' timeOfDay='00:00:00' numberOfDays='1'/>");
+
+            Assert.Equal(TimeSpan.Zero, timing.NextRun.TimeOfDay);
+            Assert.InRange(timing.NextRun - DateTime.UtcNow, TimeSpan.Zero, TimeSpan.FromDays(1));
+        }
+
+        [Fact]
         public void WeeklyRunsOnItsDayEveryNthWeek()
         {
             ITiming timing = Create("<Timing name='Weekly' id='" + Guid.NewGuid() + "' dayOfWeek='Friday' timeOfDay='18:00:00' numberOfWeeks='2' startFrom='2020-01-01T00:00:00'/>");
