@@ -27,8 +27,9 @@ namespace ZenmeDor
             // The value is read through AttributeTimeSpanValue, while RecurringTimespan reads a
             // raw tick count.
             var TimeSpanElementValue = TimeSpanElement.AttributeTimeSpanValue(ValueAttributeName);
-            // UseLocal is read from the outer element, not from the timespan child.
-            var Result = new RecurringTimespanTiming(TimeSpanElementValue) { UseLocalTime = timingElement.AttributeBooleanValue(LocalTimeAttributeName, false)} ;
+            // UseLocal is read from the outer element, not from the timespan child, and given to the
+            // constructor, so the first due time is computed on the clock it is checked against.
+            var Result = new RecurringTimespanTiming(TimeSpanElementValue, timingElement.AttributeBooleanValue(LocalTimeAttributeName, false));
 
             return Result;
         }

@@ -13,21 +13,23 @@ namespace ZenmeDor
         private DateTime _NextCheckDue;
 
         /// <summary>
-        /// The first due time is one period after now, in UTC.
+        /// The first due time is one period after now, in local time when useLocalTime is set, else
+        /// in UTC.
         /// </summary>
-        public RecurringTimespanTiming(TimeSpan timeSpan)
-            : this(timeSpan, DateTime.UtcNow.Add(timeSpan))
+        public RecurringTimespanTiming(TimeSpan timeSpan, bool useLocalTime = false)
+            : this(timeSpan, DateTime.UtcNow.Add(timeSpan), useLocalTime)
         {
         }
 
-        public RecurringTimespanTiming(TimeSpan timeSpan, DateTime firstDue)
+        public RecurringTimespanTiming(TimeSpan timeSpan, DateTime firstDue, bool useLocalTime = false)
         {
             if (timeSpan <= TimeSpan.Zero)
                 throw new ArgumentOutOfRangeException("timeSpan", TimeSpanNotGreaterThanZeroError);
 
             _TimeSpan = timeSpan;
-            // UseLocalTime is still false while the constructor runs unless a subclass changes it,
-            // so firstDue is used here.
+            this.UseLocalTime = useLocalTime;
+            // In local time the first due time is one period after the local now, on the clock it is
+            // checked against; otherwise firstDue is used.
             this._NextCheckDue = this.UseLocalTime ? this.CurrentTime.Add(timeSpan) : firstDue;
 
             // Skips boundaries that have already passed: firstDue 02:00, period one day, now 10:00
