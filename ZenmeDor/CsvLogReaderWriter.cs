@@ -140,8 +140,21 @@ namespace ZenmeDor
             string filePath = CreateFilePath(DateTime.UtcNow);
             if (string.Compare(fileName, filePath, StringComparison.InvariantCultureIgnoreCase) == 0)
             {
-                // Replaces the watcher and clears the in-memory list before counting.
-                SetLogWatcher(filePath);
+                // Moves the watcher to today's file under the mutex, as the writer does, only when
+                // it follows another file, so the entries it holds are kept.
+                _WatcherMutex.WaitOne();
+                try
+                {
+                    if (!string.Equals(_FilePath, filePath))
+                    {
+                        SetLogWatcher(filePath);
+                        _FilePath = filePath;
+                    }
+                }
+                finally
+                {
+                    _WatcherMutex.ReleaseMutex();
+                }
 
                 return LogCountSearch(search);
             }

@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Xml.Linq;
 using Xunit;
 using ZenmeDor;
@@ -55,6 +57,42 @@ namespace Security.Tests.Framework
             Assert.Contains("yesterday", yesterdayLog);
             Assert.Contains("Log file completed.", yesterdayLog);
             Assert.Contains("today", File.ReadAllText(writer.CreateFilePath(today)));
+        }
+
+        [Fact]
+        public void TodaysFileCountedWhileTheLogIsReadGivesEveryEntryToEach()
+        {
+            var writer = new CsvLogWriter(_LogDirectory, "app", 2);
+            for (int i = 0; i < 200; i++)
+            {
+                writer.WriteLogEntry(new LogEntry(DateTime.UtcNow, "Tests", "Module", SeverityType.Error, "entry " + i, LoggingLevel.Normal));
+            }
+
+            using (var log = new CsvLogReaderWriter(_LogDirectory, "app", 2))
+            {
+                int expected = log.FileLogCount(DateTime.UtcNow);
+                var counts = new ConcurrentBag<int>();
+                var errors = new ConcurrentBag<Exception>();
+                var threads = Enumerable.Range(0, 4).Select(t => new Thread(() =>
+                {
+                    for (int i = 0; i < 50; i++)
+                    {
+                        try
+                        {
+                            counts.Add(t % 2 == 0 ? log.FileLogCount(DateTime.UtcNow) : log.ReadLog().Count());
+                        }
+                        catch (Exception e)
+                        {
+                            errors.Add(e);
+                        }
+                    }
+                })).ToList();
+                threads.ForEach(thread => thread.Start());
+                threads.ForEach(thread => thread.Join());
+
+                Assert.Empty(errors);
+                Assert.All(counts, count => Assert.Equal(expected, count));
+            }
         }
 
         [Fact]
