@@ -22,6 +22,11 @@ namespace ZenmeDor.Threadsafe
         /// </summary>
         private Exception _EvaluationException;
 
+        /// <summary>
+        /// Set once the caller stops taking items, so the worker stops evaluating the source.
+        /// </summary>
+        private volatile bool _Stopped;
+
         #endregion
 
         /// <summary>
@@ -83,6 +88,11 @@ namespace ZenmeDor.Threadsafe
                 // Assign the enumeration to the queue.
                 foreach (var val in _Source)
                 {
+                    if (_Stopped)
+                    {
+                        break;
+                    }
+
                     // Items keep their enumeration order, since there is one producer and the
                     // queue is first-in first-out.
                     Queue.Push(val);
@@ -96,5 +106,13 @@ namespace ZenmeDor.Threadsafe
         }
 
         #endregion
+
+        /// <summary>
+        /// Stops the evaluation of the source after the item being evaluated.
+        /// </summary>
+        public void Stop()
+        {
+            _Stopped = true;
+        }
     }
 }

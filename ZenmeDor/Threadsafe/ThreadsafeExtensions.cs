@@ -35,18 +35,26 @@ namespace ZenmeDor.Threadsafe
             // Block the calling thread on the state of the queue.  As the queue
             // fills, hand out elements from the queue.  The enumeration ends
             // once the background thread is finished and the queue is empty.
-            while (!evaluator.Finished || evaluator.Queue.Count > 0)
+            // A caller that stops early disposes the enumeration, which stops the worker.
+            try
             {
-                while (evaluator.Queue.Count > 0)
+                while (!evaluator.Finished || evaluator.Queue.Count > 0)
                 {
-                    // PullItem runs only after Count > 0, and the caller is the only consumer, so
-                    // an item is there to take.
-                    T val = evaluator.Queue.PullItem();
-                    yield return val;
-                }
+                    while (evaluator.Queue.Count > 0)
+                    {
+                        // PullItem runs only after Count > 0, and the caller is the only consumer, so
+                        // an item is there to take.
+                        T val = evaluator.Queue.PullItem();
+                        yield return val;
+                    }
 
-                // Sleep to permit other calls to engage the queue.
-                System.Threading.Thread.Sleep(20);
+                    // Sleep to permit other calls to engage the queue.
+                    System.Threading.Thread.Sleep(20);
+                }
+            }
+            finally
+            {
+                evaluator.Stop();
             }
 
             // Items produced before the failure are yielded first, then the wrapped exception is
