@@ -300,12 +300,14 @@ namespace Elmerio.Product.EventBroker
           finally
           {
             // This runs after every attempt, successful or not, so each attempt reports Started
-            // once and Waiting at least once, and the check operation is disposed after its first
-            // attempt even when a retry follows.
+            // once and Waiting at least once.
             EndOperation(operationId);
-            operation.Dispose();
           }
         }
+
+        // The check operation is disposed once its attempts are over, so each retry calls Check
+        // on the same live object.
+        operation.Dispose();
       }
       catch (Exception exception)
       {

@@ -34,10 +34,9 @@ namespace Security.Tests.EventBrokerPlugIns
                 new XElement("endpoint", new XAttribute("name", "changes"), new XAttribute("address", root), new XAttribute("binding", "basicHttpBinding"), new XAttribute("contract", typeof(IChangesAvailableAdapter).FullName)))));
             document.Save(configuration);
             var domain = AppDomain.CreateDomain("IdentityBrokerChanges", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = configuration });
-            var host = new ServiceHost(broker);
+            var host = new BrokerHost(broker, root);
             try
             {
-                host.AddServiceEndpoint(typeof(IChangesAvailableAdapter), new BasicHttpBinding(), new Uri(root, "IdentityBroker/ChangesAvailableAdapter.svc"));
                 host.Open();
                 // Mono's WCF finds the configured contract by scanning the loaded assemblies in load order; the contract's
                 // assembly goes first, ahead of the test folder's web assemblies that do not load here.
@@ -46,8 +45,13 @@ namespace Security.Tests.EventBrokerPlugIns
 
                 broker.RecordChange(adapterId);
                 broker.RecordChange(Guid.NewGuid());
-                Assert.True(runner.Run(root, adapterId));
-                Assert.False(runner.Run(root, adapterId));
+                Assert.True(runner.Run(root, adapterId, null));
+                Assert.False(runner.Run(root, adapterId, null));
+
+                // The broker is down when the check first asks and back for its retry.
+                broker.RecordChange(adapterId);
+                host.Close();
+                Assert.True(runner.Run(root, adapterId, host));
             }
             finally
             {
@@ -58,7 +62,42 @@ namespace Security.Tests.EventBrokerPlugIns
         }
 
         /// <summary>
-        /// Runs the list inside the configured application domain; true when the list's operation ran.
+        /// Hosts the stand-in at the Identity Broker's changes address, and hosts it again after a close.
+        /// </summary>
+        public class BrokerHost : MarshalByRefObject
+        {
+            private readonly ChangesAvailableAdapterStandIn _Broker;
+
+            private readonly Uri _Root;
+
+            private ServiceHost _Host;
+
+            public BrokerHost(ChangesAvailableAdapterStandIn broker, Uri root)
+            {
+                _Broker = broker;
+                _Root = root;
+            }
+
+            public void Open()
+            {
+                _Host = new ServiceHost(_Broker);
+                _Host.AddServiceEndpoint(typeof(IChangesAvailableAdapter), new BasicHttpBinding(), new Uri(_Root, "IdentityBroker/ChangesAvailableAdapter.svc"));
+                _Host.Open();
+            }
+
+            public void Close()
+            {
+                if (_Host != null)
+                {
+                    _Host.Close();
+                    _Host = null;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Runs the list inside the configured application domain; true when the list's operation ran. Given a closed
+        /// host, the check has one retry and the host opens at the first fault.
         /// </summary>
         public class ListRunner : MarshalByRefObject
         {
@@ -66,7 +105,7 @@ namespace Security.Tests.EventBrokerPlugIns
 
             private int _Runs;
 
-            public bool Run(Uri root, Guid adapterId)
+            public bool Run(Uri root, Guid adapterId, BrokerHost closedHost)
             {
                 var agentId = Guid.NewGuid();
                 _Run.Agents[agentId] = new IdentityBrokerAgent { EndPointAddress = root, ChangesConfigurationName = "changes" };
@@ -74,11 +113,20 @@ namespace Security.Tests.EventBrokerPlugIns
                 _Run.StoredValues.SetValue(new GroupedNameValueCollectionKey(_Run.ListId.ToString(), "ADSyncPendingUsnChanged"), marker);
                 var check = new IdentityBrokerChangesConfigurationToXmlAdapter().Transform(new IdentityBrokerChangesConfiguration { AdapterId = adapterId }).Element("IdentityBrokerChanges");
 
-                _Run.Run(OperationListRun.Check("IdentityBroker", check, agentId), OperationListRun.Operation("ADCommit", null));
-
-                if (_Run.Faults.Any())
+                var expectedFaults = closedHost == null ? 0 : 1;
+                _Run.OnFault = () =>
                 {
-                    throw new InvalidOperationException(_Run.Faults.First().Exception.ToString());
+                    if (closedHost != null && _Run.Faults.Count == 1)
+                    {
+                        closedHost.Open();
+                    }
+                };
+
+                _Run.Run(OperationListRun.Check("IdentityBroker", check, agentId, expectedFaults), OperationListRun.Operation("ADCommit", null));
+
+                if (_Run.Faults.Count > expectedFaults)
+                {
+                    throw new InvalidOperationException(_Run.Faults[expectedFaults].Exception.ToString());
                 }
 
                 return _Run.StoredValues.GetValueOrDefault<string>(new GroupedNameValueCollectionKey(_Run.ListId.ToString(), "ADSyncUsnChanged")) == marker;

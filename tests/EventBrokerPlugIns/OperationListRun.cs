@@ -32,6 +32,11 @@ namespace Security.Tests.EventBrokerPlugIns
         /// </summary>
         public List<Guid> Finished { get; private set; }
 
+        /// <summary>
+        /// Called at each fault of the run, after it is added to <see cref="Faults"/>.
+        /// </summary>
+        public Action OnFault { get; set; }
+
         public static XElement Operation(string plugIn, XElement extended, Guid? agentId = null, int retries = 0, string success = "RunChild", params XElement[] children)
         {
             return new XElement("Operation", new XAttribute("id", Guid.NewGuid()), new XAttribute("plugIn", "Elmerio.EventBroker.PlugIn." + plugIn),
@@ -41,9 +46,9 @@ namespace Security.Tests.EventBrokerPlugIns
                 new XElement("Operations", children));
         }
 
-        public static XElement Check(string plugIn, XElement extended, Guid? agentId = null)
+        public static XElement Check(string plugIn, XElement extended, Guid? agentId = null, int retries = 0)
         {
-            var check = Operation(plugIn, extended, agentId);
+            var check = Operation(plugIn, extended, agentId, retries);
             check.Name = "CheckOperation";
             return check;
         }
@@ -57,7 +62,11 @@ namespace Security.Tests.EventBrokerPlugIns
             Finished = new List<Guid>();
             using (var executor = new StandardOperationListExecutor(new NotificationMessageService(), list, Operations.Value, CheckOperations.Value, new DebugLogWriter(), new AgentRepository(Agents), StoredValues))
             {
-                executor.OnFaulted += (sender, e) => Faults.Add(e);
+                executor.OnFaulted += (sender, e) =>
+                {
+                    Faults.Add(e);
+                    OnFault?.Invoke();
+                };
                 executor.OnChanged += (sender, e) =>
                 {
                     if (e.OperationStatus.State == OperationState.Finished)
