@@ -452,10 +452,9 @@ namespace Elmerio.Product.EventBroker
         public void SetCheckOperation(Guid operationListId, ICheckOperationConfigurationInformation operation)
         {
             // The licence check runs before the repository is touched, so a rejected plug-in
-            // leaves the list unchanged. This edit does not go through ConfigurationChanged, so no
-            // new change id or configuration is published.
+            // leaves the list unchanged.
             this.PerformPluginLicenseCheck(operation);
-            this._OperationListRepository.SetCheckOperation(operationListId, operation);
+            this.ConfigurationChanged(() => this._OperationListRepository.SetCheckOperation(operationListId, operation));
         }
 
         /// <summary>
@@ -464,9 +463,7 @@ namespace Elmerio.Product.EventBroker
         /// <param name="operationListId">Id of the operation list</param>
         public void RemoveCheckOperation(Guid operationListId)
         {
-            // Like SetCheckOperation, this bypasses ConfigurationChanged, so ChangeId stays the
-            // same after the removal.
-            this._OperationListRepository.RemoveCheckOperation(operationListId);
+            this.ConfigurationChanged(() => this._OperationListRepository.RemoveCheckOperation(operationListId));
         }
 
         /// <summary>

@@ -233,6 +233,26 @@ namespace Security.Tests.EventBroker
         }
 
         [Fact]
+        public void ACheckOperationSetOrRemovedIsSavedWithTheEngineConfiguration()
+        {
+            using (var eventBroker = new EventBrokerBehindLicence().Start())
+            {
+                Guid listId = Guid.NewGuid(), checkId = Guid.NewGuid();
+                eventBroker.OperationCollector.AddOperationList(OperationList(listId, false));
+                var file = Path.Combine(eventBroker.ServiceDirectory.FullName, "Extensibility", "Elmerio.Product.EventBroker.OperationEnginePlugInKey.extensibility.config.xml");
+                Assert.True(Eventually(() => ReadShared(file).Contains(listId.ToString())));
+                var check = Operation(checkId);
+                check.Name = "CheckOperation";
+
+                eventBroker.OperationCollector.SetCheckOperation(listId, check);
+                Assert.True(Eventually(() => ReadShared(file).Contains(checkId.ToString())));
+
+                eventBroker.OperationCollector.RemoveCheckOperation(listId);
+                Assert.True(Eventually(() => !ReadShared(file).Contains(checkId.ToString())));
+            }
+        }
+
+        [Fact]
         public void SettingATriggerGroupAgainKeepsIt()
         {
             using (var eventBroker = new EventBrokerBehindLicence().Start())
