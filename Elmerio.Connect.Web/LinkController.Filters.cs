@@ -181,7 +181,7 @@ namespace Elmerio.Connect.Web
     [HttpPost]
     [ElmerioSiteNode("LinkFiltersUpdateFilterResult", typeof (LinkSiteMapResources), "LinkDetails", Area = "Extensibility")]
     [DynamicValueMapping("LinkId", "linkId", DynamicValueMappingType.WhenParentTreeNodesAreGenerated)]
-    public ActionResult LinkFiltersUpdateFilterResult(CreateOrEditFilterViewInformation createOrEditFilterViewInformation)
+    public async Task<ActionResult> LinkFiltersUpdateFilterResult(CreateOrEditFilterViewInformation createOrEditFilterViewInformation)
     {
       // The field list is rebuilt from the schema on every post instead of trusting the posted
       // form, and it is needed both to redisplay the form and to pick the value format below.
@@ -246,9 +246,9 @@ namespace Elmerio.Connect.Web
 
       var filter = new FilterRemotingInformation(createOrEditFilterViewInformation.FilterId, (AdapterEntityValueCollectionKey)createOrEditFilterViewInformation.SourceField, userValue, filterValue);
       // The action is chosen by the pair (IsAdd, FilterType); a combination not registered in
-      // _AddOrUpdateFilterMethods throws KeyNotFoundException. The call is synchronous and its
-      // result is not checked before the redirect.
-      _AddOrUpdateFilterMethods[Tuple.Create(createOrEditFilterViewInformation.IsAdd, createOrEditFilterViewInformation.FilterType)].Invoke(createOrEditFilterViewInformation.LinkId, filter);
+      // _AddOrUpdateFilterMethods throws KeyNotFoundException. The write completes before the
+      // redirect, and a remote failure is reported on the page redirected to.
+      await HandleRemoteException(() => _AddOrUpdateFilterMethods[Tuple.Create(createOrEditFilterViewInformation.IsAdd, createOrEditFilterViewInformation.FilterType)].Invoke(createOrEditFilterViewInformation.LinkId, filter));
       return RedirectToAction("LinkDetails", new { linkId = createOrEditFilterViewInformation.LinkId });
     }
 

@@ -386,11 +386,10 @@ namespace Elmerio.Connect.Web
 
         /// <summary>
         /// Filter writes are keyed by (isNew, filter type): true adds a filter, false updates one.
-        /// The lambdas are async void, so callers cannot await completion, and exceptions from the
-        /// remote call are not returned to the caller.
+        /// Each returns the task of its remote call, which the caller awaits.
         /// </summary>
-        private readonly IDictionary<Tuple<bool, FilterViewInformationType>, Action<Guid, FilterRemotingInformation>> _AddOrUpdateFilterMethods =
-            new Dictionary<Tuple<bool, FilterViewInformationType>, Action<Guid, FilterRemotingInformation>>()
+        private readonly IDictionary<Tuple<bool, FilterViewInformationType>, Func<Guid, FilterRemotingInformation, Task>> _AddOrUpdateFilterMethods =
+            new Dictionary<Tuple<bool, FilterViewInformationType>, Func<Guid, FilterRemotingInformation, Task>>()
             {
                 { new Tuple<bool, FilterViewInformationType>(true, FilterViewInformationType.LinkDetailsViewIncomingFilter), async (id, info) => await LinkClient.AddIncomingFilterAsync(id, info) },
                 { new Tuple<bool, FilterViewInformationType>(false, FilterViewInformationType.LinkDetailsViewIncomingFilter), async (id, info) => await LinkClient.UpdateIncomingFilterAsync(id, info) },

@@ -147,11 +147,32 @@ namespace Security.Tests.ConnectWeb.Plus
             var link = await NewLink("Filters");
             var filter = new CreateOrEditFilterViewInformation { LinkId = link.Key, IsAdd = true, FilterType = FilterViewInformationType.LinkDetailsViewOutgoingFilter, SourcePartition = link.LockerId, SourceField = "mail", OperatorType = FilterOperatorType.IsNull, FilterValue = "typed" };
 
-            NewController<LinkController>("/Extensibility/Link/LinkFiltersUpdateFilterResult").LinkFiltersUpdateFilterResult(filter);
+            await NewController<LinkController>("/Extensibility/Link/LinkFiltersUpdateFilterResult").LinkFiltersUpdateFilterResult(filter);
 
             var saved = await WaitFor(async () => (await new LinkClient(_Api.Address).GetOutgoingFiltersAsync(link.Key)).SingleOrDefault());
             Assert.Equal(FilterOperatorType.IsNull, saved.FilterOperatorType);
             Assert.Equal(string.Empty, saved.FilterValue);
+        }
+
+        [Fact]
+        public async Task FilterFormSavesBeforeGoingBackToTheLinkAndAFailedSaveShowsTheApiAnswer()
+        {
+            var link = await NewLink("Filter saves");
+            var filter = new CreateOrEditFilterViewInformation { LinkId = link.Key, IsAdd = true, FilterType = FilterViewInformationType.LinkDetailsViewIncomingFilter, FilterId = Guid.NewGuid(), SourcePartition = link.AdapterId, SourceField = "mail", OperatorType = FilterOperatorType.Equal, FilterValue = "jdoe@example.org" };
+
+            var added = (RedirectToRouteResult)await NewController<LinkController>("/Extensibility/Link/LinkFiltersUpdateFilterResult").LinkFiltersUpdateFilterResult(filter);
+
+            Assert.Equal("LinkDetails", added.RouteValues["action"]);
+            Assert.Equal("jdoe@example.org", (await new LinkClient(_Api.Address).GetIncomingFiltersAsync(link.Key)).Single().FilterValue);
+
+            // An edit of a filter the API no longer has (deleted meanwhile) goes back to the link with the API's answer.
+            var gone = new CreateOrEditFilterViewInformation { LinkId = link.Key, IsAdd = false, FilterType = FilterViewInformationType.LinkDetailsViewIncomingFilter, FilterId = Guid.NewGuid(), SourcePartition = link.AdapterId, SourceField = "mail", OperatorType = FilterOperatorType.Equal, FilterValue = "other" };
+            var controller = NewController<LinkController>("/Extensibility/Link/LinkFiltersUpdateFilterResult");
+
+            var edited = (RedirectToRouteResult)await controller.LinkFiltersUpdateFilterResult(gone);
+
+            Assert.Equal("LinkDetails", edited.RouteValues["action"]);
+            Assert.Equal("IncomingFilter " + gone.FilterId + " does not exist.", controller.TempData[ElmerioController.ErrorKey]);
         }
 
         [Fact]
