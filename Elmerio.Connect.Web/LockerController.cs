@@ -315,18 +315,18 @@ namespace Elmerio.Connect.Web
         /// <param name="partitionId">The partition id.</param>
         /// <param name="isAdapterEntities">if set to <c>true</c> [is adapter entities].</param>
         [HttpPost, ElmerioNonSiteMapNode]
-        public void DeleteJoins(Guid linkId, IEnumerable<Guid> entityIds, Guid partitionId, bool isAdapterEntities)
+        public async Task DeleteJoins(Guid linkId, IEnumerable<Guid> entityIds, Guid partitionId, bool isAdapterEntities)
         {
             try
             {
                 // The flag picks whether the ids are adapter entities or locker entities. The
                 // link's connection is then removed from that side for each id.
-                Action<IEnumerable<Guid>> action = isAdapterEntities ? (Action<IEnumerable<Guid>>)(async ids => await HandleRemoteException(() => ids.Select(id => LinkClient.RemoveConnectionForAdapterAsync(linkId, id, partitionId)).WhenAllComplete()))
+                Func<IEnumerable<Guid>, Task> action = isAdapterEntities ? (Func<IEnumerable<Guid>, Task>)(async ids => await HandleRemoteException(() => ids.Select(id => LinkClient.RemoveConnectionForAdapterAsync(linkId, id, partitionId)).WhenAllComplete()))
                 : async ids => await HandleRemoteException(() => ids.Select(id => LinkClient.RemoveConnectionForLockerAsync(linkId, id, partitionId)).WhenAllComplete());
 
                 // A null selection is replaced with an empty sequence, so no removal is issued.
                 // The message then reports that nothing was selected.
-                action(entityIds ?? Enumerable.Empty<Guid>());
+                await action(entityIds ?? Enumerable.Empty<Guid>());
                 TempData["message"] = entityIds != null ? LinkResources.EntitiesDeleteJoinedText : LinkResources.DeleteJoinsEntityNotSelectedText;
             }
             catch (Exception ex)

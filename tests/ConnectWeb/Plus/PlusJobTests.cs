@@ -353,8 +353,8 @@ namespace Security.Tests.ConnectWeb.Plus
             var client = new LinkClient(_Api.Address);
             var connection = (await client.GetAllConnectionsForLinkAsync(link.Key)).Single();
 
-            NewController<LockerController>("/Extensibility/Locker/DeleteJoins").DeleteJoins(link.Key, new[] { connection.LockerEntityId }, link.LockerId, false);
-            await WaitFor(async () => (await client.GetAllConnectionsForLinkAsync(link.Key)).Any() ? null : "removed");
+            await NewController<LockerController>("/Extensibility/Locker/DeleteJoins").DeleteJoins(link.Key, new[] { connection.LockerEntityId }, link.LockerId, false);
+            Assert.Empty(await client.GetAllConnectionsForLinkAsync(link.Key));
             await NewController<LockerController>("/Extensibility/Locker/AddManualJoins").AddManualJoins(link.Key, connection.AdapterEntityId, link.AdapterId, connection.LockerEntityId, link.LockerId);
 
             var manual = (await client.GetManualConnectionsForLinkAsync(link.Key)).Single();
