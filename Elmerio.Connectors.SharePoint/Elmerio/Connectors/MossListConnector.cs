@@ -306,9 +306,9 @@ namespace Elmerio.Connectors
 		{
 			string keyName = attribute.Key.ToString();
 			var schemaField = Schema[keyName];
-			// This is the runtime type name of the ValueType value, which is what the switch in
+			// The lowercase name of the schema's value type, which is what the switch in
 			// ConvertAttributeValueToValue compares against.
-			string fieldType = schemaField.Validator.ValueType.GetType().Name;
+			string fieldType = schemaField.Validator.ValueType.ToString().ToLowerInvariant();
 
 			IValue attributeValue = attribute.Value;
 			var realValueType = attributeValue.ValueType;
