@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 namespace Elmerio.Product.IdentityBroker
 {
@@ -13,11 +14,12 @@ namespace Elmerio.Product.IdentityBroker
         public static readonly Asn1Tag DefinedTag = Asn1Tag.Application(24, true);
 
         /// <summary>
-        /// The name and value come after the three fields of the result, which take positions 0 to
-        /// 2; if those shift, these indexes must shift with them.
+        /// The name and value come after the fields of the result, but each is optional and a
+        /// referral [3] may come before them, so they are found by their context tags [10] and [11],
+        /// not by their positions.
         /// </summary>
-        private const int NameIndex = 3;
-        private const int ValueIndex = 4;
+        private const int NameTag = 10;
+        private const int ValueTag = 11;
 
         private readonly Lazy<string> _ResponseName;
         private readonly Lazy<byte[]> _ResponseValue;
@@ -36,13 +38,13 @@ namespace Elmerio.Product.IdentityBroker
             {
                 try
                 {
-                    return (Asn1OctetString)this[NameIndex];
+                    return (Asn1OctetString)this[this.ToList().FindIndex(item => item.Tag == Asn1Tag.Context(NameTag, false))];
                 }
                 catch (ArgumentOutOfRangeException oorexc)
                 {
-                    // A response without a name has no element at index 3, so reading this
+                    // A response without a name has no element tagged [10], so reading this
                     // property throws a descriptive error instead of returning null.
-                    throw HandleOutOfRangeException("ResponseName", "ExtendedRequest", NameIndex, oorexc);
+                    throw HandleOutOfRangeException("ResponseName", "ExtendedRequest", NameTag, oorexc);
                 }
             });
             _ResponseValue = new Lazy<byte[]>(() =>
@@ -51,11 +53,11 @@ namespace Elmerio.Product.IdentityBroker
                 {
                     // Only the content bytes are returned, so the caller gets the raw value
                     // without its tag and length.
-                    return this[ValueIndex].ContentBytes;
+                    return this[this.ToList().FindIndex(item => item.Tag == Asn1Tag.Context(ValueTag, false))].ContentBytes;
                 }
                 catch (ArgumentOutOfRangeException oorexc)
                 {
-                    throw HandleOutOfRangeException("ResponseValue", "ExtendedRequest", ValueIndex, oorexc);
+                    throw HandleOutOfRangeException("ResponseValue", "ExtendedRequest", ValueTag, oorexc);
                 }
             });
         }

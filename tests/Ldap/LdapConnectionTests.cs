@@ -215,6 +215,28 @@ namespace Security.Tests.Ldap
         }
 
         [SlapdFact]
+        public void PasswordModify_WithoutANewPassword_GivesTheGeneratedPasswordFromAResponseWithoutName()
+        {
+            var cn = NewName("gen");
+            string generated;
+
+            using (var connection = _Slapd.Bind())
+            {
+                AddPerson(connection, cn);
+
+                // RFC 3062: without newPasswd the server makes a password and returns it as genPasswd [0] in the
+                // response value [11]; slapd sends no response name [10] before it.
+                var response = (ExtendedResponse)connection.SendRequest(new ExtendedRequest("1.3.6.1.4.1.4203.1.11.1", new Asn1Sequence(new Asn1OctetString(Asn1Tag.Context(0, false), Dn(cn)))));
+                generated = (Asn1OctetString)((Asn1Sequence)new Asn1ObjectFactory().CreateComponent(response.ResponseValue))[0];
+            }
+
+            using (var user = _Slapd.Connect(Dn(cn), generated))
+            {
+                Assert.Equal(ResultCode.Success, user.Bind().ResultCode);
+            }
+        }
+
+        [SlapdFact]
         public void StartTls_ThenBindAndSearch_RunOverTheEncryptedStream()
         {
             using (var connection = _Slapd.Connect())
