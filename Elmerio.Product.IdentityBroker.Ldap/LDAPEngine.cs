@@ -41,8 +41,8 @@ namespace Elmerio.Product.IdentityBroker
         {
             get { return _Configuration; }
             // The new settings are saved and broadcast first. The listener is rebuilt only when
-            // the host or port changed. If rebinding fails, the old settings are assigned back,
-            // which rebinds to the old address, and the original error is rethrown.
+            // the host or port changed. If rebinding fails, the old settings are saved back and
+            // rebound to the old address, and the original error is rethrown.
             set
             {
                 var originalConfiguration = _Configuration;
@@ -61,10 +61,11 @@ namespace Elmerio.Product.IdentityBroker
                     catch (Exception ex)
                     {
                         _MessageService.LogError(string.Format(LDAPEngineResources.EndpointChangeFailureLogMessage, ex.Message), "LDAP Engine");
-                        // This recursive assignment saves and broadcasts the old settings again.
-                        // If the old address also fails to bind, that error propagates from here
-                        // instead.
-                        Configuration = originalConfiguration;
+                        // The old settings are saved and broadcast again. If the old address also
+                        // fails to bind, that error propagates from here instead.
+                        ConfigurationChange(() => _Configuration = originalConfiguration);
+                        DisableEndpoint();
+                        UnsafeEnableEndpoint();
                         throw;
                     }
                 }

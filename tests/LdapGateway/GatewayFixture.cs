@@ -34,11 +34,14 @@ namespace Security.Tests.LdapGateway
         private readonly IElmerioEnginePlugIn _Engine;
 
         public GatewayFixture()
+            : this(FreePort())
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            Port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+        }
+
+        /// <summary>Starts the gateway on the given loopback port.</summary>
+        internal GatewayFixture(int port)
+        {
+            Port = port;
             _ConfigurationPath = Path.Combine(Path.GetTempPath(), "ib-gateway-" + Guid.NewGuid().ToString("N") + ".xml");
             new XElement("IdentityBroker",
                 new XElement("SecurityEngine",
@@ -76,12 +79,26 @@ namespace Security.Tests.LdapGateway
 
         public int Port { get; private set; }
 
+        public ILDAPEngine Engine
+        {
+            get { return (ILDAPEngine)_Engine; }
+        }
+
         public IAsyncNotificationMessageService MessageService { get; private set; }
 
         /// <summary>The number of client connections the gateway holds open.</summary>
         public int OpenConnections
         {
             get { return ((ILDAPEngine)_Engine).GetActiveConnections().Count(); }
+        }
+
+        private static int FreePort()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
         }
 
         public LdapTestClient Connect(string dn = AdminDN, string password = AdminPassword)

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Net.Security;
 using System.Net.Sockets;
 using System.Text;
@@ -578,6 +579,40 @@ namespace Security.Tests.LdapGateway
             using (var client = _Gateway.Connect(GatewayFixture.ReaderDN, GatewayFixture.ReaderPassword))
             {
                 Assert.Equal(50, AddUser(client, NewName()));
+            }
+        }
+
+        [Fact]
+        public void Configuration_AnAddressThatFailsToBindGivesBackTheOldOne()
+        {
+            var oldPort = new TcpListener(IPAddress.Loopback, 0);
+            var newPort = new TcpListener(IPAddress.Loopback, 0);
+            oldPort.Start();
+            newPort.Start();
+            try
+            {
+                var port = ((IPEndPoint)oldPort.LocalEndpoint).Port;
+                var next = new LDAPEngineConfiguration("127.0.0.1", ((IPEndPoint)newPort.LocalEndpoint).Port, 100);
+                // The gateway starts on a port already taken, so it stays disabled; the new port is taken too.
+                using (var gateway = new GatewayFixture(port))
+                {
+                    Assert.ThrowsAny<SocketException>(() => gateway.Engine.Configuration = next);
+                    Assert.Equal(port, gateway.Engine.Configuration.PortNumber);
+                    Assert.Equal(LDAPEndpointStatus.Disabled, gateway.Engine.GetLDAPEndpointStatus());
+
+                    oldPort.Stop();
+                    Assert.ThrowsAny<SocketException>(() => gateway.Engine.Configuration = next);
+                    Assert.Equal(LDAPEndpointStatus.Enabled, gateway.Engine.GetLDAPEndpointStatus());
+                    using (var client = gateway.Connect())
+                    {
+                        Assert.Equal(0, ResultCode(client.Search(Users, 2, Present("objectClass")).Last()));
+                    }
+                }
+            }
+            finally
+            {
+                oldPort.Stop();
+                newPort.Stop();
             }
         }
 
