@@ -391,14 +391,13 @@ namespace Elmerio.Product.IdentityBroker
                 var isActive = (now - search.Value.LastAccess) > PagedSearchActiveTimeout;
                 var isExpired = (now - search.Value.LastAccess) > PagedSearchLifetimeTimeout;
 
+                // A timeout event is sent on the pass that marks the search inactive, not on every
+                // pass.
                 if (isActive && search.Value.Active)
                 {
                     search.Value.Active = false;
+                    _MessageService.NotifyRegisteredSinksOfMessage(new PagedSearchTimeoutEvent(_Branding, search.Value.InitalRequest, search.Value.Reports));
                 }
-
-                // A timeout event is sent for every stored search on every pass, whether or not it
-                // timed out.
-                _MessageService.NotifyRegisteredSinksOfMessage(new PagedSearchTimeoutEvent(_Branding, search.Value.InitalRequest, search.Value.Reports));
 
                 if (isActive && isExpired)
                 {

@@ -179,6 +179,51 @@ namespace Security.Tests.LdapGateway
         }
 
         [Fact]
+        public void Search_TheCleanupRaisesNoTimeoutForAPagedSearchJustRead()
+        {
+            var sn = NewName();
+            var timeouts = new List<PagedSearchTimeoutEvent>();
+            var sink = new Sink<PagedSearchTimeoutEvent>(timeouts.Add);
+            _Gateway.MessageService.Subscribe(sink);
+            try
+            {
+                using (var client = _Gateway.Connect())
+                {
+                    AddUser(client, NewName(), sn);
+                    AddUser(client, NewName(), sn);
+                    // The selection names the test's own attribute, by which its search is told from those other tests left stored.
+                    var search = Op(3, new Asn1OctetString(Users), new Asn1Enumerated(2), new Asn1Enumerated(0), new Asn1Integer(0), new Asn1Integer(0), Asn1Boolean.False, Filter(3, "sn", sn), Seq(new Asn1OctetString(sn)));
+                    var first = client.Exchange(search, 5, PagedControl(new byte[0]));
+                    // The minutely cleanup pass, as the scheduler runs it.
+                    new LDAPCleanupJob(_Gateway.MessageService).Run();
+                    _Gateway.MessageService.DeliverMessages();
+                    Assert.DoesNotContain(timeouts, timeout => ((RfcSearchRequest)timeout.Request).Attributes.AttributeDescriptions.Contains(sn));
+                    Assert.Single(client.Exchange(search, 5, PagedControl(PagedCookie(first.Last()))).Where(message => message[1].Identifier.Tag == 4));
+                }
+            }
+            finally
+            {
+                _Gateway.MessageService.Unsubscribe(sink);
+            }
+        }
+
+        /// <summary>Hands each message it is sent to an action.</summary>
+        private class Sink<T> : INotificationSink<T> where T : INotificationMessage
+        {
+            private readonly Action<T> _Action;
+
+            public Sink(Action<T> action)
+            {
+                _Action = action;
+            }
+
+            public void Notify(T message)
+            {
+                _Action(message);
+            }
+        }
+
+        [Fact]
         public void Search_EachScopeReturnsWhatRfc4511Names()
         {
             var cn = NewName();
