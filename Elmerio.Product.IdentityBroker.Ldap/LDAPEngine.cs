@@ -41,8 +41,8 @@ namespace Elmerio.Product.IdentityBroker
         {
             get { return _Configuration; }
             // The new settings are saved and broadcast first. The listener is rebuilt only when
-            // the host or port changed. If rebinding fails, the old settings are assigned back,
-            // which rebinds to the old address, and the original error is rethrown.
+            // the host or port changed. If rebinding fails, the old settings are saved back and
+            // rebound to the old address, and the original error is rethrown.
             set
             {
                 var originalConfiguration = _Configuration;
@@ -61,10 +61,11 @@ namespace Elmerio.Product.IdentityBroker
                     catch (Exception ex)
                     {
                         _MessageService.LogError(string.Format(LDAPEngineResources.EndpointChangeFailureLogMessage, ex.Message), "LDAP Engine");
-                        // This recursive assignment saves and broadcasts the old settings again.
-                        // If the old address also fails to bind, that error propagates from here
-                        // instead.
-                        Configuration = originalConfiguration;
+                        // The old settings are saved and broadcast again. If the old address also
+                        // fails to bind, that error propagates from here instead.
+                        ConfigurationChange(() => _Configuration = originalConfiguration);
+                        DisableEndpoint();
+                        UnsafeEnableEndpoint();
                         throw;
                     }
                 }
@@ -390,14 +391,13 @@ namespace Elmerio.Product.IdentityBroker
                 var isActive = (now - search.Value.LastAccess) > PagedSearchActiveTimeout;
                 var isExpired = (now - search.Value.LastAccess) > PagedSearchLifetimeTimeout;
 
+                // A timeout event is sent on the pass that marks the search inactive, not on every
+                // pass.
                 if (isActive && search.Value.Active)
                 {
                     search.Value.Active = false;
+                    _MessageService.NotifyRegisteredSinksOfMessage(new PagedSearchTimeoutEvent(_Branding, search.Value.InitalRequest, search.Value.Reports));
                 }
-
-                // A timeout event is sent for every stored search on every pass, whether or not it
-                // timed out.
-                _MessageService.NotifyRegisteredSinksOfMessage(new PagedSearchTimeoutEvent(_Branding, search.Value.InitalRequest, search.Value.Reports));
 
                 if (isActive && isExpired)
                 {

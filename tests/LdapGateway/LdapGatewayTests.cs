@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Net.Security;
 using System.Net.Sockets;
 using System.Text;
@@ -175,6 +176,51 @@ namespace Security.Tests.LdapGateway
                     Assert.All(nexts, next => Assert.Equal(0, ResultCode(next)));
                 }
             })).ToArray());
+        }
+
+        [Fact]
+        public void Search_TheCleanupRaisesNoTimeoutForAPagedSearchJustRead()
+        {
+            var sn = NewName();
+            var timeouts = new List<PagedSearchTimeoutEvent>();
+            var sink = new Sink<PagedSearchTimeoutEvent>(timeouts.Add);
+            _Gateway.MessageService.Subscribe(sink);
+            try
+            {
+                using (var client = _Gateway.Connect())
+                {
+                    AddUser(client, NewName(), sn);
+                    AddUser(client, NewName(), sn);
+                    // The selection names the test's own attribute, by which its search is told from those other tests left stored.
+                    var search = Op(3, new Asn1OctetString(Users), new Asn1Enumerated(2), new Asn1Enumerated(0), new Asn1Integer(0), new Asn1Integer(0), Asn1Boolean.False, Filter(3, "sn", sn), Seq(new Asn1OctetString(sn)));
+                    var first = client.Exchange(search, 5, PagedControl(new byte[0]));
+                    // The minutely cleanup pass, as the scheduler runs it.
+                    new LDAPCleanupJob(_Gateway.MessageService).Run();
+                    _Gateway.MessageService.DeliverMessages();
+                    Assert.DoesNotContain(timeouts, timeout => ((RfcSearchRequest)timeout.Request).Attributes.AttributeDescriptions.Contains(sn));
+                    Assert.Single(client.Exchange(search, 5, PagedControl(PagedCookie(first.Last()))).Where(message => message[1].Identifier.Tag == 4));
+                }
+            }
+            finally
+            {
+                _Gateway.MessageService.Unsubscribe(sink);
+            }
+        }
+
+        /// <summary>Hands each message it is sent to an action.</summary>
+        private class Sink<T> : INotificationSink<T> where T : INotificationMessage
+        {
+            private readonly Action<T> _Action;
+
+            public Sink(Action<T> action)
+            {
+                _Action = action;
+            }
+
+            public void Notify(T message)
+            {
+                _Action(message);
+            }
         }
 
         [Fact]
@@ -578,6 +624,40 @@ namespace Security.Tests.LdapGateway
             using (var client = _Gateway.Connect(GatewayFixture.ReaderDN, GatewayFixture.ReaderPassword))
             {
                 Assert.Equal(50, AddUser(client, NewName()));
+            }
+        }
+
+        [Fact]
+        public void Configuration_AnAddressThatFailsToBindGivesBackTheOldOne()
+        {
+            var oldPort = new TcpListener(IPAddress.Loopback, 0);
+            var newPort = new TcpListener(IPAddress.Loopback, 0);
+            oldPort.Start();
+            newPort.Start();
+            try
+            {
+                var port = ((IPEndPoint)oldPort.LocalEndpoint).Port;
+                var next = new LDAPEngineConfiguration("127.0.0.1", ((IPEndPoint)newPort.LocalEndpoint).Port, 100);
+                // The gateway starts on a port already taken, so it stays disabled; the new port is taken too.
+                using (var gateway = new GatewayFixture(port))
+                {
+                    Assert.ThrowsAny<SocketException>(() => gateway.Engine.Configuration = next);
+                    Assert.Equal(port, gateway.Engine.Configuration.PortNumber);
+                    Assert.Equal(LDAPEndpointStatus.Disabled, gateway.Engine.GetLDAPEndpointStatus());
+
+                    oldPort.Stop();
+                    Assert.ThrowsAny<SocketException>(() => gateway.Engine.Configuration = next);
+                    Assert.Equal(LDAPEndpointStatus.Enabled, gateway.Engine.GetLDAPEndpointStatus());
+                    using (var client = gateway.Connect())
+                    {
+                        Assert.Equal(0, ResultCode(client.Search(Users, 2, Present("objectClass")).Last()));
+                    }
+                }
+            }
+            finally
+            {
+                oldPort.Stop();
+                newPort.Stop();
             }
         }
 
