@@ -229,8 +229,8 @@ namespace Security.Tests.EventBroker
             }
         }
 
-        /// <summary>Counts messages of one type on the engines' notification bus.</summary>
-        private sealed class Sink<T> : INotificationSink<T>
+        /// <summary>Hands each message of one type on a notification bus to an action.</summary>
+        internal sealed class Sink<T> : INotificationSink<T>
         {
             private readonly Action<T> _Action;
 

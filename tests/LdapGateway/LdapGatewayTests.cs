@@ -183,7 +183,7 @@ namespace Security.Tests.LdapGateway
         {
             var sn = NewName();
             var timeouts = new List<PagedSearchTimeoutEvent>();
-            var sink = new Sink<PagedSearchTimeoutEvent>(timeouts.Add);
+            var sink = new Security.Tests.EventBroker.EventBrokerEngineTests.Sink<PagedSearchTimeoutEvent>(timeouts.Add);
             _Gateway.MessageService.Subscribe(sink);
             try
             {
@@ -204,22 +204,6 @@ namespace Security.Tests.LdapGateway
             finally
             {
                 _Gateway.MessageService.Unsubscribe(sink);
-            }
-        }
-
-        /// <summary>Hands each message it is sent to an action.</summary>
-        private class Sink<T> : INotificationSink<T> where T : INotificationMessage
-        {
-            private readonly Action<T> _Action;
-
-            public Sink(Action<T> action)
-            {
-                _Action = action;
-            }
-
-            public void Notify(T message)
-            {
-                _Action(message);
             }
         }
 
