@@ -437,21 +437,19 @@ namespace Elmerio.Product.EventBroker
 		{
 			bool result = false;
 
-			// Value, Next and Child are dereferenced without null checks, so comparing nodes that
-			// lack a value, next or child throws.
-			result = this.Value.Equals(other.Value);
+			result = object.Equals(this.Value, other.Value);
 			if (!result)
 			{
 				return false;
 			}
 
-			result = this._Next.Equals(other.Next);
+			result = EqualityComparer<ITree<T>>.Default.Equals(this._Next, other.Next);
 			if (!result)
 			{
 				return false;
 			}
 
-			result = this._Child.Equals(other.Child);
+			result = EqualityComparer<ITree<T>>.Default.Equals(this._Child, other.Child);
 			return result;
 			
 		}

@@ -282,5 +282,12 @@ namespace Security.Tests.EventBroker
 
             Assert.All(kept, stream => Assert.True(stream.CanRead));
         }
+
+        [Fact]
+        public void TreeLeavesWithEqualValuesAreEqual()
+        {
+            Assert.True(new Tree<string>("a").Equals(new Tree<string>("a")));
+            Assert.False(new Tree<string>("a").Equals(new Tree<string>("b")));
+        }
     }
 }
