@@ -188,9 +188,7 @@ namespace Elmerio.Product.EventBroker
 
 			foreach (ITree<T> node in this)
 			{
-				// This compares the given tree node with each sibling's value, not with the
-				// sibling node itself, so it matches only where ITree<T>.Equals accepts a T.
-				if (item.Equals(node.Value))
+				if (item.Equals(node))
 				{
 					result = true;
 					break;

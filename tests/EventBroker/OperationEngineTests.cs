@@ -289,5 +289,17 @@ namespace Security.Tests.EventBroker
             Assert.True(new Tree<string>("a").Equals(new Tree<string>("a")));
             Assert.False(new Tree<string>("a").Equals(new Tree<string>("b")));
         }
+
+        [Fact]
+        public void TreeContainsItsOwnNodes()
+        {
+            var tree = new Tree<string>("a");
+            tree.Add("b");
+            tree.AddChild("c");
+
+            Assert.True(tree.Contains(tree.Next));
+            Assert.True(tree.Contains(tree.Child));
+            Assert.False(tree.Contains(new Tree<string>("d")));
+        }
     }
 }
