@@ -215,8 +215,7 @@ namespace Elmerio.Product.EventBroker
 		{
 			bool result = false;
 
-			// Value is dereferenced with no null check, so calling this on an empty node throws.
-			result = this.Value.Equals(item);
+			result = this.HasValue && this.Value.Equals(item);
 			if (result)
 			{
 				return true;

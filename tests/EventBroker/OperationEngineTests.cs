@@ -301,5 +301,15 @@ namespace Security.Tests.EventBroker
             Assert.True(tree.Contains(tree.Child));
             Assert.False(tree.Contains(new Tree<string>("d")));
         }
+
+        [Fact]
+        public void AnEmptyTreeOrARemovedNodeContainsNoValue()
+        {
+            var removed = new Tree<string>("a");
+            removed.RemoveNode();
+
+            Assert.False(new Tree<string>().Contains("a"));
+            Assert.False(removed.Contains("a"));
+        }
     }
 }
