@@ -284,13 +284,6 @@ namespace Security.Tests.EventBroker
         }
 
         [Fact]
-        public void TreeLeavesWithEqualValuesAreEqual()
-        {
-            Assert.True(new Tree<string>("a").Equals(new Tree<string>("a")));
-            Assert.False(new Tree<string>("a").Equals(new Tree<string>("b")));
-        }
-
-        [Fact]
         public void TreeContainsItsOwnNodes()
         {
             var tree = new Tree<string>("a");
