@@ -636,7 +636,7 @@ namespace Elmerio.Connect.Web
             DisableCacheability();
             var adapterSchemaConfiguration = await HandleRemoteException(() => AdapterClient.GetAdapterSchemaConfigurationAsync(adapterId), new IdentityBroker.RemotingEntitySchemaConfiguration());
             await HandleRemoteException(() =>
-                                        fieldIds?.Select(async id =>
+                                        (fieldIds ?? Enumerable.Empty<Guid>()).Select(async id =>
                                        {
                                            // The copied row gets a fresh id, so the locker's field
                                            // does not share the adapter's field id. Each field id

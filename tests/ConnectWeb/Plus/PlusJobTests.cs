@@ -129,6 +129,17 @@ namespace Security.Tests.ConnectWeb.Plus
         }
 
         [Fact]
+        public async Task ApplyingASchemaProviderWithNoFieldTickedGoesBackToTheLocker()
+        {
+            var link = await NewLink("No fields ticked");
+
+            var result = (RedirectToRouteResult)await NewController<LockerController>("/Extensibility/Locker/LockerApplySchemaProviderResult").LockerApplySchemaProviderResult(link.LockerId, link.AdapterId, null);
+
+            Assert.Equal("LockerDetails", result.RouteValues["action"]);
+            Assert.Equal(2, (await new LockerClient(_Api.Address).GetLockerConfigurationAsync(link.LockerId)).SchemaConfiguration.Configurations.Count);
+        }
+
+        [Fact]
         public async Task MappingFormAddsAMappingWithItsOperator()
         {
             var link = await NewLink("Mappings");
