@@ -902,17 +902,17 @@ namespace Elmerio.Connect.Web
             // lookup throws.
             var currentUtility = searchInformation.Operator == null? currentOperators.First().Value : currentOperators[searchInformation.Operator];
 
-            // Stored values are parsed with the current culture. They must therefore be in a form
-            // that DateTime.Parse, TimeSpan.Parse or bool.Parse accepts, or the view fails with a
-            // format exception.
+            // Stored dates are parsed with the invariant culture they are written in. Values must
+            // be in a form that DateTime.Parse, TimeSpan.Parse or bool.Parse accepts, or the view
+            // fails with a format exception.
             if (searchInformation.Value != null)
                 switch (currentUtility.ValueType)
                 {
                     case ValueType.Date:
-                        dateTimeNow = DateTime.Parse(searchInformation.Value);
+                        dateTimeNow = DateTime.Parse(searchInformation.Value, CultureInfo.InvariantCulture);
                         break;
                     case ValueType.DateTime:
-                        currentTimeOfDayNow = DateTime.Parse(searchInformation.Value);
+                        currentTimeOfDayNow = DateTime.Parse(searchInformation.Value, CultureInfo.InvariantCulture);
                         break;
                     case ValueType.Timespan:
                         timeSpanTimeOfDayNow = TimeSpan.Parse(searchInformation.Value);

@@ -1544,10 +1544,10 @@ namespace Elmerio.Connect.Web
                 {
 
                     case ValueType.Date:
-                        today = DateTime.Parse(value);
+                        today = DateTime.Parse(value, System.Globalization.CultureInfo.InvariantCulture);
                         break;
                     case ValueType.DateTime:
-                        now = DateTime.Parse(value);
+                        now = DateTime.Parse(value, System.Globalization.CultureInfo.InvariantCulture);
                         break;
                     case ValueType.Time:
                         time = TimeSpan.Parse(value);

@@ -2,6 +2,7 @@ namespace Security.Tests.ConnectWeb.IdentityBroker
 {
     using System;
     using System.Collections.Generic;
+    using System.Globalization;
     using System.IO;
     using System.Linq;
     using System.Threading.Tasks;
@@ -119,6 +120,34 @@ namespace Security.Tests.ConnectWeb.IdentityBroker
             Assert.Equal("StartsWith A", editedTerm);
             Assert.Equal(new[] { "Alan Kay" }, Names(updated));
             Assert.Equal(3, (int)removed["iTotalRecords"]);
+        }
+
+        [Fact]
+        public async Task SavedDateSearchIsEditedUnderAnotherCulture()
+        {
+            var connectors = New<ConnectorController>("Connector");
+            var connectorId = await ImportedConnector(connectors);
+            await new ConnectorClient(_Api.Address).AddConnectorSchemaRowAsync(connectorId, new EntitySchemaFieldDefinitionConfiguration("Started", false, false, false, "date"));
+            var form = (EntityColumnSearchViewInformation)((PartialViewResult)await connectors.AddEntityColumnSearch(connectorId, "Started", All)).Model;
+            form.OperatorSelections["Value"] = ">=";
+            form.DateValue = new DateTime(2021, 3, 5);
+            form.IsScripted = true;
+            await connectors.EntityColumnSearch(form);
+
+            // The date is saved as "05/Mar/2021" in the invariant culture; a Saudi Arabian culture reads dates in its own calendar.
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("ar-SA");
+            EntityColumnSearchViewInformation edit;
+            try
+            {
+                edit = (EntityColumnSearchViewInformation)((PartialViewResult)await connectors.UpdateEntityColumnSearch(connectorId, SearchIds(connectors, connectorId).Single(), All)).Model;
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+
+            Assert.Equal(new DateTime(2021, 3, 5), edit.DateValue);
         }
 
         [Fact]

@@ -2,12 +2,14 @@ namespace Security.Tests.ConnectWeb.Plus
 {
     using System;
     using System.Collections.Generic;
+    using System.Globalization;
     using System.IO;
     using System.Linq;
     using System.Threading.Tasks;
     using System.Web;
     using System.Web.Mvc;
     using System.Web.Routing;
+    using System.Web.SessionState;
     using Elmerio.Connect.Web;
     using Elmerio.Connect.Web.Client;
     using Elmerio.Product.IdentityBroker;
@@ -44,6 +46,8 @@ namespace Security.Tests.ConnectWeb.Plus
             where T : ControllerBase, new()
         {
             var context = new HttpContext(new HttpRequest(string.Empty, "http://127.0.0.1" + path, query), new HttpResponse(TextWriter.Null));
+            // The controller's own session keeps what it saves there (a locker's search terms) from one call to the next.
+            SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer(string.Empty, new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
             var routeData = new RouteData();
             routeData.Values["controller"] = typeof(T).Name.Replace("Controller", string.Empty);
             routeData.Values["action"] = path.Split('/').Last();
@@ -413,6 +417,36 @@ namespace Security.Tests.ConnectWeb.Plus
             var html = page.RenderColumnAddSearchTerm("Nick\"name<b>", "search.png", "one").ToHtmlString();
 
             Assert.Contains("id=\"addSearchTerms_one_Nick&quot;name&lt;b&gt;00000000-0000-0000-0000-000000000000\"", html);
+        }
+
+        [Fact]
+        public async Task SavedDateSearchOfALockerIsEditedUnderAnotherCulture()
+        {
+            await Call("Locker", "AddLocker", "{\"lockerConfiguration\":{\"DisplayName\":\"Dates\",\"ClassName\":\"staff\",\"SchemaConfiguration\":" + Schema.Replace("\"mail\",\"ValidatorFactoryName\":\"string\"", "\"started\",\"ValidatorFactoryName\":\"date\"") + "}}");
+            var lockerId = (await new LockerClient(_Api.Address).GetLockerConfigurationsAsync()).Last().Key;
+            var controller = NewController<LockerController>("/Extensibility/Locker/EntityColumnSearch");
+            var form = (EntityColumnSearchViewInformation)((PartialViewResult)await controller.AddEntityColumnSearch(lockerId, "started")).Model;
+            form.OperatorSelections["Value"] = ">=";
+            form.DateValue = new DateTime(2021, 3, 5);
+            form.IsScripted = true;
+            await controller.EntityColumnSearch(null, null, null, form);
+            var searchId = new EntitySearchInformationConsumer(() => controller.Session).Get(lockerId).Keys.Single();
+
+            // The date is saved as "05/Mar/2021" in the invariant culture; a Saudi Arabian culture reads dates in its own calendar.
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("ar-SA");
+            EntityColumnSearchViewInformation edit;
+            try
+            {
+                edit = (EntityColumnSearchViewInformation)((PartialViewResult)await controller.UpdateEntityColumnSearch(lockerId, searchId, null)).Model;
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+
+            Assert.True(edit.EditMode);
+            Assert.Equal(new DateTime(2021, 3, 5), edit.DateValue);
         }
 
         [Fact]
